@@ -1,0 +1,524 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Resources;
+
+namespace SelectiveColorAdjust
+{
+	public class FormSelectColor : Form
+	{
+		private Button buttonOk;
+		private Button buttonCancel;
+		private Label labelDetails;
+		private Panel panelLchSelected;
+
+		private Label labelL;
+		private Label labelC;
+		private Label labelH;
+		private Label labelLContent;
+		private Label labelCContent;
+		private Label labelHContent;
+		private Label label8;
+		private Label label7;
+		private CheckBox checkBoxL;
+		private CheckBox checkBoxC;
+		private CheckBox checkBoxH;
+		private Button buttonLSelect;
+		private Button buttonCSelect;
+		private Button buttonHSelect;
+		private Label labelHDetailed;
+		private Label labelCDetails;
+		private Label labelLDetails;
+		private PictureBox pictureBoxLChk;
+		private PictureBox pictureBoxCChk;
+		private PictureBox pictureBoxHChk;
+		private RadioButton radioButtonEqual;
+		private RadioButton radioButtonAdd;
+		private RadioButton radioButtonRemove;
+
+		private System.ComponentModel.Container components;
+
+		private Double lStarIn;
+		private Double cStarIn;
+		private Double hStarIn;
+
+		private bool isOkListener;
+		private RangeFromPoint modType;
+
+		public FormSelectColor()
+		{
+//
+// Required for Windows Form Designer support
+//
+			ArgbEvent.OperatingEnvInitializer.InitializeEnv();
+
+			InitializeComponent();
+
+			// This matches radioButtonEqual, which the designer sets as checked, so the field and
+			// the radios start in agreement.
+			modType = RangeFromPoint.equal;
+
+			setCurrentLabel(labelHDetailed);
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			base.Dispose( disposing );
+		}
+
+		/// <summary>
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormSelectColor));
+			this.buttonOk = new System.Windows.Forms.Button();
+			this.buttonCancel = new System.Windows.Forms.Button();
+			this.labelDetails = new System.Windows.Forms.Label();
+			this.panelLchSelected = new System.Windows.Forms.Panel();
+			this.labelL = new System.Windows.Forms.Label();
+			this.labelC = new System.Windows.Forms.Label();
+			this.labelH = new System.Windows.Forms.Label();
+			this.labelLContent = new System.Windows.Forms.Label();
+			this.labelCContent = new System.Windows.Forms.Label();
+			this.labelHContent = new System.Windows.Forms.Label();
+			this.label8 = new System.Windows.Forms.Label();
+			this.label7 = new System.Windows.Forms.Label();
+			this.checkBoxL = new System.Windows.Forms.CheckBox();
+			this.checkBoxC = new System.Windows.Forms.CheckBox();
+			this.checkBoxH = new System.Windows.Forms.CheckBox();
+			this.labelHDetailed = new System.Windows.Forms.Label();
+			this.buttonLSelect = new System.Windows.Forms.Button();
+			this.labelCDetails = new System.Windows.Forms.Label();
+			this.labelLDetails = new System.Windows.Forms.Label();
+			this.buttonCSelect = new System.Windows.Forms.Button();
+			this.buttonHSelect = new System.Windows.Forms.Button();
+			this.pictureBoxLChk = new System.Windows.Forms.PictureBox();
+			this.pictureBoxCChk = new System.Windows.Forms.PictureBox();
+			this.pictureBoxHChk = new System.Windows.Forms.PictureBox();
+			this.radioButtonEqual = new System.Windows.Forms.RadioButton();
+			this.radioButtonAdd = new System.Windows.Forms.RadioButton();
+			this.radioButtonRemove = new System.Windows.Forms.RadioButton();
+			((System.ComponentModel.ISupportInitialize)pictureBoxLChk).BeginInit();
+			((System.ComponentModel.ISupportInitialize)pictureBoxCChk).BeginInit();
+			((System.ComponentModel.ISupportInitialize)pictureBoxHChk).BeginInit();
+			this.SuspendLayout();
+			this.buttonOk.Location = new System.Drawing.Point(176, 392);
+			this.buttonOk.Name = EncodedStrings.Decode(~-612427761 ^ 612428550);
+			this.buttonOk.Size = new System.Drawing.Size(72, 24);
+			this.buttonOk.TabIndex = 0;
+			this.buttonOk.Text = EncodedStrings.Decode(-402612614 + -873549146 ^ -1276158940);
+            buttonOk.Click += (object _param1, EventArgs _param2) => this.OnButtonOkClicked(_param1, _param2);
+			this.buttonCancel.Location = new System.Drawing.Point(256, 392);
+			this.buttonCancel.Name = EncodedStrings.Decode(-745457432 ^ -745459002);
+			this.buttonCancel.Size = new System.Drawing.Size(72, 24);
+			this.buttonCancel.TabIndex = 1;
+			this.buttonCancel.Text = EncodedStrings.Decode(~1076273787 ^ -1076275264);
+            buttonCancel.Click += (object _param1, EventArgs _param2) => this.OnButtonCancelClicked(_param1, _param2);
+			this.labelDetails.Font = new System.Drawing.Font(EncodedStrings.Decode(194090417 ^ 1578564027 ^ 1434938672), 8.25F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelDetails.Location = new System.Drawing.Point(24, 24);
+			this.labelDetails.Name = EncodedStrings.Decode(-434153679 >> 2 ^ -108539144);
+			this.labelDetails.Size = new System.Drawing.Size(184, 16);
+			this.labelDetails.TabIndex = 2;
+			this.labelDetails.Text = EncodedStrings.Decode(2068060190 ^ -1060987697 ^ -1148802597);
+			this.labelDetails.Visible = false;
+            labelDetails.Click += (object _param1, EventArgs _param2) => this.OnLabelDetailsClick(_param1, _param2);
+			this.panelLchSelected.Location = new System.Drawing.Point(56, 32);
+			this.panelLchSelected.Name = EncodedStrings.Decode(-947430545 ^ 932956872 ^ -266564799);
+			this.panelLchSelected.Size = new System.Drawing.Size(48, 64);
+			this.panelLchSelected.TabIndex = 3;
+			this.labelL.Location = new System.Drawing.Point(112, 32);
+			this.labelL.Name = EncodedStrings.Decode(-947430545 ^ 932956872 ^ -266552093);
+			this.labelL.Size = new System.Drawing.Size(96, 16);
+			this.labelL.TabIndex = 4;
+			this.labelL.Text = EncodedStrings.Decode(1111916155 >> 1 ^ 555946597);
+			this.labelL.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelC.Location = new System.Drawing.Point(112, 56);
+			this.labelC.Name = EncodedStrings.Decode(509424392 ^ 509426654);
+			this.labelC.Size = new System.Drawing.Size(96, 16);
+			this.labelC.TabIndex = 5;
+			this.labelC.Text = EncodedStrings.Decode(-338575657 ^ -338586709);
+			this.labelC.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelH.Location = new System.Drawing.Point(112, 80);
+			this.labelH.Name = EncodedStrings.Decode(-947430545 ^ 932956872 ^ -266552919);
+			this.labelH.Size = new System.Drawing.Size(96, 16);
+			this.labelH.TabIndex = 6;
+			this.labelH.Text = EncodedStrings.Decode(2068060190 ^ -1060987697 ^ -1148802701);
+			this.labelH.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.labelLContent.Location = new System.Drawing.Point(208, 32);
+			this.labelLContent.Name = EncodedStrings.Decode(~1076273787 ^ -1076268990);
+			this.labelLContent.Size = new System.Drawing.Size(48, 16);
+			this.labelLContent.TabIndex = 7;
+			this.labelLContent.Text = EncodedStrings.Decode(-1978640566 ^ -1978631510);
+			this.labelLContent.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelCContent.Location = new System.Drawing.Point(208, 56);
+			this.labelCContent.Name = EncodedStrings.Decode(-353218475 ^ 1683788090 ^ -1901138813);
+			this.labelCContent.Size = new System.Drawing.Size(48, 16);
+			this.labelCContent.TabIndex = 8;
+			this.labelCContent.Text = EncodedStrings.Decode(799071998 ^ 221853172 ^ 580503274);
+			this.labelCContent.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelHContent.Location = new System.Drawing.Point(208, 80);
+			this.labelHContent.Name = EncodedStrings.Decode(899470986 >> 3 ^ 112440535);
+			this.labelHContent.Size = new System.Drawing.Size(48, 16);
+			this.labelHContent.TabIndex = 9;
+			this.labelHContent.Text = EncodedStrings.Decode(-195475411 ^ -195467827);
+			this.labelHContent.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.label8.Font = new System.Drawing.Font(EncodedStrings.Decode(~116619752 ^ -116621003), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.label8.Location = new System.Drawing.Point(14, 120);
+			this.label8.Name = EncodedStrings.Decode(1326908935 ^ 1326916701);
+			this.label8.Size = new System.Drawing.Size(312, 16);
+			this.label8.TabIndex = 11;
+			this.label8.Text = EncodedStrings.Decode(288694135 + 1233223972 ^ 1521913531);
+			this.label7.Font = new System.Drawing.Font(EncodedStrings.Decode(-1090413999 >> 5 ^ -34075664), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.label7.Location = new System.Drawing.Point(14, 256);
+			this.label7.Name = EncodedStrings.Decode(-203727700 ^ -203721990);
+			this.label7.Size = new System.Drawing.Size(312, 16);
+			this.label7.TabIndex = 18;
+			this.label7.Text = EncodedStrings.Decode(194090417 ^ 1578564027 ^ 1434927724);
+			this.checkBoxL.Location = new System.Drawing.Point(72, 284);
+			this.checkBoxL.Name = EncodedStrings.Decode(241758368 - -114720691 ^ 356474623);
+			this.checkBoxL.Size = new System.Drawing.Size(264, 16);
+			this.checkBoxL.TabIndex = 19;
+			this.checkBoxL.Text = EncodedStrings.Decode(-1575894203 ^ -865153895 ^ 1853825308);
+            checkBoxL.CheckedChanged += (object _param1, EventArgs _param2) => this.OnCheckBoxLCheckedChanged(_param1, _param2);
+			this.checkBoxC.Location = new System.Drawing.Point(72, 316);
+			this.checkBoxC.Name = EncodedStrings.Decode(-1349361844 << 4 ^ -114959392);
+			this.checkBoxC.Size = new System.Drawing.Size(264, 16);
+			this.checkBoxC.TabIndex = 20;
+			this.checkBoxC.Text = EncodedStrings.Decode(-1700447523 >> 5 ^ -53147934);
+			this.checkBoxH.Checked = true;
+			this.checkBoxH.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.checkBoxH.Location = new System.Drawing.Point(72, 348);
+			this.checkBoxH.Name = EncodedStrings.Decode(968983600 ^ 968993702);
+			this.checkBoxH.Size = new System.Drawing.Size(264, 16);
+			this.checkBoxH.TabIndex = 21;
+			this.checkBoxH.Text = EncodedStrings.Decode(899470986 >> 3 ^ 112440699);
+			this.labelHDetailed.AutoSize = true;
+			this.labelHDetailed.BackColor = System.Drawing.Color.FromArgb(192, 255, 192);
+			this.labelHDetailed.Font = new System.Drawing.Font(EncodedStrings.Decode(~-1834399118 ^ 1834398903), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelHDetailed.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.labelHDetailed.Location = new System.Drawing.Point(88, 144);
+			this.labelHDetailed.Name = EncodedStrings.Decode(1619826057 - 1333398164 ^ 286440191);
+			this.labelHDetailed.Size = new System.Drawing.Size(136, 13);
+			this.labelHDetailed.TabIndex = 15;
+			this.labelHDetailed.Text = EncodedStrings.Decode(764669909 ^ 764665853);
+			this.labelHDetailed.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelHDetailed.Visible = false;
+			this.buttonLSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonLSelect.Font = new System.Drawing.Font(EncodedStrings.Decode(-654727810 ^ -654728124), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonLSelect.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.buttonLSelect.Location = new System.Drawing.Point(28, 176);
+			this.buttonLSelect.Name = EncodedStrings.Decode(960490257 ^ 960486263);
+			this.buttonLSelect.Size = new System.Drawing.Size(32, 24);
+			this.buttonLSelect.TabIndex = 13;
+			this.buttonLSelect.Text = EncodedStrings.Decode(-1058084935 - 47267083 ^ -1105353978);
+            buttonLSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonLSelectClick(_param1, _param2);
+			this.labelCDetails.AutoSize = true;
+			this.labelCDetails.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.labelCDetails.Location = new System.Drawing.Point(88, 208);
+			this.labelCDetails.Name = EncodedStrings.Decode(1098675569 << 2 ^ 99738950);
+			this.labelCDetails.Size = new System.Drawing.Size(233, 13);
+			this.labelCDetails.TabIndex = 17;
+			this.labelCDetails.Text = EncodedStrings.Decode(-1964117574 ^ -1964130020);
+			this.labelCDetails.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelCDetails.Visible = false;
+			this.labelLDetails.AutoSize = true;
+			this.labelLDetails.Enabled = false;
+			this.labelLDetails.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.labelLDetails.Location = new System.Drawing.Point(88, 176);
+			this.labelLDetails.Name = EncodedStrings.Decode(356715655 ^ 999212324 ^ 785250479);
+			this.labelLDetails.Size = new System.Drawing.Size(236, 13);
+			this.labelLDetails.TabIndex = 16;
+			this.labelLDetails.Text = EncodedStrings.Decode(241758368 - -114720691 ^ 356467061);
+			this.labelLDetails.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelLDetails.Visible = false;
+			this.buttonCSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonCSelect.Font = new System.Drawing.Font(EncodedStrings.Decode(-1537980152 ^ -1537978838), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonCSelect.Location = new System.Drawing.Point(28, 208);
+			this.buttonCSelect.Name = EncodedStrings.Decode(899470986 >> 3 ^ 112438109);
+			this.buttonCSelect.Size = new System.Drawing.Size(32, 24);
+			this.buttonCSelect.TabIndex = 14;
+			this.buttonCSelect.Text = EncodedStrings.Decode(822967803 ^ 822965333);
+            buttonCSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonCSelectClick(_param1, _param2);
+			this.buttonHSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.buttonHSelect.Font = new System.Drawing.Font(EncodedStrings.Decode(-654727810 ^ -654728124), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonHSelect.Location = new System.Drawing.Point(28, 144);
+			this.buttonHSelect.Name = EncodedStrings.Decode(698917036 ^ 698913026);
+			this.buttonHSelect.Size = new System.Drawing.Size(32, 24);
+			this.buttonHSelect.TabIndex = 12;
+			this.buttonHSelect.Text = EncodedStrings.Decode(-195475411 ^ -195477105);
+            buttonHSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonHSelectClicked(_param1, _param2);
+			this.pictureBoxLChk.Image = (System.Drawing.Image)(resources.GetObject(EncodedStrings.Decode(-195475411 ^ -195462685)));
+			this.pictureBoxLChk.Location = new System.Drawing.Point(32, 280);
+			this.pictureBoxLChk.Name = EncodedStrings.Decode(-607517239 ^ -607505351);
+			this.pictureBoxLChk.Size = new System.Drawing.Size(24, 24);
+			this.pictureBoxLChk.TabIndex = 22;
+			this.pictureBoxLChk.TabStop = false;
+            pictureBoxLChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxLCheck_Click(_param1, _param2);
+			this.pictureBoxCChk.Image = (System.Drawing.Image)(resources.GetObject(EncodedStrings.Decode(-635131255 >> 5 ^ -19851438)));
+			this.pictureBoxCChk.Location = new System.Drawing.Point(32, 312);
+			this.pictureBoxCChk.Name = EncodedStrings.Decode(-237642299 >> 2 ^ -59423399);
+			this.pictureBoxCChk.Size = new System.Drawing.Size(24, 24);
+			this.pictureBoxCChk.TabIndex = 23;
+			this.pictureBoxCChk.TabStop = false;
+            pictureBoxCChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxCCheck_Click(_param1, _param2);
+			this.pictureBoxHChk.Image = (System.Drawing.Image)(resources.GetObject(EncodedStrings.Decode(146734628 ^ 146721818)));
+			this.pictureBoxHChk.Location = new System.Drawing.Point(32, 344);
+			this.pictureBoxHChk.Name = EncodedStrings.Decode(-1537980152 ^ -1537967256);
+			this.pictureBoxHChk.Size = new System.Drawing.Size(24, 24);
+			this.pictureBoxHChk.TabIndex = 24;
+			this.pictureBoxHChk.TabStop = false;
+            pictureBoxHChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxCheckH_Click(_param1, _param2);
+			this.radioButtonEqual.Checked = true;
+			this.radioButtonEqual.Location = new System.Drawing.Point(72, 144);
+			this.radioButtonEqual.Name = EncodedStrings.Decode(-1265138647 ^ -1265125793);
+			this.radioButtonEqual.Size = new System.Drawing.Size(248, 24);
+			this.radioButtonEqual.TabIndex = 25;
+			this.radioButtonEqual.TabStop = true;
+			this.radioButtonEqual.Text = EncodedStrings.Decode(1272051376 >> 3 ^ 158994174);
+            radioButtonEqual.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonEqualCheckedChanged(_param1, _param2);
+			this.radioButtonAdd.Location = new System.Drawing.Point(72, 176);
+			this.radioButtonAdd.Name = EncodedStrings.Decode(~-1834399118 ^ 1834387207);
+			this.radioButtonAdd.Size = new System.Drawing.Size(248, 24);
+			this.radioButtonAdd.TabIndex = 26;
+			this.radioButtonAdd.Text = EncodedStrings.Decode(unchecked(-883116845 - 2006502502) ^ 1405344503);
+            radioButtonAdd.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonAddCheckedChanged(_param1, _param2);
+			this.radioButtonRemove.Location = new System.Drawing.Point(72, 208);
+			this.radioButtonRemove.Name = EncodedStrings.Decode(1326908935 ^ 1326920937);
+			this.radioButtonRemove.Size = new System.Drawing.Size(248, 24);
+			this.radioButtonRemove.TabIndex = 27;
+			this.radioButtonRemove.Text = EncodedStrings.Decode(-829244808 ^ -829257360);
+            radioButtonRemove.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonRemoveCheckedChanged(_param1, _param2);
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(339, 427);
+			this.Controls.Add(this.radioButtonRemove);
+			this.Controls.Add(this.radioButtonAdd);
+			this.Controls.Add(this.radioButtonEqual);
+			this.Controls.Add(this.checkBoxH);
+			this.Controls.Add(this.labelCDetails);
+			this.Controls.Add(this.labelLDetails);
+			this.Controls.Add(this.labelHDetailed);
+			this.Controls.Add(this.pictureBoxHChk);
+			this.Controls.Add(this.pictureBoxCChk);
+			this.Controls.Add(this.pictureBoxLChk);
+			this.Controls.Add(this.checkBoxC);
+			this.Controls.Add(this.checkBoxL);
+			this.Controls.Add(this.label7);
+			this.Controls.Add(this.buttonCSelect);
+			this.Controls.Add(this.buttonLSelect);
+			this.Controls.Add(this.buttonHSelect);
+			this.Controls.Add(this.label8);
+			this.Controls.Add(this.labelHContent);
+			this.Controls.Add(this.labelCContent);
+			this.Controls.Add(this.labelLContent);
+			this.Controls.Add(this.labelH);
+			this.Controls.Add(this.labelC);
+			this.Controls.Add(this.labelL);
+			this.Controls.Add(this.panelLchSelected);
+			this.Controls.Add(this.labelDetails);
+			this.Controls.Add(this.buttonCancel);
+			this.Controls.Add(this.buttonOk);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject(EncodedStrings.Decode(288694135 + 1233223972 ^ 1521918619))));
+			this.Name = EncodedStrings.Decode(983649749 ^ -1014627633 ^ -114852794);
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Text = EncodedStrings.Decode(146734628 ^ 146722138);
+            Load += (object _param1, EventArgs _param2) => this.OnFormLoad(_param1, _param2);
+			
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxLChk)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxCChk)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBoxHChk)).EndInit();
+
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+
+		/// <summary>
+		/// Order is fixed: index 0 is lightness, 1 chroma, 2 hue. SetColorsToChanges reads the same
+		/// order, so the two must change together.
+		/// </summary>
+		public bool [] getModifyLch()
+		{
+			return new bool[] {
+				checkBoxL.Checked,
+				checkBoxC.Checked,
+				checkBoxH.Checked
+			};
+		}
+
+		public RangeFromPoint getModifType()
+		{
+			return modType;
+		}
+
+		public bool getIsOk()
+		{
+			return isOkListener;
+		}
+
+		/// <summary>
+		/// The swatch shows the LCH values converted to RGB; the three labels show the raw inputs.
+		/// </summary>
+		public void setNewColor(Double lStar, Double cStar, Double hStar) {
+			lStarIn = lStar;
+			cStarIn = cStar;
+			hStarIn = hStar;
+
+			colorConvert convColor = new colorConvert();
+			convColor.setLchToGetRgbFrom(lStarIn, cStarIn, hStarIn);
+			convColor.calcRgb();
+
+			panelLchSelected.BackColor = convColor.getColorOut();
+			labelLContent.Text = lStar.ToString(EncodedStrings.Decode(-1698630019 ^ -1698631409));
+			labelCContent.Text = cStar.ToString(EncodedStrings.Decode(unchecked(1045662305 - 945885221) ^ 99777870));
+			labelHContent.Text = hStar.ToString(EncodedStrings.Decode(370409171 ^ 370407841));
+
+			// A new colour clears any earlier confirmation, so getIsOk stays false until OK is
+			// pressed again for this colour.
+			isOkListener = false;
+		}
+		private void OnLabelDetailsClick(object sender, System.EventArgs e) {
+		}
+
+		private void OnFormLoad(object sender, System.EventArgs e) {
+		}
+
+		/// <summary>
+		/// The button labels do not match the modes they pick: the L button selects add, the C
+		/// button remove and the H button equal.
+		/// </summary>
+		private void OnButtonLSelectClick(object sender, System.EventArgs e) {
+			modType = RangeFromPoint.add;
+			radioButtonAdd.Select();
+		}
+
+		private void setCurrentLabel(Label activeLabel) {
+			// Only the label passed in gets the highlight. The others get the default back colour
+			// as their fore colour, so their text cannot be seen.
+			bool setLabel = labelLDetails == activeLabel;
+
+			labelLDetails.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelLDetails.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+            setLabel = labelHDetailed == activeLabel;
+			labelHDetailed.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelHDetailed.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+			setLabel = labelCDetails == activeLabel;
+			labelCDetails.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelCDetails.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+		}
+
+		private void OnButtonCSelectClick(object sender, System.EventArgs e) {
+			modType = RangeFromPoint.remove;
+			radioButtonRemove.Select();
+		}
+
+		private void OnButtonHSelectClicked(object sender, System.EventArgs e) {
+			modType = RangeFromPoint.equal;
+			radioButtonEqual.Select();
+		}
+
+
+		private void pictureBoxLCheck_Click(object sender, System.EventArgs e) {
+			checkBoxL.Checked = !checkBoxL.Checked;
+		}
+
+		private void pictureBoxCCheck_Click(object sender, System.EventArgs e) {
+			checkBoxC.Checked = !checkBoxC.Checked;
+		}
+
+		private void pictureBoxCheckH_Click(object sender, System.EventArgs e) {
+			checkBoxH.Checked = !checkBoxH.Checked;
+		}
+
+		private void OnButtonCancelClicked(object sender, System.EventArgs e) {
+			isOkListener = false;
+			// Hide rather than Close keeps the form and its state alive, so the caller can read
+			// getIsOk, getModifType and getModifyLch afterwards and show the same instance again.
+			this.Hide();
+		}
+
+		private void OnButtonOkClicked(object sender, System.EventArgs e) {
+			isOkListener = true;
+			this.Hide();
+		}
+
+		private void radioButtonAddCheckedChanged(object sender, System.EventArgs e) {
+			checkBoxControlChgToMode();
+		}
+
+		/// <summary>
+		/// Each radio change raises CheckedChanged on both the button losing and the one gaining
+		/// the check. The whole group is re-read each time, so the handler order does not matter
+		/// and the last checked button wins.
+		/// </summary>
+		private void checkBoxControlChgToMode() {
+			if (radioButtonAdd.Checked) {
+				modType = RangeFromPoint.add;
+			}
+			if (radioButtonEqual.Checked) {
+				modType = RangeFromPoint.equal;
+			}
+			if (radioButtonRemove.Checked) {
+				modType = RangeFromPoint.remove;
+			}
+		}
+
+		private void radioButtonRemoveCheckedChanged(object sender, System.EventArgs e) {
+			checkBoxControlChgToMode();
+		}
+
+		private void radioButtonEqualCheckedChanged(object sender, System.EventArgs e) {
+			checkBoxControlChgToMode();
+		}
+
+		/// <summary>
+		/// A value outside the three cases changes nothing and leaves the previous mode and radio
+		/// selection.
+		/// </summary>
+		public void SetSelectedRange(RangeFromPoint curRange) {
+			switch (curRange) {
+					case RangeFromPoint.add :
+					modType = RangeFromPoint.add;
+					// Setting Checked also fires the CheckedChanged handlers, which set modType
+					// again to the same value.
+					radioButtonAdd.Checked = true;
+						break;
+					case RangeFromPoint.equal :
+					modType = RangeFromPoint.equal;
+					radioButtonEqual.Checked = true;
+						break;
+					case RangeFromPoint.remove :
+					modType = RangeFromPoint.remove;
+					radioButtonRemove.Checked = true;
+						break;
+			}
+			this.Invalidate();
+			this.Refresh();
+		}
+
+		/// <summary>
+		/// Needs an array of at least three elements in L, C, H order; a shorter array throws
+		/// IndexOutOfRangeException.
+		/// </summary>
+		public void SetColorsToChanges(bool[] colToChange)
+		{
+			checkBoxL.Checked = colToChange[0];
+			checkBoxC.Checked = colToChange[1];
+			checkBoxH.Checked = colToChange[2];
+		}
+
+		private void OnCheckBoxLCheckedChanged(object sender, System.EventArgs e) {
+
+		}
+	}
+
+}

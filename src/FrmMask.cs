@@ -1,0 +1,1708 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+namespace SelectiveColorAdjust
+{
+    public class FrmMask : Form
+    {
+        DoubleBufferPictureBox PictureBox1;
+        Button cmdLoad;
+        Container components = null;
+        TrackBar TrackBar1;
+        Label Label5;
+        MaskBrushShape _brushShape = MaskBrushShape.square;
+        Button cmdInvertMask;
+        Button cmdResetMask;
+        GroupBox Frame1;
+        Label Label2;
+        Label Label1;
+        GroupBox Frame2;
+        RadioButton Option1;
+        RadioButton Option0;
+        Button cmdCancel;
+        Button cmdOk;
+        Label Label3;
+        Label Label4;
+        Button cmdAbout;
+        Panel tL;
+        Panel bL;
+        Panel tRh;
+        Panel tRv;
+        Label Label6;
+        Button cmdInvert;
+        Label Label7;
+        Button cmdReset;
+        Panel invertHighlight;
+        Panel resetHighlight;
+        Bitmap BmpRaw;
+        Bitmap BmpScaled;
+        Bitmap BmpArea;
+        byte[,,] cleanValues;
+        byte[,,] MaskValues;
+        bool[,] MaskBool;
+        bool[,] MaskBoolOld;
+        int _defaultBrush = 10;
+        int[] sizesOfLines;
+        int W;
+        int H;
+        int oldImgMaxW = 0;
+        int oldImgMaxH = 0;
+
+        int formBorderY = 10;
+        int borderX2 = 10;
+        int borderY2 = 10;
+        int formBorderX = 10;
+
+        byte Alpha = 150;
+        Color CleanColor = Color.Red;
+        Rectangle ImgRect;
+        bool clicked;
+        Rectangle modifedArea;
+        bool modifiedArea;
+        bool _ok = false;
+        bool _maskIsEmpty = true;
+
+        public FrmMask(Bitmap rawImg, bool[,] inMask)
+        {
+            InitializeComponent();
+
+            BmpRaw = rawImg;
+            MaskBoolOld = inMask;
+            PlaceHighlightPanels();
+            Labels2Tips();
+            UpdateBrushSize();
+            PictureBox1.SetBitmap(BmpArea);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Rescales the picture to fit the picture box while keeping its aspect ratio, and centres
+        /// it there. For a 1000 by 500 image in a 394 by 314 box, the new size is 394 by 197 and
+        /// cutY is 58.
+        /// </summary>
+        public void SetBmp(Bitmap rawBmp)                                 // can only be used with Format24bppRgb Images
+        {
+            if(rawBmp.PixelFormat != PixelFormat.Format24bppRgb)
+            {
+                throw new Exception("Error of SetBmp 41711xx42");
+            }
+
+            BmpRaw = rawBmp;
+
+            // BmpArea is the Image that is displayed
+            int rawImgW = rawBmp.Width;
+            int rawImgH = rawBmp.Height;
+            int cutX = 0;
+            int cutY = 0;
+
+            double rslt = (double)rawImgW / (double)rawImgH;
+            int w_new = PictureBox1.Width;
+            int h_new = PictureBox1.Height;
+
+            // adapt the width of the image to the size of the picture box
+            double rslt2 = ((double)PictureBox1.Width) / ((double)PictureBox1.Height);
+            if (rslt < rslt2)
+            {                                                               // slim raw image --> higher then the picture box
+                w_new = Convert.ToInt32(h_new * rslt);                          // make the available picture part slimmer to avoid having not shown parts
+                cutX = (PictureBox1.Width - w_new) / 2;                           // --> shift the image to the middle
+            }
+            else
+            {                                                               // flat raw image --> broader then the picture box
+                h_new = Convert.ToInt32(w_new / rslt);                          // make the available picture part flatter to avoid having not shown parts                                              
+                cutY = (PictureBox1.Height - h_new) / 2;                          // --> shift the image to the middle
+            }
+
+            BmpScaled = new Bitmap(rawBmp, w_new, h_new);                   // scaled copy of the raw image
+            BmpArea = new Bitmap(BmpScaled, w_new, h_new);
+            W = w_new;                                                           // this is the width definition off all masks (masks have the image-size and not the shown part)
+            H = h_new;                                                           // this is the height definition off all masks (masks have the image-size and not the shown part)
+            // cleanValues has to be built at the new W and H before UpdateMixMask reads it.
+            MakecleanValues();
+            ImgRect = new Rectangle(cutX, cutY, BmpScaled.Width, BmpScaled.Height);           // locate the image where it is on the form
+
+            UpdateMixMask();
+
+            // set size for masks
+            if (MaskBool == null)
+            {
+                MaskBool = new bool[W, H];
+            }
+            else
+            {
+                // An existing mask is resampled to the new size instead of being cleared.
+                MaskBool = ResizeBoolArray2d(MaskBool, W, H);
+            }
+
+            UpdateBrushSize();
+            ShiftPictureBox();
+            PlaceFormElements();
+
+            // show the image
+            ImgRect = new Rectangle(0, 0, W, H);
+            PictureBox1.BackgroundImage = (Image)BmpScaled;
+        }
+
+        /// <summary>
+        /// A mask that is not null is taken over as is without a size check; it has to be W by H,
+        /// because painting and redrawing index it with those fields.
+        /// </summary>
+        public void SetMask(bool[,] mask)                                     // used to get the old mask from mothe form
+        {
+            if(BmpScaled == null)
+            {
+                MessageBox.Show("mask size not known (SetMask)");
+                return;
+            }
+
+            if(mask == null)
+            {                                                               // clean mask
+                ClearMask();
+                return;
+            }
+
+            MaskBool = mask;                                                          // set mask
+        }
+
+        /// <summary>
+        /// Returns null in place of an all-false array when nothing has been painted, or when the
+        /// last clear or invert left no pixel selected.
+        /// </summary>
+        public bool[,] GetMask()
+        {
+            if(_maskIsEmpty)
+            {
+                return null;
+            }
+            else
+            {
+                return MaskBool;
+            }            
+        }
+
+        /// <summary>
+        /// Always resamples, even when the mask is empty; an empty mask then comes back as an
+        /// all-false array of size w by h.
+        /// </summary>
+        public bool[,] GetMask(int w,int h)
+        {
+            return ResizeBoolArray2d(MaskBool, w, h);
+        }
+
+        public bool isOk()
+        {
+            return _ok;
+        }
+
+        /// <summary>
+        /// Nearest neighbour resize: every new index is mapped to old index i / factor with factor
+        /// = (new - 1) / (old - 1), so the first and last rows and columns match. For 5 to 3
+        /// columns the factor is 0.5 and the new indices 0, 1, 2 take old columns 0, 2, 4. An old
+        /// or new size of 1 gives a zero or infinite factor.
+        /// </summary>
+        public static bool[,] ResizeBoolArray2d(bool[,] orig, int wNew, int hNew)
+        {
+            int wOld = orig.GetLength(0);
+            int hOld = orig.GetLength(1);
+
+            bool[,] rslt = new bool[wNew, hNew];
+
+            double wFactor = ((double)wNew - 1) / ((double)wOld - 1);
+            double hFactor = ((double)hNew - 1) / ((double)hOld - 1);
+
+            double rslt1;
+            double rslt2;
+
+            int[] relatedIndices_w = new int[wNew];                        // decide for every new index to which old index it corresponds (stretching problem)
+            int[] relatedIndices_h = new int[hNew];
+
+            for(int i = 0; i < wNew; i++)
+            {
+                rslt1 = ((double)i) / wFactor;
+                // Convert.ToInt32 rounds halves to even, so a value of 2.5 picks column 2 and 3.5
+                // picks column 4.
+                relatedIndices_w[i] = Convert.ToInt32(rslt1);
+            }
+            for (int i = 0; i < hNew; i++)
+            {
+                rslt2 = ((double)i) / hFactor;
+                relatedIndices_h[i] = Convert.ToInt32(rslt2);
+            }
+
+            for (int iW = 0; iW < wNew; iW++)
+            {
+                for (int iH = 0; iH < hNew; iH++)
+                {
+                    rslt[iW, iH] = orig[relatedIndices_w[iW], relatedIndices_h[iH]];
+                }
+            }
+
+            return rslt;
+        }
+
+        public bool IsClear()
+        {
+            return _maskIsEmpty;
+        }
+
+        /// <summary>
+        /// Fills a 256 entry greyscale palette, which needs an 8 bpp indexed bitmap. With maskOn,
+        /// entry 1 becomes the mask colour, so index 1 stands for selected pixels.
+        /// </summary>
+        public static void SetColorPalette(Bitmap bmp, bool maskOn)                    // use a zero to 255-GreyscalePalette and add the mask colot to it
+        {                              
+            System.Drawing.Imaging.ColorPalette cp = bmp.Palette;
+            for (int i = 0; i < 256; i++)
+            {
+                cp.Entries[i] = Color.FromArgb(i, i, i);
+            }
+            if(maskOn)
+            {
+                cp.Entries[1] = GetMaskColor();
+            }
+            bmp.Palette = cp;
+        }
+
+        public static Color GetMaskColor()
+        {
+            return Color.FromArgb(90, 0, 0);
+        }
+
+        public void SetNewBrushShape(MaskBrushShape shape)
+        {
+            if(shape == MaskBrushShape.circle)
+            {
+                Option0.Checked = true;
+            }
+            else
+            {
+                Option1.Checked = true;
+            }
+
+            UpdateBrushShape();
+        }
+
+        /// <summary>
+        /// Clamped to 1 to 100, the range of the slider, because TrackBar.Value throws outside
+        /// Minimum and Maximum.
+        /// </summary>
+        public void SetNewBrushSize(int size)
+        {
+            if(size < 1)
+            {
+                size = 1;
+            }
+            if(size > 100)
+            {
+                size = 100;
+            }
+            TrackBar1.Value = size;
+            UpdateBrushSize();
+        }
+
+        public MaskBrushShape GetBrushShape()
+        {
+            return _brushShape;
+        }
+
+        public int GetBrushSize()
+        {
+            return TrackBar1.Value;
+        }
+
+        /// <summary>
+        /// Renders a red and white diagonal cross hatch at W by H and copies it into cleanValues in
+        /// R, G, B order; it has to be rebuilt whenever W or H changes, because UpdateMixMask
+        /// indexes it with W and H.
+        /// </summary>
+        void MakecleanValues()                                     // update cleanValues (hatch pattern in the mask colour)
+        {
+            // make array
+            Bitmap XYZ1 = new Bitmap(W, H, PixelFormat.Format24bppRgb);
+            Graphics g = Graphics.FromImage(XYZ1);
+
+            HatchBrush obj1 = new HatchBrush(HatchStyle.DiagonalCross, CleanColor, Color.White);
+            g.FillRectangle(obj1, 0, 0, W, H);
+
+            obj1.Dispose();
+            g.Dispose();
+
+            cleanValues = new byte[W, H, 3];
+
+            BitmapData xyz2 = XYZ1.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+
+            IntPtr Scan02 = xyz2.Scan0;
+            int stride2 = xyz2.Stride;
+
+            unsafe
+            {
+                byte* PixelPtr2 = (byte*)(void*)Scan02;
+                for (int j = 0; j < H; j++)
+                {
+                    for (int i = 0; i < W; i++)
+                    {
+                        // (BGR)
+                        cleanValues[i, j, 2] = PixelPtr2[((j * stride2) + ((i * 3) + 0)) + 0];
+                        cleanValues[i, j, 1] = PixelPtr2[((j * stride2) + ((i * 3) + 1)) + 0];
+                        cleanValues[i, j, 0] = PixelPtr2[((j * stride2) + ((i * 3) + 2)) + 0];
+                    }
+                }
+            }
+            XYZ1.UnlockBits(xyz2);
+        }
+        /// <summary>
+        /// Needs BmpScaled to be exactly W by H, because Bmp2Values locks that area using the
+        /// fields and not the bitmap's own size.
+        /// </summary>
+        void UpdateMixMask()                                       // MaskValues = image mixed with the hatch pattern
+        {
+            if(cleanValues == null)
+            {
+                MakecleanValues();
+            }
+            // This allocation is replaced by the array from Bmp2Values on the next line.
+            byte[,,] currentValues = new byte[W, H, 3];
+            currentValues = Bmp2Values(BmpScaled);
+            byte[,,] MixMaskValues = new byte[W, H, 3];
+            byte a = Alpha;
+            for(int i = 0; i < W; i++)
+            {
+                for(int j = 0; j < H; j++)
+                {
+                    for(int k = 0; k < 3; k++)
+                    {
+                        // Blend with weight Alpha / 255 for the hatch pattern: (image * (255 - a)
+                        // + hatch * a) / 255. For a = 150, image 200 and hatch 0 the result is 82.
+                        // The sum stays at or below 255 * 255, so division keeps it within a byte.
+                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (((int)cleanValues[i, j, k]) * a)) / 255);
+                    }
+                }
+            }
+            MaskValues = MixMaskValues;
+        }
+        void PlaceFormElements()                                   // draws a one pixel frame around the picture box
+        {
+            int f = 1;
+            Color formColor = Color.Black;
+
+            tL.Top = PictureBox1.Top - f;
+            tL.Left = PictureBox1.Left - f;
+            tL.Width = PictureBox1.Width + (2 * f);
+            tL.Height = f;
+
+            bL.Top = PictureBox1.Top + PictureBox1.Height;
+            bL.Left = PictureBox1.Left - f;
+            bL.Width = PictureBox1.Width + (2 * f);
+            bL.Height = f;
+
+            tRh.Top = PictureBox1.Top - f;
+            tRh.Left = PictureBox1.Left - f;
+            tRh.Width = f;
+            tRh.Height = PictureBox1.Height + (2 * f);
+
+            tRv.Top = PictureBox1.Top - f;
+            tRv.Left = PictureBox1.Left + PictureBox1.Width;
+            tRv.Width = f;
+            tRv.Height = PictureBox1.Height + (2 * f);
+
+            tL.BackColor = formColor;
+            bL.BackColor = formColor;
+            tRh.BackColor = formColor;
+            tRv.BackColor = formColor;
+        }
+        /// <summary>
+        /// Moves the picture box by the offset in ImgRect and gives it the image size. The variable
+        /// names shiftX and shiftY are swapped relative to their use, but the Top and Left values
+        /// come out right.
+        /// </summary>
+        void ShiftPictureBox()
+        {
+            int shiftX = PictureBox1.Top + ImgRect.Top;
+            int shiftY = PictureBox1.Left + ImgRect.Left;
+            PictureBox1.Top = shiftX;    // shift
+            PictureBox1.Left = shiftY; // shift
+            PictureBox1.Width = W;                          // resize
+            PictureBox1.Height = H;                         // resize
+        }
+        /// <summary>
+        /// Rebuilds BmpArea from BmpScaled and MaskBool in full. Both bitmaps have the same size
+        /// and format, so the stride of BmpArea is also used for BmpScaled.
+        /// </summary>
+        unsafe void RedrawMaskedImage()                            // BmpArea gets the mask colour where the mask is set and the image elsewhere
+        {
+            BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData scaledData = BmpScaled.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            int Stride = areaData.Stride;
+
+            byte* areaPtr = (byte*)((void*)areaData.Scan0);
+            byte* scaledPtr = (byte*)((void*)scaledData.Scan0);
+
+            for (int i = 0; i < W; i++)
+            {
+                for (int j = 0; j < H; j++)
+                {
+                    if (MaskBool[i, j])
+                    {
+                        for (int k = 0; k < 3; k++)
+                        {
+                            // MaskValues is stored as R, G, B, while 24 bpp memory is B, G, R, so
+                            // channel k goes to byte offset 2 - k.
+                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = MaskValues[i, j, k];
+                        }
+                    }
+                    else
+                    {
+                        for (int k = 0; k < 3; k++)
+                        {
+                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = scaledPtr[(j * Stride) + ((i * 3) + (2 - k))];
+                        }
+                    }
+                }
+            }
+
+            BmpScaled.UnlockBits(scaledData);
+            BmpArea.UnlockBits(areaData);
+            // After a redraw the current MaskBool counts as the source, so the next resize works
+            // from it and not from an earlier mask.
+            MaskBoolOld = null;
+            PictureBox1.SetBitmap(BmpArea);
+            PictureBox1.Invalidate();
+        }
+
+        void Labels2Tips()
+        {
+            string tip = "";
+
+            tip = "select the brush shape";
+            tToolTip(Frame2, tip);
+
+            tip = "brush  size";
+            tToolTip(Frame1, tip);
+
+            tip = "invert selection";
+            tToolTip(cmdInvert, tip);
+            tToolTip(Label6, tip);
+
+            tip = "delete selection";
+            tToolTip(cmdReset, tip);
+            tToolTip(Label7, tip);
+
+            tip = "recover everything";
+            tToolTip(cmdCancel, tip);
+
+            tip = "accept";
+            tToolTip(cmdOk, tip);
+        }
+        void FreshFromOrigBmp()
+        {
+            if(BmpScaled == null)
+            {
+                return;
+            }
+
+            for (int i = 0; i < W; i++)
+            {
+                for (int j = 0; j < H; j++)
+                {
+                    MaskBool[i, j] = false;
+                }
+            }
+
+            RedrawMaskedImage();
+            // The flag is only set after the redraw, so painting during the clear still sees the
+            // old value.
+            _maskIsEmpty = true;
+        }
+        void FreshNegFromOrigBmp()
+        {
+            if (BmpScaled == null)
+            {
+                return;
+            }
+
+            for (int i = 0; i < W; i++)
+            {
+                for (int j = 0; j < H; j++)
+                {
+                    MaskBool[i, j] = !MaskBool[i, j];
+                }
+            }
+
+            RedrawMaskedImage();
+            for (int i = 0; i < W; i++)
+            {
+                for(int j = 0;j < H; j++)
+                {
+                    // Stops at the first selected pixel, so the empty flag can be decided without
+                    // scanning the rest.
+                    if(MaskBool[i,j] == true)
+                    {
+                        _maskIsEmpty = false;
+                        return;
+                    }
+                }
+            }
+            _maskIsEmpty = true;
+        }
+        double MaskRate()                                          // share of selected pixels
+        {
+            long count = 0;
+            for (int i = 0; i < W; i++)
+            {
+                for (int j = 0; j < H; j++)
+                {
+                    if (MaskBool[i, j])
+                    {
+                        count++;
+                    }
+                }
+            }
+            return count / ((double)W * (double)H);
+        }
+
+        void UpdateBrushShape()
+        {
+            if (Option0.Checked)
+            {
+                _brushShape = MaskBrushShape.circle;
+            }
+            else
+            {
+                _brushShape = MaskBrushShape.square;
+            }
+
+            UpdateLineSizes();                 // gets sizeOfLines[]
+        }
+        void ShowScaledImage()                                    // draws the scaled image on a background-coloured Bitmap
+        {
+            if (BmpScaled == null) return;
+
+            int w = PictureBox1.ClientRectangle.Width;
+            int h = PictureBox1.ClientRectangle.Height;
+            Color bgCol = PictureBox1.BackColor;
+            Bitmap base01 = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
+            base01.SetPixel(0, 0, bgCol);
+
+            Bitmap bmp = new Bitmap(base01, w, h);
+
+            Graphics graphicsByBmp = Graphics.FromImage(bmp);
+            graphicsByBmp.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
+            graphicsByBmp.Dispose();
+            PictureBox1.BackgroundImage = bmp;
+
+        }
+        /// <summary>
+        /// Builds the half height of each brush column for the current _defaultBrush and shape.
+        /// Index _defaultBrush is the centre column, and the array has 2 * _defaultBrush + 1
+        /// entries.
+        /// </summary>
+        void UpdateLineSizes()                                       // update sizeOfLines[]
+        {
+            int num = _defaultBrush;             // the given brush size as radius ( Double )
+            int lineCount = 2 * _defaultBrush + 1;      // number of lines of the brush
+            sizesOfLines = new int[lineCount];                  // store size of lines
+
+            double n = (double)num;                             // brush size as double
+            double lineSize = 0;                                // size of single line
+
+            // The loop stops at i = num - 1, so the two outer entries, 0 and 2 * num, stay 0 and
+            // those columns get one pixel in height.
+            for (int i = 0; i < num; i++)
+            {                                                   // go from the center to the noncentral lines --> fill all lines together 
+                switch (_brushShape)
+                {
+                    case MaskBrushShape.circle:
+                        // Circle column half height is sqrt(r² - i²); for r = 10 and i = 6 it is
+                        // 8.
+                        lineSize = Math.Sqrt(Math.Pow(n, 2.0) - (Math.Pow(((double)i), 2.0)));
+                        break;
+
+                    case MaskBrushShape.square:
+                        lineSize = n;
+                        break;
+                }
+
+                sizesOfLines[num - i] = (int)Convert.ToInt32(lineSize);
+                sizesOfLines[num + i] = sizesOfLines[num - i];
+            }
+        }
+        /// <summary>
+        /// Sets the brush radius to half of the slider share of the shorter image side. With slider
+        /// 25 of 100 and a 400 by 300 image the radius is 0.25 * 300 / 2, which rounds to 38. The
+        /// radius is never below 1.
+        /// </summary>
+        void UpdateBrushSize()                                       // update _defaultBrush                  
+        {
+            // Brush shape is read again here, so UpdateLineSizes below uses the current radio
+            // button even when no shape event has run.
+            _brushShape = Option0.Checked ? MaskBrushShape.circle : MaskBrushShape.square;
+
+            double val = Convert.ToDouble(TrackBar1.Value);
+            double max = Convert.ToDouble(TrackBar1.Maximum);
+
+            double currRate = val / max;                        // this describes how big the brush is relative to its valid maximum
+                                                                // relative to the image size
+            double w = (double)PictureBox1.Width;
+            double h = (double)PictureBox1.Height;
+            double rstr = Math.Min(w, h);
+
+            if (BmpScaled != null)
+            {
+                // Once an image is set, the mask size takes the place of the picture box size,
+                // because painting is indexed by W and H.
+                rstr = Math.Min(W, H);
+            }
+
+            int defaultBrush_new = Convert.ToInt32((currRate * rstr) / 2.0);
+            if (defaultBrush_new < 1)
+            {
+                defaultBrush_new = 1;
+            }
+            _defaultBrush = defaultBrush_new;
+
+            UpdateLineSizes();
+
+            // String number at the right of the slider
+            Label5.Text = string.Format("{0}", TrackBar1.Value);
+        }
+        /// <summary>
+        /// Marks every pixel under the brush centred at (x_mouse, y_mouse) in image coordinates,
+        /// writes the mixed mask colour straight into BmpArea, and records the bounding box of
+        /// changed pixels in modifedArea. Expects MaskValues, MaskBool and sizesOfLines to match W,
+        /// H and _defaultBrush.
+        /// </summary>
+        void PaintBrush(int x_mouse, int y_mouse)
+        {
+            // Set before any pixel test, so a stroke over an already selected area still counts as
+            // not empty.
+            _maskIsEmpty = false;
+
+            // get two lines with Mask is activated to mark an area for tinting
+            int from = x_mouse - _defaultBrush;
+            int to = x_mouse + _defaultBrush;
+
+            int iFrom = (from < 0) ? 0 : from;
+            int iTo = (to >= W) ? (W - 1) : to;
+
+            // One row per covered column: index 0 holds the clipped top row and index 1 the
+            // clipped bottom row of the brush in that column.
+            int[,] len = new int[iTo - iFrom + 1, 2];
+
+            int c1 = 0;
+            int c2 = 0;
+            // shift_i is the number of brush columns cut off at the left edge, so sizesOfLines
+            // stays aligned with the brush centre; with x_mouse = 3 and _defaultBrush = 10, from =
+            // -7, iFrom = 0 and shift_i = 7.
+            int shift_i = iFrom - from;
+            BitmapData BData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr Scan0 = BData.Scan0;
+            int Stride = BData.Stride;
+
+            // Start values that any real pixel index replaces; if nothing changes, max stays -1
+            // and the width and height come out below one.
+            int drawLoc_x_min = 100000;
+            int drawLoc_y_min = 100000;
+            int drawLoc_x_max = -1;
+            int drawLoc_y_max = -1;
+            int drawRec_w = 0;
+            int drawRec_h = 0;
+
+            unsafe
+            {
+                byte* PixelPtr = (byte*)((void*)Scan0);
+
+                for (int i = iFrom; i < iTo+1; i++)
+                {
+                    // Half height of this brush column; sizesOfLines has 2 * _defaultBrush + 1
+                    // entries, so the index stays within range while iTo - iFrom is at most that
+                    // count minus one.
+                    c1 = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
+                    len[i - iFrom, 0] = (c1 < 0) ? 0 : c1;
+                    c2 = y_mouse + sizesOfLines[shift_i + (i - iFrom)];
+                    len[i - iFrom, 1] = (c2 >= H) ? (H - 1) : c2;
+
+                    for (int j = len[i - iFrom, 0]; j < len[i - iFrom, 1] + 1; j++)
+                    {
+                        // Already selected pixels are skipped, so the redraw rectangle only grows
+                        // over pixels that change on this call.
+                        if (MaskBool[i, j] == false)
+                        {                                                       
+                            // draw rect                                       // get the max area where mouse-painted stuff appears (much faster)
+                            if (drawLoc_y_max < j)
+                            {
+                                drawLoc_y_max = j;
+                            }
+                            if (drawLoc_y_min > j)
+                            {
+                                drawLoc_y_min = j;
+                            }
+                            if (drawLoc_x_min > i)
+                            {
+                                drawLoc_x_min = i;
+                            }
+                            if (drawLoc_x_max < i)
+                            {
+                                drawLoc_x_max = i;
+                            }
+                            // end draw rect
+
+                            for (int row = 0; row < 3; row++)
+                            {
+                                PixelPtr[(j * Stride) + ((i * 3) + (2 - row))] = MaskValues[i, j, row];
+                            }
+                            MaskBool[i, j] = true;                          // update selection array
+                        }
+                    }
+                }                
+            }
+
+            BmpArea.UnlockBits(BData);
+
+            drawRec_w = drawLoc_x_max - drawLoc_x_min + 1;
+            drawRec_h = drawLoc_y_max - drawLoc_y_min + 1;
+
+            // No new pixel was selected, so an empty rectangle at the mouse point is recorded and
+            // the paint handler intersects down to nothing.
+            if (drawRec_w < 1 || drawRec_h < 1)                  // default for no drawing
+            {
+                modifedArea = new Rectangle(x_mouse, y_mouse, 0, 0);
+            }
+            else
+            {
+                modifedArea = new Rectangle(drawLoc_x_min, drawLoc_y_min, (drawLoc_x_max - drawLoc_x_min + 1), (drawLoc_y_max - drawLoc_y_min + 1));      // is used to get a clearly defined redraw area
+            }
+            // The paint handler clears this flag after the first partial repaint, so the rectangle
+            // limits only the next redraw.
+            modifiedArea = true;
+        }
+        void PlaceHighlightPanels()
+        {
+            int d = 2;
+            invertHighlight.Left = cmdInvert.Left - d;
+            invertHighlight.Top = cmdInvert.Top - d;
+            invertHighlight.Width = cmdInvert.Width + (d * 2);
+            invertHighlight.Height = cmdInvert.Height + (d * 2);
+
+            resetHighlight.Left = cmdReset.Left - d;
+            resetHighlight.Top = cmdReset.Top - d;
+            resetHighlight.Width = cmdReset.Width + (d * 2);
+            resetHighlight.Height = cmdReset.Height + (d * 2);
+
+            invertHighlight.Visible = false;
+            resetHighlight.Visible = false;
+
+            this.Invalidate();
+        }
+        /// <summary>
+        /// Replaces the mask with an all-false array, but it neither redraws BmpArea nor changes
+        /// _maskIsEmpty.
+        /// </summary>
+        void ClearMask()
+        {
+            if(BmpScaled == null)
+            {
+                MessageBox.Show("Image not loaded", "Information", MessageBoxButtons.OK);
+                return;
+            }
+            
+            MaskBool = new bool[W, H];
+        }
+        /// <summary>
+        /// When w or h is 0 it returns the picture box extent that the maximum form size allows.
+        /// Otherwise it fits the ratio w / h into the maximum form size.
+        /// </summary>
+        public Size GetMaxSizeOfImgRect(int w, int h)
+        {
+            Size maxFormSize = this.MaximumSize;
+
+            int maxImgW = maxFormSize.Width - PictureBox1.Left - (maxFormSize.Width - (PictureBox1.Left + PictureBox1.Width));
+            int maxImgH = maxFormSize.Height - PictureBox1.Top - (maxFormSize.Height - (PictureBox1.Top + PictureBox1.Height));
+            int[] maxImgMetaTriangle = { maxImgW, maxImgH };
+
+            if (w == 0 || h == 0)
+            {
+                return new Size(maxImgMetaTriangle[0], maxImgMetaTriangle[1]);
+            }
+
+            // else get the maximized Image size in realtion to the img-raw-ratio
+            double quotientRaw = ((double)w) / ((double)h);
+            double quotientForm = ((double)maxFormSize.Width) / ((double)maxFormSize.Height);
+            Size maxImgSize = new Size(maxFormSize.Width, maxFormSize.Height);
+
+            if (quotientRaw < quotientForm)
+            {
+                // raw img is slimmer then form img --> limit the height
+                double calcW = (maxFormSize.Height * quotientRaw);
+                maxImgSize.Width = Convert.ToInt32(calcW);
+            }
+            else
+            {
+                // raw img is flatter then form img --> limit the width         
+                double calcH = (maxFormSize.Width / quotientRaw);
+                maxImgSize.Height = Convert.ToInt32(calcH);
+            }
+
+            return maxImgSize;
+        }
+        /// <summary>
+        /// Stores the margins around the picture box, so that later resizes only give the space
+        /// between them to the image.
+        /// </summary>
+        void SaveFormVariablesForResize()
+        {
+            formBorderX = PictureBox1.Left;
+            formBorderY = PictureBox1.Top;
+            borderX2 = this.Width - formBorderX - PictureBox1.Width;
+            borderY2 = this.Height - formBorderY - PictureBox1.Height;
+        }
+        /// <summary>
+        /// Fits the image into the space the form now leaves between the saved borders, with a
+        /// minimum of 120 on each side, while keeping the aspect ratio of the raw image. For 400 by
+        /// 300 of space and a 2:1 image, W = 400 and H = 200.
+        /// </summary>
+        void UpdateVariablesForResize_WH()
+        {
+            int formW = this.Width - formBorderX - borderX2;            // calculate actual dims
+            int formH = this.Height - formBorderY - borderY2;
+
+            int w = formW;                                              // init sizes for updating
+            int h = formH;
+            int minWidth = 120;
+            if (w < minWidth)
+            {
+                w = minWidth;
+            }
+            if (h < minWidth)
+            {
+                h = minWidth;
+            }
+
+            double rate = ((double)w) / ((double)h);
+            double rawRate = ((double)BmpRaw.Width) / ((double)BmpRaw.Height);
+
+            W = w;
+            H = h;
+
+            if (rate < rawRate)
+            {
+                H = Convert.ToInt32(W / rawRate);
+            }
+            else
+            {
+                W = Convert.ToInt32(H * rawRate);
+            }
+
+            ImgRect = new Rectangle(0, 0, W, H);
+        }
+        /// <summary>
+        /// cleanValues is only rebuilt when W or H grows beyond the largest size seen so far; a
+        /// smaller size keeps the larger array, which still covers every index below W and H.
+        /// </summary>
+        void UpdateOldMaxWH()                                      // updates oldImgMaxW and oldImgMaxH if the current value is higher
+        {
+            if (W <= oldImgMaxW && H <= oldImgMaxH)
+            {
+                return;
+            }
+
+            oldImgMaxW = W;
+            oldImgMaxH = H;
+
+            // rebuild the cleanValues with new size !!!
+            MakecleanValues();                                         // update cleanValues with new size        
+        }
+        /// <summary>
+        /// Resizes from MaskBoolOld while it exists, so repeated resizes always start from one
+        /// fixed source and do not lose more detail with each step. MaskBoolOld is cleared on paint
+        /// or redraw.
+        /// </summary>
+        void SetValues2new_W_H()                                   // does resize MaskBool to W and H
+        {
+            if (MaskBoolOld == null)
+            {
+                MaskBoolOld = ResizeBoolArray2d(MaskBool, W, H);
+            }
+            MaskBool = ResizeBoolArray2d(MaskBoolOld, W, H);
+        }
+
+        void SetText2Label(bool usingShift)
+        {                                                                   // the text is printed in bold, underlined while the mouse is over it
+            FontStyle fontstyle = FontStyle.Bold;
+            if(usingShift)
+            {
+                fontstyle |= FontStyle.Underline;
+            }
+            var font = new Font(Label6.Font.FontFamily, Label6.Font.Size, fontstyle);
+            Label6.Font = font;
+            invertHighlight.Visible = usingShift;
+        }
+        void SetText2Button(bool usingShift)                              // this function is the same as above for the reset label
+        {
+            FontStyle fontstyle = FontStyle.Bold;
+            if(usingShift)
+            {
+                fontstyle |= FontStyle.Underline;
+            }
+            Font newFont = new Font(Label7.Font.FontFamily, Label7.Font.Size, fontstyle);
+            Label7.Font = newFont;
+            resetHighlight.Visible = usingShift;
+        }
+        /// <summary>
+        /// A new ToolTip component is created for every call and never disposed.
+        /// </summary>
+        void tToolTip(Control controt_, string txt_)
+        {
+            ToolTip tToolTip_ = new ToolTip();
+            tToolTip_.SetToolTip(controt_, txt_);
+        }
+        /// <summary>
+        /// Expects b to be at least W by H. Only the area from 0, 0 to W, H is locked and read,
+        /// whatever the size of b.
+        /// </summary>
+        unsafe byte[,,] Bmp2Values(Bitmap b)                          // makes byte size array [Format24bppRgb]
+        {
+            int w = b.Width;
+            int h = b.Height;
+            byte[,,] rslt = new byte[w, h, 3];                      // 0 --> rgb
+
+            BitmapData BData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr Scan0 = BData.Scan0;
+            int Stride = BData.Stride;
+
+            byte* PixelPtr = (byte*)((void*)Scan0);
+
+            for (int i = 0; i < H; i++)
+            {
+                for (int j = 0; j < W; j++)
+                {
+                    for (int k = 0; k < 3; k++)
+                    {
+                        rslt[j, i, (2 - k)] = PixelPtr[(i * Stride) + ((j * 3) + k)];
+                    }
+                }
+            }
+            b.UnlockBits(BData);
+            return rslt;
+        }
+        /// <summary>
+        /// Writes only W by H pixels, so b has to be at least that large.
+        /// </summary>
+        unsafe Bitmap Values2Bmp(byte[,,] b)                          // Makes [Format24bppRgb]-Bitmap from a byte size array
+        {
+            int w = b.GetLength(0);
+            int h = b.GetLength(1);
+
+            Bitmap rawBmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            BitmapData BData = rawBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr Scan0 = BData.Scan0;
+            int Stride = BData.Stride;
+
+            byte* PixelPtr = (byte*)((void*)Scan0);
+
+            for (int j = 0; j < H; j++)
+            {
+                for (int i = 0; i < W; i++)
+                {
+                    for (int k = 0; k < 3; k++)
+                    {
+                        PixelPtr[(j * Stride) + ((i * 3) + k)] = b[i, j, (2 - k)];
+                    }
+                }
+            }
+            rawBmp.UnlockBits(BData);
+
+            return rawBmp;
+        }
+
+        /// <summary>
+        /// Source and target must have the same size. The target alpha is set to 0, so the copied
+        /// pixels are fully transparent.
+        /// </summary>
+        unsafe void CopyToTransparent(Bitmap source, Bitmap target)           // copies a 24bpp Bitmap into a fully transparent [Format32bppArgb] Bitmap
+        {
+            int w = source.Width;
+
+            int h = source.Height;
+
+            BitmapData BData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData BData2 = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+
+            IntPtr Scan0 = BData.Scan0;
+            IntPtr Scan02 = BData2.Scan0;
+
+            int Stride = BData.Stride;
+            int stride2 = BData2.Stride;
+
+            byte* PixelPtr = (byte*)((void*)Scan0);         // source
+            byte* PixelPtr2 = (byte*)((void*)Scan02);       // target
+
+            for (int j = 0; j < h; j++)
+            {
+                for (int i = 0; i < w; i++)
+                {
+                    PixelPtr2[(j * stride2) + ((i * 4) + 2)] = PixelPtr[(j * Stride) + ((i * 3) + 2)];       // R
+                    PixelPtr2[(j * stride2) + ((i * 4) + 1)] = PixelPtr[(j * Stride) + ((i * 3) + 1)];       // G
+                    PixelPtr2[(j * stride2) + ((i * 4) + 0)] = PixelPtr[(j * Stride) + ((i * 3) + 0)];       // B
+
+                    PixelPtr2[(j * stride2) + ((i * 4) + 3)] = 0;                       // A --> transparent
+                }
+            }
+
+            source.UnlockBits(BData);
+            target.UnlockBits(BData2);
+        }
+
+        void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmMask));
+            PictureBox1 = new DoubleBufferPictureBox();
+            cmdLoad = new Button();
+            TrackBar1 = new TrackBar();
+            Label5 = new Label();
+            cmdAbout = new Button();
+            cmdInvertMask = new Button();
+            cmdResetMask = new Button();
+            Frame1 = new GroupBox();
+            Label1 = new Label();
+            Label2 = new Label();
+            Frame2 = new GroupBox();
+            Option1 = new RadioButton();
+            Option0 = new RadioButton();
+            cmdCancel = new Button();
+            cmdOk = new Button();
+            Label3 = new Label();
+            Label4 = new Label();
+            tL = new Panel();
+            bL = new Panel();
+            tRh = new Panel();
+            tRv = new Panel();
+            Label6 = new Label();
+            cmdInvert = new Button();
+            invertHighlight = new Panel();
+            Label7 = new Label();
+            cmdReset = new Button();
+            resetHighlight = new Panel();
+            ((ISupportInitialize)TrackBar1).BeginInit();
+            Frame1.SuspendLayout();
+            Frame2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // PictureBox1
+            // 
+            PictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            PictureBox1.BackColor = SystemColors.Control;
+            PictureBox1.Location = new Point(176, 56);
+            PictureBox1.Name = "PictureBox1";
+            PictureBox1.Size = new Size(394, 314);
+            PictureBox1.TabIndex = 0;
+            PictureBox1.MouseLeave += new EventHandler(PictureBox1_MouseLeave);
+            PictureBox1.Paint += new PaintEventHandler(PictureBox1_Paint);
+            PictureBox1.MouseMove += new MouseEventHandler(PictureBox1_MouseMove);
+            PictureBox1.MouseDown += new MouseEventHandler(PictureBox1_MouseDown);
+            PictureBox1.MouseUp += new MouseEventHandler(PictureBox1_MouseUp);
+            // 
+            // cmdLoad
+            // 
+            cmdLoad.Location = new Point(56, 368);
+            cmdLoad.Name = "cmdLoad";
+            cmdLoad.Size = new Size(32, 16);
+            cmdLoad.TabIndex = 1;
+            cmdLoad.TabStop = false;
+            cmdLoad.Text = "";
+            cmdLoad.Visible = false;
+            cmdLoad.Click += new EventHandler(cmdLoad_Click);
+            // 
+            // TrackBar1
+            // 
+            TrackBar1.LargeChange = 25;
+            TrackBar1.Location = new Point(8, 24);
+            TrackBar1.Maximum = 100;
+            TrackBar1.Minimum = 1;
+            TrackBar1.Name = "TrackBar1";
+            TrackBar1.Size = new Size(96, 45);
+            TrackBar1.SmallChange = 5;
+            TrackBar1.TabIndex = 0;
+            TrackBar1.TickFrequency = 25;
+            TrackBar1.Value = 25;
+            TrackBar1.Scroll += new EventHandler(TrackBar1_Scroll);
+            // 
+            // Label5
+            // 
+            Label5.BorderStyle = BorderStyle.Fixed3D;
+            Label5.ForeColor = Color.Blue;
+            Label5.Location = new Point(104, 29);
+            Label5.Name = "Label5";
+            Label5.Size = new Size(40, 16);
+            Label5.TabIndex = 3;
+            Label5.TextAlign = ContentAlignment.MiddleCenter;
+            // 
+            // cmdAbout
+            // 
+            cmdAbout.Location = new Point(16, 368);
+            cmdAbout.Name = "cmdAbout";
+            cmdAbout.Size = new Size(32, 24);
+            cmdAbout.TabIndex = 4;
+            cmdAbout.TabStop = false;
+            cmdAbout.Text = "";
+            cmdAbout.Visible = false;
+            cmdAbout.Click += new EventHandler(cmdAbout_Click);
+            // 
+            // cmdInvertMask
+            // 
+            cmdInvertMask.Location = new Point(176, 384);
+            cmdInvertMask.Name = "cmdInvertMask";
+            cmdInvertMask.Size = new Size(88, 24);
+            cmdInvertMask.TabIndex = 9;
+            cmdInvertMask.TabStop = false;
+            cmdInvertMask.Text = "";
+            cmdInvertMask.Visible = false;
+            cmdInvertMask.Click += new EventHandler(cmdInvertMask_Click);
+            // 
+            // cmdResetMask
+            // 
+            cmdResetMask.Location = new Point(272, 384);
+            cmdResetMask.Name = "cmdResetMask";
+            cmdResetMask.Size = new Size(88, 24);
+            cmdResetMask.TabIndex = 10;
+            cmdResetMask.TabStop = false;
+            cmdResetMask.Text = "";
+            cmdResetMask.Visible = false;
+            cmdResetMask.Click += new EventHandler(cmdResetMask_Click);
+            // 
+            // Frame1
+            // 
+            Frame1.Controls.Add(Label1);
+            Frame1.Controls.Add(Label2);
+            Frame1.Controls.Add(TrackBar1);
+            Frame1.Controls.Add(Label5);
+            Frame1.Location = new Point(16, 144);
+            Frame1.Name = "Frame1";
+            Frame1.Size = new Size(152, 80);
+            Frame1.TabIndex = 1;
+            Frame1.TabStop = false;
+            Frame1.Text = "";
+            // 
+            // Label1
+            // 
+            Label1.Location = new Point(8, 56);
+            Label1.Name = "Label1";
+            Label1.Size = new Size(24, 16);
+            Label1.TabIndex = 5;
+            Label1.Text = "";
+            Label1.TextAlign = ContentAlignment.MiddleCenter;
+            // 
+            // Label2
+            // 
+            Label2.Location = new Point(72, 56);
+            Label2.Name = "Label2";
+            Label2.Size = new Size(32, 16);
+            Label2.TabIndex = 4;
+            Label2.Text = "";
+            Label2.TextAlign = ContentAlignment.MiddleCenter;
+            // 
+            // Frame2
+            // 
+            Frame2.Controls.Add(Option1);
+            Frame2.Controls.Add(Option0);
+            Frame2.Location = new Point(16, 56);
+            Frame2.Name = "Frame2";
+            Frame2.Size = new Size(152, 80);
+            Frame2.TabIndex = 0;
+            Frame2.TabStop = false;
+            Frame2.Text = "";
+            // 
+            // Option1
+            // 
+            Option1.Location = new Point(16, 48);
+            Option1.Name = "Option1";
+            Option1.Size = new Size(72, 24);
+            Option1.TabIndex = 1;
+            Option1.Text = "";
+            // 
+            // Option0
+            // 
+            Option0.Checked = true;
+            Option0.Location = new Point(16, 24);
+            Option0.Name = "Option0";
+            Option0.Size = new Size(72, 24);
+            Option0.TabIndex = 0;
+            Option0.TabStop = true;
+            Option0.Text = "";
+            Option0.CheckedChanged += new EventHandler(Option0_CheckedChanged);
+            // 
+            // cmdCancel
+            // 
+            cmdCancel.BackColor = SystemColors.Control;
+            cmdCancel.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            cmdCancel.ForeColor = Color.FromArgb(192, 0, 0);
+            cmdCancel.Location = new Point(96, 344);
+            cmdCancel.Name = "cmdCancel";
+            cmdCancel.Size = new Size(72, 24);
+            cmdCancel.TabIndex = 4;
+            cmdCancel.Text = "";
+            cmdCancel.UseVisualStyleBackColor = false;
+            cmdCancel.Click += new EventHandler(cmdCancel_Click);
+            // 
+            // cmdOk
+            // 
+            cmdOk.BackColor = SystemColors.Control;
+            cmdOk.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            cmdOk.ForeColor = Color.Green;
+            cmdOk.Location = new Point(16, 344);
+            cmdOk.Name = "cmdOk";
+            cmdOk.Size = new Size(72, 24);
+            cmdOk.TabIndex = 5;
+            cmdOk.Text = "";
+            cmdOk.UseVisualStyleBackColor = false;
+            cmdOk.Click += new EventHandler(cmdOk_Click);
+            // 
+            // Label3
+            // 
+            Label3.ForeColor = Color.FromArgb(0, 0, 192);
+            Label3.Location = new Point(8, 392);
+            Label3.Name = "Label3";
+            Label3.Size = new Size(64, 24);
+            Label3.TabIndex = 17;
+            Label3.Text = "";
+            Label3.TextAlign = ContentAlignment.MiddleLeft;
+            Label3.Visible = false;
+            // 
+            // Label4
+            // 
+            Label4.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            Label4.BackColor = Color.FromArgb(192, 192, 255);
+            Label4.Font = new Font(FontFamily.GenericSansSerif, 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            Label4.Location = new Point(16, 16);
+            Label4.Name = "Label4";
+            Label4.Size = new Size(554, 32);
+            Label4.TabIndex = 18;
+            Label4.Text = "";
+            Label4.TextAlign = ContentAlignment.MiddleCenter;
+            // 
+            // tL
+            // 
+            tL.Location = new Point(352, 240);
+            tL.Name = "tL";
+            tL.Size = new Size(16, 8);
+            tL.TabIndex = 19;
+            // 
+            // bL
+            // 
+            bL.Location = new Point(384, 240);
+            bL.Name = "bL";
+            bL.Size = new Size(32, 8);
+            bL.TabIndex = 20;
+            // 
+            // tRh
+            // 
+            tRh.Location = new Point(352, 256);
+            tRh.Name = "tRh";
+            tRh.Size = new Size(24, 8);
+            tRh.TabIndex = 21;
+            // 
+            // tRv
+            // 
+            tRv.Location = new Point(392, 256);
+            tRv.Name = "tRv";
+            tRv.Size = new Size(24, 16);
+            tRv.TabIndex = 22;
+            // 
+            // Label6
+            // 
+            Label6.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            Label6.ForeColor = Color.Navy;
+            Label6.Location = new Point(64, 248);
+            Label6.Name = "Label6";
+            Label6.Size = new Size(80, 24);
+            Label6.TabIndex = 167;
+            Label6.Text = "";
+            Label6.TextAlign = ContentAlignment.MiddleLeft;
+            Label6.MouseLeave += new EventHandler(Label6_MouseLeave);
+            Label6.Click += new EventHandler(Label6_Click);
+            Label6.MouseEnter += new EventHandler(Label6_MouseEnter);
+            // 
+            // cmdInvert
+            // 
+            cmdInvert.BackColor = SystemColors.Control;
+            cmdInvert.Font = new Font(FontFamily.GenericSansSerif, 9f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            cmdInvert.Image = (Image)resources.GetObject("cmdInvert.Image");
+            cmdInvert.Location = new Point(24, 248);
+            cmdInvert.Name = "cmdInvert";
+            cmdInvert.Size = new Size(32, 28);
+            cmdInvert.TabIndex = 2;
+            cmdInvert.TextAlign = ContentAlignment.TopCenter;
+            cmdInvert.UseVisualStyleBackColor = false;
+            cmdInvert.MouseLeave += new EventHandler(cmdInvert_MouseLeave);
+            cmdInvert.Click += new EventHandler(cmdInvert_Click);
+            cmdInvert.MouseEnter += new EventHandler(cmdInvert_MouseEnter);
+            // 
+            // invertHighlight
+            // 
+            invertHighlight.BackColor = Color.FromArgb(128, 128, 255);
+            invertHighlight.Location = new Point(16, 240);
+            invertHighlight.Name = "invertHighlight";
+            invertHighlight.Size = new Size(44, 36);
+            invertHighlight.TabIndex = 168;
+            // 
+            // Label7
+            // 
+            Label7.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            Label7.ForeColor = Color.Maroon;
+            Label7.Location = new Point(64, 296);
+            Label7.Name = "Label7";
+            Label7.Size = new Size(80, 24);
+            Label7.TabIndex = 170;
+            Label7.Text = "";
+            Label7.TextAlign = ContentAlignment.MiddleLeft;
+            Label7.MouseLeave += new EventHandler(Label7_MouseLeave);
+            Label7.Click += new EventHandler(Label7_Click);
+            Label7.MouseEnter += new EventHandler(Label7_MouseEnter);
+            // 
+            // cmdReset
+            // 
+            cmdReset.BackColor = SystemColors.Control;
+            cmdReset.Font = new Font(FontFamily.GenericSansSerif, 9f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            cmdReset.Image = (Image)resources.GetObject("cmdReset.Image");
+            cmdReset.ImageAlign = ContentAlignment.MiddleRight;
+            cmdReset.Location = new Point(24, 296);
+            cmdReset.Name = "cmdReset";
+            cmdReset.Size = new Size(32, 28);
+            cmdReset.TabIndex = 3;
+            cmdReset.TextAlign = ContentAlignment.TopCenter;
+            cmdReset.UseVisualStyleBackColor = false;
+            cmdReset.MouseLeave += new EventHandler(cmdReset_MouseLeave);
+            cmdReset.Click += new EventHandler(cmdReset_Click);
+            cmdReset.MouseDown += new MouseEventHandler(cmdReset_MouseDown);
+            cmdReset.MouseEnter += new EventHandler(cmdReset_MouseEnter);
+            // 
+            // resetHighlight
+            // 
+            resetHighlight.BackColor = Color.FromArgb(255, 128, 128);
+            resetHighlight.Location = new Point(16, 288);
+            resetHighlight.Name = "resetHighlight";
+            resetHighlight.Size = new Size(44, 36);
+            resetHighlight.TabIndex = 171;
+            // 
+            // FrmMask
+            // 
+            this.AutoScaleBaseSize = new Size(5, 13);
+            this.ClientSize = new Size(586, 392);
+            this.Controls.Add(Label7);
+            this.Controls.Add(cmdReset);
+            this.Controls.Add(resetHighlight);
+            this.Controls.Add(Label6);
+            this.Controls.Add(cmdInvert);
+            this.Controls.Add(invertHighlight);
+            this.Controls.Add(tRv);
+            this.Controls.Add(tRh);
+            this.Controls.Add(bL);
+            this.Controls.Add(tL);
+            this.Controls.Add(Label4);
+            this.Controls.Add(Label3);
+            this.Controls.Add(cmdOk);
+            this.Controls.Add(cmdCancel);
+            this.Controls.Add(Frame2);
+            this.Controls.Add(Frame1);
+            this.Controls.Add(cmdInvertMask);
+            this.Controls.Add(cmdAbout);
+            this.Controls.Add(cmdLoad);
+            this.Controls.Add(PictureBox1);
+            this.Controls.Add(cmdResetMask);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.Icon = (Icon)resources.GetObject("$this.Icon");
+            this.MinimizeBox = false;
+            this.Name = "FrmMask";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "";
+            this.WindowState = FormWindowState.Maximized;
+            this.Resize += new EventHandler(FrmMask_Resize);
+            ((ISupportInitialize)TrackBar1).EndInit();
+            Frame1.ResumeLayout(false);
+            Frame1.PerformLayout();
+            Frame2.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        void cmdLoad_Click(object sender, EventArgs e)
+        {
+            // Loads a fixed file name from the working directory. This button is hidden in the
+            // designer.
+            Bitmap bmp = new Bitmap("test.bmp");
+            SetBmp(bmp);
+            PictureBox1.Invalidate();
+            PictureBox1.Refresh();
+        }
+
+        void PictureBox1_Paint(object sender, PaintEventArgs e)
+        {
+            // Painting before an image and masks exist would read null arrays, so it draws
+            // nothing.
+            if (BmpScaled == null || MaskBool == null || cleanValues == null)
+            {
+                return;
+            }
+
+            Rectangle destRect;
+            Rectangle srcRect;
+            // A clip rectangle smaller than the box means a partial invalidate from painting; the
+            // source rectangle equals the destination there, which holds because ImgRect starts at
+            // the origin after sizing.
+            if (e.ClipRectangle.Width != PictureBox1.Width || e.ClipRectangle.Height != PictureBox1.Height)
+            {                                                               // only a part has to be redrawn
+                destRect = e.ClipRectangle;
+                destRect.Intersect(ImgRect);
+                if (modifiedArea)
+                {
+                    destRect.Intersect(modifedArea);
+                    // Cleared here so the next partial repaint from another cause, such as an
+                    // overlapping window, is not clipped to an old brush stroke.
+                    modifiedArea = false;
+                }
+                srcRect = destRect;
+            }
+            else
+            {
+                destRect = ImgRect;
+                srcRect = new Rectangle(0, 0, W, H);
+            }
+            e.Graphics.DrawImage(BmpArea, destRect, srcRect, GraphicsUnit.Pixel);
+        }
+
+        void TrackBar1_Scroll(object sender, EventArgs e)
+        {
+            UpdateBrushSize();
+        }
+
+        void PictureBox1_MouseDown(object sender, MouseEventArgs e)
+        {
+            // Clicks outside the image are ignored, so PaintBrush only gets coordinates inside
+            // 0..W-1 and 0..H-1.
+            if (!ImgRect.Contains(e.X, e.Y))
+            {
+                return;
+            }
+
+            int x = e.X - ImgRect.Left;
+            int y = e.Y - ImgRect.Top;
+            clicked = true;
+            PaintBrush(x, y);
+
+            // Rectangle spanning the whole brush square (2 * _defaultBrush + 1 on each side) in
+            // picture box coordinates, clipped to the image; it is invalidated only when
+            // PaintBrush reports no modified area.
+            Rectangle brushRect = new Rectangle(ImgRect.Left + x - _defaultBrush, ImgRect.Top + y - _defaultBrush, 2 * _defaultBrush + 1, 2 * _defaultBrush + 1);
+            brushRect.Intersect(ImgRect);
+            if (modifiedArea)
+            {
+                PictureBox1.Invalidate(modifedArea);
+                PictureBox1.Update();
+            }
+            else
+            {
+                PictureBox1.Invalidate(brushRect);
+                PictureBox1.Update();
+            }
+            PictureBox1.Update();
+        }
+
+        void PictureBox1_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (BmpScaled == null || !clicked)
+            {
+                return;
+            }
+            if (!ImgRect.Contains(e.X, e.Y))
+            {
+                return;
+            }
+
+            int x = e.X - ImgRect.Left;
+            int y = e.Y - ImgRect.Top;
+
+            Rectangle brushRect = new Rectangle(e.X - _defaultBrush, e.Y - _defaultBrush, _defaultBrush * 2 + 1, _defaultBrush * 2 + 1);
+            brushRect.Intersect(ImgRect);
+            PaintBrush(x, y);
+            if (modifiedArea)
+            {
+                PictureBox1.Invalidate(modifedArea);
+                PictureBox1.Update();
+            }
+            else
+            {
+                PictureBox1.Invalidate(brushRect);
+                PictureBox1.Update();
+            }
+            // Once painting has happened, later resizes start again from the current MaskBool.
+            MaskBoolOld = null;
+        }
+
+        void PictureBox1_MouseLeave(object sender, EventArgs e)
+        {
+            clicked = false;
+        }
+
+        void PictureBox1_MouseUp(object sender, MouseEventArgs e)
+        {
+            clicked = false;
+        }
+
+        void cmdAbout_Click(object sender, EventArgs e)
+        {
+        }
+
+        void cmdResetMask_Click(object sender, EventArgs e)
+        {
+            FreshFromOrigBmp();
+        }
+
+        void cmdInvertMask_Click(object sender, EventArgs e)
+        {
+            FreshNegFromOrigBmp();
+        }
+
+        void Option0_CheckedChanged(object sender, EventArgs e)
+        {
+            UpdateBrushShape();
+        }
+
+        void cmdCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        void cmdOk_Click(object sender, EventArgs e)
+        {
+            // Callers read isOk after the form closes. Closing by any other path leaves it false.
+            _ok = true;
+            Close();
+        }
+
+        /// <summary>
+        /// On the first call BmpScaled is still null, so the margins are saved and the masks are
+        /// created or taken from the constructor mask. Later calls rescale the image and the masks
+        /// to the new W and H. UpdateMixMask has to follow the new BmpScaled, and RedrawMaskedImage
+        /// has to follow the mask resize.
+        /// </summary>
+        void FrmMask_Resize(object sender, EventArgs e)
+        {
+            if (BmpScaled == null)
+            {                                                               // first sizing of the form
+                SaveFormVariablesForResize();
+                UpdateVariablesForResize_WH();
+                BmpScaled = new Bitmap(BmpRaw, W, H);
+                BmpArea = new Bitmap(BmpRaw, W, H);
+                if (MaskBoolOld == null)
+                {
+                    MaskBoolOld = new bool[W, H];
+                    MaskBool = new bool[W, H];
+                }
+                else
+                {
+                    MaskBool = ResizeBoolArray2d(MaskBoolOld, W, H);
+                }
+                UpdateMixMask();
+                ShiftPictureBox();
+                PlaceFormElements();
+                RedrawMaskedImage();
+                UpdateLineSizes();
+                UpdateBrushSize();
+                return;
+            }
+
+            UpdateVariablesForResize_WH();
+            // Has to run before UpdateMixMask, which reads cleanValues for every pixel of the new
+            // size.
+            UpdateOldMaxWH();
+            BmpScaled = new Bitmap(BmpRaw, W, H);
+            BmpArea = new Bitmap(BmpRaw, W, H);
+            UpdateMixMask();
+            SetValues2new_W_H();
+            ShiftPictureBox();
+            PlaceFormElements();
+            RedrawMaskedImage();
+            UpdateLineSizes();
+            UpdateBrushSize();
+        }
+
+        void cmdInvert_Click(object sender, EventArgs e)
+        {
+            FreshNegFromOrigBmp();
+        }
+
+        void cmdInvert_MouseEnter(object sender, EventArgs e)
+        {
+            SetText2Label(true);
+        }
+
+        void cmdInvert_MouseLeave(object sender, EventArgs e)
+        {
+            SetText2Label(false);
+        }
+
+        void cmdReset_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        void cmdReset_MouseEnter(object sender, EventArgs e)
+        {
+            SetText2Button(true);
+        }
+
+        void cmdReset_MouseLeave(object sender, EventArgs e)
+        {
+            SetText2Button(false);
+        }
+
+        void Label6_Click(object sender, EventArgs e)
+        {
+            FreshNegFromOrigBmp();
+        }
+
+        void Label7_Click(object sender, EventArgs e)
+        {
+            FreshFromOrigBmp();
+        }
+
+        void cmdReset_Click(object sender, EventArgs e)
+        {
+            FreshFromOrigBmp();
+        }
+
+        void Label6_MouseEnter(object sender, EventArgs e)
+        {
+            SetText2Label(true);
+        }
+
+        void Label6_MouseLeave(object sender, EventArgs e)
+        {
+            SetText2Label(false);
+        }
+
+        void Label7_MouseEnter(object sender, EventArgs e)
+        {
+            SetText2Button(true);
+        }
+
+        void Label7_MouseLeave(object sender, EventArgs e)
+        {
+            SetText2Button(false);
+        }
+
+        public enum MaskBrushShape
+        {
+            circle = 0,
+            square = 1,
+        }
+    }
+}

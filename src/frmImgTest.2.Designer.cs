@@ -1,0 +1,7 @@
+namespace SelectiveColorAdjust
+{
+    partial class frmImgTest
+    {
+
+    }
+}

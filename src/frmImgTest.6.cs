@@ -1,0 +1,964 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+
+namespace SelectiveColorAdjust {
+    public partial class frmImgTest : Form
+    {
+        #region Form
+
+        // FORM CONTROLS
+
+        private void frmImgTest_Load(object sender, EventArgs e)
+        {
+        }
+
+        // CUMULATIVE EDITS form
+        private void Edge_ShowEditForm()
+        {
+            // The preferences are re-read after the dialog closes, because the dialog may have
+            // written changes that the form's copy does not yet hold.
+            FormPrefs frm = new FormPrefs();
+            frm.ShowDialog();
+            userPrefs.read();     // refresh userPrefs if it has been changed thru frmPrefs
+            stepHelp.SetDoNotShowStepByStepHelp(userPrefs.doNotShowStepByStepHelp);
+            ShowEditUpdateImg();
+            // The user is offered a re-apply only when edge values changed and the dialog was
+            // closed with OK. Cancelling the dialog never reapplies.
+            if ((frm.WereEdgeValsChanged() == true) && (frm.WasOkClicked() == true))
+            {
+                string displStr = "edit settings were changed in \"Cumulative Edits\"  form.\n\ndo you want to apply the changes ?";
+                string caption = "Apply or Cancel ?";
+                if (MessageBox.Show(displStr, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    about_Click(true, true, true);
+                }
+            }
+            frm = null;
+        }
+
+        private void cmdCumulativeEdits_Click(object sender, EventArgs e)
+        {
+            Edge_ShowEditForm();
+        }
+
+        #endregion
+
+        #region undo support
+
+        /// <summary>
+        /// Copies every range value and the three shift values into fresh objects, replacing any
+        /// earlier undo record.
+        /// </summary>
+        private void SaveColorRangeForUndo()
+        {
+            undoColorRange = new ColorRangeData();
+            undoColorShift = new ColorSensAndShiftData();
+            undoColorRange.lRange_low = nud_LightLo.Value;
+            undoColorRange.lRange_mid = nud_LightMid.Value;
+            undoColorRange.lRange_high = nud_LightHi.Value;
+            undoColorRange.lRange_tranLow = nud_LightTranLo.Value;
+            undoColorRange.lRange_tranHigh = nud_LightTranHi.Value;
+            undoColorRange.cRange_low = nud_ChromaLo.Value;
+            undoColorRange.cRange_mid = nud_ChromaMid.Value;
+            undoColorRange.cRange_high = nud_ChromaHi.Value;
+            undoColorRange.cRange_tranLow = nud_ChromaTranLo.Value;
+            undoColorRange.cRange_tranHigh = nud_ChromaTranHi.Value;
+            undoColorRange.hRange_val = nud_Hue.Value;
+            undoColorRange.hRange_plusMinus = nud_HueRange.Value;
+            undoColorRange.hRange_trans = nud_HueTran.Value;
+            undoColorShift.LRY = nudELLShift.GetShiftValue();
+            undoColorShift.CRY = nudELCShift.GetShiftValue();
+            undoColorShift.HRY = nudEHShift.GetShiftValue();
+        }
+
+        /// <summary>
+        /// Expects SaveColorRangeForUndo to have run since the last undo, because both undo fields
+        /// must be non-null here.
+        /// </summary>
+        private void RestoreColorRangeFromUndo()
+        {
+            nud_LightLo.Value = undoColorRange.lRange_low;
+            nud_LightMid.Value = undoColorRange.lRange_mid;
+            nud_LightHi.Value = undoColorRange.lRange_high;
+            nud_LightTranLo.Value = undoColorRange.lRange_tranLow;
+            nud_LightTranHi.Value = undoColorRange.lRange_tranHigh;
+            nud_ChromaLo.Value = undoColorRange.cRange_low;
+            nud_ChromaMid.Value = undoColorRange.cRange_mid;
+            nud_ChromaHi.Value = undoColorRange.cRange_high;
+            nud_ChromaTranLo.Value = undoColorRange.cRange_tranLow;
+            nud_ChromaTranHi.Value = undoColorRange.cRange_tranHigh;
+            nud_Hue.Value = undoColorRange.hRange_val;
+            nud_HueRange.Value = undoColorRange.hRange_plusMinus;
+            nud_HueTran.Value = undoColorRange.hRange_trans;
+            nudELLShift.SetValue(undoColorShift.LRY);
+            nudELCShift.SetValue(undoColorShift.CRY);
+            nudEHShift.SetValue(undoColorShift.HRY);
+        }
+
+        #endregion
+
+        #region draw graphs and default settings
+
+        /// <summary>
+        /// false shows the "ok" graphic and true shows the histogram header graphic. The image is
+        /// replaced only when the resource loads.
+        /// </summary>
+        private void histogram_Display_or_Hide_with_OK_message(bool visibleStatus)
+        {
+            string fname;
+            if (visibleStatus == false)
+            {
+                fname = "SelectiveColorAdjust.uiGraphics.graphicOk.png";
+            }
+            else
+            {
+                fname = "SelectiveColorAdjust.uiGraphics.hTestHdrGraphic.png";
+            }
+            Image img = EditDisplayResourceImage(fname);
+            if (img != null)
+            {
+                pb_HistHeader.Image = img;
+            }
+        }
+
+        /// <summary>
+        /// Loads the header graphic straight from the embedded resources. The resource name is the
+        /// default namespace plus the uiGraphics folder plus the file name.
+        /// </summary>
+        private void histogram_SetHeaderGraphic(bool showOk)
+        {
+            string fname = "hTestHdrGraphic.png";
+            if (showOk)
+            {
+                fname = "graphicOk.png";
+            }
+            fname = "SelectiveColorAdjust.uiGraphics." + fname;
+            System.IO.Stream myStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fname);
+            pb_HistHeader.Image = new System.Drawing.Bitmap(myStream);
+        }
+
+        /// <summary>
+        /// Resets all undo state for a newly opened file, so undo and revert start disabled.
+        /// </summary>
+        private void SetupApplication()
+        {
+            origFileName = origFileInfo.FullName;
+            undoBmp = null;
+            undoColorRange = null;
+            undoColorShift = null;
+            histogram_Display_or_Hide_with_OK_message(true);
+
+            undoLevels = 0;
+            cmd_RevertToOriginal.Enabled = false;
+            cmd_Undo.Enabled = false;
+        }
+
+        private void PerformPrimarySelectiveColorAdjustAndUpdateImage()
+        {
+            Bitmap bmpold;
+            LchSrgbTrilinearInterpolator rgbTrillProcessor;
+
+            // keep copy of existing bmp for undo
+            bmpold = imgSteps.getImg(imgType.origBmp);
+
+            // create RgbTrill object
+            rgbTrillProcessor = CreateRgbTrillProcessor(false);
+            frmProcessingImage frmTxt = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
+            rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmTxt.HandleImgProcProgress);
+            // Processing runs on a worker thread while the modal progress dialog pumps messages.
+            // ShowDialog returns when the dialog closes, either on completion or on cancel.
+            Thread processImageThread = new Thread(new ThreadStart(rgbTrillProcessor.ProcessBitmap));
+            // Background threads do not keep the process alive, so an aborted or stuck worker
+            // cannot stop the application from exiting.
+            processImageThread.IsBackground = true;  // since user can cancel we need this to avoid a "hang"
+            processImageThread.Start();
+            frmTxt.ShowDialog();
+            // On cancel, the processor is asked to stop, then the thread is aborted, and nothing
+            // is changed. The image, undo data and controls stay as they were.
+            if (frmTxt.GetIsCancelled() == true)
+            {
+                rgbTrillProcessor.CancelProcessing();
+                processImageThread.Abort();
+                frmTxt.Dispose();
+                return;
+            }
+
+            // Update actual orig image to be used by operatations that occur later. Update graphics next.
+            imgSteps.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
+            // Only one bitmap is kept, so undo can step back at most one apply. undoLevels still
+            // counts every apply.
+            undoBmp = bmpold;    // so user can drop processing
+            // This must run before the shift controls are zeroed below. Otherwise the undo record
+            // would store zero shifts instead of the ones used for this edit.
+            SaveColorRangeForUndo();
+
+            // Shifts are cleared after an apply so the next edit starts from the new image with no
+            // shift.
+            nudELLShift.SetValue((double)0d);
+            nudELCShift.SetValue((double)0d);
+            nudEHShift.SetValue((double)0d);
+
+            undoLevels++;        // keep record of how many undo levels should be available. 
+            // The header graphic changes only on the first apply. Later applies leave it as it is.
+            if (undoLevels == 1)
+            {
+                histogram_Display_or_Hide_with_OK_message(false);
+            }
+            cmd_RevertToOriginal.Enabled = true;
+            cmd_Undo.Enabled = true;
+            cmdHueSens.Enabled = true;
+
+            EditApply_ColorSensitivity();
+            EditApply_ColorShift();
+            EditApply_HueSensitivity();
+            EditResetSelectiveColorLightSensitivity();
+
+            FormFlashMessage frm = new FormFlashMessage("applying edit.", true);
+            frm.ShowFlash(1.5);
+        }
+
+        /// <summary>
+        /// Undoes the last apply. It does nothing when no backup bitmap exists or no apply has been
+        /// counted.
+        /// </summary>
+        private void EditHsChrHueSensRestoreBackup()
+        {
+            if (undoBmp == null)
+            {
+                return;
+            }
+            if (undoLevels == 0)
+            {
+                return;
+            }
+            // The form's range and shift values go back before the image, so the redraw calls
+            // below use the restored settings.
+            RestoreColorRangeFromUndo();
+            imgSteps.SetUpdatedOrigBmp(undoBmp);
+            undoLevels--;
+            if (undoLevels == 0)
+            {
+                histogram_Display_or_Hide_with_OK_message(true);
+            }
+            // The backup is consumed. A second undo returns early until another apply makes a new
+            // one.
+            undoBmp = null;
+            undoColorRange = null;
+            undoColorShift = null;
+            cmd_Undo.Enabled = false;
+            cmdHueSens.Enabled = false;
+            EditApply_ColorSensitivity();
+            EditApply_ColorShift();
+            EditApply_HueSensitivity();
+        }
+
+        private void cmd_RevertToOriginal_Click(object sender, EventArgs e)
+        {
+            string displStr = "revert to the original image ?";
+            string caption = "Revert ?";
+            if (MessageBox.Show(displStr, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+            {
+                return;
+            }
+            Revert();
+        }
+
+        /// <summary>
+        /// If reloading the original file throws, the last apply is undone instead, and the undo
+        /// state is left as that call sets it.
+        /// </summary>
+        private void Revert()
+        {
+            try
+            {
+                LoadImageFile(origFileName);
+            }
+            catch
+            {
+                EditHsChrHueSensRestoreBackup();
+                return;
+            }
+            histogram_Display_or_Hide_with_OK_message(true);
+            // After a successful reload, undo data is dropped so undo cannot bring back an edit
+            // made on the replaced image.
+            undoBmp = null;
+            undoColorRange = null;
+            undoColorShift = null;
+            cmd_RevertToOriginal.Enabled = true;
+            EditApply_HueSensitivity();
+        }
+
+        private void cmd_Undo_Click(object sender, EventArgs e)
+        {
+            EditHsChrHueSensRestoreBackup();
+        }
+
+        private void cmd_Apply_Click(object sender, EventArgs e)
+        {
+            PerformPrimarySelectiveColorAdjustAndUpdateImage();
+        }
+
+        private void nud_LightTranLo_Leave(object sender, EventArgs e)
+        {
+            nud_LightTranLo.Validate();
+        }
+
+        private void Command3_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void undoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            EditHsChrHueSensRestoreBackup();
+        }
+
+        #endregion
+
+        #region reset button functions
+
+        private void cmdColorSens_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+        }
+
+        private void cmdColorSens_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+        }
+
+        /// <summary>
+        /// Emphasises the label and shows its hint while the mouse is over an enabled button. A
+        /// disabled button ignores mouse-enter but still gets reset to plain on leave.
+        /// </summary>
+        private void OnOffSwitches_ToggleColorSensitivitySwitch(bool showFancyTextNotHiding)
+        {
+            if ((cmdColorSens.Enabled == false) && (showFancyTextNotHiding == true))
+            {
+                return;
+            }
+            else if ((cmdColorSens.Enabled == false) && (showFancyTextNotHiding == false))
+            {
+                showFancyTextNotHiding = false;
+            }
+            int ctmp = 0;
+            if (showFancyTextNotHiding)
+            {
+                ctmp = 4;
+            }
+            // FontStyle is a flags enum, so 1 is Bold and 1 + 4 is Bold with Underline.
+            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            // Font objects cannot be changed in place, so a new Font with the same family and size
+            // is built for each toggle.
+            System.Drawing.Font f = new System.Drawing.Font(lblColorSens.Font.FontFamily, lblColorSens.Font.Size, fs);
+            lblColorSens.Font = f;
+            lblColorSensHint.Visible = showFancyTextNotHiding;
+        }
+
+        private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
+        {
+            if ((cmdHueSens.Enabled == false) && (showFancyTextNotHiding == true))
+            {
+                return;
+            }
+            else if ((cmdHueSens.Enabled == false) && (showFancyTextNotHiding == false))
+            {
+                showFancyTextNotHiding = false;
+            }
+            int ctmp = 0;
+            if (showFancyTextNotHiding)
+            {
+                ctmp = 4;
+            }
+            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            System.Drawing.Font f = new System.Drawing.Font(lblHueSens.Font.FontFamily, lblHueSens.Font.Size, fs);
+            lblHueSens.Font = f;
+            lblHueSensHint.Visible = showFancyTextNotHiding;
+        }
+
+        private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
+        {
+            if ((cmdPrimaryColor.Enabled == false) && (showFancyTextNotHiding == true))
+            {
+                return;
+            }
+            else if ((cmdPrimaryColor.Enabled == false) && (showFancyTextNotHiding == false))
+            {
+                showFancyTextNotHiding = false;
+            }
+            int ctmp = 0;
+            if (showFancyTextNotHiding)
+            {
+                ctmp = 4;
+            }
+            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            System.Drawing.Font f = new System.Drawing.Font(lblPrimaryColor.Font.FontFamily, lblPrimaryColor.Font.Size, fs);
+            lblPrimaryColor.Font = f;
+            lblPrimaryColorHint.Visible = showFancyTextNotHiding;
+        }
+
+        private void lblColorSens_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+        }
+
+        private void lblColorSens_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+        }
+
+        private void cmdPrimaryColor_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_TogglePrimaryColorSwitch(true);
+        }
+
+        private void cmdPrimaryColor_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_TogglePrimaryColorSwitch(false);
+        }
+
+        private void lblPrimaryColor_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_TogglePrimaryColorSwitch(false);
+        }
+
+        private void lblPrimaryColor_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_TogglePrimaryColorSwitch(true);
+        }
+
+        private void cmdHueSens_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+        }
+
+        private void lblHueSens_MouseEnter(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+        }
+
+        private void cmdHueSens_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+        }
+
+        private void lblHueSens_MouseLeave(object sender, EventArgs e)
+        {
+            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+        }
+
+        /// <summary>
+        /// The enabled check guards this path as well, so a disabled button never starts
+        /// processing.
+        /// </summary>
+        private void cmdColorSens_Click(object sender, EventArgs e)
+        {
+            if (cmdColorSens.Enabled == false)
+            {
+                return;
+            }
+            PerformPrimarySelectiveColorAdjustAndUpdateImage();
+        }
+
+        /// <summary>
+        /// Acts only while the hue-sensitivity button is enabled, which holds only between an apply
+        /// and the next undo.
+        /// </summary>
+        private void btn_ResetAllToInitial_Click(object sender, EventArgs e)
+        {
+            if (cmdHueSens.Enabled == false)
+            {
+                return;
+            }
+            EditHsChrHueSensRestoreBackup();
+        }
+
+        #endregion
+
+        #region tool strip menu
+
+        #region 1-2-3 Aggregate
+
+        private void toolStripMenuItem_Aggregate_Click(object sender, EventArgs e)
+        {
+            Aggregate_PerformProcessing();
+        }
+
+        private void Aggregate_PerformProcessing()
+        {
+            // Registration is read from a status bitmap: the copy counts as registered only when
+            // the pixel at (47, 47) has green equal to red plus 100. If it does not, the status is
+            // reloaded once before deciding.
+            Color regPixel = regStatusBmp.GetPixel(47, 47);
+            if (regPixel.G != regPixel.R + 100)
+            {
+                Registration_Reload();
+                Registration_UpdateStatusBmp(false);
+                regPixel = regStatusBmp.GetPixel(47, 47);
+            }
+
+            string sourcePath;
+            LchSrgbTrilinearInterpolator rgbTrillProcessor;
+            frmProcessingImage frmTxt;
+            Thread processImageThread;
+
+            // Unregistered copies never reach the save step. They only get the unregistered
+            // dialog, and optionally the registration dialog, and then return.
+            if (regPixel.G != regPixel.R + 100)
+            {
+                frmUnreg frmU = new frmUnreg();
+                frmU.ShowDialog();
+                if (frmU.OpenRegDialogAfterClose())
+                {
+                    // The status is sampled before and after the registration dialog, so
+                    // Registration_StatusChanged fires only when registering actually changed it.
+                    bool wasRegistered = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+                    frmReg frmR = new frmReg();
+                    frmR.ShowDialog(this);
+                    Registration_Reload();
+                    Registration_UpdateStatusBmp(false);
+                    bool isRegistered = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+                    if (wasRegistered != isRegistered)
+                    {
+                        Registration_StatusChanged(isRegistered);
+                    }
+                }
+                return;
+            }
+
+            sourcePath = GetSourceFilePath();
+            if (sourcePath == null)
+            {
+                return;
+            }
+
+            // prepare to support auto position of FileOpenDialog
+            try
+            {
+                // The source folder is remembered so the next file dialog opens there. A path
+                // whose folder cannot be resolved just clears it.
+                DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(sourcePath));
+                initialDir_FileOpenDialog = di;
+            }
+            catch
+            {
+                initialDir_FileOpenDialog = null;
+            }
+
+            // create RgbTrill object 
+            rgbTrillProcessor = CreateRgbTrillProcessor(false);
+            frmTxt = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
+            rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmTxt.HandleImgProcProgress);
+            processImageThread = new Thread(new ThreadStart(rgbTrillProcessor.ProcessBitmap));
+            processImageThread.IsBackground = true;  // since user can cancel we need this to avoid a "hang"
+            processImageThread.Start();
+            frmTxt.ShowDialog();
+            if (frmTxt.GetIsCancelled() == true)
+            {
+                rgbTrillProcessor.CancelProcessing();
+                processImageThread.Abort();
+                frmTxt.Dispose();
+                return;
+            }
+
+            this.Cursor = Cursors.WaitCursor;
+            try
+            {
+                Bitmap finalImage = rgbTrillProcessor.GetBmpNew();
+
+                // is there Alpha-chnannel contained in source file ? Then get it from the steps object.
+                if ((imgSteps.isPng32 == true) &&
+                    (imgSteps.aLayerData.GetLength(0) == finalImage.Height) &&
+                    (imgSteps.aLayerData.GetLength(1) == finalImage.Width))
+                {
+                    Bitmap tmpBmp = null;
+                    // InsertALayer fills tmpBmp through the ref parameter, and that new bitmap
+                    // replaces the processed one for saving.
+                    imgUtil.InsertALayer(finalImage, ref tmpBmp, imgSteps.aLayerData);
+                    finalImage = tmpBmp;
+                }
+
+                SaveFinalImage(finalImage, sourcePath);
+            }
+            catch (Exception ex)
+            {
+                string displStr, caption;
+                displStr = "The file could not be written:\n" + ex.Message;
+                caption = appInfo.appName;
+                MessageBox.Show(displStr, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+
+            EditResetSelectiveColorLightSensitivity();
+            FormFlashMessage frmF = new FormFlashMessage("aggregate applied...", true);
+            frmF.ShowFlash(0.5);
+            finalImageSaved = true;
+        }
+
+        #endregion
+
+        // Light Color sensitivity
+        private void EditResetSelectiveColorLightSensitivity()
+        {
+            // Resets all three flags to true and sets the range mode back to equal, so the next
+            // light-sensitivity edit starts from defaults.
+            for (int i = 0; i < 3; i++)
+            {
+                kKEKrgH1Qa[i] = true;
+            }
+            OsVKaK9SXG = RangeFromPoint.equal;
+        }
+
+        private void button6_Click(object sender, EventArgs e)
+        {
+            if (cmdPrimaryColor.Enabled == false)
+            {
+                return;
+            }
+            Aggregate_PerformProcessing();
+        }
+
+        private void pb_HistHeader_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void Label_LightSens_Click(object sender, EventArgs e)
+        {
+            PreciseHsKeyboardRef_ShowHelp();
+        }
+
+        private void loadColorRangeHistoryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FormColorRangeClickHistory frmClkHist = new FormColorRangeClickHistory(colorRangeHistory);
+            string msg = "No color range history data. Use the \"color range history\" button to collect color range data for this image.";
+            string caption = appInfo.appName;
+            if ((colorRangeHistory.Count == 0) && (MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Information) != DialogResult.Yes))
+            {
+                return;
+            }
+            frmClkHist.ShowDialog();
+            // A null result means nothing was chosen. In that case the form's ranges are left
+            // unchanged.
+            ColorRangeData crData = frmClkHist.GetSelectedColorRangeData();
+            if (crData != null)
+            {
+                // After the values are copied into the form, each of the three range displays is
+                // refreshed to match.
+                crData.SetColorRangeToForm(this);
+                ColorRange_UpdateLight();
+                ColorRange_UpdateChroma();
+                ColorRange_UpdateHue();
+            }
+            frmClkHist.Dispose();
+
+        }
+
+        #endregion
+
+        #region display color picked
+
+        private void imgDisplayed_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (pb_ImgDisplayed.Image == null)
+            {
+                return;
+            }
+            int x = e.X;
+            int y = e.Y;
+            imgUtil iu = new imgUtil();
+            // Clicks outside the displayed image area clear the picked colour and do not sample a
+            // pixel.
+            if ((x < imgSteps.imgDisplayedW) && (y < imgSteps.imgDisplayedH))
+            {
+                // Sampled from the display-size bitmap, so mouse coordinates map one to one onto
+                // its pixels.
+                pixelColorPicked = new byte[3];
+                Color c = imgSteps.getImg(imgType.origDisplayBmp).GetPixel(x, y);
+                pixelColorPicked[0] = c.R;
+                pixelColorPicked[1] = c.G;
+                pixelColorPicked[2] = c.B;
+
+                // The colour history is updated before the marker is drawn, so the history holds
+                // every valid pick.
+                PushHistoryRing_PixelColorPicked();
+
+                pb_ImgDisplayed.Image = iu.GetBmpWithMarker(imgSteps.getImg(imgType.origDisplayBmp), x, y);
+            }
+            else
+            {
+                RemovePixelMarker();
+                pixelColorPicked = null;
+            }
+            BackColorDisplayUpdate();
+        }
+
+        private void btn_ClearPixelColor_Click(object sender, EventArgs e)
+        {
+            RemovePixelMarker();
+        }
+
+        private void RemovePixelMarker()
+        {
+            String s = "";
+            pixelColorPicked = null;
+            pixelHslPicked = null;
+            if (pixelColorPicked != null)
+            {
+                s = "RGB: " + pixelColorPicked[0].ToString() + " " + pixelColorPicked[1].ToString() + " " + pixelColorPicked[2].ToString();
+                s = s + " HSL: " +
+                    pixelHslPicked[0].ToString("###.0") + " " +
+                    pixelHslPicked[1].ToString("###.0") + " " +
+                    pixelHslPicked[2].ToString("###.0");
+                RangeTestHsT_Light.setLineToShow(s[0]);    // setLineToShow() is defined in rangeTestHistogram class
+                RangeTestHsT_Chroma.setLineToShow(s[1]);
+                btn_ShowLastPixelColorPicked.BackColor = Color.FromArgb((int)pixelColorPicked[0], (int)pixelColorPicked[1], (int)pixelColorPicked[2]);
+                btn_ShowLastPixelColorPicked.Visible = true;
+                UpdateScreenIfRequired();
+            }
+            else
+            {
+                s = "";
+                RangeTestHsT_Light.setLineToShowNone();
+                RangeTestHsT_Chroma.setLineToShowNone();
+                RangeTestHsT_Hue.setLineToShowNone();
+                btn_ShowLastPixelColorPicked.BackColor = this.BackColor;
+                btn_ShowLastPixelColorPicked.Visible = false;
+                UpdateScreenIfRequired();
+            }
+            edit_HSLpick.Text = s;
+            pb_LightHistTest.Image = RangeTestHsT_Light.getFinalBmp();
+            pb_ChrmHistTest.Image = RangeTestHsT_Chroma.getFinalBmp();
+            pb_HueHistTest.Image = RangeTestHsT_Hue.getFinalBmp();
+            pb_ImgDisplayed.Image = imgSteps.getImg(imgType.origDisplayBmp);
+            pb_ImgDisplayed.Invalidate();
+            pb_ImgDisplayed.Update();
+        }
+
+
+        private void imgMagnify_MouseDown(object sender, MouseEventArgs e)
+        {
+            // Only the left button opens the magnified view.
+            if (e.Button != MouseButtons.Left)
+            {
+                return;
+            }
+            ShowMagnifiedView(e.X, e.Y);
+        }
+
+        #endregion
+
+        #region help file
+
+        /// <summary>
+        /// Writes the embedded help resource to disk, creating the target folder if needed. The
+        /// whole resource is read in one call, so its length must fit in an int.
+        /// </summary>
+        private void HelpFile_DecompressAndSaveToDrive(string fileNameWithPath)
+        {
+            // extract help file from resources
+            string dir = Path.GetDirectoryName(fileNameWithPath);
+            if (Directory.Exists(dir) == false)
+            {
+                Directory.CreateDirectory(dir);
+            }
+            Assembly myAssembly = Assembly.GetExecutingAssembly();
+            // The resource name is built from the assembly name, the "resource" folder and the
+            // help file name. A missing resource gives a null stream, which makes the read below
+            // throw.
+            Stream input = myAssembly.GetManifestResourceStream(myAssembly.GetName().Name + ".resource." + appInfo.helpFileName);
+            string strResourceNames = "";
+            foreach (string s in myAssembly.GetManifestResourceNames())
+            {
+                strResourceNames = strResourceNames + s + " :: ";
+            }
+            try
+            {
+                FileStream fs = System.IO.File.Create(fileNameWithPath);
+
+                BinaryReader br = new BinaryReader(input);
+                BinaryWriter bw = new BinaryWriter(fs);
+
+                bw.Write(br.ReadBytes((int)input.Length));
+                bw.Flush();
+                bw.Close();
+                br.Close();
+
+            }
+            catch (Exception ex)
+            {
+                // The exception is passed on to the caller, which reports that the help file could
+                // not be extracted.
+                throw (ex);
+            }
+        }
+
+        /// <summary>
+        /// Builds the path LocalApplicationData\sCAhelp\&lt;help file&gt;, adding a separator only
+        /// when the base folder does not already end with one.
+        /// </summary>
+        private string HelpFile_GetUserHelpFileNameWithPath()
+        {
+            // user's local appdata directory - generally c:\Users\user name\AppData\Local\AppName -
+            // Directory for storing application-local data.
+            string hfnwp = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+            string sep;
+            sep = System.IO.Path.DirectorySeparatorChar.ToString();
+            if (hfnwp.EndsWith(sep) == false)
+            {
+                hfnwp = hfnwp + sep;
+            }
+            hfnwp = hfnwp + "sCAhelp" + sep + appInfo.helpFileName;
+            return hfnwp;
+        }
+
+        private void toolStripMenu_Help_Click(object sender, EventArgs e)
+        {
+            Help_ShowHelpDialog();
+        }
+
+        private void Help_ShowHelpDialog()
+        {
+            try
+            {
+                // Looks for the help file next to the executing assembly, not in the per-user
+                // folder.
+                string appFolderHelpPathFileName = Path.Combine(Path.GetDirectoryName(Assembly.GetAssembly(typeof(frmImgTest)).Location), appInfo.helpFileName);
+                if (File.Exists(appFolderHelpPathFileName) == true)
+                {
+                    System.Diagnostics.Process.Start(appFolderHelpPathFileName);
+                }
+                else
+                {
+                    MessageBox.Show("Selective color adjust help file is located on your hard drive at:\n\n" + appInfo.appName + "\n\nThe file does not exist at: " + appFolderHelpPathFileName + "\nDid you delete it? Try re-installing.", appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("error: " + ex.Message, appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void Help_ShowHelpDialog_BKUP()
+        {
+            this.Cursor = Cursors.WaitCursor;
+
+            string helpFileNameWithPath = HelpFile_GetUserHelpFileNameWithPath();
+            if (File.Exists(helpFileNameWithPath) == true)
+            {
+                DateTime hfCreateDate = File.GetCreationTime(helpFileNameWithPath);
+                long hfCreateTicks = hfCreateDate.Ticks;
+                long appCreateTicks = File.GetCreationTime(Application.ExecutablePath).Ticks;
+                // The later of the executable's creation and last-write times is used. A help copy
+                // older than that is deleted so it gets extracted again from the current build.
+                if (File.GetLastWriteTime(Application.ExecutablePath).Ticks > appCreateTicks)
+                {
+                    appCreateTicks = File.GetLastWriteTime(Application.ExecutablePath).Ticks;
+                }
+                if (hfCreateTicks < appCreateTicks)
+                {
+                    File.Delete(helpFileNameWithPath);
+                }
+            }
+            if (File.Exists(helpFileNameWithPath) == false)
+            {
+                try
+                {
+                    HelpFile_DecompressAndSaveToDrive(helpFileNameWithPath);
+                }
+                catch
+                {
+                    string msg = "Cannot extract help file to your hard drive.";
+                    string appLabel = appInfo.appName;
+                    MessageBox.Show(msg, appLabel, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                finally
+                {
+                    this.Cursor = Cursors.Default;
+                }
+            }
+            this.Cursor = Cursors.Default;
+            try
+            {
+                // Opens the file with its associated viewer. A failure to start it is ignored.
+                System.Diagnostics.Process.Start(helpFileNameWithPath);
+            }
+            catch
+            {
+            }
+        }
+
+        private void btn_HiddenLogo_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        #endregion
+
+
+        #region tooltip set functions
+
+        /// <summary>
+        /// A new ToolTip component is made for each control.
+        /// </summary>
+        private void tooltip_SetTooltipText(Control ctrl, string ttt)
+        {
+            ToolTip tt = new ToolTip();
+            tt.SetToolTip(ctrl, ttt);
+        }
+
+        private void tooltip_wrap_SetTooltipText()
+        {
+            tooltip_SetTooltipText(btn_WrapSelector, "wrap selector");
+            tooltip_SetTooltipText(pb_LightHistTest, "Currently propagating color range for Light Histogram test. More on this later.");
+            tooltip_SetTooltipText(nud_LightTranLo, "Lower end of Transition range.");
+            tooltip_SetTooltipText(nud_LightTranHi, "Higher end of Transition range.");
+            tooltip_SetTooltipText(nud_LightLo, "Lower end of the color range for the Light Histogram test.");
+            tooltip_SetTooltipText(nud_LightMid, "Select center of the selected color range.");
+            tooltip_SetTooltipText(nud_LightHi, "Highter end of the color range being selected.");
+            tooltip_SetTooltipText(pb_ChrmHistTest, "Currently propagating color range for Chroma Histogram test. More on this later.");
+            tooltip_SetTooltipText(pb_HueHistTest, "Currently propagating color range for Hue Histogram test. More on this later.");
+            tooltip_SetTooltipText(btn_RedisplayHistograms, "Re-display the HSL histogram graphs.");
+            tooltip_SetTooltipText(scr_LightSensShift, "Drag shift for Light Sensitivity.");
+            tooltip_SetTooltipText(nudELLShift, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(nudELCShift, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(nudEHShift, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(chk_WhiteOut, "This sets white-out for the output image.");
+            tooltip_SetTooltipText(nud_WhiteOutSens, "White-out sensitivity.");
+            tooltip_SetTooltipText(rb_ShiftEffectA, "Select shift effect for selected colors");
+            tooltip_SetTooltipText(rb_ShiftEffectB, "Select shift effect for selected colors");
+        }
+
+        private void lblWhiteOut_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void chk_WhiteOut_CheckedChanged(object sender, EventArgs e)
+        {
+            // The sensitivity box can be edited only while white-out is off. Turning white-out on
+            // also redraws the colour-sensitivity display.
+            nud_WhiteOutSens.Enabled = !chk_WhiteOut.Checked;
+            if (chk_WhiteOut.Checked)
+            {
+                EditApply_ColorSensitivity();
+            }
+        }
+
+        private void nud_WhiteOutSens_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        #endregion
+
+
+    }
+
+}

@@ -1,0 +1,639 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.Collections;
+using System.Text;
+
+namespace SelectiveColorAdjust
+{
+	public partial class frmImgTest:Form 
+	{
+		private PictureBox picImage;
+		private Button button1;
+        private Button button2;
+        private Button button3;
+		private TextBox textBox1;
+        private Button button4;
+        private Button button5;
+        private Button button6;
+        private Button button7;
+		private System.ComponentModel.IContainer components;
+		private PictureBox pictureBox1;       
+        private PictureBox pictureBox2;
+		private Label label1;
+		private Label label2;
+		private NumericUpDown numericUpDown1;
+		private NumericUpDown numericUpDown2;
+		private NumericUpDown numericUpDown3;
+		private NumericUpDown numericUpDown4;
+		private NumericUpDown numericUpDown5;
+		private NumericUpDown numericUpDown6;
+		private NumericUpDown numericUpDown7;
+        private NumericUpDown numericUpDown8;
+        private PictureBox pictureBox3;
+		private Label label3;
+		private PictureBox pictureBox4;
+		private PictureBox pictureBox5;
+		private NumericUpDown numericUpDown9;
+		private NumericUpDown numericUpDown10;
+		private NumericUpDown numericUpDown11;
+		private FrmMask.MaskBrushShape maskBrushShape = FrmMask.MaskBrushShape.Square;
+		private int maskBrushSize = 25;
+		private FrmMask.MaskBrushShape maskBrushShape2 = FrmMask.MaskBrushShape.Square;
+		private int maskBrushSize2 = 25;
+		private PictureBox picLightnessRange;
+		private colorConvert colorConverter;
+		private ColorRange lightnessRange;
+		private ColorRange chromaRange;
+		private hueRange hueRangeInfo;
+		private ImageAdjustDisplay imageDisplay;
+		private bool[] channelEnabled = new bool[3]{true, true, true};
+		private RangeFromPoint rangeFromPoint;
+		private double[] pointValues;
+		private byte[] pointColor;
+		private DragItem dragItem1;
+		private DragItem dragItem2;
+		private HueDragItem hueDragItem;
+		private int intValue1;
+		private int intValue2;
+		private int intValue3;
+		private bool[] channelFlags = new bool[3];
+		private Decimal initialValue1 = new Decimal(10);
+		private Decimal initialValue2 = new Decimal(10);
+		private Decimal initialValue3 = new Decimal(15);
+		private Decimal initialValue4 = new Decimal(40, 0, 0, false, 2);
+		private Decimal initialValue5 = new Decimal(4);
+		private Decimal initialValue6 = new Decimal(4);
+		private Decimal initialValue7 = new Decimal(6);
+		private FileInfo currentFile;
+		private DirectoryInfo currentDirectory;
+		private string currentFileName = "";
+		private Bitmap sourceBitmap;
+		private frmImgTest.ColorRangeData colorRangeData;
+		private DirectoryInfo outputDirectory;
+		private ImageWorkState workState;
+		private int intValue4;
+		private Bitmap workBitmap;
+		public System.Collections.ArrayList colorRangeHistory = new System.Collections.ArrayList();
+		private double thresholdValue = 150.0;
+		private int thresholdSize = 150;
+		private Decimal[] decimalPair1 = new Decimal[2];
+		private Decimal[] decimalPair2 = new Decimal[2];
+		private Decimal stepValue = new Decimal(0, 0, 0, false, 1);
+		private FormStepByStepTips stepTips = new FormStepByStepTips();
+		private bool flag1 = true;
+		private bool flag2;
+		private bool[,] mask1;
+		private bool[,] mask2;
+		private MenuItem menuItem1;
+		private MenuItem menuItem2;
+		private MenuItem menuItem3;
+		private bool flag3;
+		private Button button8;
+		private Panel panel1;
+		private Label label4;
+		private Label label5;
+		private Button button9;
+		private Panel panel2;
+		private Panel panel3;
+		private Panel panel4;
+		private Label label6;
+		private Label label7;
+		private Panel panel5;
+		private Button button10;
+		private Label label8;
+		private Panel panel6;
+		private ContextMenu contextMenu1;
+		private MenuItem menuItem4;
+		private ColorShiftSlider hueShiftSlider;
+		private ColorShiftSlider saturationShiftSlider;
+		private ColorShiftSlider lightnessShiftSlider;
+        private ContextMenu contextMenu2;
+		private MenuItem menuItem5;
+		private ContextMenu contextMenu3;
+		private MenuItem menuItem6;
+		private bool flag4;
+		private System.Collections.ArrayList itemList = new System.Collections.ArrayList();
+		private string[,] rangeCaptions = new string[3, 2];
+		private InitHelperStages initStage;
+		private System.Windows.Forms.Timer formsTimer;
+		private Panel panel7;
+		private TableLayoutPanel tableLayoutPanel1;
+		private Bitmap licenseBitmap;
+		private MenuItem menuItem7;
+		private NumericUpDown numericUpDown12;
+		private PictureBox picChromaRange;
+		private NumericUpDown numericUpDown13;
+		private NumericUpDown numericUpDown14;
+		private NumericUpDown numericUpDown15;
+		private PictureBox picHueRange;
+		private CheckBox checkBox1;
+		private NumericUpDown numericUpDown16;
+		private NumericUpDown numericUpDown17;
+		private Label label9;
+		private NumericUpDown numericUpDown18;
+		private Panel panel8;
+		private TextBox textBox2;
+		private System.Timers.Timer timer1;
+		private System.Timers.Timer timer2;
+		private int intValue5 = 2;
+		private int[] intArray1 = new int[3];
+		private int[] intArray2 = new int[3];
+		private int[] intArray3 = new int[3];
+		private int[] intArray4 = new int[3];
+		private Label label10;
+		private Label label11;
+		private Label label12;
+		private Label label13;
+		private MainMenu mainMenu1;
+		private MenuItem menuItem8;
+		private MenuItem menuItem9;
+		private Button button11;
+		private MenuItem menuItem10;
+		private ImageAdjustDisplay previewDisplay;
+		private FormPreview previewForm;
+		private MenuItem menuItem11;
+		private MenuItem menuItem12;
+		private Label label14;
+		private MenuItem menuItem13;
+		private MenuItem menuItem14;
+		private MenuItem menuItem15;
+		private MenuItem menuItem16;
+		private MenuItem menuItem17;
+		private Label label15;
+		private Label label16;
+		private Label label17;
+		private Label label18;
+		private Label label19;
+		private Label label20;
+		private Label label21;
+		private Label label22;
+		private Button button12;
+		private Button button13;
+		private Label label23;
+		private Label label24;
+		private Label label25;
+		private Label label26;
+		private Label label27;
+		private Label label28;
+		private Label label29;
+		private Label label30;
+		private Label label31;
+		private Label label32;
+		private Label label33;
+		private Label label34;
+		private Label label35;
+		private Label label36;
+		private frmProcessingImage processingForm;
+		private Panel panel9;
+		private Label label37;
+		private Label lblProductName;
+		private MenuItem menuItem18;
+		private MenuItem menuItem19;
+		private settings appSettings;
+		private WdmKWZhFpn6XrZsVn7c.EMt408hGScEEpC1rJFw debugLog = new WdmKWZhFpn6XrZsVn7c.EMt408hGScEEpC1rJFw{Filename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1077364313 ^ 1077349681)), IsEnabled = new bool?(Debugger.IsAttached)};
+		private MenuItem menuItem20;
+		private bool flag5;
+		private MenuItem menuItem21;
+		private MenuItem menuItem22;
+		private MenuItem menuItem23;
+		private MenuItem menuItem24;
+		private MenuItem demoMenuItem;
+		private MenuItem menuItem25;
+		private MenuItem menuItem26;
+		private MenuItem menuItem27;
+		private ContextMenu contextMenu4;
+		private MenuItem menuItem28;
+		private MenuItem menuItem29;
+		private MenuItem menuItem30;
+		private MenuItem menuItem31;
+		private MenuItem menuItem32;
+		private MenuItem menuItem33;
+		private MenuItem menuItem34;
+		private MenuItem menuItem35;
+		private MenuItem menuItem36;
+		private MenuItem menuItem37;
+		private MenuItem menuItem38;
+		private MenuItem menuItem39;
+		private MenuItem menuItem40;
+		private MenuItem menuItem41;
+		private MenuItem menuItem42;
+		private MenuItem menuItem43;
+		private MenuItem menuItem44;
+		private MenuItem menuItem45;
+		private MenuItem menuItem46;
+		private MenuItem menuItem47;
+		private MenuItem menuItem48;
+		private MenuItem menuItem49;
+		private MenuItem menuItem50;
+		private MenuItem menuItem51;
+		private MenuItem menuItem52;
+		private Panel panel10;
+		private Label label38;
+		private Label label39;
+		private int intValue6;
+		private int intValue7;
+		public InitHelperStages InitStage
+		{
+			get
+			{
+				return this.initStage;
+			}
+			set
+			{
+				this.initStage = value;
+			}
+		}
+
+		private void LoadLicenseImage()
+		{
+			string text = this.lblProductName.Text;
+			string str = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			char directorySeparatorChar = Path.DirectorySeparatorChar;
+			string text2 = directorySeparatorChar.ToString();
+			if (str.Substring(str.Length - 1, 1) != text2)
+			{
+				str += text2;
+			}
+			string text3 = text.Substring(0, 1) + text.Substring(2, 1) + text.Substring(3, 1);
+			string text4 = str + text3 + text2 + text3;
+			if (!File.Exists(text4))
+			{
+				return;
+			}
+			byte[,,] pImage = new byte[3, 48, 48];
+			try
+			{
+				StreamReader streamReader = File.OpenText(text4);
+				text3 = streamReader.ReadLine();
+				text3 = text3.Trim();
+				for (int i = 0; i < ((text3.Length < 48) ? text3.Length : 48); i++)
+				{
+					pImage[2, i, 0] = Encoding.ASCII.GetBytes(text3.Substring(i, 1))[0];
+				}
+				string text5 = streamReader.ReadLine();
+				text5 = text5.Trim();
+				for (int j = 0; j < ((text5.Length < 48) ? text5.Length : 48); j++)
+				{
+					pImage[1, j, 0] = Encoding.ASCII.GetBytes(text5.Substring(j, 1))[0];
+				}
+				string text6 = streamReader.ReadLine();
+				text6 = text6.Trim();
+				for (int k = 0; k < ((text6.Length < 48) ? text6.Length : 48); k++)
+				{
+					pImage[0, k, 0] = Encoding.ASCII.GetBytes(text6.Substring(k, 1))[0];
+				}
+				new genImgUtil().set24ImgPixels(pImage, this.licenseBitmap);
+				streamReader.Close();
+			}
+			catch                 {
+			}
+		}
+
+		private void CheckLicense(bool saveLicense)
+		{
+            string text = "";
+			string text2 = "";
+			string b = "";
+			Bitmap bitmap = (Bitmap)this.licenseBitmap.Clone();
+			for (int i = 0; i < bitmap.Width; i++)
+			{
+				Color pixel = bitmap.GetPixel(i, 0);
+				if (pixel.R != 0)
+				{
+					byte[] bytes = new byte[]
+					{
+						pixel.R
+					};
+					text2 += Encoding.ASCII.GetString(bytes);
+				}
+				if (pixel.G != 0)
+				{
+					byte[] bytes2 = new byte[]
+					{
+						pixel.G
+					};
+					text += Encoding.ASCII.GetString(bytes2);
+				}
+				if (pixel.B != 0)
+				{
+					byte[] bytes3 = new byte[]
+					{
+						pixel.B
+					};
+					b += Encoding.ASCII.GetString(bytes3);
+				}
+			}
+			if (b.Length != 15)
+			{
+				this.licenseBitmap.SetPixel(47, 47, Color.Black);
+				return;
+			}
+			string text3 = "";
+			int num = -1;
+			for (int j = 1; j < 14 + 1; j++)
+			{
+				int num2 = Convert.ToInt16(b.Substring(j, 1), 16) + num * Convert.ToInt16(b.Substring(j - 1, 1), 16);
+				if (num2 < 0)
+				{
+					num2 += 16;
+				}
+				if (num2 > 15)
+				{
+					num2 -= 16;
+				}
+				text3 += string.Format(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(354490925 >> 6 ^ 5557700), num2);
+				num *= -1;
+			}
+			int[] array = new int[]
+			{
+				15,
+				51,
+				26,
+				62,
+				37,
+				73,
+				48
+			};
+			bool flag = false;
+			bool flag2 = false;
+			bool flag3 = false;
+			int num3 = -1;
+			int num4 = -1;
+			int num5 = -1;
+			int num6 = -1;
+			try
+			{
+				num3 = Convert.ToInt16(text3.Substring(0, 2), 16);
+				num4 = Convert.ToInt16(text3.Substring(4, 2), 16);
+				num5 = Convert.ToInt16(text3.Substring(8, 2), 16);
+				num6 = Convert.ToInt16(text3.Substring(12, 2), 16);
+				int[] array2 = new int[]
+				{
+					num6 * 3 - 64,
+					num5 * 6 - 123
+				};
+				for (int k = 0; k < array2.Length; k++)
+				{
+					while (array2[k] < 0)
+					{
+						array2[k] += 256;
+					}
+					while (array2[k] > 255)
+					{
+						array2[k] -= 256;
+					}
+				}
+				if (num4 == array2[0] && num3 == array2[1])
+				{
+					int num7 = num6 + 4;
+					for (; num7 > 15; num7 -= 16)
+					{
+					}
+					int num8 = num5 + 11;
+					for (; num8 > 15; num8 -= 16)
+					{
+					}
+					if (Convert.ToInt16(text3.Substring(10, 1), 16) == num7 && Convert.ToInt16(text3.Substring(6, 1), 16) == num8)
+					{
+						flag = true;
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+			if (flag)
+			{
+				int num9 = -1;
+				int num10 = -1;
+				int num11 = -1;
+				try
+				{
+					num9 = Convert.ToInt16(text3.Substring(11, 1), 16);
+					num10 = Convert.ToInt16(text3.Substring(7, 1), 16);
+					num11 = Convert.ToInt16(text3.Substring(2, 2), 16);
+					flag2 = (num9 < 10 && num9 > 0 && num10 < 10 && num10 > -1 && num11 == num9 + num10 + 125);
+				}
+				catch (Exception)
+				{
+				}
+			}
+			if (flag & flag2)
+			{
+				try
+				{
+					int num12 = Convert.ToInt16(text3.Substring(10, 1), 16);
+					int num13 = Convert.ToInt16(text3.Substring(6, 1), 16);
+					int num14 = num6 + 4;
+					for (; num14 > 15; num14 -= 16)
+					{
+					}
+					int num15 = num5 + 11;
+					for (; num15 > 15; num15 -= 16)
+					{
+					}
+					flag3 = (num14 == num12 && num15 == num13);
+				}
+				catch (Exception)
+				{
+				}
+			}
+			if (flag & flag2 & flag3)
+			{
+				this.licenseBitmap.SetPixel(47, 47, Color.FromArgb(0, 100, 0));
+				if (!saveLicense)
+				{
+					return;
+				}
+				try
+				{
+					string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+					string str = this.lblProductName.Text.Substring(0, 1) + this.lblProductName.Text.Substring(2, 1) + this.lblProductName.Text.Substring(3, 1);
+					FileInfo fileInfo = new FileInfo(folderPath + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959275666) + str + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 164003000) + str);
+					if (!Directory.Exists(folderPath + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 164003000) + str))
+					{
+						Directory.CreateDirectory(folderPath + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037162131) + str);
+					}
+					if (fileInfo.Exists)
+					{
+						fileInfo.Delete();
+					}
+					StreamWriter streamWriter = new StreamWriter(fileInfo.FullName, false);
+					streamWriter.WriteLine(text2);
+					streamWriter.WriteLine(text);
+					streamWriter.WriteLine(b);
+					streamWriter.Close();
+				}
+				catch (Exception)
+				{
+				}
+				return;
+			}
+			try
+			{
+				string text4 = "";
+				int num16 = Convert.ToInt16(text3.Substring(12, 1), 16) * 16 + Convert.ToInt16(text3.Substring(13, 1), 16) - array[6];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				text4 += Convert.ToChar(num16).ToString();
+				num16 = Convert.ToInt16(text3.Substring(8, 1), 16) * 16 + Convert.ToInt16(text3.Substring(9, 1), 16) - array[4];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				text4 += Convert.ToChar(num16).ToString();
+				num16 = Convert.ToInt16(text3.Substring(4, 1), 16) * 16 + Convert.ToInt16(text3.Substring(5, 1), 16) - array[2];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				text4 += Convert.ToChar(num16).ToString();
+				num16 = Convert.ToInt16(text3.Substring(0, 1), 16) * 16 + Convert.ToInt16(text3.Substring(1, 1), 16) - array[0];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				text4 += Convert.ToChar(num16).ToString();
+				while (text.Length < 4)
+				{
+					text += B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(431386939 ^ 431387501);
+				}
+				if (text4 != text.Substring(0, 4))
+				{
+					this.licenseBitmap.SetPixel(47, 47, Color.Black);
+					return;
+				}
+				num16 = Convert.ToInt16(text3.Substring(10, 1), 16) * 16 + Convert.ToInt16(text3.Substring(11, 1), 16) - array[5];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				string s = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797870067);
+				int num17 = num16 - s.Length;
+				if (num17 < 0 || num17 > 20)
+				{
+					this.licenseBitmap.SetPixel(47, 47, Color.Black);
+					return;
+				}
+				if (num17 < appInfo.majorVersion)
+				{
+					this.licenseBitmap.SetPixel(47, 47, Color.Black);
+					return;
+				}
+				num16 = Convert.ToInt16(text3.Substring(10, 1), 16) * 16 + Convert.ToInt16(text3.Substring(11, 1), 16) - array[3];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				int num18 = num16 - s.Length;
+				if (num18 < 0 || num18 > 20)
+				{
+					this.licenseBitmap.SetPixel(47, 47, Color.Black);
+					return;
+				}
+				num16 = Convert.ToInt16(text3.Substring(2, 1), 16) * 16 + Convert.ToInt16(text3.Substring(3, 1), 16) - array[1];
+				if (num16 < 0)
+				{
+					num16 += 256;
+				}
+				Convert.ToByte(num16);
+				int num19 = num16 - s.Length;
+				if (num19 < 0 || num19 > 20)
+				{
+					this.licenseBitmap.SetPixel(47, 47, Color.Black);
+					return;
+				}
+				this.licenseBitmap.SetPixel(47, 47, Color.FromArgb(0, 100, 0));
+				if (!saveLicense)
+				{
+					return;
+				}
+				string folderPath2 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+				string str2 = this.lblProductName.Text.Substring(0, 1) + this.lblProductName.Text.Substring(2, 1) + this.lblProductName.Text.Substring(3, 1);
+				FileInfo fileInfo2 = new FileInfo(folderPath2 + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301037969) + str2 + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265119857) + str2);
+				if (!Directory.Exists(folderPath2 + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301037969) + str2))
+				{
+					Directory.CreateDirectory(folderPath2 + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825723891) + str2);
+				}
+				if (fileInfo2.Exists)
+				{
+					fileInfo2.Delete();
+				}
+				StreamWriter streamWriter2 = new StreamWriter(fileInfo2.FullName, false);
+				streamWriter2.WriteLine(text2);
+				streamWriter2.WriteLine(text);
+				streamWriter2.WriteLine(b);
+				streamWriter2.Close();
+			}
+			catch (Exception)
+			{
+				this.licenseBitmap.SetPixel(47, 47, Color.Black);
+			}
+		}
+
+		public frmImgTest()
+		{
+            this.DisableErrorReportingDialogs();
+            this.appSettings = new settings();
+            this.appSettings.read();
+			this.InitializeComponent();
+			this.Visible = false;
+			this.imageDisplay = new ImageAdjustDisplay();
+			this.imageDisplay.setDisplaySize(this.picImage.Width, this.picImage.Height);
+
+            this.pointColor = new byte[3];
+			this.pointValues = new double[3];
+			this.colorConverter = new colorConvert();
+			int width = this.picLightnessRange.Width;
+			int height = this.picLightnessRange.Height;
+			int width2 = this.picChromaRange.Width;
+			int height2 = this.picChromaRange.Height;
+			this.lightnessRange = new ColorRange(rangeType.l_star, width, height);
+			this.chromaRange = new ColorRange(rangeType.c_star, width2, height2);
+			this.SetupRangeControls();
+			this.hueRangeInfo = new hueRange(this.picHueRange.Width, this.picHueRange.Height);
+			this.SetupHueRange();
+			this.lightnessShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChange);
+			this.saturationShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChange);
+			this.hueShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChange);
+			this.lightnessShiftSlider.setControlColors(new Color[]
+			{
+				Color.Black,
+				Color.White
+			});
+			this.saturationShiftSlider.setSatSquares();
+			this.licenseBitmap = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+			this.LoadLicenseImage();
+			this.CheckLicense(false);
+			this.UpdateLicenseState();
+			this.hueShiftSlider.SetMaxMinVal(-180, 180);
+			this.hueShiftSlider.SetMaxMinArrowValues(-60, 60);
+			this.stepTips.OnToggleShowSteps += new FormStepByStepTips.ToggleShowSteps(this.StepTips_ToggleShowSteps);
+			this.InitStepTips();
+			this.stepTips.OnClickHelpButton += new FormStepByStepTips.ClickHelpButton(this.StepTips_ClickHelpButton);
+			this.demoMenuItem.Text = appInfo.GetDemoMenuCaption(true);
+			this.ApplySettings();
+			this.rangeCaptions = new string[3, 2];
+			this.rangeCaptions[0,0] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195786647 ^ -1441750121 ^ 1581539454);
+			this.rangeCaptions[1,0] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984312445);
+			this.rangeCaptions[2,0] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300035488);
+			this.rangeCaptions[0,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225378);
+			this.rangeCaptions[1,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265121099);
+			this.rangeCaptions[2,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759834);
+			this.imageDisplay.OnProgressUpdate += new ImageAdjustDisplay.ProgressUpdateHandler(this.ImageDisplay_ProgressUpdate);
+		}
+
+	}
+
+}

@@ -1,0 +1,163 @@
+namespace SelectiveColorAdjust
+{
+    /// <summary>
+    /// Converts 8-bit sRGB to scaled L, C and H. It works either from a coarse grid with
+    /// interpolation (fillMatrix/GetLch) or from a full 256^3 table (fillFullMatrix/GetLchFull).
+    /// </summary>
+    public class srgbToLchTrilin
+    {
+        public srgbToLchTrilin()
+        {
+            spacing = 4;
+            numEntries = 64;
+            b000 = new ushort[8];
+            lch = new long[3];
+        }
+
+        private ushort[, , ,] lut;
+        private ushort[, , , ] pixLut; 
+        private ushort spacing;
+        private ushort numEntries;
+
+        private int Rlow, Rhigh;
+        private int Glow, Ghigh;
+        private int Blow, Bhigh;
+        private int M, Rm, Gm, Bm;
+        private ushort[] b000;
+        private int Rtemp, Gtemp, Btemp;
+
+        private long temp;
+        private int denom;
+        private long[] lch;
+
+        /// <summary>
+        /// Call this before fillMatrix and GetLch, because the constructor leaves M and denom at
+        /// zero. Spacing should divide 256. For example, 4 gives 64 entries per axis, M = 3 and
+        /// denom = 27.
+        /// </summary>
+        public void setSpacing(int spacing)
+        {
+            this.spacing = System.Convert.ToUInt16 (spacing);
+            this.numEntries = System.Convert.ToUInt16(256 / spacing); 
+
+            M = spacing - 1;
+            denom = M * M * M;
+        }
+
+        public void fillMatrix()
+        {
+            this.lut = new ushort[this.numEntries, this.numEntries, this.numEntries, 3];
+            colorConvert c = new colorConvert();
+
+            byte intSpace = System.Convert.ToByte(spacing);
+
+            for (int r = 0; r < 256; r += intSpace)
+            {
+                for (int g = 0; g < 256; g += intSpace)
+                {
+                    for (int b = 0; b < 256; b += intSpace)
+                    {
+                        byte r1 = System.Convert.ToByte(r);
+                        byte g1 = System.Convert.ToByte(g);
+                        byte b1 = System.Convert.ToByte(b);
+                        c.calcLch(r1, g1, b1);
+                        // The scale factors fit the values into ushort. L from 0..100 times 655.35
+                        // reaches 65535. C is multiplied by 468, and H in degrees by 182 (360 *
+                        // 182 = 65520).
+                        lut[r / spacing, g / spacing, b / spacing, 0] = System.Convert.ToUInt16(655.35 * c.getLstar());
+                        lut[r / spacing, g / spacing, b / spacing, 1] = System.Convert.ToUInt16(468 * c.getCstar());
+                        lut[r / spacing, g / spacing, b / spacing, 2] = System.Convert.ToUInt16(182 * c.getHstar());
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Allocates 256*256*256*3 ushorts, about 100 MB, and calls calcLch about 16.7 million
+        /// times.
+        /// </summary>
+        public void fillFullMatrix()
+        {
+            this.pixLut = new ushort[256, 256, 256, 3];
+            colorConvert c = new colorConvert();
+
+            byte intSpace = 1 ;
+
+            for (int r = 0; r < 256; r += intSpace)
+            {
+                for (int g = 0; g < 256; g += intSpace)
+                {
+                    for (int b = 0; b < 256; b += intSpace)
+                    {
+                        byte r1 = System.Convert.ToByte(r);
+                        byte g1 = System.Convert.ToByte(g);
+                        byte b1 = System.Convert.ToByte(b);
+                        c.calcLch(r1, g1, b1);
+                        pixLut[r , g , b , 0] = System.Convert.ToUInt16(655.35 * c.getLstar());
+                        pixLut[r , g , b , 1] = System.Convert.ToUInt16(468 * c.getCstar());
+                        pixLut[r , g , b , 2] = System.Convert.ToUInt16(182 * c.getHstar());
+                    }
+                }
+            }
+
+        }
+
+        /// <summary>
+        /// Returns the shared lch array, which the next call overwrites.
+        /// </summary>
+        public long[] GetLchFull(byte[] rgb)
+        {
+            for (int i = 0; i < 3; ++i)
+            {
+                lch[i] = this.pixLut[rgb[0], rgb[1], rgb[2], i];
+            }
+
+            return this.lch ;
+        }
+
+        public long[] GetLch(byte[] rgb)
+        {
+            // Finds the grid cell that contains the colour. With spacing 4, a value of 130 gives
+            // cell 32 and neighbour 33.
+            Rlow = rgb[0] / spacing;
+            Rhigh = Rlow + 1;
+            Glow = rgb[1] / spacing;
+            Ghigh = Glow + 1;
+            Blow = rgb[2] / spacing;
+            Bhigh = Blow + 1;
+            Rm = 1;
+            Gm = 1;
+            Bm = 1;
+            temp = 0;
+            for (int i = 0; i < 3; ++i)
+            {
+                b000[0] = this.lut[Rlow, Glow, Blow, i];
+                b000[1] = this.lut[Rhigh, Glow, Blow, i];
+                b000[2] = this.lut[Rlow, Ghigh, Blow, i];
+                b000[3] = this.lut[Rhigh, Ghigh, Blow, i];
+                b000[4] = this.lut[Rlow, Glow, Bhigh, i];
+                b000[5] = this.lut[Rhigh, Glow, Bhigh, i];
+                b000[6] = this.lut[Rlow, Ghigh, Bhigh, i];
+                b000[7] = this.lut[Rhigh, Ghigh, Bhigh, i];
+                // The eight corners are weighted by products of offsets and then divided by denom,
+                // which is M cubed.
+                temp = b000[0] * ((M - Rm) * (M - Gm) * (M - Bm));
+                temp = temp + ((b000[1]) * (Rm * (M - Gm) * (M - Bm)));
+                temp = temp + ((b000[2]) * ((M - Rm) * Gm * (M - Bm)));
+                temp = temp + ((b000[3]) * (Rm * Gm * (M - Bm)));
+                temp = temp + ((b000[4]) * ((M - Rm) * (M - Gm) * Bm));
+                temp = temp + ((b000[5]) * (Rm * (M - Gm) * Bm));
+                temp = temp + ((b000[6]) * ((M - Rm) * Gm * Bm));
+                temp = temp + ((b000[7]) * (Rm * Gm * Bm));
+                temp = temp / (denom);
+                lch[i] = temp;
+            }
+            return this.lch;
+
+        }
+
+
+    }
+
+}
