@@ -68,7 +68,7 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public FormPrefs()
 		{
-			HfagmOqjqJH1hrSCPMK.ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeSupport.RuntimeInitializer.Initialize();
 			initialEdgeVals = new int[3];
 			InitializeComponent();
 			InitEdgePresets();
@@ -86,7 +86,7 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public FormPrefs(bool LimitedInstanceToGetValsOnly)
 		{
-			HfagmOqjqJH1hrSCPMK.ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeSupport.RuntimeInitializer.Initialize();
 			initialEdgeVals = new int[3];
 			InitializeComponent();
 			InitEdgePresets();

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using B5kdjj1CkD0yU3T8KUI;
-using HfagmOqjqJH1hrSCPMK;
+using RuntimeSupport;
 
 namespace SelectiveColorAdjust;
 
@@ -30,7 +30,7 @@ public class FrmLinkMsg : Form
 	public FrmLinkMsg(string url)
 	{
 		// Runs before any other setup in the constructor.
-		ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+		RuntimeInitializer.Initialize();
 		prefixedLinkMessage = y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116588617);
 		otherLinkMessage = y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037165831);
 		InitializeComponent();

@@ -1,5 +1,5 @@
 using B5kdjj1CkD0yU3T8KUI;
-using HfagmOqjqJH1hrSCPMK;
+using RuntimeSupport;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -34,7 +34,7 @@ namespace SelectiveColorAdjust
 		public FrmHelp()
 		{
 			// Runs before InitializeComponent.
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			InitializeComponent();
 			// Must run after InitializeComponent, since it reads the button bounds set there; the
 			// designer positions of the panels are replaced here.

@@ -417,8 +417,7 @@ namespace SelectiveColorAdjust
 				{
 					pixels[0,index,0] = System.Text.Encoding.ASCII.GetBytes(r.Substring(index,1))[0];
 				}
-				genImgUtil  genimgutil = new genImgUtil();
-				genimgutil.set24ImgPixels(pixels,myBitmap);
+				imgUtil.set24ImgPixels(pixels,myBitmap);
 				sr.Close();
 			}
 			catch

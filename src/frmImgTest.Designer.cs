@@ -208,7 +208,7 @@ namespace SelectiveColorAdjust
 			this.pictureColorLow.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.pictureColorLow.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pictureColorLow.Location = new System.Drawing.Point(3, 33);
-			this.pictureColorLow.Name = StringTable.Strings.Get(119459835 ^ 119456005);
+			this.pictureColorLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119456005);
 			this.pictureColorLow.Size = new System.Drawing.Size(257, 239);
 			this.pictureColorLow.TabIndex = 0;
 			this.pictureColorLow.TabStop = false;
@@ -223,10 +223,10 @@ namespace SelectiveColorAdjust
 			// 
 			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
 			this.btnCancel.Location = new System.Drawing.Point(8, 288);
-			this.btnCancel.Name = StringTable.Strings.Get(-1458786531 ^ -1458773493);
+			this.btnCancel.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1458786531 ^ -1458773493);
 			this.btnCancel.Size = new System.Drawing.Size(56, 24);
 			this.btnCancel.TabIndex = 0;
-			this.btnCancel.Text = StringTable.Strings.Get(-745457432 ^ -745441840);
+			this.btnCancel.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 
 			// btnOk
@@ -234,46 +234,46 @@ namespace SelectiveColorAdjust
 			this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.btnOk.Enabled = false;
 			this.btnOk.Location = new System.Drawing.Point(322, 288);
-			this.btnOk.Name = StringTable.Strings.Get(-434153679 >> 2 ^ -108554108);
+			this.btnOk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108554108);
 			this.btnOk.Size = new System.Drawing.Size(104, 24);
 			this.btnOk.TabIndex = 1;
-			this.btnOk.Text = StringTable.Strings.Get(1054136443 ^ 1054119205);
+			this.btnOk.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
 			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 			// 
 			// lblColorName
 			// 
 			this.lblColorName.Location = new System.Drawing.Point(520, 572);
-			this.lblColorName.Name = StringTable.Strings.Get(-1265138647 ^ -1265120937);
+			this.lblColorName.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120937);
 			this.lblColorName.Size = new System.Drawing.Size(64, 22);
 			this.lblColorName.TabIndex = 17;
-			this.lblColorName.Text = StringTable.Strings.Get(-1959290168 ^ -1959274670);
+			this.lblColorName.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959274670);
 			this.lblColorName.Visible = false;
 			// 
 			// txtStatus
 			// 
 			this.txtStatus.Location = new System.Drawing.Point(592, 572);
-			this.txtStatus.Name = StringTable.Strings.Get(1506663837 ^ -371678489 ^ -1340788034);
+			this.txtStatus.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1506663837 ^ -371678489 ^ -1340788034);
 			this.txtStatus.Size = new System.Drawing.Size(64, 22);
 			this.txtStatus.TabIndex = 19;
-			this.txtStatus.Text = StringTable.Strings.Get(-353218475 ^ 1683788090 ^ -1901163341);
+			this.txtStatus.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163341);
 			this.txtStatus.Visible = false;
 			// 
 			// Screen2
 			// 
 			this.Screen2.Location = new System.Drawing.Point(392, 544);
-			this.Screen2.Name = StringTable.Strings.Get(764669909 ^ 764649937);
+			this.Screen2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764649937);
 			this.Screen2.Size = new System.Drawing.Size(56, 24);
 			this.Screen2.TabIndex = 18;
-			this.Screen2.Text = StringTable.Strings.Get(~-1409136936 ^ 1409152031);
+			this.Screen2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409152031);
 			this.Screen2.Visible = false;
 			// 
 			// btnFinish
 			// 
 			this.btnFinish.Location = new System.Drawing.Point(424, 548);
-			this.btnFinish.Name = StringTable.Strings.Get(353716574 ^ 353699656);
+			this.btnFinish.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353699656);
 			this.btnFinish.Size = new System.Drawing.Size(48, 24);
 			this.btnFinish.TabIndex = 20;
-			this.btnFinish.Text = StringTable.Strings.Get(1098675569 << 2 ^ 99720172);
+			this.btnFinish.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1098675569 << 2 ^ 99720172);
 			this.btnFinish.Visible = false;
 			this.btnFinish.Click += new System.EventHandler(this.btnFinish_Click);
 			// 
@@ -281,10 +281,10 @@ namespace SelectiveColorAdjust
 			// 
 			this.btnApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.btnApply.Enabled = false;
-			this.btnApply.Font = new System.Drawing.Font(StringTable.Strings.Get(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnApply.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(~1076273787 ^ -1076292688))));
+			this.btnApply.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnApply.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076292688))));
 			this.btnApply.Location = new System.Drawing.Point(540, 488);
-			this.btnApply.Name = StringTable.Strings.Get(469063903 ^ 469046925);
+			this.btnApply.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
 			this.btnApply.Size = new System.Drawing.Size(32, 28);
 			this.btnApply.TabIndex = 23;
 			this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
@@ -296,19 +296,19 @@ namespace SelectiveColorAdjust
 			this.btnClassicExit.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.btnClassicExit.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnClassicExit.Location = new System.Drawing.Point(700, 540);
-			this.btnClassicExit.Name = StringTable.Strings.Get(unchecked(-1433820978 + -796581670) ^ 2064564550);
+			this.btnClassicExit.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1433820978 + -796581670) ^ 2064564550);
 			this.btnClassicExit.Size = new System.Drawing.Size(84, 24);
 			this.btnClassicExit.TabIndex = 24;
-			this.btnClassicExit.Text = StringTable.Strings.Get(unchecked(-(-1865737832)) ^ 1865738090);
+			this.btnClassicExit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738090);
 			this.btnClassicExit.Click += new System.EventHandler(this.btnClassicExit_Click);
 			// 
 			// btnRestore
 			// 
 			this.btnRestore.Location = new System.Drawing.Point(304, 544);
-			this.btnRestore.Name = StringTable.Strings.Get(-635131255 >> 5 ^ -19829968);
+			this.btnRestore.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-635131255 >> 5 ^ -19829968);
 			this.btnRestore.Size = new System.Drawing.Size(64, 24);
 			this.btnRestore.TabIndex = 29;
-			this.btnRestore.Text = StringTable.Strings.Get(-910054411 ^ -910039671);
+			this.btnRestore.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910039671);
 			this.btnRestore.Visible = false;
 			this.btnRestore.Click += new System.EventHandler(this.btnRestore_Click);
 			// 
@@ -317,7 +317,7 @@ namespace SelectiveColorAdjust
 			this.pictureColorValueUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.pictureColorValueUp.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pictureColorValueUp.Location = new System.Drawing.Point(266, 33);
-			this.pictureColorValueUp.Name = StringTable.Strings.Get(163984670 ^ 163987202);
+			this.pictureColorValueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 163987202);
 			this.pictureColorValueUp.Size = new System.Drawing.Size(257, 239);
 			this.pictureColorValueUp.TabIndex = 31;
 			this.pictureColorValueUp.TabStop = false;
@@ -330,7 +330,7 @@ namespace SelectiveColorAdjust
 			this.pictureColorSatuationUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
 			this.pictureColorSatuationUp.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pictureColorSatuationUp.Location = new System.Drawing.Point(529, 33);
-			this.pictureColorSatuationUp.Name = StringTable.Strings.Get(-1265138647 ^ -1265120583);
+			this.pictureColorSatuationUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120583);
 			this.pictureColorSatuationUp.Size = new System.Drawing.Size(260, 239);
 			this.pictureColorSatuationUp.TabIndex = 32;
 			this.pictureColorSatuationUp.TabStop = false;
@@ -349,7 +349,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             -2147483648});
-			this.nudSpare1.Name = StringTable.Strings.Get(-42051725 ^ -42067497);
+			this.nudSpare1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-42051725 ^ -42067497);
 			this.nudSpare1.Size = new System.Drawing.Size(48, 22);
 			this.nudSpare1.TabIndex = 39;
 			this.nudSpare1.Value = new decimal(new int[] {
@@ -368,7 +368,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB4.Name = StringTable.Strings.Get(146734628 ^ 146714852);
+			this.nudB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146714852);
 			this.nudB4.ReadOnly = true;
 			this.nudB4.Size = new System.Drawing.Size(40, 22);
 			this.nudB4.TabIndex = 13;
@@ -388,7 +388,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB2.Name = StringTable.Strings.Get(1768248445 ^ 1768233633);
+			this.nudB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768233633);
 			this.nudB2.ReadOnly = true;
 			this.nudB2.Size = new System.Drawing.Size(40, 22);
 			this.nudB2.TabIndex = 11;
@@ -412,7 +412,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             -2147483648});
-			this.nudSpare2.Name = StringTable.Strings.Get(2004494200 ^ 2004511104);
+			this.nudSpare2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2004494200 ^ 2004511104);
 			this.nudSpare2.Size = new System.Drawing.Size(48, 22);
 			this.nudSpare2.TabIndex = 36;
 			this.nudSpare2.Value = new decimal(new int[] {
@@ -435,7 +435,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             -2147483648});
-			this.nudSpare3.Name = StringTable.Strings.Get(43551878 ^ -956957377 ^ -999473491);
+			this.nudSpare3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999473491);
 			this.nudSpare3.Size = new System.Drawing.Size(48, 22);
 			this.nudSpare3.TabIndex = 43;
 			this.nudSpare3.Value = new decimal(new int[] {
@@ -450,7 +450,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudA4.Location = new System.Drawing.Point(152, 376);
-			this.nudA4.Name = StringTable.Strings.Get(~-1834399118 ^ 1834416829);
+			this.nudA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834416829);
 			this.nudA4.ReadOnly = true;
 			this.nudA4.Size = new System.Drawing.Size(40, 22);
 			this.nudA4.TabIndex = 8;
@@ -464,9 +464,9 @@ namespace SelectiveColorAdjust
 			// nudA2
 			// 
 			this.nudA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA2.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudA2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nudA2.Location = new System.Drawing.Point(64, 376);
-			this.nudA2.Name = StringTable.Strings.Get(-257212098 ^ -257225102);
+			this.nudA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225102);
 			this.nudA2.ReadOnly = true;
 			this.nudA2.Size = new System.Drawing.Size(40, 23);
 			this.nudA2.TabIndex = 6;
@@ -491,7 +491,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             -2147483648});
-			this.nudSpare4.Name = StringTable.Strings.Get(218523582 << 4 ^ -798608248);
+			this.nudSpare4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798608248);
 			this.nudSpare4.Size = new System.Drawing.Size(48, 22);
 			this.nudSpare4.TabIndex = 40;
 			this.nudSpare4.Visible = false;
@@ -500,19 +500,19 @@ namespace SelectiveColorAdjust
 			// label4
 			// 
 			this.label4.Location = new System.Drawing.Point(704, 428);
-			this.label4.Name = StringTable.Strings.Get(unchecked(1045662305 - 945885221) ^ 99759544);
+			this.label4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759544);
 			this.label4.Size = new System.Drawing.Size(72, 16);
 			this.label4.TabIndex = 46;
-			this.label4.Text = StringTable.Strings.Get(unchecked(-2005025037 - -12681515) ^ -1992355960);
+			this.label4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355960);
 			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.label4.Visible = false;
 			// 
 			// label5
 			// 
 			this.label5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.label5.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.label5.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.label5.Location = new System.Drawing.Point(300, 332);
-			this.label5.Name = StringTable.Strings.Get(-1260322460 ^ -1260302680);
+			this.label5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260302680);
 			this.label5.Size = new System.Drawing.Size(220, 20);
 			this.label5.TabIndex = 51;
 			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -523,14 +523,14 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudA3.DecimalPlaces = 1;
-			this.nudA3.Font = new System.Drawing.Font(StringTable.Strings.Get(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudA3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nudA3.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
 			this.nudA3.Location = new System.Drawing.Point(104, 376);
-			this.nudA3.Name = StringTable.Strings.Get(unchecked(930779932 - -1117659861) ^ 2048457235);
+			this.nudA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048457235);
 			this.nudA3.ReadOnly = true;
 			this.nudA3.Size = new System.Drawing.Size(48, 26);
 			this.nudA3.TabIndex = 7;
@@ -544,17 +544,17 @@ namespace SelectiveColorAdjust
 			// label1
 			// 
 			this.label1.Location = new System.Drawing.Point(432, 572);
-			this.label1.Name = StringTable.Strings.Get(700831577 ^ 700811089);
+			this.label1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700811089);
 			this.label1.Size = new System.Drawing.Size(72, 16);
 			this.label1.TabIndex = 55;
-			this.label1.Text = StringTable.Strings.Get(-1575894203 ^ -865153895 ^ 1853841344);
+			this.label1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853841344);
 			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.label1.Visible = false;
 			// 
 			// nudSpare5
 			// 
 			this.nudSpare5.Location = new System.Drawing.Point(256, 544);
-			this.nudSpare5.Name = StringTable.Strings.Get(983649749 ^ -1014627633 ^ -114876582);
+			this.nudSpare5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114876582);
 			this.nudSpare5.Size = new System.Drawing.Size(72, 22);
 			this.nudSpare5.TabIndex = 56;
 			this.nudSpare5.Visible = false;
@@ -563,7 +563,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudA1.Location = new System.Drawing.Point(6, 376);
-			this.nudA1.Name = StringTable.Strings.Get(~1076273787 ^ -1076294170);
+			this.nudA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076294170);
 			this.nudA1.ReadOnly = true;
 			this.nudA1.Size = new System.Drawing.Size(44, 22);
 			this.nudA1.TabIndex = 5;
@@ -580,7 +580,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudA5.Location = new System.Drawing.Point(206, 376);
-			this.nudA5.Name = StringTable.Strings.Get(353716574 ^ 353704406);
+			this.nudA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704406);
 			this.nudA5.ReadOnly = true;
 			this.nudA5.Size = new System.Drawing.Size(44, 22);
 			this.nudA5.TabIndex = 9;
@@ -595,7 +595,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.thumbnail1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.thumbnail1.Location = new System.Drawing.Point(6, 352);
-			this.thumbnail1.Name = StringTable.Strings.Get(-1416122908 ^ -1416127468);
+			this.thumbnail1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416127468);
 			this.thumbnail1.Size = new System.Drawing.Size(244, 20);
 			this.thumbnail1.TabIndex = 60;
 			this.thumbnail1.TabStop = false;
@@ -609,7 +609,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.pictureColorHueUp.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.pictureColorHueUp.Location = new System.Drawing.Point(6, 420);
-			this.pictureColorHueUp.Name = StringTable.Strings.Get(192036319 ^ 192024567);
+			this.pictureColorHueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192024567);
 			this.pictureColorHueUp.Size = new System.Drawing.Size(244, 20);
 			this.pictureColorHueUp.TabIndex = 61;
 			this.pictureColorHueUp.TabStop = false;
@@ -623,7 +623,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudB3.DecimalPlaces = 1;
-			this.nudB3.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudB3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.nudB3.Increment = new decimal(new int[] {
             5,
             0,
@@ -635,7 +635,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB3.Name = StringTable.Strings.Get(649192683 ^ 649180229);
+			this.nudB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(649192683 ^ 649180229);
 			this.nudB3.ReadOnly = true;
 			this.nudB3.Size = new System.Drawing.Size(48, 26);
 			this.nudB3.TabIndex = 12;
@@ -650,7 +650,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudB1.Location = new System.Drawing.Point(6, 444);
-			this.nudB1.Name = StringTable.Strings.Get(1054136443 ^ 1054116015);
+			this.nudB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054116015);
 			this.nudB1.ReadOnly = true;
 			this.nudB1.Size = new System.Drawing.Size(44, 22);
 			this.nudB1.TabIndex = 10;
@@ -665,7 +665,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.nudB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.nudB5.Location = new System.Drawing.Point(206, 444);
-			this.nudB5.Name = StringTable.Strings.Get(1385036802 ^ 1385016568);
+			this.nudB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1385036802 ^ 1385016568);
 			this.nudB5.ReadOnly = true;
 			this.nudB5.Size = new System.Drawing.Size(44, 22);
 			this.nudB5.TabIndex = 14;
@@ -680,7 +680,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.pictureColorRange.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.pictureColorRange.Location = new System.Drawing.Point(6, 488);
-			this.pictureColorRange.Name = StringTable.Strings.Get(~-1409136936 ^ 1409125191);
+			this.pictureColorRange.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409125191);
 			this.pictureColorRange.Size = new System.Drawing.Size(244, 20);
 			this.pictureColorRange.TabIndex = 66;
 			this.pictureColorRange.TabStop = false;
@@ -703,7 +703,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             -2147483648});
-			this.nudC1.Name = StringTable.Strings.Get(43551878 ^ -956957377 ^ -999481191);
+			this.nudC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999481191);
 			this.nudC1.ReadOnly = true;
 			this.nudC1.Size = new System.Drawing.Size(48, 22);
 			this.nudC1.TabIndex = 15;
@@ -723,7 +723,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudC2.Name = StringTable.Strings.Get(793063395 ^ 793083605);
+			this.nudC2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793083605);
 			this.nudC2.ReadOnly = true;
 			this.nudC2.Size = new System.Drawing.Size(48, 22);
 			this.nudC2.TabIndex = 16;
@@ -738,10 +738,10 @@ namespace SelectiveColorAdjust
 			// 
 			this.lblRangeSeparator.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblRangeSeparator.Location = new System.Drawing.Point(118, 508);
-			this.lblRangeSeparator.Name = StringTable.Strings.Get(616114234 >> 5 ^ 19240983);
+			this.lblRangeSeparator.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19240983);
 			this.lblRangeSeparator.Size = new System.Drawing.Size(20, 24);
 			this.lblRangeSeparator.TabIndex = 69;
-			this.lblRangeSeparator.Text = StringTable.Strings.Get(1272051376 >> 3 ^ 159018942);
+			this.lblRangeSeparator.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018942);
 			this.lblRangeSeparator.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// nudC3
@@ -753,7 +753,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudC3.Name = StringTable.Strings.Get(-1959290168 ^ -1959277638);
+			this.nudC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959277638);
 			this.nudC3.ReadOnly = true;
 			this.nudC3.Size = new System.Drawing.Size(48, 22);
 			this.nudC3.TabIndex = 17;
@@ -769,7 +769,7 @@ namespace SelectiveColorAdjust
 			this.pnlPreviewBefore.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.pnlPreviewBefore.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.pnlPreviewBefore.Location = new System.Drawing.Point(368, 396);
-			this.pnlPreviewBefore.Name = StringTable.Strings.Get(unchecked(930779932 - -1117659861) ^ 2048451683);
+			this.pnlPreviewBefore.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048451683);
 			this.pnlPreviewBefore.Size = new System.Drawing.Size(56, 100);
 			this.pnlPreviewBefore.TabIndex = 71;
 			this.pnlPreviewBefore.Click += new System.EventHandler(this.pnlPreviewBefore_Click);
@@ -789,10 +789,10 @@ namespace SelectiveColorAdjust
 			this.Screen1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.Screen1.Enabled = false;
 			this.Screen1.Location = new System.Drawing.Point(660, 288);
-			this.Screen1.Name = StringTable.Strings.Get(698917036 ^ 698937620);
+			this.Screen1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698937620);
 			this.Screen1.Size = new System.Drawing.Size(124, 24);
 			this.Screen1.TabIndex = 4;
-			this.Screen1.Text = StringTable.Strings.Get(1111850646 >> 5 ^ 34765358);
+			this.Screen1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
 			this.Screen1.Click += new System.EventHandler(this.Screen1_Click);
 			// 
 			// panel1
@@ -800,7 +800,7 @@ namespace SelectiveColorAdjust
 			this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.panel1.Location = new System.Drawing.Point(432, 396);
-			this.panel1.Name = StringTable.Strings.Get(-909824846 ^ -909803854);
+			this.panel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909803854);
 			this.panel1.Size = new System.Drawing.Size(56, 100);
 			this.panel1.TabIndex = 82;
 			// 
@@ -810,40 +810,40 @@ namespace SelectiveColorAdjust
 			this.Preview.Checked = true;
 			this.Preview.CheckState = System.Windows.Forms.CheckState.Checked;
 			this.Preview.Location = new System.Drawing.Point(430, 288);
-			this.Preview.Name = StringTable.Strings.Get(509424392 ^ 509436196);
+			this.Preview.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(509424392 ^ 509436196);
 			this.Preview.Size = new System.Drawing.Size(90, 32);
 			this.Preview.TabIndex = 3;
-			this.Preview.Text = StringTable.Strings.Get(431386939 ^ 431367025);
+			this.Preview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(431386939 ^ 431367025);
 			this.Preview.CheckedChanged += new System.EventHandler(this.Preview_CheckedChanged);
 			// 
 			// lblA2
 			// 
 			this.lblA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblA2.Location = new System.Drawing.Point(64, 398);
-			this.lblA2.Name = StringTable.Strings.Get(616114234 >> 5 ^ 19251607);
+			this.lblA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19251607);
 			this.lblA2.Size = new System.Drawing.Size(40, 16);
 			this.lblA2.TabIndex = 91;
-			this.lblA2.Text = StringTable.Strings.Get(-508994957 ^ -509016041);
+			this.lblA2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-508994957 ^ -509016041);
 			this.lblA2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblA3
 			// 
 			this.lblA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblA3.Location = new System.Drawing.Point(104, 398);
-			this.lblA3.Name = StringTable.Strings.Get(353716574 ^ 353704752);
+			this.lblA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704752);
 			this.lblA3.Size = new System.Drawing.Size(48, 16);
 			this.lblA3.TabIndex = 92;
-			this.lblA3.Text = StringTable.Strings.Get(194090417 ^ 1578564027 ^ 1434926730);
+			this.lblA3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434926730);
 			this.lblA3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblA4
 			// 
 			this.lblA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblA4.Location = new System.Drawing.Point(152, 398);
-			this.lblA4.Name = StringTable.Strings.Get(-1691951353 << 1 ^ 911076484);
+			this.lblA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911076484);
 			this.lblA4.Size = new System.Drawing.Size(40, 16);
 			this.lblA4.TabIndex = 93;
-			this.lblA4.Text = StringTable.Strings.Get(unchecked(-(1915434220)) ^ -1915446904);
+			this.lblA4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1915434220)) ^ -1915446904);
 			this.lblA4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// panel3
@@ -852,7 +852,7 @@ namespace SelectiveColorAdjust
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.panel3.BackColor = System.Drawing.SystemColors.ControlDark;
 			this.panel3.Location = new System.Drawing.Point(6, 316);
-			this.panel3.Name = StringTable.Strings.Get(unchecked(1087060714 + 2014453975) ^ -1193473689);
+			this.panel3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1087060714 + 2014453975) ^ -1193473689);
 			this.panel3.Size = new System.Drawing.Size(778, 3);
 			this.panel3.TabIndex = 95;
 			// 
@@ -860,40 +860,40 @@ namespace SelectiveColorAdjust
 			// 
 			this.lblB2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblB2.Location = new System.Drawing.Point(64, 466);
-			this.lblB2.Name = StringTable.Strings.Get(unchecked(1045662305 - 945885221) ^ 99756282);
+			this.lblB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756282);
 			this.lblB2.Size = new System.Drawing.Size(40, 16);
 			this.lblB2.TabIndex = 99;
-			this.lblB2.Text = StringTable.Strings.Get(unchecked(-(-301019191)) ^ 301032019);
+			this.lblB2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301032019);
 			this.lblB2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblB3
 			// 
 			this.lblB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblB3.Location = new System.Drawing.Point(104, 466);
-			this.lblB3.Name = StringTable.Strings.Get(-1265138647 ^ -1265117455);
+			this.lblB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265117455);
 			this.lblB3.Size = new System.Drawing.Size(48, 16);
 			this.lblB3.TabIndex = 100;
-			this.lblB3.Text = StringTable.Strings.Get(192036319 ^ 192048991);
+			this.lblB3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192048991);
 			this.lblB3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblB4
 			// 
 			this.lblB4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblB4.Location = new System.Drawing.Point(152, 466);
-			this.lblB4.Name = StringTable.Strings.Get(119459835 ^ 119446801);
+			this.lblB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119446801);
 			this.lblB4.Size = new System.Drawing.Size(40, 16);
 			this.lblB4.TabIndex = 101;
-			this.lblB4.Text = StringTable.Strings.Get(1942000521 >> 6 ^ 30363858);
+			this.lblB4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
 			this.lblB4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblC1
 			// 
 			this.lblC1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblC1.Location = new System.Drawing.Point(70, 534);
-			this.lblC1.Name = StringTable.Strings.Get(-758898310 ^ -758877306);
+			this.lblC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877306);
 			this.lblC1.Size = new System.Drawing.Size(117, 16);
 			this.lblC1.TabIndex = 103;
-			this.lblC1.Text = StringTable.Strings.Get(-1693713372 ^ -1693733078);
+			this.lblC1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693733078);
 			this.lblC1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblRightHeader
@@ -902,10 +902,10 @@ namespace SelectiveColorAdjust
 			this.lblRightHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblRightHeader.ForeColor = System.Drawing.Color.White;
 			this.lblRightHeader.Location = new System.Drawing.Point(540, 324);
-			this.lblRightHeader.Name = StringTable.Strings.Get(-305313892 ^ -305326920);
+			this.lblRightHeader.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-305313892 ^ -305326920);
 			this.lblRightHeader.Size = new System.Drawing.Size(244, 20);
 			this.lblRightHeader.TabIndex = 115;
-			this.lblRightHeader.Text = StringTable.Strings.Get(unchecked(-2005025037 - -12681515) ^ -1992355032);
+			this.lblRightHeader.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355032);
 			this.lblRightHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblSideA
@@ -913,13 +913,13 @@ namespace SelectiveColorAdjust
 			this.lblSideA.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblSideA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblSideA.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideA.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblSideA.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
 			this.lblSideA.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
 			this.lblSideA.Location = new System.Drawing.Point(255, 352);
-			this.lblSideA.Name = StringTable.Strings.Get(1272051376 >> 3 ^ 159018376);
+			this.lblSideA.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018376);
 			this.lblSideA.Size = new System.Drawing.Size(16, 44);
 			this.lblSideA.TabIndex = 121;
-			this.lblSideA.Text = StringTable.Strings.Get(1104458901 ^ 1893955264 ^ 825725221);
+			this.lblSideA.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825725221);
 			this.lblSideA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// mainMenu1
@@ -938,32 +938,32 @@ namespace SelectiveColorAdjust
             this.menuItem4,
             this.menuNewColorFile,
             this.menuFileOpen});
-			this.menuItem2.Text = StringTable.Strings.Get(unchecked(-1058084935 - 47267083) ^ -1105331754);
+			this.menuItem2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105331754);
 			// 
 			// menuItem3
 			// 
 			this.menuItem3.Index = 0;
-			this.menuItem3.Text = StringTable.Strings.Get(370409171 ^ 370388309);
+			this.menuItem3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370388309);
 			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
 			// 
 			// menuItem4
 			// 
 			this.menuItem4.Enabled = false;
 			this.menuItem4.Index = 1;
-			this.menuItem4.Text = StringTable.Strings.Get(1371451891 ^ 1371464297);
+			this.menuItem4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
 			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
 			// 
 			// menuNewColorFile
 			// 
 			this.menuNewColorFile.Enabled = false;
 			this.menuNewColorFile.Index = 2;
-			this.menuNewColorFile.Text = StringTable.Strings.Get(-486445509 ^ -486457961);
+			this.menuNewColorFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
 			this.menuNewColorFile.Click += new System.EventHandler(this.menuNewColorFile_Click);
 			// 
 			// menuFileOpen
 			// 
 			this.menuFileOpen.Index = 3;
-			this.menuFileOpen.Text = StringTable.Strings.Get(unchecked(1045662305 - 945885221) ^ 99756518);
+			this.menuFileOpen.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
 			this.menuFileOpen.Click += new System.EventHandler(this.menuFileOpen_Click);
 			// 
 			// menuSnapPreview
@@ -982,65 +982,65 @@ namespace SelectiveColorAdjust
             this.menuItem7,
             this.menuItem11,
             this.menuColorPalette1});
-			this.menuSnapPreview.Text = StringTable.Strings.Get(-758898310 ^ -758877550);
+			this.menuSnapPreview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877550);
 			// 
 			// menuItem5
 			// 
 			this.menuItem5.Enabled = false;
 			this.menuItem5.Index = 0;
-			this.menuItem5.Text = StringTable.Strings.Get(-745457432 ^ -745444578);
+			this.menuItem5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
 			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
 			// 
 			// menuSnapPreviewPdf
 			// 
 			this.menuSnapPreviewPdf.Enabled = false;
 			this.menuSnapPreviewPdf.Index = 1;
-			this.menuSnapPreviewPdf.Text = StringTable.Strings.Get(2116742525 ^ 2116729153);
+			this.menuSnapPreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
 			this.menuSnapPreviewPdf.Visible = false;
 			this.menuSnapPreviewPdf.Click += new System.EventHandler(this.menuSnapPreviewPdf_Click);
 			// 
 			// menuSnapPreviewDeviceIndependent
 			// 
 			this.menuSnapPreviewDeviceIndependent.Index = 2;
-			this.menuSnapPreviewDeviceIndependent.Text = StringTable.Strings.Get(unchecked(930779932 - -1117659861) ^ 2048441439);
+			this.menuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048441439);
 			// 
 			// submenuSnapPreviewDeviceIndependentF3
 			// 
 			this.submenuSnapPreviewDeviceIndependentF3.Enabled = false;
 			this.submenuSnapPreviewDeviceIndependentF3.Index = 3;
-			this.submenuSnapPreviewDeviceIndependentF3.Text = StringTable.Strings.Get(1104458901 ^ 1893955264 ^ 825726509);
+			this.submenuSnapPreviewDeviceIndependentF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
 			this.submenuSnapPreviewDeviceIndependentF3.Click += new System.EventHandler(this.submenuSnapPreviewDeviceIndependentF3_Click);
 			// 
 			// submenuSnapPreviewDeviceIndependent
 			// 
 			this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 			this.submenuSnapPreviewDeviceIndependent.Index = 4;
-			this.submenuSnapPreviewDeviceIndependent.Text = StringTable.Strings.Get(unchecked(-(338575657)) ^ -338564485);
+			this.submenuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
 			this.submenuSnapPreviewDeviceIndependent.Click += new System.EventHandler(this.submenuSnapPreviewDeviceIndependent_Click);
 			// 
 			// submenuSnapPreviewDeviceSystemF3
 			// 
 			this.submenuSnapPreviewDeviceSystemF3.Index = 5;
-			this.submenuSnapPreviewDeviceSystemF3.Text = StringTable.Strings.Get(-1349361844 << 4 ^ -114950802);
+			this.submenuSnapPreviewDeviceSystemF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114950802);
 			// 
 			// filePreviewPdf
 			// 
 			this.filePreviewPdf.Enabled = false;
 			this.filePreviewPdf.Index = 6;
-			this.filePreviewPdf.Text = StringTable.Strings.Get(unchecked(1745017244 + 1678078957) ^ -871884463);
+			this.filePreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
 			this.filePreviewPdf.Click += new System.EventHandler(this.filePreviewPdf_Click);
 			// 
 			// fileSave2
 			// 
 			this.fileSave2.Enabled = false;
 			this.fileSave2.Index = 7;
-			this.fileSave2.Text = StringTable.Strings.Get(unchecked(-2005025037 - -12681515) ^ -1992354574);
+			this.fileSave2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
 			this.fileSave2.Click += new System.EventHandler(this.fileSave2_Click);
 			// 
 			// menuItem6
 			// 
 			this.menuItem6.Index = 8;
-			this.menuItem6.Text = StringTable.Strings.Get(1272051376 >> 3 ^ 159004536);
+			this.menuItem6.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159004536);
 			// 
 			// menuItem7
 			// 
@@ -1051,41 +1051,41 @@ namespace SelectiveColorAdjust
             this.menuItem10,
             this.menuCutNode,
             this.menuItem12});
-			this.menuItem7.Text = StringTable.Strings.Get(1049215676 ^ 1049204644);
+			this.menuItem7.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049204644);
 			// 
 			// menuItem8
 			// 
 			this.menuItem8.Index = 0;
-			this.menuItem8.Text = StringTable.Strings.Get(-641958472 ^ -641980190);
+			this.menuItem8.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-641958472 ^ -641980190);
 			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
 			// 
 			// menuItem9
 			// 
 			this.menuItem9.Index = 1;
-			this.menuItem9.Text = StringTable.Strings.Get(-1037147957 ^ -1037159081);
+			this.menuItem9.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037159081);
 			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
 			// 
 			// menuItem10
 			// 
 			this.menuItem10.Index = 2;
-			this.menuItem10.Text = StringTable.Strings.Get(1111850646 >> 5 ^ 34766398);
+			this.menuItem10.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34766398);
 			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
 			// 
 			// menuCutNode
 			// 
 			this.menuCutNode.Index = 3;
-			this.menuCutNode.Text = StringTable.Strings.Get(-947430545 ^ 932956872 ^ -266561527);
+			this.menuCutNode.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266561527);
 			// 
 			// menuItem12
 			// 
 			this.menuItem12.Index = 4;
-			this.menuItem12.Text = StringTable.Strings.Get(-486445509 ^ -486458429);
+			this.menuItem12.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486458429);
 			this.menuItem12.Click += new System.EventHandler(this.menuItem12_Click);
 			// 
 			// menuItem11
 			// 
 			this.menuItem11.Index = 10;
-			this.menuItem11.Text = StringTable.Strings.Get(-1205486682 ^ -1205489144);
+			this.menuItem11.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205489144);
 			// 
 			// menuColorPalette1
 			// 
@@ -1096,35 +1096,35 @@ namespace SelectiveColorAdjust
             this.menuColorPalette4,
             this.menuColorPalette3,
             this.menuColorPalette5});
-			this.menuColorPalette1.Text = StringTable.Strings.Get(793063395 ^ 793082313);
+			this.menuColorPalette1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793082313);
 			// 
 			// menuColorPalette2
 			// 
 			this.menuColorPalette2.Index = 0;
-			this.menuColorPalette2.Text = StringTable.Strings.Get(-958197403 >> 4 ^ -59873412);
+			this.menuColorPalette2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
 			this.menuColorPalette2.Click += new System.EventHandler(this.menuColorPalette2_Click);
 			// 
 			// menuPreset1
 			// 
 			this.menuPreset1.Index = 1;
-			this.menuPreset1.Text = StringTable.Strings.Get(-1063827763 ^ -1063841727);
+			this.menuPreset1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
 			this.menuPreset1.Click += new System.EventHandler(this.menuPreset1_Click);
 			// 
 			// menuColorPalette4
 			// 
 			this.menuColorPalette4.Index = 2;
-			this.menuColorPalette4.Text = StringTable.Strings.Get(-1349361844 << 4 ^ -114974098);
+			this.menuColorPalette4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
 			this.menuColorPalette4.Click += new System.EventHandler(this.menuColorPalette4_Click);
 			// 
 			// menuColorPalette3
 			// 
 			this.menuColorPalette3.Index = 3;
-			this.menuColorPalette3.Text = StringTable.Strings.Get(1942000521 >> 6 ^ 30346208);
+			this.menuColorPalette3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30346208);
 			// 
 			// menuColorPalette5
 			// 
 			this.menuColorPalette5.Index = 4;
-			this.menuColorPalette5.Text = StringTable.Strings.Get(-654727810 ^ -654707794);
+			this.menuColorPalette5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
 			this.menuColorPalette5.Click += new System.EventHandler(this.menuColorPalette5_Click);
 			// 
 			// menu1
@@ -1134,24 +1134,24 @@ namespace SelectiveColorAdjust
             this.menuMultiResImageDisp,
             this.menuDoubleImageDisp,
             this.menuStantardImageDisp});
-			this.menu1.Text = StringTable.Strings.Get(1491868721 ^ 1491880645);
+			this.menu1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1491868721 ^ 1491880645);
 			// 
 			// menuMultiResImageDisp
 			// 
 			this.menuMultiResImageDisp.Index = 0;
-			this.menuMultiResImageDisp.Text = StringTable.Strings.Get(-1242192842 << 5 ^ -1095446072);
+			this.menuMultiResImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
 			this.menuMultiResImageDisp.Click += new System.EventHandler(this.menuMultiResImageDisp_Click);
 			// 
 			// menuDoubleImageDisp
 			// 
 			this.menuDoubleImageDisp.Index = 1;
-			this.menuDoubleImageDisp.Text = StringTable.Strings.Get(-1062206478 ^ -1062204836);
+			this.menuDoubleImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062204836);
 			this.menuDoubleImageDisp.Visible = false;
 			// 
 			// menuStantardImageDisp
 			// 
 			this.menuStantardImageDisp.Index = 2;
-			this.menuStantardImageDisp.Text = StringTable.Strings.Get(-1062206478 ^ -1062204836);
+			this.menuStantardImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062204836);
 			this.menuStantardImageDisp.Visible = false;
 			// 
 			// menuItem13
@@ -1162,78 +1162,78 @@ namespace SelectiveColorAdjust
             this.menuItem15,
             this.menuItem16,
             this.menuItem17});
-			this.menuItem13.Text = StringTable.Strings.Get(-353218475 ^ 1683788090 ^ -1901160891);
+			this.menuItem13.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901160891);
 			// 
 			// menuItem14
 			// 
 			this.menuItem14.Index = 0;
-			this.menuItem14.Text = StringTable.Strings.Get(-1416122908 ^ -1416103204);
+			this.menuItem14.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416103204);
 			this.menuItem14.Click += new System.EventHandler(this.menuItem14_Click);
 			// 
 			// menuItem15
 			// 
 			this.menuItem15.Index = 1;
-			this.menuItem15.Text = StringTable.Strings.Get(764669909 ^ 764669231);
+			this.menuItem15.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
 			this.menuItem15.Click += new System.EventHandler(this.menuItem15_Click);
 			// 
 			// menuItem16
 			// 
 			this.menuItem16.Index = 2;
-			this.menuItem16.Text = StringTable.Strings.Get(370409171 ^ 370387341);
+			this.menuItem16.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370387341);
 			this.menuItem16.Click += new System.EventHandler(this.menuItem16_Click);
 			// 
 			// menuItem17
 			// 
 			this.menuItem17.Index = 3;
-			this.menuItem17.Text = StringTable.Strings.Get(unchecked(-(-791311952)) ^ 791290322);
+			this.menuItem17.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791290322);
 			this.menuItem17.Click += new System.EventHandler(this.menuItem17_Click);
 			// 
 			// lblA5
 			// 
 			this.lblA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblA5.Location = new System.Drawing.Point(206, 398);
-			this.lblA5.Name = StringTable.Strings.Get(1049215676 ^ 1049203976);
+			this.lblA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049203976);
 			this.lblA5.Size = new System.Drawing.Size(44, 16);
 			this.lblA5.TabIndex = 122;
-			this.lblA5.Text = StringTable.Strings.Get(-1090413999 >> 5 ^ -34055404);
+			this.lblA5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34055404);
 			this.lblA5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblA1
 			// 
 			this.lblA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblA1.Location = new System.Drawing.Point(6, 398);
-			this.lblA1.Name = StringTable.Strings.Get(-910054411 ^ -910033885);
+			this.lblA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910033885);
 			this.lblA1.Size = new System.Drawing.Size(44, 16);
 			this.lblA1.TabIndex = 123;
-			this.lblA1.Text = StringTable.Strings.Get(unchecked(-(-301019191)) ^ 301033439);
+			this.lblA1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
 			// 
 			// lblB5
 			// 
 			this.lblB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblB5.Location = new System.Drawing.Point(206, 466);
-			this.lblB5.Name = StringTable.Strings.Get(1202311997 ^ 1202291909);
+			this.lblB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1202311997 ^ 1202291909);
 			this.lblB5.Size = new System.Drawing.Size(44, 16);
 			this.lblB5.TabIndex = 124;
-			this.lblB5.Text = StringTable.Strings.Get(1300020098 ^ 1300032580);
+			this.lblB5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300032580);
 			this.lblB5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblB1
 			// 
 			this.lblB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblB1.Location = new System.Drawing.Point(6, 466);
-			this.lblB1.Name = StringTable.Strings.Get(822967803 ^ 822945265);
+			this.lblB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945265);
 			this.lblB1.Size = new System.Drawing.Size(44, 16);
 			this.lblB1.TabIndex = 125;
-			this.lblB1.Text = StringTable.Strings.Get(-2013616424 ^ -2013597392);
+			this.lblB1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
 			// 
 			// lblC3
 			// 
 			this.lblC3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblC3.Location = new System.Drawing.Point(202, 534);
-			this.lblC3.Name = StringTable.Strings.Get(983649749 ^ -1014627633 ^ -114878714);
+			this.lblC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114878714);
 			this.lblC3.Size = new System.Drawing.Size(48, 16);
 			this.lblC3.TabIndex = 126;
-			this.lblC3.Text = StringTable.Strings.Get(-434153679 >> 2 ^ -108556830);
+			this.lblC3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
 			this.lblC3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblSideB
@@ -1241,13 +1241,13 @@ namespace SelectiveColorAdjust
 			this.lblSideB.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblSideB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblSideB.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideB.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblSideB.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
 			this.lblSideB.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
 			this.lblSideB.Location = new System.Drawing.Point(255, 420);
-			this.lblSideB.Name = StringTable.Strings.Get(822967803 ^ 822945223);
+			this.lblSideB.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945223);
 			this.lblSideB.Size = new System.Drawing.Size(16, 44);
 			this.lblSideB.TabIndex = 127;
-			this.lblSideB.Text = StringTable.Strings.Get(unchecked(-(-505747281)) ^ 505761567);
+			this.lblSideB.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
 			this.lblSideB.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblSideC
@@ -1255,13 +1255,13 @@ namespace SelectiveColorAdjust
 			this.lblSideC.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblSideC.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblSideC.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideC.Font = new System.Drawing.Font(StringTable.Strings.Get(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblSideC.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
 			this.lblSideC.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
 			this.lblSideC.Location = new System.Drawing.Point(255, 488);
-			this.lblSideC.Name = StringTable.Strings.Get(1114638490 >> 3 ^ 139352389);
+			this.lblSideC.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352389);
 			this.lblSideC.Size = new System.Drawing.Size(16, 44);
 			this.lblSideC.TabIndex = 128;
-			this.lblSideC.Text = StringTable.Strings.Get(356715655 ^ 999212324 ^ 785224139);
+			this.lblSideC.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224139);
 			this.lblSideC.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblMessage
@@ -1270,29 +1270,29 @@ namespace SelectiveColorAdjust
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.lblMessage.ForeColor = System.Drawing.Color.Red;
 			this.lblMessage.Location = new System.Drawing.Point(70, 284);
-			this.lblMessage.Name = StringTable.Strings.Get(-1691951353 << 1 ^ 911074942);
+			this.lblMessage.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911074942);
 			this.lblMessage.Size = new System.Drawing.Size(182, 32);
 			this.lblMessage.TabIndex = 129;
-			this.lblMessage.Text = StringTable.Strings.Get(-1260322460 ^ -1260299796);
+			this.lblMessage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260299796);
 			this.lblMessage.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// btnAux1
 			// 
 			this.btnAux1.Location = new System.Drawing.Point(500, 420);
-			this.btnAux1.Name = StringTable.Strings.Get(774350 ^ 755832);
+			this.btnAux1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(774350 ^ 755832);
 			this.btnAux1.Size = new System.Drawing.Size(20, 24);
 			this.btnAux1.TabIndex = 22;
-			this.btnAux1.Text = StringTable.Strings.Get(-797888079 ^ -797873799);
+			this.btnAux1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797873799);
 			this.btnAux1.Visible = false;
 			this.btnAux1.Click += new System.EventHandler(this.btnAux1_Click);
 			// 
 			// btnAux2
 			// 
 			this.btnAux2.Location = new System.Drawing.Point(500, 392);
-			this.btnAux2.Name = StringTable.Strings.Get(212343224 ^ 212353372);
+			this.btnAux2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212353372);
 			this.btnAux2.Size = new System.Drawing.Size(24, 24);
 			this.btnAux2.TabIndex = 21;
-			this.btnAux2.Text = StringTable.Strings.Get(-1111359504 ^ -1111382282);
+			this.btnAux2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1111359504 ^ -1111382282);
 			this.btnAux2.Visible = false;
 			this.btnAux2.Click += new System.EventHandler(this.btnAux2_Click);
 			// 
@@ -1302,10 +1302,10 @@ namespace SelectiveColorAdjust
 			this.lblLeftHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblLeftHeader.ForeColor = System.Drawing.Color.White;
 			this.lblLeftHeader.Location = new System.Drawing.Point(6, 324);
-			this.lblLeftHeader.Name = StringTable.Strings.Get(218523582 << 4 ^ -798598862);
+			this.lblLeftHeader.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798598862);
 			this.lblLeftHeader.Size = new System.Drawing.Size(244, 20);
 			this.lblLeftHeader.TabIndex = 138;
-			this.lblLeftHeader.Text = StringTable.Strings.Get(1605701930 << 3 ^ -39268234);
+			this.lblLeftHeader.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1605701930 << 3 ^ -39268234);
 			this.lblLeftHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblLeftHeader.Click += new System.EventHandler(this.lblLeftHeader_Click);
 			// 
@@ -1313,83 +1313,83 @@ namespace SelectiveColorAdjust
 			// 
 			this.lblInfo1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo1.Location = new System.Drawing.Point(275, 356);
-			this.lblInfo1.Name = StringTable.Strings.Get(unchecked(-1058084935 - 47267083) ^ -1105333304);
+			this.lblInfo1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105333304);
 			this.lblInfo1.Size = new System.Drawing.Size(68, 20);
 			this.lblInfo1.TabIndex = 139;
-			this.lblInfo1.Text = StringTable.Strings.Get(1272051376 >> 3 ^ 159016864);
+			this.lblInfo1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159016864);
 			// 
 			// lblInfo2
 			// 
 			this.lblInfo2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo2.Location = new System.Drawing.Point(275, 372);
-			this.lblInfo2.Name = StringTable.Strings.Get(-305313892 ^ -305324528);
+			this.lblInfo2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-305313892 ^ -305324528);
 			this.lblInfo2.Size = new System.Drawing.Size(68, 16);
 			this.lblInfo2.TabIndex = 140;
-			this.lblInfo2.Text = StringTable.Strings.Get(-909824846 ^ -909806292);
+			this.lblInfo2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909806292);
 			// 
 			// lblInfo3
 			// 
 			this.lblInfo3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo3.Location = new System.Drawing.Point(275, 420);
-			this.lblInfo3.Name = StringTable.Strings.Get(212343224 ^ 212353032);
+			this.lblInfo3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212353032);
 			this.lblInfo3.Size = new System.Drawing.Size(68, 20);
 			this.lblInfo3.TabIndex = 141;
-			this.lblInfo3.Text = StringTable.Strings.Get(2141675926 >> 3 ^ 267695600);
+			this.lblInfo3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695600);
 			// 
 			// lblInfo4
 			// 
 			this.lblInfo4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo4.Location = new System.Drawing.Point(275, 432);
-			this.lblInfo4.Name = StringTable.Strings.Get(2116742525 ^ 2116727981);
+			this.lblInfo4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116727981);
 			this.lblInfo4.Size = new System.Drawing.Size(68, 20);
 			this.lblInfo4.TabIndex = 142;
-			this.lblInfo4.Text = StringTable.Strings.Get(-237642299 >> 2 ^ -59429229);
+			this.lblInfo4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429229);
 			// 
 			// lblInfo5
 			// 
 			this.lblInfo5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo5.Location = new System.Drawing.Point(275, 448);
-			this.lblInfo5.Name = StringTable.Strings.Get(-1959290168 ^ -1959279822);
+			this.lblInfo5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959279822);
 			this.lblInfo5.Size = new System.Drawing.Size(69, 16);
 			this.lblInfo5.TabIndex = 143;
-			this.lblInfo5.Text = StringTable.Strings.Get(194090417 ^ 1578564027 ^ 1434924550);
+			this.lblInfo5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434924550);
 			// 
 			// lblInfo6
 			// 
 			this.lblInfo6.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo6.Location = new System.Drawing.Point(275, 488);
-			this.lblInfo6.Name = StringTable.Strings.Get(119459835 ^ 119444965);
+			this.lblInfo6.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119444965);
 			this.lblInfo6.Size = new System.Drawing.Size(64, 16);
 			this.lblInfo6.TabIndex = 144;
-			this.lblInfo6.Text = StringTable.Strings.Get(657568817 << 2 ^ -1664709900);
+			this.lblInfo6.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(657568817 << 2 ^ -1664709900);
 			// 
 			// lblInfo7
 			// 
 			this.lblInfo7.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo7.Location = new System.Drawing.Point(275, 500);
-			this.lblInfo7.Name = StringTable.Strings.Get(-958197403 >> 4 ^ -59872468);
+			this.lblInfo7.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59872468);
 			this.lblInfo7.Size = new System.Drawing.Size(64, 16);
 			this.lblInfo7.TabIndex = 145;
-			this.lblInfo7.Text = StringTable.Strings.Get(698917036 ^ 698940128);
+			this.lblInfo7.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698940128);
 			// 
 			// lblInfo8
 			// 
 			this.lblInfo8.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblInfo8.Location = new System.Drawing.Point(275, 516);
-			this.lblInfo8.Name = StringTable.Strings.Get(-958197403 >> 4 ^ -59872436);
+			this.lblInfo8.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59872436);
 			this.lblInfo8.Size = new System.Drawing.Size(64, 16);
 			this.lblInfo8.TabIndex = 146;
-			this.lblInfo8.Text = StringTable.Strings.Get(1114638490 >> 3 ^ 139352959);
+			this.lblInfo8.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352959);
 			// 
 			// lblCaptionBefore
 			// 
 			this.lblCaptionBefore.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblCaptionBefore.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblCaptionBefore.Location = new System.Drawing.Point(368, 500);
-			this.lblCaptionBefore.Name = StringTable.Strings.Get(-1260322460 ^ -1260321200);
+			this.lblCaptionBefore.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260321200);
 			this.lblCaptionBefore.Size = new System.Drawing.Size(56, 40);
 			this.lblCaptionBefore.TabIndex = 147;
-			this.lblCaptionBefore.Text = StringTable.Strings.Get(unchecked(-(338575657)) ^ -338565975);
+			this.lblCaptionBefore.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338565975);
 			this.lblCaptionBefore.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblCaptionAfter
@@ -1397,10 +1397,10 @@ namespace SelectiveColorAdjust
 			this.lblCaptionAfter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblCaptionAfter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblCaptionAfter.Location = new System.Drawing.Point(432, 500);
-			this.lblCaptionAfter.Name = StringTable.Strings.Get(2064725571 >> 4 ^ 129055594);
+			this.lblCaptionAfter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2064725571 >> 4 ^ 129055594);
 			this.lblCaptionAfter.Size = new System.Drawing.Size(56, 40);
 			this.lblCaptionAfter.TabIndex = 148;
-			this.lblCaptionAfter.Text = StringTable.Strings.Get(unchecked(-(-301019191)) ^ 301034133);
+			this.lblCaptionAfter.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301034133);
 			this.lblCaptionAfter.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblCaptionTop
@@ -1408,10 +1408,10 @@ namespace SelectiveColorAdjust
 			this.lblCaptionTop.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.lblCaptionTop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.lblCaptionTop.Location = new System.Drawing.Point(368, 364);
-			this.lblCaptionTop.Name = StringTable.Strings.Get(unchecked(-2005025037 - -12681515) ^ -1992334780);
+			this.lblCaptionTop.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992334780);
 			this.lblCaptionTop.Size = new System.Drawing.Size(120, 28);
 			this.lblCaptionTop.TabIndex = 149;
-			this.lblCaptionTop.Text = StringTable.Strings.Get(1768248445 ^ 1768230585);
+			this.lblCaptionTop.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768230585);
 			this.lblCaptionTop.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// panelSeparator1
@@ -1419,30 +1419,30 @@ namespace SelectiveColorAdjust
 			this.panelSeparator1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.panelSeparator1.BackColor = System.Drawing.SystemColors.ControlDarkDark;
 			this.panelSeparator1.Location = new System.Drawing.Point(540, 444);
-			this.panelSeparator1.Name = StringTable.Strings.Get(1043660602 ^ 1043654108);
+			this.panelSeparator1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1043660602 ^ 1043654108);
 			this.panelSeparator1.Size = new System.Drawing.Size(244, 4);
 			this.panelSeparator1.TabIndex = 150;
 			// 
 			// lblBusy
 			// 
 			this.lblBusy.BackColor = System.Drawing.SystemColors.Control;
-			this.lblBusy.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-(-2025669645)) ^ 2025676539), 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblBusy.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-2025669645)) ^ 2025676539), 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblBusy.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblBusy.Location = new System.Drawing.Point(510, 444);
-			this.lblBusy.Name = StringTable.Strings.Get(2085956031 >> 1 ^ 1042992691);
+			this.lblBusy.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2085956031 >> 1 ^ 1042992691);
 			this.lblBusy.Size = new System.Drawing.Size(200, 168);
 			this.lblBusy.TabIndex = 154;
-			this.lblBusy.Text = StringTable.Strings.Get(-607517239 ^ -607494453);
+			this.lblBusy.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-607517239 ^ -607494453);
 			this.lblBusy.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblBusy.Visible = false;
 			// 
 			// lblAux1
 			// 
 			this.lblAux1.Location = new System.Drawing.Point(500, 548);
-			this.lblAux1.Name = StringTable.Strings.Get(1300020098 ^ 1300034518);
+			this.lblAux1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300034518);
 			this.lblAux1.Size = new System.Drawing.Size(20, 16);
 			this.lblAux1.TabIndex = 155;
-			this.lblAux1.Text = StringTable.Strings.Get(unchecked(-(338575657)) ^ -338561347);
+			this.lblAux1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338561347);
 			this.lblAux1.Visible = false;
 			// 
 			// timer2
@@ -1457,7 +1457,7 @@ namespace SelectiveColorAdjust
 			this.pictureHeader1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(117)))));
 			this.pictureHeader1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.pictureHeader1.Location = new System.Drawing.Point(3, 3);
-			this.pictureHeader1.Name = StringTable.Strings.Get(356715655 ^ 999212324 ^ 785224325);
+			this.pictureHeader1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224325);
 			this.pictureHeader1.Size = new System.Drawing.Size(257, 24);
 			this.pictureHeader1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
 			this.pictureHeader1.TabIndex = 156;
@@ -1468,10 +1468,10 @@ namespace SelectiveColorAdjust
 			this.pictureHeader2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.pictureHeader2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(117)))));
-			this.pictureHeader2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(960490257 ^ 960475201))));
+			this.pictureHeader2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(960490257 ^ 960475201))));
 			this.pictureHeader2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.pictureHeader2.Location = new System.Drawing.Point(266, 3);
-			this.pictureHeader2.Name = StringTable.Strings.Get(-586837346 << 1 ^ -1173651806);
+			this.pictureHeader2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-586837346 << 1 ^ -1173651806);
 			this.pictureHeader2.Size = new System.Drawing.Size(257, 24);
 			this.pictureHeader2.TabIndex = 157;
 			this.pictureHeader2.TabStop = false;
@@ -1481,10 +1481,10 @@ namespace SelectiveColorAdjust
 			this.pictureHeader3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
 			this.pictureHeader3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(117)))));
-			this.pictureHeader3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(-607517239 ^ -607494651))));
+			this.pictureHeader3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-607517239 ^ -607494651))));
 			this.pictureHeader3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
 			this.pictureHeader3.Location = new System.Drawing.Point(529, 3);
-			this.pictureHeader3.Name = StringTable.Strings.Get(-635131255 >> 5 ^ -19826368);
+			this.pictureHeader3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-635131255 >> 5 ^ -19826368);
 			this.pictureHeader3.Size = new System.Drawing.Size(260, 24);
 			this.pictureHeader3.TabIndex = 158;
 			this.pictureHeader3.TabStop = false;
@@ -1494,10 +1494,10 @@ namespace SelectiveColorAdjust
 			this.btnAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.btnAction1.BackColor = System.Drawing.SystemColors.Control;
 			this.btnAction1.Enabled = false;
-			this.btnAction1.Font = new System.Drawing.Font(StringTable.Strings.Get(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction1.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(755444784 ^ 755462156))));
+			this.btnAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnAction1.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(755444784 ^ 755462156))));
 			this.btnAction1.Location = new System.Drawing.Point(540, 452);
-			this.btnAction1.Name = StringTable.Strings.Get(unchecked(288694135 + 1233223972) ^ 1521941739);
+			this.btnAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(288694135 + 1233223972) ^ 1521941739);
 			this.btnAction1.Size = new System.Drawing.Size(32, 28);
 			this.btnAction1.TabIndex = 159;
 			this.btnAction1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -1509,13 +1509,13 @@ namespace SelectiveColorAdjust
 			// lblAction1
 			// 
 			this.lblAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction1.Font = new System.Drawing.Font(StringTable.Strings.Get(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblAction1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblAction1.Location = new System.Drawing.Point(580, 454);
-			this.lblAction1.Name = StringTable.Strings.Get(~-612427761 ^ 612416360);
+			this.lblAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-612427761 ^ 612416360);
 			this.lblAction1.Size = new System.Drawing.Size(80, 24);
 			this.lblAction1.TabIndex = 160;
-			this.lblAction1.Text = StringTable.Strings.Get(-237642299 >> 2 ^ -59429949);
+			this.lblAction1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
 			this.lblAction1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblAction1.Click += new System.EventHandler(this.lblAction1_Click);
 			this.lblAction1.MouseEnter += new System.EventHandler(this.lblAction1_MouseEnter);
@@ -1524,13 +1524,13 @@ namespace SelectiveColorAdjust
 			// lblAction2
 			// 
 			this.lblAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction2.Font = new System.Drawing.Font(StringTable.Strings.Get(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblAction2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblAction2.Location = new System.Drawing.Point(706, 456);
-			this.lblAction2.Name = StringTable.Strings.Get(-829244808 ^ -829233494);
+			this.lblAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829233494);
 			this.lblAction2.Size = new System.Drawing.Size(80, 20);
 			this.lblAction2.TabIndex = 162;
-			this.lblAction2.Text = StringTable.Strings.Get(-203727700 ^ -203751352);
+			this.lblAction2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
 			this.lblAction2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblAction2.Click += new System.EventHandler(this.lblAction2_Click);
 			this.lblAction2.MouseEnter += new System.EventHandler(this.lblAction2_MouseEnter);
@@ -1540,10 +1540,10 @@ namespace SelectiveColorAdjust
 			// 
 			this.btnAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.btnAction2.Enabled = false;
-			this.btnAction2.Font = new System.Drawing.Font(StringTable.Strings.Get(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction2.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(-797888079 ^ -797872973))));
+			this.btnAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnAction2.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797872973))));
 			this.btnAction2.Location = new System.Drawing.Point(666, 452);
-			this.btnAction2.Name = StringTable.Strings.Get(1149646523 ^ 1149660059);
+			this.btnAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
 			this.btnAction2.Size = new System.Drawing.Size(32, 28);
 			this.btnAction2.TabIndex = 161;
 			this.btnAction2.Click += new System.EventHandler(this.btnAction2_Click);
@@ -1555,20 +1555,20 @@ namespace SelectiveColorAdjust
 			this.panelSeparator2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.panelSeparator2.BackColor = System.Drawing.SystemColors.ControlDarkDark;
 			this.panelSeparator2.Location = new System.Drawing.Point(540, 520);
-			this.panelSeparator2.Name = StringTable.Strings.Get(-1899023670 ^ -1899008008);
+			this.panelSeparator2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1899023670 ^ -1899008008);
 			this.panelSeparator2.Size = new System.Drawing.Size(244, 4);
 			this.panelSeparator2.TabIndex = 163;
 			// 
 			// lblAction3
 			// 
 			this.lblAction3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction3.Font = new System.Drawing.Font(StringTable.Strings.Get(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblAction3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblAction3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
 			this.lblAction3.Location = new System.Drawing.Point(580, 492);
-			this.lblAction3.Name = StringTable.Strings.Get(-1693713372 ^ -1693736602);
+			this.lblAction3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693736602);
 			this.lblAction3.Size = new System.Drawing.Size(200, 24);
 			this.lblAction3.TabIndex = 164;
-			this.lblAction3.Text = StringTable.Strings.Get(616114234 >> 5 ^ 19239963);
+			this.lblAction3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
 			this.lblAction3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblAction3.Click += new System.EventHandler(this.lblAction3_Click);
 			this.lblAction3.MouseEnter += new System.EventHandler(this.lblAction3_MouseEnter);
@@ -1579,7 +1579,7 @@ namespace SelectiveColorAdjust
 			this.panelHighlight1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.panelHighlight1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
 			this.panelHighlight1.Location = new System.Drawing.Point(528, 448);
-			this.panelHighlight1.Name = StringTable.Strings.Get(-958197403 >> 4 ^ -59872120);
+			this.panelHighlight1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59872120);
 			this.panelHighlight1.Size = new System.Drawing.Size(44, 36);
 			this.panelHighlight1.TabIndex = 165;
 			// 
@@ -1588,7 +1588,7 @@ namespace SelectiveColorAdjust
 			this.panelHighlight2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.panelHighlight2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
 			this.panelHighlight2.Location = new System.Drawing.Point(532, 488);
-			this.panelHighlight2.Name = StringTable.Strings.Get(469063903 ^ 469042535);
+			this.panelHighlight2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469042535);
 			this.panelHighlight2.Size = new System.Drawing.Size(40, 32);
 			this.panelHighlight2.TabIndex = 166;
 			// 
@@ -1596,7 +1596,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.panelHighlight3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(128)))));
 			this.panelHighlight3.Location = new System.Drawing.Point(660, 468);
-			this.panelHighlight3.Name = StringTable.Strings.Get(356715655 ^ 999212324 ^ 785224819);
+			this.panelHighlight3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224819);
 			this.panelHighlight3.Size = new System.Drawing.Size(40, 32);
 			this.panelHighlight3.TabIndex = 167;
 			// 
@@ -1605,10 +1605,10 @@ namespace SelectiveColorAdjust
 			this.lblIndicator.BackColor = System.Drawing.Color.Red;
 			this.lblIndicator.ForeColor = System.Drawing.Color.White;
 			this.lblIndicator.Location = new System.Drawing.Point(488, 364);
-			this.lblIndicator.Name = StringTable.Strings.Get(unchecked(1619826057 - 1333398164) ^ 286447389);
+			this.lblIndicator.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286447389);
 			this.lblIndicator.Size = new System.Drawing.Size(36, 20);
 			this.lblIndicator.TabIndex = 171;
-			this.lblIndicator.Text = StringTable.Strings.Get(899470986 >> 3 ^ 112444627);
+			this.lblIndicator.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112444627);
 			this.lblIndicator.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblIndicator.Visible = false;
 			// 
@@ -1617,7 +1617,7 @@ namespace SelectiveColorAdjust
 			this.panelMarker.Anchor = System.Windows.Forms.AnchorStyles.Top;
 			this.panelMarker.BackColor = System.Drawing.SystemColors.ControlDark;
 			this.panelMarker.Location = new System.Drawing.Point(315, 304);
-			this.panelMarker.Name = StringTable.Strings.Get(-1242192842 << 5 ^ -1095444278);
+			this.panelMarker.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095444278);
 			this.panelMarker.Size = new System.Drawing.Size(3, 24);
 			this.panelMarker.TabIndex = 176;
 			this.panelMarker.Visible = false;
@@ -1628,10 +1628,10 @@ namespace SelectiveColorAdjust
 			this.btnOptions.ContextMenu = this.contextMenu1;
 			this.btnOptions.Enabled = false;
 			this.btnOptions.Location = new System.Drawing.Point(270, 288);
-			this.btnOptions.Name = StringTable.Strings.Get(676591260 ^ 676571270);
+			this.btnOptions.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676571270);
 			this.btnOptions.Size = new System.Drawing.Size(40, 24);
 			this.btnOptions.TabIndex = 177;
-			this.btnOptions.Text = StringTable.Strings.Get(146734628 ^ 146710552);
+			this.btnOptions.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
 			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
 			// 
 			// contextMenu1
@@ -1644,23 +1644,23 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem18.Enabled = false;
 			this.menuItem18.Index = 0;
-			this.menuItem18.Text = StringTable.Strings.Get(1272051376 >> 3 ^ 159015070);
+			this.menuItem18.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159015070);
 			this.menuItem18.Click += new System.EventHandler(this.menuItem18_Click);
 			// 
 			// lblAux2
 			// 
 			this.lblAux2.Location = new System.Drawing.Point(500, 496);
-			this.lblAux2.Name = StringTable.Strings.Get(-203727700 ^ -203750690);
+			this.lblAux2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203750690);
 			this.lblAux2.Size = new System.Drawing.Size(16, 20);
 			this.lblAux2.TabIndex = 178;
-			this.lblAux2.Text = StringTable.Strings.Get(-1691951353 << 1 ^ 911073404);
+			this.lblAux2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911073404);
 			this.lblAux2.Visible = false;
 			// 
 			// panelAux
 			// 
 			this.panelAux.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.panelAux.Location = new System.Drawing.Point(270, 340);
-			this.panelAux.Name = StringTable.Strings.Get(194090417 ^ 1578564027 ^ 1434923662);
+			this.panelAux.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434923662);
 			this.panelAux.Size = new System.Drawing.Size(24, 20);
 			this.panelAux.TabIndex = 179;
 			this.panelAux.Visible = false;
@@ -1678,31 +1678,31 @@ namespace SelectiveColorAdjust
 			// menuItem19
 			// 
 			this.menuItem19.Index = 0;
-			this.menuItem19.Text = StringTable.Strings.Get(-353218475 ^ 1683788090 ^ -1901163793);
+			this.menuItem19.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
 			this.menuItem19.Click += new System.EventHandler(this.menuItem19_Click);
 			// 
 			// menuItem20
 			// 
 			this.menuItem20.Enabled = false;
 			this.menuItem20.Index = 1;
-			this.menuItem20.Text = StringTable.Strings.Get(-654727810 ^ -654710498);
+			this.menuItem20.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
 			this.menuItem20.Click += new System.EventHandler(this.menuItem20_Click);
 			// 
 			// menuItem21
 			// 
 			this.menuItem21.Index = 2;
-			this.menuItem21.Text = StringTable.Strings.Get(-586837346 << 1 ^ -1173672814);
+			this.menuItem21.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-586837346 << 1 ^ -1173672814);
 			// 
 			// menuItem22
 			// 
 			this.menuItem22.Index = 3;
-			this.menuItem22.Text = StringTable.Strings.Get(1077364313 ^ 1077352701);
+			this.menuItem22.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1077364313 ^ 1077352701);
 			this.menuItem22.Click += new System.EventHandler(this.menuItem22_Click);
 			// 
 			// menuItem23
 			// 
 			this.menuItem23.Index = 4;
-			this.menuItem23.Text = StringTable.Strings.Get(~116619752 ^ -116598585);
+			this.menuItem23.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116598585);
 			this.menuItem23.Click += new System.EventHandler(this.menuItem23_Click);
 			// 
 			// contextMenu3
@@ -1717,31 +1717,31 @@ namespace SelectiveColorAdjust
 			// menuItem24
 			// 
 			this.menuItem24.Index = 0;
-			this.menuItem24.Text = StringTable.Strings.Get(unchecked(-(-791311952)) ^ 791297434);
+			this.menuItem24.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
 			this.menuItem24.Click += new System.EventHandler(this.menuItem24_Click);
 			// 
 			// menuItem25
 			// 
 			this.menuItem25.Enabled = false;
 			this.menuItem25.Index = 1;
-			this.menuItem25.Text = StringTable.Strings.Get(899470986 >> 3 ^ 112449101);
+			this.menuItem25.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
 			this.menuItem25.Click += new System.EventHandler(this.menuItem25_Click);
 			// 
 			// menuItem26
 			// 
 			this.menuItem26.Index = 2;
-			this.menuItem26.Text = StringTable.Strings.Get(-1701664696 ^ -1701666330);
+			this.menuItem26.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1701664696 ^ -1701666330);
 			// 
 			// menuItem27
 			// 
 			this.menuItem27.Index = 3;
-			this.menuItem27.Text = StringTable.Strings.Get(unchecked(1087060714 + 2014453975) ^ -1193474753);
+			this.menuItem27.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1087060714 + 2014453975) ^ -1193474753);
 			this.menuItem27.Click += new System.EventHandler(this.menuItem27_Click);
 			// 
 			// menuItem28
 			// 
 			this.menuItem28.Index = 4;
-			this.menuItem28.Text = StringTable.Strings.Get(-1349361844 << 4 ^ -114971670);
+			this.menuItem28.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114971670);
 			this.menuItem28.Click += new System.EventHandler(this.menuItem28_Click);
 			// 
 			// contextMenu4
@@ -1756,31 +1756,31 @@ namespace SelectiveColorAdjust
 			// menuItem29
 			// 
 			this.menuItem29.Index = 0;
-			this.menuItem29.Text = StringTable.Strings.Get(-257212098 ^ -257225444);
+			this.menuItem29.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
 			this.menuItem29.Click += new System.EventHandler(this.menuItem29_Click);
 			// 
 			// menuItem30
 			// 
 			this.menuItem30.Enabled = false;
 			this.menuItem30.Index = 1;
-			this.menuItem30.Text = StringTable.Strings.Get(unchecked(357393677 + -1341687492) ^ -984313169);
+			this.menuItem30.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
 			this.menuItem30.Click += new System.EventHandler(this.menuItem30_Click);
 			// 
 			// menuItem31
 			// 
 			this.menuItem31.Index = 2;
-			this.menuItem31.Text = StringTable.Strings.Get(1224168900 ^ 1224170602);
+			this.menuItem31.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1224168900 ^ 1224170602);
 			// 
 			// menuItem32
 			// 
 			this.menuItem32.Index = 3;
-			this.menuItem32.Text = StringTable.Strings.Get(unchecked(-(-301019191)) ^ 301035375);
+			this.menuItem32.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301035375);
 			this.menuItem32.Click += new System.EventHandler(this.menuItem32_Click);
 			// 
 			// menuItem33
 			// 
 			this.menuItem33.Index = 4;
-			this.menuItem33.Text = StringTable.Strings.Get(-353218475 ^ 1683788090 ^ -1901158843);
+			this.menuItem33.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901158843);
 			this.menuItem33.Click += new System.EventHandler(this.menuItem33_Click);
 			// 
 			// tableLayoutPanel1
@@ -1800,7 +1800,7 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader1, 0, 0);
 			this.tableLayoutPanel1.Controls.Add(this.pictureColorSatuationUp, 2, 1);
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 12);
-			this.tableLayoutPanel1.Name = StringTable.Strings.Get(unchecked(1619826057 - 1333398164) ^ 286446967);
+			this.tableLayoutPanel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286446967);
 			this.tableLayoutPanel1.RowCount = 2;
 			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
 			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
@@ -1811,9 +1811,9 @@ namespace SelectiveColorAdjust
 			// 
 			this.colorShiftSlider1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.colorShiftSlider1.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(2141675926 >> 3 ^ 267695002))));
+			this.colorShiftSlider1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695002))));
 			this.colorShiftSlider1.Location = new System.Drawing.Point(536, 348);
-			this.colorShiftSlider1.Name = StringTable.Strings.Get(unchecked(-(338575657)) ^ -338566863);
+			this.colorShiftSlider1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338566863);
 			this.colorShiftSlider1.Size = new System.Drawing.Size(250, 32);
 			this.colorShiftSlider1.TabIndex = 182;
 			// 
@@ -1821,9 +1821,9 @@ namespace SelectiveColorAdjust
 			// 
 			this.colorShiftSlider2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.colorShiftSlider2.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(unchecked(1619826057 - 1333398164) ^ 286452465))));
+			this.colorShiftSlider2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286452465))));
 			this.colorShiftSlider2.Location = new System.Drawing.Point(536, 380);
-			this.colorShiftSlider2.Name = StringTable.Strings.Get(1272051376 >> 3 ^ 159014548);
+			this.colorShiftSlider2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159014548);
 			this.colorShiftSlider2.Size = new System.Drawing.Size(250, 32);
 			this.colorShiftSlider2.TabIndex = 181;
 			// 
@@ -1831,9 +1831,9 @@ namespace SelectiveColorAdjust
 			// 
 			this.colorShiftSlider3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
 			this.colorShiftSlider3.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(StringTable.Strings.Get(899470986 >> 3 ^ 112458417))));
+			this.colorShiftSlider3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112458417))));
 			this.colorShiftSlider3.Location = new System.Drawing.Point(536, 412);
-			this.colorShiftSlider3.Name = StringTable.Strings.Get(unchecked(-(-1865737832)) ^ 1865713398);
+			this.colorShiftSlider3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865713398);
 			this.colorShiftSlider3.Size = new System.Drawing.Size(250, 32);
 			this.colorShiftSlider3.TabIndex = 180;
 			// 
@@ -1932,12 +1932,12 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.panelHighlight1);
 			this.Controls.Add(this.panelHighlight2);
 			this.Controls.Add(this.panelHighlight3);
-			this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Strings.Get(1054136443 ^ 1054136955))));
+			this.Icon = ((System.Drawing.Icon)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136955))));
 			this.Menu = this.mainMenu1;
 			this.MinimumSize = new System.Drawing.Size(814, 617);
-			this.Name = StringTable.Strings.Get(-1063827763 ^ -1063836047);
+			this.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063836047);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Text = StringTable.Strings.Get(-758898310 ^ -758890066);
+			this.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758890066);
 			this.Activated += new System.EventHandler(this.frmImgTest_Activated);
 			this.Load += new System.EventHandler(this.frmImgTest_Load);
 			this.Shown += new System.EventHandler(this.frmImgTest_Shown);

@@ -39,9 +39,9 @@ namespace SelectiveColorAdjust
 		private NumericUpDown numericUpDown9;
 		private NumericUpDown numericUpDown10;
 		private NumericUpDown numericUpDown11;
-		private FrmMask.MaskBrushShape maskBrushShape = FrmMask.MaskBrushShape.Square;
+		private FrmMask.MaskBrushShape maskBrushShape = FrmMask.MaskBrushShape.square;
 		private int maskBrushSize = 25;
-		private FrmMask.MaskBrushShape maskBrushShape2 = FrmMask.MaskBrushShape.Square;
+		private FrmMask.MaskBrushShape maskBrushShape2 = FrmMask.MaskBrushShape.square;
 		private int maskBrushSize2 = 25;
 		private PictureBox picLightnessRange;
 		private colorConvert colorConverter;
@@ -285,7 +285,7 @@ namespace SelectiveColorAdjust
 				{
 					pImage[0, k, 0] = Encoding.ASCII.GetBytes(text6.Substring(k, 1))[0];
 				}
-				new genImgUtil().set24ImgPixels(pImage, this.licenseBitmap);
+				imgUtil.set24ImgPixels(pImage, this.licenseBitmap);
 				streamReader.Close();
 			}
 			catch                 {

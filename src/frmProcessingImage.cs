@@ -1,4 +1,4 @@
-using HfagmOqjqJH1hrSCPMK;
+using RuntimeSupport;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -86,7 +86,7 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public frmProcessingImage(WaitType wait, ImageAdjustDisplay calc)
 		{
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			saveFileName = "";
 			InitializeComponent();
 			switch (wait)
@@ -106,7 +106,7 @@ namespace SelectiveColorAdjust
 
 		public frmProcessingImage(string saveFileName, LchSrgbTrilinearInterpolator srgb)
 		{
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			this.saveFileName = "";
 			InitializeComponent();
 			SetWaitType(WaitType.finalImage);
@@ -118,7 +118,7 @@ namespace SelectiveColorAdjust
 
 		public frmProcessingImage(WaitType curWait)
 		{
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			saveFileName = "";
 			InitializeComponent();
 			SetWaitType(curWait);
@@ -126,7 +126,7 @@ namespace SelectiveColorAdjust
 
 		public frmProcessingImage(LchSrgbTrilinearInterpolator srgb)
 		{
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			saveFileName = "";
 			InitializeComponent();
 			SetWaitType(WaitType.previewImage);

@@ -7,7 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using B5kdjj1CkD0yU3T8KUI;
-using HfagmOqjqJH1hrSCPMK;
+using RuntimeSupport;
 
 namespace SelectiveColorAdjust;
 
@@ -125,7 +125,7 @@ public class frmSplash : Form
 
 	public frmSplash()
 	{
-		ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+		RuntimeInitializer.Initialize();
 		_purchaseUrl = appInfo.purchaseUrl;
 		InitializeComponent();
 		// 48x48 in 24bpp, the size that LoadLicense and ValidateLicense index into, up to pixel
@@ -553,7 +553,7 @@ public class frmSplash : Form
 	/// </summary>
 	private void btnContinue_Click(object sender, EventArgs e)
 	{
-		frmNag frmNag = new frmNag();
+		frmUnreg frmNag = new frmUnreg();
 		Visible = false;
 		frmNag.ShowDialog();
 		Close();
@@ -607,7 +607,7 @@ public class frmSplash : Form
 			{
 				array[0, k, 0] = Encoding.ASCII.GetBytes(str.Substring(k, 1))[0];
 			}
-			new genImgUtil().set24ImgPixels(array, _licenseBitmap);
+			imgUtil.set24ImgPixels(array, _licenseBitmap);
 			streamReader.Close();
 		}
 		catch (Exception)

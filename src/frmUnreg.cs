@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using HfagmOqjqJH1hrSCPMK;
+using RuntimeSupport;
 using B5kdjj1CkD0yU3T8KUI;
 
 namespace SelectiveColorAdjust
@@ -79,7 +79,7 @@ namespace SelectiveColorAdjust
 
 		public frmUnreg()
 		{
-			ALxNJSqpdRbeduK5YWH.bKIUlgIiHC();
+			RuntimeInitializer.Initialize();
 			this.InitializeComponent();
 			this.lnkPurchase.Text = appInfo.purchaseUrl;
 			this.lblInfo.Text = y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409101369);

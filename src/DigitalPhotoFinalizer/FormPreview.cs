@@ -275,8 +275,7 @@ namespace DigitalPhotoFinalizer
 			// itself becomes the background image.
 			if (newWidth != bm.Width || newHeight != bm.Height)
 			{
-                SelectiveColorAdjust.genImgUtil giu = new SelectiveColorAdjust.genImgUtil();
-                bm = giu.getResized24BitBmp(bm, System.Drawing.Drawing2D.InterpolationMode.High, newWidth, newHeight);
+                bm = SelectiveColorAdjust.imgUtil.getResized24BitBmp(bm, System.Drawing.Drawing2D.InterpolationMode.High, newWidth, newHeight);
 			}
 			pictureBox1.BackgroundImage = bm;
 			this.Cursor = Cursors.Default;
