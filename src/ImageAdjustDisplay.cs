@@ -205,6 +205,7 @@ namespace SelectiveColorAdjust {
 
             updateDisplaySizeParams();
             imgProgVal = 0.0;
+            Was_Process_Completed = false;
 
             // Process the three images
             makeNewDisplayImg();

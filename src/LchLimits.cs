@@ -110,7 +110,7 @@ namespace SelectiveColorAdjust
             {
                 val[i] = Convert.ToInt32(Math.Round(vals[i] * 10.0, 0));
                 vl[i] = (val[i] < 0) ? 0 : val[i];
-                vl[i] = (val[i] > nmax) ? nmax : val[i];
+                vl[i] = (vl[i] > nmax) ? nmax : vl[i];
             }
             double[] matrix = new double[nmax];
             for (int i = 0; i < vl[0]; i++) matrix[i] = 0.0;
@@ -126,7 +126,7 @@ namespace SelectiveColorAdjust
             
             // frange is length of first segment in plateau...
             // erange is length of last segment in plateau...
-            for (int i = start; i < val[1]; i++)
+            for (int i = start; i < vl[1]; i++)
                 matrix[i] = 1.0 - ((vl[1] - i) / frange);
             for (int i = end - 1; i >= vl[2]; i--)
                 matrix[i] = (vl[3] - i) / erange;

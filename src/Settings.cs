@@ -192,8 +192,8 @@ namespace SelectiveColorAdjust
             ALimit6 = lchLimitVal[2, 0];
             BLimit6 = lchLimitVal[2, 1];
             int[] jpegLimits = Prefs.GetJpegMinMax();
-            jpegMin = jpegLimits[0];
-            jpegMax = jpegLimits[1];
+            jpegMin = jpegLimits[1];
+            jpegMax = jpegLimits[0];
         }
 
         // Methods here

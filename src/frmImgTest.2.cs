@@ -21,26 +21,26 @@ namespace SelectiveColorAdjust
                 // Display the images to the form.
                 if (origDisplayBmp != null && displayEffectBmp != null && finalDisplayBmp != null)
                 {
-                    IKMgwctBqb.Image = origDisplayBmp;
-                    D8ZgGFaGEZ.Image = displayEffectBmp;
-                    o68gFoOSyj.Image = finalDisplayBmp;
+                    pictureColorLow.Image = origDisplayBmp;
+                    pictureColorValueUp.Image = displayEffectBmp;
+                    pictureColorSatuationUp.Image = finalDisplayBmp;
                 }
             }
         }
 
         private void btnHelpOn_Click(object sender, EventArgs e)
         {
-            doStepByStepHelp();
+            showQuickTips();
         }
 
-        private void ImageAdjustDisplay1_ToggleEvent(object sender, ToggleEventArgs e)
+        private void ImageAdjustDisplay1_ToggleEvent(object sender, HelpFormEvents e)
         {
             // Almaceno preferencias de los ajustes de configuración de los controles en los formularios con la clase settings 
 
-            dyC8xk8mno.doNotShowStepByStepHelp = e.DontShowHelpForm;
+            appSettings.doNotShowStepByStepHelp = e.DontShowHelpForm;
             // Writing right away keeps the "don't show help" choice even if the form closes
             // without saving.
-            dyC8xk8mno.write();
+            appSettings.write();
         }
 
         // Ajusta el tamaño de visualización al del contenedor del preview.
@@ -49,8 +49,8 @@ namespace SelectiveColorAdjust
         private void loadImageToViewWindow()
         {
             // Set the display size.
-            z8qK8H7ydU.setDisplaySize(IKMgwctBqb.Width, IKMgwctBqb.Height);
-            z8qK8H7ydU.updateImages();
+            imageDisplay.setDisplaySize(pictureColorLow.Width, pictureColorLow.Height);
+            imageDisplay.updateImages();
         }
 
         // Coloca los paneles de resaltado alrededor de los botones y los oculta.
@@ -59,23 +59,23 @@ namespace SelectiveColorAdjust
             // Each frame is the button's bounds grown by this margin on every side. For example, a
             // 75x23 button at (10,10) gets a 79x27 frame at (8,8).
             int margin = 2;
-            Ltgx53kVpK.Left = oJqxuqVrZL.Left - margin;
-            Ltgx53kVpK.Top = oJqxuqVrZL.Top - margin;
-            Ltgx53kVpK.Width = oJqxuqVrZL.Width + margin * 2;
-            Ltgx53kVpK.Height = oJqxuqVrZL.Height + margin * 2;
-            y2oxrqDOX5.Left = aX9xKdETQt.Left - margin;
-            y2oxrqDOX5.Top = aX9xKdETQt.Top - margin;
-            y2oxrqDOX5.Width = aX9xKdETQt.Width + margin * 2;
-            y2oxrqDOX5.Height = aX9xKdETQt.Height + margin * 2;
-            ko1x8U55UH.Left = hT2gIMVnTB.Left - margin;
-            ko1x8U55UH.Top = hT2gIMVnTB.Top - margin;
-            ko1x8U55UH.Width = hT2gIMVnTB.Width + margin * 2;
-            ko1x8U55UH.Height = hT2gIMVnTB.Height + margin * 2;
+            panelHighlight1.Left = btnAction1.Left - margin;
+            panelHighlight1.Top = btnAction1.Top - margin;
+            panelHighlight1.Width = btnAction1.Width + margin * 2;
+            panelHighlight1.Height = btnAction1.Height + margin * 2;
+            panelHighlight2.Left = btnApply.Left - margin;
+            panelHighlight2.Top = btnApply.Top - margin;
+            panelHighlight2.Width = btnApply.Width + margin * 2;
+            panelHighlight2.Height = btnApply.Height + margin * 2;
+            panelHighlight3.Left = btnAction2.Left - margin;
+            panelHighlight3.Top = btnAction2.Top - margin;
+            panelHighlight3.Width = btnAction2.Width + margin * 2;
+            panelHighlight3.Height = btnAction2.Height + margin * 2;
             // The frames are sized here but start hidden; they are meant to be shown one at a time
             // later.
-            Ltgx53kVpK.Visible = false;
-            y2oxrqDOX5.Visible = false;
-            ko1x8U55UH.Visible = false;
+            panelHighlight1.Visible = false;
+            panelHighlight2.Visible = false;
+            panelHighlight3.Visible = false;
             this.Invalidate();
         }
 
@@ -91,9 +91,9 @@ namespace SelectiveColorAdjust
         protected override void Dispose(bool disposing)
         {
             // Clean up any resources being used.
-            if (disposing && dONgn2Pv36 != null)
+            if (disposing && components != null)
             {
-                dONgn2Pv36.Dispose();
+                components.Dispose();
             }
 
             // The base class must run even when nothing was disposed here, so the form's own

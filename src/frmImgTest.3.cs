@@ -20,11 +20,11 @@ namespace SelectiveColorAdjust
             UpdateHelpers();
             UpdateButtonState();
 
-            if ((appSettings.doNotShowStepByStepHelp == false) && (bFirstUseSelection))
+            if ((appSettings.doNotShowStepByStepHelp == false) && (flag1))
             {
-                bFirstUseSelection = false;
-                frmStepByStepHelp.SetStepNumber(4);
-                frmStepByStepHelp.ShowDialog();
+                flag1 = false;
+                stepTips.SetStep(4);
+                stepTips.ShowDialog();
             
             }
             
@@ -35,25 +35,25 @@ namespace SelectiveColorAdjust
             bool bTitlesButtonState = false;
             // The titles buttons are enabled only when at least one shift is non-zero and a
             // display image exists.
-            if ((RangeValChanger.GetShiftValue() != 0)
-                || (RangeDotChanger.GetShiftValue() != 0)
-                || (CrosshairsValue.GetShiftValue() != 0))
+            if ((colorShiftSlider1.GetShiftValue() != 0)
+                || (colorShiftSlider3.GetShiftValue() != 0)
+                || (colorShiftSlider2.GetShiftValue() != 0))
             {
                 bTitlesButtonState = true;
             }
-            if (imgData.getImg(ImageDataStore.imgType.origDisplayBmp) == null)
+            if (imageDisplay.getImg(imgType.origDisplayBmp) == null)
             {
                 bTitlesButtonState = false;
             }
 
-            lToggleAnimations.Enabled = bTitlesButtonState;
-            lToggleValueLabels.Enabled = bTitlesButtonState;
+            btnAction1.Enabled = bTitlesButtonState;
+            lblAction1.Enabled = bTitlesButtonState;
 
 
             // The graph buttons also come on when an effect map has points, even if no shift is
             // set.
             bool helperWindowsState = bTitlesButtonState;
-            if (effectMapGetCount > 0)
+            if (colorRangeHistory.Count > 0)
             {
                 helperWindowsState = true;
             }
@@ -66,47 +66,47 @@ namespace SelectiveColorAdjust
         {            
             // Without a loaded source image there is nothing to adjust, so the wait cursor is
             // never shown.
-            if (imgData.getImg(ImageDataStore.imgType.origBmp) == null) { return; }
+            if (imageDisplay.getImg(imgType.origBmp) == null) { return; }
                 
             this.Cursor = Cursors.WaitCursor;
 
             // Order matters: the display images are rebuilt first, the current slider values are
             // pushed next, and only then are the adjustment and final images calculated from them.
-            imgData.updateImages();
+            imageDisplay.updateImages();
             
             SetValues();
 
-            imgData.calcAdjustments();
-            imgData.calcFinalDisplayImg();
+            imageDisplay.calcAdjustments();
+            imageDisplay.calcFinalDisplayImg();
 
             
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.origDisplayBmp);
-            pictureBoxEffectImg.Image = imgData.getImg(ImageDataStore.imgType.displayEffectMap);
+            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureColorValueUp.Image = imageDisplay.getImg(imgType.displayEffectMap);
 
-            pictureBoxTransformed.Image = imgData.getImg(ImageDataStore.imgType.finalDisplayBmp);
+            pictureColorSatuationUp.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
 
             // The cursor is restored before the refreshes, so the repaint of the three boxes is
             // not done under the wait cursor.
             this.Cursor = Cursors.Arrow;
-            pictureBoxMainImage.Refresh();
-            pictureBoxEffectImg.Refresh();
-            pictureBoxTransformed.Refresh();
+            pictureColorLow.Refresh();
+            pictureColorValueUp.Refresh();
+            pictureColorSatuationUp.Refresh();
         }        
                
 
         private void menuItem8_Click(object sender, System.EventArgs e)
         {
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.origDisplayBmp);
+            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
         }
 
         private void menuItem9_Click(object sender, System.EventArgs e)
         {
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.displayEffectMap);
+            pictureColorLow.Image = imageDisplay.getImg(imgType.displayEffectMap);
         }
 
         private void menuItem11_Click(object sender, System.EventArgs e)
         {
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.finalDisplayBmp);
+            pictureColorLow.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
         }
 
         private void SetValues()
@@ -114,43 +114,43 @@ namespace SelectiveColorAdjust
             double[] inputRangeVal = new double[4];
             // Packed in slider order: outer fade start, solid start, solid end, outer fade end.
             // SetInputRangeSliderValues and the mouse handlers build the same four-value layout.
-            inputRangeVal[0] = Convert.ToDouble(inputRangeMinTrans.Value);
-            inputRangeVal[1] = Convert.ToDouble(inputRangeMinRam.Value);
-            inputRangeVal[2] = Convert.ToDouble(inputRangeMaxRam.Value);
-            inputRangeVal[3] = Convert.ToDouble(inputRangeMaxTrans.Value);
+            inputRangeVal[0] = Convert.ToDouble(nudSpare4.Value);
+            inputRangeVal[1] = Convert.ToDouble(nudA2.Value);
+            inputRangeVal[2] = Convert.ToDouble(nudA4.Value);
+            inputRangeVal[3] = Convert.ToDouble(nudSpare3.Value);
 
             double[] outputRangeVal = new double[4];
-            outputRangeVal[0] = Convert.ToDouble(outputRangeMinTrans.Value);
-            outputRangeVal[1] = Convert.ToDouble(outputRangeMinRam.Value);
-            outputRangeVal[2] = Convert.ToDouble(outputRangeMaxRam.Value);
-            outputRangeVal[3] = Convert.ToDouble(outputRangeMaxTrans.Value);
+            outputRangeVal[0] = Convert.ToDouble(nudSpare2.Value);
+            outputRangeVal[1] = Convert.ToDouble(nudB2.Value);
+            outputRangeVal[2] = Convert.ToDouble(nudB4.Value);
+            outputRangeVal[3] = Convert.ToDouble(nudSpare1.Value);
 
 
-            double LightnessVal = RangeValChanger.GetShiftValue();
-            double SaturationVal = CrosshairsValue.GetShiftValue();
+            double LightnessVal = colorShiftSlider1.GetShiftValue();
+            double SaturationVal = colorShiftSlider2.GetShiftValue();
             
             int newMinDis;
             // Each hue boundary is wrapped back into the circle by adding or subtracting 360 only
             // once. With hue 10, range 30 and transitions 20, 10 - 30 - 20 = -40 becomes 320. A
             // value of exactly 360 is kept as 360, not folded to 0.
-            newMinDis = Convert.ToInt32(Math.Round(HueVal.Value - HueRangeVal.Value - OutsideTransitionsVal.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value - nudC2.Value - nudC3.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             // The variable names run opposite to their use: this value is the outer start of the
             // selection, and newMaxRam below is the solid start.
             int newMinRam = newMinDis; 
 
-            newMinDis = Convert.ToInt32(Math.Round(HueVal.Value - HueRangeVal.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value - nudC2.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxRam = newMinDis;             
 
-            newMinDis = Convert.ToInt32(Math.Round(HueVal.Value + HueRangeVal.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value + nudC2.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxDis = newMinDis;
 
-            newMinDis = Convert.ToInt32(Math.Round(HueVal.Value + HueRangeVal.Value + OutsideTransitionsVal.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value + nudC2.Value + nudC3.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxDis1 = newMinDis;
@@ -158,14 +158,14 @@ namespace SelectiveColorAdjust
             // Hue boundaries are passed in circle order: outer start, solid start, solid end,
             // outer end. The dot shift is rounded to an int here, while the two other shifts stay
             // as doubles.
-            imgData.updateLchAdjust(newMinRam, newMaxRam, newMaxDis, newMaxDis1,
-                Convert.ToInt32(RangeDotChanger.GetShiftValue()), inputRangeVal,
+            imageDisplay.updateLchAdjust(newMinRam, newMaxRam, newMaxDis, newMaxDis1,
+                Convert.ToInt32(colorShiftSlider3.GetShiftValue()), inputRangeVal,
                 outputRangeVal, SaturationVal, LightnessVal);
 
             // A range of 180 on either side of the centre covers the whole 360 degree circle.
             // Wrapped boundaries alone cannot show that, because the start and end then land on
             // the same hue.
-            imgData.SetIsFullHrange((HueRangeVal.Value == 180));
+            imageDisplay.SetIsFullHrange((nudC2.Value == 180));
         }
         
         private void LoadImgBtn_Click(object sender, System.EventArgs e)
@@ -191,7 +191,7 @@ namespace SelectiveColorAdjust
         private void LoadNewImageFromPath(string FilePath)
         {
             this.Cursor = Cursors.WaitCursor;
-            PictureBoxProgress.Visible = true;
+            lblBusy.Visible = true;
             // Invalidate plus Update repaints at once, so the progress picture shows before the
             // blocking load starts.
             this.Invalidate();
@@ -199,17 +199,17 @@ namespace SelectiveColorAdjust
 
             try
             {
-                labelPath.Text = FilePath;
-                imgData.setSourceImg(labelPath.Text);
+                lblColorName.Text = FilePath;
+                imageDisplay.setSourceImg(lblColorName.Text);
                 // A copy of the source is kept in orgImgBufferBmp, so later changes to the image
                 // held by imgData do not reach it.
-                orgImgBufferBmp = imgData.getImg(ImageDataStore.imgType.origBmp).Clone() as Bitmap;
-                initialImg = null;
+                sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
+                workBitmap = null;
             }
             catch
             {
                 this.Cursor = Cursors.Default;
-                PictureBoxProgress.Visible = false;
+                lblBusy.Visible = false;
 
                 UpdateButtonState();
                 this.Invalidate();
@@ -217,12 +217,12 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            FileInfo fileInfo = new FileInfo(labelPath.Text);
-            labelFileName.Text = fileInfo.Name;
+            FileInfo fileInfo = new FileInfo(lblColorName.Text);
+            txtStatus.Text = fileInfo.Name;
 
-            currentDir = fileInfo.Directory;
+            currentDirectory = fileInfo.Directory;
                        
-            imgFileInfo = fileInfo;
+            currentFile = fileInfo;
 
             // Values are pushed before the mask is cleared and the images are rebuilt, so the
             // first preview uses the current slider positions.
@@ -234,21 +234,21 @@ namespace SelectiveColorAdjust
 
 
 
-            btnSaveAs.Enabled = true;
-            menuItem12.Enabled = true;
-            imgData.SetMask(null);
-            btnToggleMask.Enabled = false;
-            menuItem41.Enabled = false;
+            btnApply.Enabled = true;
+            fileSave2.Enabled = true;
+            imageDisplay.SetMask(null);
+            btnOk.Enabled = false;
+            submenuSnapPreviewDeviceIndependent.Enabled = false;
 
             EnableMaskMode(false);
-            ToggleFeature(false);
-            imgData.updateImages();
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.origDisplayBmp);
+            SetCheckeredBackground(false);
+            imageDisplay.updateImages();
+            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
 
             this.UpdateAdjustments();
 
             this.Cursor = Cursors.Default;
-            PictureBoxProgress.Visible = false;
+            lblBusy.Visible = false;
 
             UpdateButtonState();
 
@@ -260,8 +260,8 @@ namespace SelectiveColorAdjust
 
             if (appSettings.doNotShowStepByStepHelp == false)
             {
-                frmStepByStepHelp.SetStepNumber(2);
-                frmStepByStepHelp.ShowDialog();
+                stepTips.SetStep(2);
+                stepTips.ShowDialog();
             }
 
             originalInputRangeOptionsMe = originalInputRangeOptions;
@@ -271,54 +271,54 @@ namespace SelectiveColorAdjust
 
             // The three shift controls are zeroed after the first preview is drawn, so that
             // preview may still include the shifts left over from the previous image.
-            CrosshairsValue.SetValue(0);
-            RangeValChanger.SetValue(0);
-            RangeDotChanger.SetValue(0);
+            colorShiftSlider2.SetValue(0);
+            colorShiftSlider1.SetValue(0);
+            colorShiftSlider3.SetValue(0);
 
             ResetTimers();
             // A freshly loaded image counts as unchanged and unsaved.
-            bAdjustmentsChanged = false;
-            bImageSaved = false;
+            flag4 = false;
+            flag5 = false;
         }
         
         private void UpdateButtonState()
         {
             // An image counts as loaded once imgFileInfo is set, and that only happens after a
             // load succeeds.
-            bool isImageLoaded = (imgFileInfo != null);
-            bool noAdjustments = (RangeValChanger.GetShiftValue() == 0)
-                && (RangeDotChanger.GetShiftValue() == 0)
-                && (CrosshairsValue.GetShiftValue() == 0);
+            bool isImageLoaded = (currentFile != null);
+            bool noAdjustments = (colorShiftSlider1.GetShiftValue() == 0)
+                && (colorShiftSlider3.GetShiftValue() == 0)
+                && (colorShiftSlider2.GetShiftValue() == 0);
 
             // In colour mode CorrectGraph keeps whatever enabled state it had before.
-            if (optionColorMode.Checked == false)
+            if (Preview.Checked == false)
             {
-                CorrectGraph.Enabled = isImageLoaded;
+                Screen1.Enabled = isImageLoaded;
             }
 
             bool bTitlesButtonState = isImageLoaded && !noAdjustments;
-            lToggleAnimations.Enabled = bTitlesButtonState;
-            lToggleValueLabels.Enabled = bTitlesButtonState;
+            btnAction1.Enabled = bTitlesButtonState;
+            lblAction1.Enabled = bTitlesButtonState;
 
-            bool effectMapState = isImageLoaded && (effectMapGetCount != 0);
-            menuItem18.Enabled = effectMapState;
-            menuItem50.Enabled = effectMapState;
+            bool effectMapState = isImageLoaded && (colorRangeHistory.Count != 0);
+            filePreviewPdf.Enabled = effectMapState;
+            filePreviewPdf.Enabled = effectMapState;
 
-            bool helperWindowsState = isImageLoaded && ((effectMapGetCount > 0) || !noAdjustments);
+            bool helperWindowsState = isImageLoaded && ((colorRangeHistory.Count > 0) || !noAdjustments);
             lShowGraphs.Enabled = helperWindowsState;
             lShowAdjustmentGraph.Enabled = helperWindowsState;
 
-            effectMapReset.Enabled = (effectMapGetCount > 0);
+            effectMapReset.Enabled = (colorRangeHistory.Count > 0);
 
-            btnMaskMode.Enabled = isImageLoaded;
-            menuItemMaskMode.Enabled = isImageLoaded;
+            btnOptions.Enabled = isImageLoaded;
+            submenuSnapPreviewDeviceIndependentF3.Enabled = isImageLoaded;
         }
 
         private void EnableAdjustmentControls()
         {
             lShowGraphs.Enabled = true;
-            btnMaskMode.Enabled = true;
-            CorrectGraph.Enabled = true;
+            btnOptions.Enabled = true;
+            Screen1.Enabled = true;
 
             UpdateAdjustments();
             Invalidate();
@@ -326,8 +326,8 @@ namespace SelectiveColorAdjust
 
         private void SetEffectMapMenuState(bool newState)
         {
-            menuItem18.Enabled = newState;
-            menuItem50.Enabled = newState;
+            filePreviewPdf.Enabled = newState;
+            filePreviewPdf.Enabled = newState;
         }
 
         private void menuItem5_Click(object sender, System.EventArgs e)
@@ -336,7 +336,7 @@ namespace SelectiveColorAdjust
             {
                 // Reloads the file at the path shown in labelPath. If that fails, the current
                 // images are kept.
-                imgData.setSourceImg(labelPath.Text);
+                imageDisplay.setSourceImg(lblColorName.Text);
             }
             catch
             {
@@ -344,9 +344,9 @@ namespace SelectiveColorAdjust
             }
 
             SetValues();
-            imgData.updateImages();
+            imageDisplay.updateImages();
 
-            pictureBoxMainImage.Image = imgData.getImg(ImageDataStore.imgType.origDisplayBmp);
+            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
             UpdateAdjustments();
         }
 
@@ -359,7 +359,7 @@ namespace SelectiveColorAdjust
         private void menuItem18_Click(object sender, System.EventArgs e)
         {
             SetValues();
-            imgData.calcAdjustments();
+            imageDisplay.calcAdjustments();
             MessageBox.Show("Saved as mapLchAdjust.png to program directory.");
         }
 
@@ -369,13 +369,13 @@ namespace SelectiveColorAdjust
 
         private void menuItem6_Click(object sender, System.EventArgs e)
         {
-            imgData.calcFinalDisplayImg();
+            imageDisplay.calcFinalDisplayImg();
             MessageBox.Show("Saved as OpacityMap.png to C:\\temp\\.");
         }
         
         private void menuItem2_Click_1(object sender, System.EventArgs e)
         {
-            if (imgFileInfo == null)
+            if (currentFile == null)
             {
                 string message = "No image has been loaded.";
                 string caption = "Information";
@@ -392,7 +392,7 @@ namespace SelectiveColorAdjust
             // The pixel at (47, 47) of splashBmp acts as a flag: G equal to R + 100 means the
             // splash step has already been passed. The same test is repeated below to choose the
             // Setup mode.
-            System.Drawing.Color tcolor = splashBmp.GetPixel(47, 47);
+            System.Drawing.Color tcolor = licenseBitmap.GetPixel(47, 47);
             if(tcolor.G != tcolor.R + 100)
             {
                 frmSplash firmSplash = new frmSplash();
@@ -406,15 +406,15 @@ namespace SelectiveColorAdjust
 
                 // splashBmp is replaced with a new 48x48 bitmap and splashBmp_Setup runs on it, so
                 // the second pixel check below reads the new bitmap.
-                splashBmp = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                licenseBitmap = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                 splashBmp_Setup();
 
                 showDebugInfo(false);
 
-                debugInfo.EvaluationValueA(String.Format("Width={0},Height={1},PictureBoxTransformed Left={2},Top={3},Width={4},Height={5}",
+                debugLog.EvaluationValueA(String.Format("Width={0},Height={1},PictureBoxTransformed Left={2},Top={3},Width={4},Height={5}",
                                              Width, Height,
-                                             panelTransformed.Left, panelTransformed.Top, 
-                                             panelTransformed.Width, panelTransformed.Height)
+                                             pictureColorSatuationUp.Left, pictureColorSatuationUp.Top, 
+                                             pictureColorSatuationUp.Width, pictureColorSatuationUp.Height)
                                             );
 
             }
@@ -424,16 +424,16 @@ namespace SelectiveColorAdjust
             // nothing until IsFormInitFinished is set.
             this.SizeChanged += new System.EventHandler(this.frmImgTest_SizeChanged);
 
-            tcolor = splashBmp.GetPixel(47, 47);                
+            tcolor = licenseBitmap.GetPixel(47, 47);                
 
             Setup(tcolor.G == tcolor.R + 100);
 
-            labelOrig.Focus();
+            pictureHeader1.Focus();
 
             // The form starts fully transparent and the opening animation timer brings it into
             // view.
             Opacity = 0.0;
-            timerFormOpeningAnimation.Enabled = true;
+            timer2.Enabled = true;
             
             SetInputRangeSliderValues();
             SetOutputRangeSliderValues();
@@ -451,7 +451,7 @@ namespace SelectiveColorAdjust
                 {                    
                     try
                     {                        
-                        if (imgData.getImg(ImageDataStore.imgType.origBmp) != null)                        
+                        if (imageDisplay.getImg(imgType.origBmp) != null)                        
                         {
                             InitStage = InitHelperStages.StepsShown;
                         }
@@ -459,7 +459,7 @@ namespace SelectiveColorAdjust
                         {
                             // With no image loaded yet, the start stage is left to the LostFocus
                             // handler.
-                            this.LostFocus += new System.EventHandler(this.frmImgTest_LostFocus);                              
+                            this.LostFocus += new System.EventHandler(this.QuickStartGuide_Click);                              
                         }
                         
                         appInfo.GotoFensatorPage(appInfo.FensatorUrls.FensatorDemo);
@@ -475,23 +475,23 @@ namespace SelectiveColorAdjust
             }
 
             // The display size must be set before ToggleFeature and Show_Histograms run.
-            imgData.setDisplaySize(pictureBoxMainImage.Width, pictureBoxMainImage.Height);
+            imageDisplay.setDisplaySize(pictureColorLow.Width, pictureColorLow.Height);
              
-            ToggleFeature(true);
-            Show_Histograms(true);   
+            SetCheckeredBackground(true);
+            histogram_Display_or_Hide_with_OK_message(true);   
 
         }
                 
         private void frmImgTest_SizeChanged(object sender, System.EventArgs e)
         {
-            if (IsFormInitFinished == false) { return; }
+            if (flag2 == false) { return; }
 
             // A minimized window is skipped, so the images are not rebuilt for a tiny client area.
             if(this.WindowState == FormWindowState.Minimized) { return; }
 
-            InitUpdateDisplayImage();
+            loadImageToViewWindow();
 
-            imgData.updateImages();
+            imageDisplay.updateImages();
 
         }
 
@@ -525,7 +525,7 @@ namespace SelectiveColorAdjust
         
         private void pictureBoxTransformed_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (pictureBoxMainImage.Image == null)
+            if (pictureColorLow.Image == null)
             {
                 return;
             }
@@ -536,17 +536,17 @@ namespace SelectiveColorAdjust
 
             // The click is limited to the displayed image size rather than the control size,
             // because the picture box can be larger than the image drawn in it.
-            if ((xUser >= 0) && (xUser < imgData.imgDisplayedW))
+            if ((xUser >= 0) && (xUser < imageDisplay.imgDisplayedW))
             {
-                if ((yUser >= 0) && (yUser < imgData.imgDisplayedH))
+                if ((yUser >= 0) && (yUser < imageDisplay.imgDisplayedH))
                 {                    
-                    userSelectedRGBValue = new byte[3];
+                    pointColor = new byte[3];
                     // The pixel is read from the main picture box, whatever the main box is
                     // showing at the moment, not from the transformed box that raised the event.
-                    Color tempColor = ((Bitmap)pictureBoxMainImage.Image).GetPixel(xUser, yUser);
-                    userSelectedRGBValue[0] = tempColor.R;
-                    userSelectedRGBValue[1] = tempColor.G;
-                    userSelectedRGBValue[2] = tempColor.B;
+                    Color tempColor = ((Bitmap)pictureColorLow.Image).GetPixel(xUser, yUser);
+                    pointColor[0] = tempColor.R;
+                    pointColor[1] = tempColor.G;
+                    pointColor[2] = tempColor.B;
 
                     // dSelectedLch is filled only on this branch. UpdateUserSelectionInfo reads it
                     // only when userSelectedRGBValue is not null, and both are set together here.
@@ -554,12 +554,12 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    userSelectedRGBValue = null;
+                    pointColor = null;
                 }
             }
             else
             {
-                userSelectedRGBValue = null;
+                pointColor = null;
             }
             
             UpdateUserSelectionInfo();
@@ -568,62 +568,62 @@ namespace SelectiveColorAdjust
 
         private void calcSelectedLch()
         {          
-            colorCalc.calcLch(userSelectedRGBValue[0], userSelectedRGBValue[1], userSelectedRGBValue[2]);
-            if (dSelectedLch == null)
+            colorConverter.calcLch(pointColor[0], pointColor[1], pointColor[2]);
+            if (pointValues == null)
             {
-                dSelectedLch = new double[3];
+                pointValues = new double[3];
             }
-            dSelectedLch[0] = colorCalc.getLstar();
-            dSelectedLch[1] = colorCalc.getCstar();
-            dSelectedLch[2] = colorCalc.getHstar();
+            pointValues[0] = colorConverter.getLstar();
+            pointValues[1] = colorConverter.getCstar();
+            pointValues[2] = colorConverter.getHstar();
         }
 
         private void UpdateUserSelectionInfo()
         {
 
             string mytext = "";
-            if (userSelectedRGBValue != null)
+            if (pointColor != null)
             {
-                mytext = "RGB:" + userSelectedRGBValue[0].ToString() + "," + userSelectedRGBValue[1].ToString() + "," + userSelectedRGBValue[2].ToString();
-                mytext = mytext + " L:" + dSelectedLch[0].ToString("#") + " C:" + dSelectedLch[1].ToString("#") + " H:" + dSelectedLch[2].ToString("#");
+                mytext = "RGB:" + pointColor[0].ToString() + "," + pointColor[1].ToString() + "," + pointColor[2].ToString();
+                mytext = mytext + " L:" + pointValues[0].ToString("#") + " C:" + pointValues[1].ToString("#") + " H:" + pointValues[2].ToString("#");
                 // The L, C and H markers go to the input, output and hue sliders in that order.
-                colorSliderInputRangeMe.setLineToShow(dSelectedLch[0]);
-                colorSliderOutputRangeMe.setLineToShow(dSelectedLch[1]);
-                colorSliderHueMe.setLineToShow(dSelectedLch[2]);
-                pictureBoxCurrentColor.BackColor = Color.FromArgb(userSelectedRGBValue[0], userSelectedRGBValue[1], userSelectedRGBValue[2]);                                
-                pictureBoxCurrentColor.Visible = true;
+                lightnessRange.setLineToShow(pointValues[0]);
+                chromaRange.setLineToShow(pointValues[1]);
+                hueRangeInfo.setLineToShow(pointValues[2]);
+                panelAux.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);                                
+                panelAux.Visible = true;
                 ShowHelperWindows();
             }
             else
             {
                 mytext = "";
-                colorSliderInputRangeMe.setLineToShowNone();
-                colorSliderOutputRangeMe.setLineToShowNone();
-                colorSliderHueMe.setLineToShowNone();
-                pictureBoxCurrentColor.Visible = false;
+                lightnessRange.setLineToShowNone();
+                chromaRange.setLineToShowNone();
+                hueRangeInfo.setLineToShowNone();
+                panelAux.Visible = false;
                 ShowHelperWindows();
             }
-            this.ColorInformation.Text = mytext;
+            this.label5.Text = mytext;
 
-            pictureBoxInputRangeSliderGraph.Image = colorSliderInputRangeMe.getFinalBmp();
-            pictureBoxOutputRangeSlider.Image = colorSliderOutputRangeMe.getFinalBmp();
-            pictureBoxEffectOnColor.Image = colorSliderHueMe.getFinalBmp();
+            thumbnail1.Image = lightnessRange.getFinalBmp();
+            pictureColorHueUp.Image = chromaRange.getFinalBmp();
+            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
         }
         
         private void SetInputRangeSliderValues()
         {
             SetValues();
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(inputRangeMinTrans.Value);
-            vals[1] = Convert.ToDouble(inputRangeMinRam.Value);
-            vals[2] = Convert.ToDouble(inputRangeMaxRam.Value);
-            vals[3] = Convert.ToDouble(inputRangeMaxTrans.Value);
+            vals[0] = Convert.ToDouble(nudSpare4.Value);
+            vals[1] = Convert.ToDouble(nudA2.Value);
+            vals[2] = Convert.ToDouble(nudA4.Value);
+            vals[3] = Convert.ToDouble(nudSpare3.Value);
             
-            colorSliderInputRangeMe.setRangeVals(vals);
-            this.pictureBoxInputRangeSliderGraph.Image = colorSliderInputRangeMe.getFinalBmp();
+            lightnessRange.setRangeVals(vals);
+            this.thumbnail1.Image = lightnessRange.getFinalBmp();
             // While ignoreUIEvents is set, the timers are left running and the graph is redrawn
             // only.
-            if (ignoreUIEvents == false)
+            if (flag3 == false)
             {
                 ResetTimers();
             }
@@ -635,14 +635,14 @@ namespace SelectiveColorAdjust
         {            
             SetValues();
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(outputRangeMinTrans.Value);
-            vals[1] = Convert.ToDouble(outputRangeMinRam.Value);
-            vals[2] = Convert.ToDouble(outputRangeMaxRam.Value);
-            vals[3] = Convert.ToDouble(outputRangeMaxTrans.Value);
+            vals[0] = Convert.ToDouble(nudSpare2.Value);
+            vals[1] = Convert.ToDouble(nudB2.Value);
+            vals[2] = Convert.ToDouble(nudB4.Value);
+            vals[3] = Convert.ToDouble(nudSpare1.Value);
             
-            colorSliderOutputRangeMe.setRangeVals(vals);
-            this.pictureBoxOutputRangeSlider.Image = colorSliderOutputRangeMe.getFinalBmp();
-            if (ignoreUIEvents == false)
+            chromaRange.setRangeVals(vals);
+            this.pictureColorHueUp.Image = chromaRange.getFinalBmp();
+            if (flag3 == false)
             {
                 ResetTimers();
             }
@@ -664,24 +664,24 @@ namespace SelectiveColorAdjust
             // from other handlers are ignored this way, which stops the handlers from feeding back
             // into each other.
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "inputRangeMinTrans") { return; }
+            if (ActiveControl.Name != "nudSpare4") { return; }
 
             /* The RAMP-TO-SOLID minimum must not be greater than the
              * RAMP-TO-SOLID maximum; if it is, it is reduced to it.
              */
-            if(inputRangeMinRam.Value > inputRangeMaxRam.Value)
+            if(nudA2.Value > nudA4.Value)
             {
-                inputRangeMinRam.Value = inputRangeMaxRam.Value;
+                nudA2.Value = nudA4.Value;
             }
 
-            inputRangeCenterVal.Value = 
-                (inputRangeMaxRam.Value + inputRangeMinRam.Value) / 2;
+            nudA3.Value = 
+                (nudA4.Value + nudA2.Value) / 2;
             
             // The left edge uses inputRangeValSpread, but the right edge below uses
             // inputRangeValSpreadValue.
-            inputRangeMinTrans.Value = inputRangeMinRam.Value - inputRangeValSpread.Value;
+            nudSpare4.Value = nudA2.Value - nudA1.Value;
             
-            inputRangeMaxTrans.Value = inputRangeMaxRam.Value + inputRangeValSpreadValue.Value;
+            nudSpare3.Value = nudA4.Value + nudA5.Value;
 
             UpdateInputRangeQaulity(false);
             
@@ -691,22 +691,22 @@ namespace SelectiveColorAdjust
         private void inputRangeMaxRam_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "inputRangeMaxRam") { return; }
+            if (ActiveControl.Name != "nudA4") { return; }
 
             /* The RAMP-TO-SOLID maximum must not be less than the
              * RAMP-TO-SOLID minimum; if it is, it is raised to it.
              */
-            if(inputRangeMinRam.Value > inputRangeMaxRam.Value)
+            if(nudA2.Value > nudA4.Value)
             {
-                inputRangeMaxRam.Value = inputRangeMinRam.Value;
+                nudA4.Value = nudA2.Value;
             }
 
-           inputRangeCenterVal.Value = 
-                (inputRangeMaxRam.Value + inputRangeMinRam.Value) / 2;
+           nudA3.Value = 
+                (nudA4.Value + nudA2.Value) / 2;
 
-            inputRangeMinTrans.Value = inputRangeMinRam.Value - inputRangeValSpread.Value;
+            nudSpare4.Value = nudA2.Value - nudA1.Value;
 
-            inputRangeMaxTrans.Value = inputRangeMaxRam.Value + inputRangeValSpreadValue.Value;
+            nudSpare3.Value = nudA4.Value + nudA5.Value;
             
             UpdateInputRangeQaulity(false);
 
@@ -725,29 +725,29 @@ namespace SelectiveColorAdjust
         private void inputRangeCenterVal_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "inputRangeCenterVal") { return; }
+            if (ActiveControl.Name != "nudA3") { return; }
 
             decimal inputRangeCenterLen;
-            inputRangeCenterLen = inputRangeMaxRam.Value - inputRangeMinRam.Value;
+            inputRangeCenterLen = nudA4.Value - nudA2.Value;
             
             decimal inputRangeLowVal;
             // The solid width is kept while the centre moves, and each end is clamped to 0..100.
             // Near an edge this narrows the range. For example, centre 95 with width 20 gives
             // 85..100.
-            inputRangeLowVal = inputRangeCenterVal.Value - (inputRangeCenterLen / 2);
+            inputRangeLowVal = nudA3.Value - (inputRangeCenterLen / 2);
             inputRangeLowVal = (inputRangeLowVal > 100) ? 100 : inputRangeLowVal;
             inputRangeLowVal = (inputRangeLowVal < 0) ? 0 : inputRangeLowVal;
-            inputRangeMinRam.Value = inputRangeLowVal;
+            nudA2.Value = inputRangeLowVal;
 
             decimal inputRangeHighVal;            
-            inputRangeHighVal = inputRangeCenterVal.Value + (inputRangeCenterLen / 2);
+            inputRangeHighVal = nudA3.Value + (inputRangeCenterLen / 2);
             inputRangeHighVal = (inputRangeHighVal > 100) ? 100 : inputRangeHighVal;
             inputRangeHighVal = (inputRangeHighVal < 0) ? 0 : inputRangeHighVal;                
-            inputRangeMaxRam.Value = inputRangeHighVal;
+            nudA4.Value = inputRangeHighVal;
 
-            inputRangeMinTrans.Value = inputRangeMinRam.Value - inputRangeValSpread.Value;
+            nudSpare4.Value = nudA2.Value - nudA1.Value;
 
-            inputRangeMaxTrans.Value = inputRangeMaxRam.Value + inputRangeValSpreadValue.Value;
+            nudSpare3.Value = nudA4.Value + nudA5.Value;
 
             UpdateInputRangeQaulity(false);
 
@@ -757,16 +757,16 @@ namespace SelectiveColorAdjust
         private void colorSliderInputRange_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(inputRangeMinTrans.Value);
-            vals[1] = Convert.ToDouble(inputRangeMinRam.Value);
-            vals[2] = Convert.ToDouble(inputRangeMaxRam.Value);
-            vals[3] = Convert.ToDouble(inputRangeMaxTrans.Value);
+            vals[0] = Convert.ToDouble(nudSpare4.Value);
+            vals[1] = Convert.ToDouble(nudA2.Value);
+            vals[2] = Convert.ToDouble(nudA4.Value);
+            vals[3] = Convert.ToDouble(nudSpare3.Value);
 
-            mInputDragStatus = CheckSliderClickLocation(e.X,
-                pictureBoxInputRangeSliderGraph.Width, 100, vals);
+            dragItem1 = CheckSliderClickLocation(e.X,
+                thumbnail1.Width, 100, vals);
 
-            if (mInputDragStatus == DragItem.Center)
-            { mLastMouseX = e.X; }
+            if (dragItem1 == DragItem.Center)
+            { intValue1 = e.X; }
         }
         
         private DragItem CheckSliderClickLocation(int mouseClickLocationInWindow, int windowWidthInPix, double arrowValue2ColorStrength, double[] vals)
@@ -775,20 +775,20 @@ namespace SelectiveColorAdjust
             // Each arrow hot zone is ARROW_HOT_ZONE pixels on either side of its mark, with +0.499
             // rounding to the nearest pixel. The left arrow is tested first, so it wins where the
             // two zones overlap.
-            int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - ARROW_HOT_ZONE + 0.499);
-            int hotz1 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) + ARROW_HOT_ZONE + 0.4999);
+            int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - intValue5 + 0.499);
+            int hotz1 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) + intValue5 + 0.4999);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.LeftLimit; }
             
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) - ARROW_HOT_ZONE + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + ARROW_HOT_ZONE + 0.4999);
+            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) - intValue5 + 0.4999);
+            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + intValue5 + 0.4999);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.RightLimit; }
 
             // The centre grab area runs from the left hot zone to the right hot zone, so it is
             // reached only between the two arrows.
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength) - ARROW_HOT_ZONE + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + ARROW_HOT_ZONE);
+            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength) - intValue5 + 0.4999);
+            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + intValue5);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.Center; }                     
 
@@ -797,35 +797,35 @@ namespace SelectiveColorAdjust
 
         private HueDragItem CheckHueRangeDotClickLocation(int mouseClickLocationInWindow)
         {
-            int sliderW = pictureBoxEffectOnColor.Width;
+            int sliderW = pictureColorRange.Width;
             int sliderW2 = sliderW / 2;
             // The dot zone reaches hueRangeInSliderWidth pixels out from the middle. For example,
             // width 360 and range 90 gives edges at 90 and 270.
-            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * HueRangeVal.Value / 360,0));
+            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * nudC2.Value / 360,0));
 
             // Check if mouse is near the left edge of dot zone
-            int hotz0 = sliderW2 - hueRangeInSliderWidth - ARROW_HOT_ZONE;
-            int hotz1 = sliderW2 - hueRangeInSliderWidth + ARROW_HOT_ZONE;
+            int hotz0 = sliderW2 - hueRangeInSliderWidth - intValue5;
+            int hotz1 = sliderW2 - hueRangeInSliderWidth + intValue5;
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
              { return HueDragItem.LeftLimit; }
 
             // Check if mouse is near the right edge of dot zone
-            hotz0 = sliderW2 + hueRangeInSliderWidth - ARROW_HOT_ZONE;
-            hotz1 = sliderW2 + hueRangeInSliderWidth + ARROW_HOT_ZONE;
+            hotz0 = sliderW2 + hueRangeInSliderWidth - intValue5;
+            hotz1 = sliderW2 + hueRangeInSliderWidth + intValue5;
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
              { return HueDragItem.RightLimit; }
             
             /* The following are needed to fix a rounding/HotZone issue when at the dot
-             * zone is 180 and +-ARROW_HOT_ZONE does not cover the graph.
+             * zone is 180 submenuSnapPreviewDeviceIndependent +-intValue5 does not cover the graph.
              */
-            if (HueRangeVal.Value > 177)
+            if (nudC2.Value > 177)
             {
                 if (mouseClickLocationInWindow < 2)
                     return HueDragItem.LeftLimit;
 
                 // At a full range the edges fall at or beyond the picture bounds, so the outermost
                 // pixels are mapped to the edge grips instead.
-                if (mouseClickLocationInWindow > pictureBoxEffectOnColor.Width - 4)
+                if (mouseClickLocationInWindow > pictureColorRange.Width - 4)
                     return HueDragItem.RightLimit;
             }
 
@@ -842,42 +842,42 @@ namespace SelectiveColorAdjust
         private void colorSliderInputRange_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(inputRangeMinTrans.Value);
-            vals[1] = Convert.ToDouble(inputRangeMinRam.Value);
-            vals[2] = Convert.ToDouble(inputRangeMaxRam.Value);
-            vals[3] = Convert.ToDouble(inputRangeMaxTrans.Value);
+            vals[0] = Convert.ToDouble(nudSpare4.Value);
+            vals[1] = Convert.ToDouble(nudA2.Value);
+            vals[2] = Convert.ToDouble(nudA4.Value);
+            vals[3] = Convert.ToDouble(nudSpare3.Value);
 
             DragItem tempDrag = CheckSliderClickLocation(e.X,
-                pictureBoxInputRangeSliderGraph.Width, 100, vals);
+                thumbnail1.Width, 100, vals);
 
             // With no drag in progress, or no button held, the move only updates the cursor shape.
-            if (mInputDragStatus == DragItem.Nothing || e.Button == MouseButtons.None)
+            if (dragItem1 == DragItem.Nothing || e.Button == MouseButtons.None)
             {
                 SetCursorAccordingToLocation(tempDrag);
-                mInputDragStatus = DragItem.Nothing;
+                dragItem1 = DragItem.Nothing;
                 return;
             }
 
-            double newValSliderPos = (double)e.X / (double)pictureBoxInputRangeSliderGraph.Width;
+            double newValSliderPos = (double)e.X / (double)thumbnail1.Width;
 
-            if (mInputDragStatus == DragItem.RightLimit)
+            if (dragItem1 == DragItem.RightLimit)
             {
                 SetInputRangeRightLimit(newValSliderPos * 100);
                 return;
-            }else if(mInputDragStatus == DragItem.LeftLimit)
+            }else if(dragItem1 == DragItem.LeftLimit)
             {
                 SetInputRangeLeftLimit(newValSliderPos * 100);
                 return;
             }
                         
             double newInputRangeCenterValue 
-                = Convert.ToDouble(inputRangeCenterVal.Value) 
-                + ((double)(e.X - mLastMouseX)/ (double)pictureBoxInputRangeSliderGraph.Width * 100);
+                = Convert.ToDouble(nudA3.Value) 
+                + ((double)(e.X - intValue1)/ (double)thumbnail1.Width * 100);
             // The centre is rounded to the nearest half step. mLastMouseX is then advanced, so
             // each move adds only its own pixel delta.
             newInputRangeCenterValue = Math.Round(newInputRangeCenterValue * 2 , 0) / 2;
-            SetInputRangeCenter(newInputRangeCenterValue);
-            mLastMouseX = e.X;
+            SetLumCenter(newInputRangeCenterValue);
+            intValue1 = e.X;
              
         }
 
@@ -914,12 +914,12 @@ namespace SelectiveColorAdjust
         private void colorSliderInput_MouseUp(object sender, System.EventArgs e)
         {
             this.Cursor = Cursors.Default;
-            mInputDragStatus = DragItem.Nothing;
+            dragItem1 = DragItem.Nothing;
         }
 
         private void SetInputRangeRightLimit(double newValSliderPos)
         {
-            double inputRangeMinRamSpot = Convert.ToDouble(inputRangeMinRam.Value);
+            double inputRangeMinRamSpot = Convert.ToDouble(nudA2.Value);
             // The right limit cannot go below the solid start, and it is clamped to 0..100 and
             // rounded to a whole number. The outer fade edge moves with it so the transition width
             // stays the same.
@@ -927,16 +927,16 @@ namespace SelectiveColorAdjust
                 = (inputRangeMinRamSpot > newValSliderPos) ? inputRangeMinRamSpot : newValSliderPos;
 
             decimal inputRangeSpreadValueTemp = 
-                inputRangeMaxTrans.Value - inputRangeMaxRam.Value;
+                nudSpare3.Value - nudA4.Value;
             
             
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            inputRangeMaxRam.Value = (Decimal)newInputRangeCenterVal;
-            inputRangeCenterVal.Value = (inputRangeMaxRam.Value + inputRangeMinRam.Value) / 2;
+            nudA4.Value = (Decimal)newInputRangeCenterVal;
+            nudA3.Value = (nudA4.Value + nudA2.Value) / 2;
             // The outer edge is not clamped here, so the maximum of that control limits it.
-            inputRangeMaxTrans.Value = inputRangeMaxRam.Value + inputRangeSpreadValueTemp;                        
+            nudSpare3.Value = nudA4.Value + inputRangeSpreadValueTemp;                        
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();
@@ -944,20 +944,20 @@ namespace SelectiveColorAdjust
 
         private void SetOutputRangeRightLimit(double newValSliderPos)
         {
-            double outputRangeMinRamSpot = Convert.ToDouble(outputRangeMinRam.Value);
+            double outputRangeMinRamSpot = Convert.ToDouble(nudB2.Value);
             double newInputRangeCenterVal 
                 = (outputRangeMinRamSpot > newValSliderPos) ? outputRangeMinRamSpot : newValSliderPos;
             
             decimal outputRangeSpreadValueTemp = 
-                outputRangeMaxTrans.Value - outputRangeMaxRam.Value;
+                nudSpare1.Value - nudB4.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // Output values are limited by OUTPUT_RANGE_MAX rather than 100.
-            newInputRangeCenterVal = (OUTPUT_RANGE_MAX < newInputRangeCenterVal) ? OUTPUT_RANGE_MAX : newInputRangeCenterVal;
+            newInputRangeCenterVal = (thresholdValue < newInputRangeCenterVal) ? thresholdValue : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            outputRangeMaxRam.Value = (Decimal)newInputRangeCenterVal;
-            outputRangeCenterVal.Value = (outputRangeMaxRam.Value + outputRangeMinRam.Value) / 2;
-            outputRangeMaxTrans.Value = outputRangeMaxRam.Value + outputRangeSpreadValueTemp;
+            nudB4.Value = (Decimal)newInputRangeCenterVal;
+            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudSpare1.Value = nudB4.Value + outputRangeSpreadValueTemp;
 
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();
@@ -965,21 +965,21 @@ namespace SelectiveColorAdjust
 
         private void SetInputRangeLeftLimit(double newValSliderPos)
         {
-            double inputRangeMaxRamSpot = Convert.ToDouble(inputRangeMaxRam.Value);
+            double inputRangeMaxRamSpot = Convert.ToDouble(nudA4.Value);
             // The left limit cannot go above the solid end. The fade width on the left is kept.
             double newInputRangeCenterVal 
                 = (inputRangeMaxRamSpot < newValSliderPos) ? inputRangeMaxRamSpot : newValSliderPos;
         
             decimal inputRangeSpreadValueTemp = 
-                inputRangeMinRam.Value - inputRangeMinTrans.Value;
+                nudA2.Value - nudSpare4.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            inputRangeMinRam.Value = (Decimal)newInputRangeCenterVal;
+            nudA2.Value = (Decimal)newInputRangeCenterVal;
 
-            inputRangeCenterVal.Value = (inputRangeMaxRam.Value + inputRangeMinRam.Value) / 2;
-            inputRangeMinTrans.Value = inputRangeMinRam.Value - inputRangeSpreadValueTemp;
+            nudA3.Value = (nudA4.Value + nudA2.Value) / 2;
+            nudSpare4.Value = nudA2.Value - inputRangeSpreadValueTemp;
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();
@@ -987,21 +987,21 @@ namespace SelectiveColorAdjust
 
         private void SetOutputRangeLeftLimit(double newValSliderPos)
         {
-            double outputRangeMaxRamSpot = Convert.ToDouble(outputRangeMaxRam.Value);
+            double outputRangeMaxRamSpot = Convert.ToDouble(nudB4.Value);
             double newInputRangeCenterVal
                 = (outputRangeMaxRamSpot < newValSliderPos) ? outputRangeMaxRamSpot : newValSliderPos;
             
             decimal outputRangeSpreadValueTemp = 
-                outputRangeMinRam.Value - outputRangeMinTrans.Value;
+                nudB2.Value - nudSpare2.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // The output left limit has its own upper bound, OUTPUT_RANGE_LEFT_MAX.
-            newInputRangeCenterVal = (OUTPUT_RANGE_LEFT_MAX < newInputRangeCenterVal) ? OUTPUT_RANGE_LEFT_MAX : newInputRangeCenterVal;
+            newInputRangeCenterVal = (thresholdSize < newInputRangeCenterVal) ? thresholdSize : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            outputRangeMinRam.Value = (Decimal)newInputRangeCenterVal;
+            nudB2.Value = (Decimal)newInputRangeCenterVal;
 
-            outputRangeCenterVal.Value = (outputRangeMaxRam.Value + outputRangeMinRam.Value) / 2;
-            outputRangeMinTrans.Value = outputRangeMinRam.Value - outputRangeSpreadValueTemp;
+            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudSpare2.Value = nudB2.Value - outputRangeSpreadValueTemp;
             
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();

@@ -29,7 +29,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = num_lum_range_right.Value - num_lum_range_left.Value;
+            width = nudA4.Value - nudA2.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -49,21 +49,21 @@ namespace SelectiveColorAdjust {
             // Feather distances must be read before the edges are overwritten below. Otherwise
             // they would be measured against the new edges and the feathers would not follow the
             // band.
-            featherLeft = num_lum_range_left.Value - num_lum_pos_feather_left.Value;
-            featherRight = num_lum_pos_feather_right.Value - num_lum_range_right.Value;
+            featherLeft = nudA2.Value - nudSpare4.Value;
+            featherRight = nudSpare3.Value - nudA4.Value;
 
             // Every value assigned here must lie within the control's Minimum..Maximum, because
             // the NumericUpDown Value setter throws for values outside that range.
-            num_lum_range_left.Value = left;
-            num_lum_range_right.Value = right;
-            num_lum_pos_center.Value = centerPos;
+            nudA2.Value = left;
+            nudA4.Value = right;
+            nudA3.Value = centerPos;
 
             // Feather positions are rebuilt from the new edges, so the feather widths stay the
             // same. For example, left 30 with a feather of 5 puts the feather at 25.
-            num_lum_pos_feather_left.Value = num_lum_range_left.Value - featherLeft;
-            num_lum_pos_feather_right.Value = num_lum_range_right.Value + featherRight;
+            nudSpare4.Value = nudA2.Value - featherLeft;
+            nudSpare3.Value = nudA4.Value + featherRight;
 
-            SetLumRangePictureOverview();
+            SetInputRangeSliderValues();
         }
 
         /// <summary>
@@ -71,8 +71,8 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_lum_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            lumDragItem = frmImgTest.DragItem.Nothing;
-            UpdatePreview();
+            dragItem1 = frmImgTest.DragItem.Nothing;
+            UpdateAdjustments();
         }
 
         // feather left
@@ -91,7 +91,7 @@ namespace SelectiveColorAdjust {
             // This recomputes the feather positions of both lightness and chroma, not only
             // lightness.
             chl_hue_featherChange();
-            SetLumRangePictureOverview();
+            SetInputRangeSliderValues();
         }
 
         // feather right
@@ -105,7 +105,7 @@ namespace SelectiveColorAdjust {
             }
 
             chl_hue_featherChange();
-            SetLumRangePictureOverview();
+            SetInputRangeSliderValues();
         }
         #endregion events - lum
 
@@ -125,7 +125,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = num_chl_hue_range_right.Value - num_chl_hue_range_left.Value;
+            width = nudB4.Value - nudB2.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -136,24 +136,24 @@ namespace SelectiveColorAdjust {
                 centerPos = left + width / 2;
             }
 
-            if (right > (decimal)maxChroma) {
-                right = (decimal)maxChroma;
+            if (right > (decimal)thresholdValue) {
+                right = (decimal)thresholdValue;
                 left = right - width;
                 centerPos = right - width / 2;
             }
 
-            featherLeft = num_chl_hue_range_left.Value - num_chl_hue_pos_feather_left.Value;
-            featherRight = num_chl_hue_pos_feather_right.Value - num_chl_hue_range_right.Value;
+            featherLeft = nudB2.Value - nudSpare2.Value;
+            featherRight = nudSpare1.Value - nudB4.Value;
 
-            num_chl_hue_range_left.Value = left;
-            num_chl_hue_range_right.Value = right;
-            num_chl_hue_pos_center.Value = centerPos;
+            nudB2.Value = left;
+            nudB4.Value = right;
+            nudB3.Value = centerPos;
 
-            num_chl_hue_pos_feather_left.Value = num_chl_hue_range_left.Value - featherLeft;
-            num_chl_hue_pos_feather_right.Value = num_chl_hue_range_right.Value + featherRight;
+            nudSpare2.Value = nudB2.Value - featherLeft;
+            nudSpare1.Value = nudB4.Value + featherRight;
 
             RefreshChromaBar(false);
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         // Lch Hue
@@ -169,19 +169,19 @@ namespace SelectiveColorAdjust {
 
             // Raising the left edge past the right edge drags the right edge along, so the range
             // never inverts.
-            if (num_chl_hue_range_left.Value > num_chl_hue_range_right.Value) {
-                num_chl_hue_range_right.Value = num_chl_hue_range_left.Value;
+            if (nudB2.Value > nudB4.Value) {
+                nudB4.Value = nudB2.Value;
             }
 
             // The center is the midpoint of the edges. For example, 20 and 50 give 35.
-            num_chl_hue_pos_center.Value = (num_chl_hue_range_right.Value + num_chl_hue_range_left.Value) / 2;
+            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
 
             // Feather position = edge minus feather width on the left, and edge plus feather width
             // on the right.
-            num_chl_hue_pos_feather_left.Value = num_chl_hue_range_left.Value - num_chl_hue_feather_left.Value;
-            num_chl_hue_pos_feather_right.Value = num_chl_hue_range_right.Value + num_chl_hue_feather_right.Value;
+            nudSpare2.Value = nudB2.Value - nudB1.Value;
+            nudSpare1.Value = nudB4.Value + nudB5.Value;
 
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         // right
@@ -196,16 +196,16 @@ namespace SelectiveColorAdjust {
 
 
             // Lowering the right edge below the left edge drags the left edge along.
-            if (num_chl_hue_range_left.Value > num_chl_hue_range_right.Value) {
-                num_chl_hue_range_left.Value = num_chl_hue_range_right.Value;
+            if (nudB2.Value > nudB4.Value) {
+                nudB2.Value = nudB4.Value;
             }
 
-            num_chl_hue_pos_center.Value = (num_chl_hue_range_right.Value + num_chl_hue_range_left.Value) / 2;
+            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
 
-            num_chl_hue_pos_feather_left.Value = num_chl_hue_range_left.Value - num_chl_hue_feather_left.Value;
-            num_chl_hue_pos_feather_right.Value = num_chl_hue_range_right.Value + num_chl_hue_feather_right.Value;
+            nudSpare2.Value = nudB2.Value - nudB1.Value;
+            nudSpare1.Value = nudB4.Value + nudB5.Value;
 
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         // width (range)
@@ -226,22 +226,22 @@ namespace SelectiveColorAdjust {
             // The width is taken from the current edges. Each edge is then placed around the
             // center and clamped to 0..100 on its own. For example, center 90 and width 30 give
             // left 75 and right 105, which is clamped to 100. The band shrinks at the ends.
-            width = num_chl_hue_range_right.Value - num_chl_hue_range_left.Value;
-            left = (num_chl_hue_pos_center.Value - width / 2);
+            width = nudB4.Value - nudB2.Value;
+            left = (nudB3.Value - width / 2);
             left = left > 100 ? 100 : left;
             left = left < 0 ? 0 : left;
-            num_chl_hue_range_left.Value = left;
+            nudB2.Value = left;
 
-            left = num_chl_hue_pos_center.Value + width / 2;
+            left = nudB3.Value + width / 2;
             left = left > 100 ? 100 : left;
             left = left < 0 ? 0 : left;
-            num_chl_hue_range_right.Value = left;
+            nudB4.Value = left;
 
 
-            num_chl_hue_pos_feather_left.Value = num_chl_hue_range_left.Value - num_chl_hue_feather_left.Value;
-            num_chl_hue_pos_feather_right.Value = num_chl_hue_range_right.Value + num_chl_hue_feather_right.Value;
+            nudSpare2.Value = nudB2.Value - nudB1.Value;
+            nudSpare1.Value = nudB4.Value + nudB5.Value;
 
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         /// <summary>
@@ -251,16 +251,16 @@ namespace SelectiveColorAdjust {
         private void pic_chroma_bar_MouseDown(object sender, MouseEventArgs e) {
             double[] positions = new double[4];
 
-            positions[0] = (double)num_chl_hue_pos_feather_left.Value;
-            positions[1] = (double)num_chl_hue_range_left.Value;
-            positions[2] = (double)num_chl_hue_range_right.Value;
-            positions[3] = (double)num_chl_hue_pos_feather_right.Value;
+            positions[0] = (double)nudSpare2.Value;
+            positions[1] = (double)nudB2.Value;
+            positions[2] = (double)nudB4.Value;
+            positions[3] = (double)nudSpare1.Value;
 
-            chromaDragItem = GetDragItem(e.X, pic_chroma_bar.Width, maxChroma, positions);
+            dragItem2 = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
 
-            if (chromaDragItem == frmImgTest.DragItem.Center) {
+            if (dragItem2 == frmImgTest.DragItem.Center) {
                 // A center drag moves by pixel deltas, so the starting x is kept.
-                chromaDragLastX = e.X;
+                intValue2 = e.X;
             }
         }
 
@@ -270,7 +270,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_chroma_bar_MouseLeave(object sender, EventArgs e) {
             this.Cursor = Cursors.Default;
-            chromaDragItem = frmImgTest.DragItem.Nothing;
+            dragItem2 = frmImgTest.DragItem.Nothing;
         }
 
         private void pic_chroma_bar_MouseMove(object sender, MouseEventArgs e) {
@@ -279,38 +279,38 @@ namespace SelectiveColorAdjust {
             double ratio;
             double center;
 
-            positions[0] = (double)num_chl_hue_pos_feather_left.Value;
-            positions[1] = (double)num_chl_hue_range_left.Value;
-            positions[2] = (double)num_chl_hue_range_right.Value;
-            positions[3] = (double)num_chl_hue_pos_feather_right.Value;
+            positions[0] = (double)nudSpare2.Value;
+            positions[1] = (double)nudB2.Value;
+            positions[2] = (double)nudB4.Value;
+            positions[3] = (double)nudSpare1.Value;
 
-            item = GetDragItem(e.X, pic_chroma_bar.Width, maxChroma, positions);
+            item = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
 
             // With no drag active, or no button held (for example after a release outside the
             // bar), the handler only updates the cursor and clears the drag state.
-            if (chromaDragItem == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
-                SetChromaCursor(item);
-                chromaDragItem = frmImgTest.DragItem.Nothing;
+            if (dragItem2 == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
+                SetCursorAccordingToLocation(item);
+                dragItem2 = frmImgTest.DragItem.Nothing;
                 return;
             }
 
             // The ratio runs 0..1 across the bar. It can fall outside that range while the mouse
             // is captured past the bar's ends.
-            ratio = (double)e.X / (double)pic_chroma_bar.Width;
+            ratio = (double)e.X / (double)pictureColorHueUp.Width;
 
-            if (chromaDragItem == frmImgTest.DragItem.RightLimit) {
-                SetChromaRightLimit(ratio * chromaBarMax);
+            if (dragItem2 == frmImgTest.DragItem.RightLimit) {
+                SetOutputRangeRightLimit(ratio * thresholdSize);
                 return;
             }
 
-            if (chromaDragItem == frmImgTest.DragItem.LeftLimit) {
-                SetChromaLeftLimit(ratio * chromaBarMax);
+            if (dragItem2 == frmImgTest.DragItem.LeftLimit) {
+                SetOutputRangeLeftLimit(ratio * thresholdSize);
                 return;
             }
 
             // The pixel delta is converted to chroma units. For example, with a 300 px bar and
             // maxChroma 150, a 6 px move adds 3.
-            center = Convert.ToDouble(num_chl_hue_pos_center.Value) + (double)(e.X - chromaDragLastX) / (double)pic_chroma_bar.Width * maxChroma;
+            center = Convert.ToDouble(nudB3.Value) + (double)(e.X - intValue2) / (double)pictureColorHueUp.Width * thresholdValue;
             // The center snaps to steps of 0.5. For example, 12.3 becomes 24.6, rounds to 25, and
             // gives 12.5. Math.Round rounds halves to even, so 12.25 becomes 24.5, rounds to 24,
             // and gives 12.
@@ -319,12 +319,12 @@ namespace SelectiveColorAdjust {
             SetChromaCenter(center);
             // The last x is updated only after the shift is applied, so each move adds just its
             // own delta.
-            chromaDragLastX = e.X;
+            intValue2 = e.X;
         }
 
         private void pic_chroma_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            chromaDragItem = frmImgTest.DragItem.Nothing;
+            dragItem2 = frmImgTest.DragItem.Nothing;
         }
 
         // feather left
@@ -338,7 +338,7 @@ namespace SelectiveColorAdjust {
             }
 
             chl_hue_featherChange();
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         // feather right
@@ -352,15 +352,15 @@ namespace SelectiveColorAdjust {
             }
 
             chl_hue_featherChange();
-            SetLchRangePictureOverview();
+            SetOutputRangeSliderValues();
         }
 
         // feather positions of lum and chroma
         private void chl_hue_featherChange() {
-            num_lum_pos_feather_left.Value = num_lum_range_left.Value - num_lum_feather_left.Value;
-            num_lum_pos_feather_right.Value = num_lum_range_right.Value + num_lum_feather_right.Value;
-            num_chl_hue_pos_feather_left.Value = num_chl_hue_range_left.Value - num_chl_hue_feather_left.Value;
-            num_chl_hue_pos_feather_right.Value = num_chl_hue_range_right.Value + num_chl_hue_feather_right.Value;
+            nudSpare4.Value = nudA2.Value - nudA1.Value;
+            nudSpare3.Value = nudA4.Value + nudA5.Value;
+            nudSpare2.Value = nudB2.Value - nudB1.Value;
+            nudSpare1.Value = nudB4.Value + nudB5.Value;
         }
 
         private void num_chl_hue_input_value_changed(object sender, EventArgs e) {
@@ -374,13 +374,13 @@ namespace SelectiveColorAdjust {
         /// it. The redraw has to be triggered here.
         /// </summary>
         private void SetHueWidth(int width) {
-            num_hue_width.Value = width;
+            nudC2.Value = width;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
 
         private void SetHueCenter(int center) {
-            num_hue_center.Value = center;
+            nudC1.Value = center;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
@@ -396,12 +396,12 @@ namespace SelectiveColorAdjust {
             }
 
             // Hue wraps around: a step below 0 becomes 359, and a step above 359 becomes 0.
-            if (num_hue_center.Value < 0) {
-                num_hue_center.Value = 359;
+            if (nudC1.Value < 0) {
+                nudC1.Value = 359;
             }
 
-            if (num_hue_center.Value > 359) {
-                num_hue_center.Value = 0;
+            if (nudC1.Value > 359) {
+                nudC1.Value = 0;
             }
 
             RefreshHueBar(false);
@@ -413,17 +413,17 @@ namespace SelectiveColorAdjust {
         /// are always refreshed.
         /// </summary>
         private void UpdateHueDisplay() {
-            hueBar.setRangeVals((double)num_hue_center.Value, (double)num_hue_width.Value, (double)num_hue_feather.Value);
+            hueRangeInfo.setRangeVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
 
-            pic_hue_bar.Image = hueBar.getFinalBmp();
-            pic_hue_bar.Invalidate();
-            pic_hue_bar.Update();
+            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
+            pictureColorRange.Invalidate();
+            pictureColorRange.Update();
 
             if (!suppressPreviewUpdate) {
-                UpdatePreview();
+                UpdateAdjustments();
             }
 
-            UpdateHueShiftBar(Convert.ToDouble(num_hue_center.Value));
+            showModifHelp(Convert.ToDouble(nudC1.Value));
             UpdateRangeOverview();
             UpdateShiftedRangeOverview();
         }
@@ -459,12 +459,12 @@ namespace SelectiveColorAdjust {
         }
 
         private void pic_hue_bar_MouseDown(object sender, MouseEventArgs e) {
-            frmImgTest.HueDragItem item = GetHueDragItem(e.X);
+            frmImgTest.HueDragItem item = CheckHueRangeDotClickLocation(e.X);
 
-            SetHueCursor(item);
+            SetCursorAccordingToLocation(item);
 
             if (item == frmImgTest.HueDragItem.MainWindow) {
-                hueDragLastX = e.X;
+                intValue3 = e.X;
             }
 
             hueDragItem = item;
@@ -477,10 +477,10 @@ namespace SelectiveColorAdjust {
         }
 
         private void pic_hue_bar_MouseMove(object sender, MouseEventArgs e) {
-            frmImgTest.HueDragItem item = GetHueDragItem(e.X);
+            frmImgTest.HueDragItem item = CheckHueRangeDotClickLocation(e.X);
 
             if (hueDragItem == frmImgTest.HueDragItem.Nothing) {
-                SetHueCursor(item);
+                SetCursorAccordingToLocation(item);
                 return;
             }
 
@@ -489,7 +489,7 @@ namespace SelectiveColorAdjust {
                 // spanning 360 degrees. For example, on a 360 px bar, x = 270 gives 0.25 × 360 =
                 // 90. The cap at 180 covers positions beyond the bar's ends while the mouse is
                 // captured.
-                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pic_hue_bar.Width) * 360, 0));
+                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pictureColorRange.Width) * 360, 0));
 
                 if (width > 180) {
                     width = 180;
@@ -500,12 +500,12 @@ namespace SelectiveColorAdjust {
             }
 
             if (hueDragItem == frmImgTest.HueDragItem.MainWindow) {
-                decimal center = num_hue_center.Value;
+                decimal center = nudC1.Value;
                 int x = e.X;
                 // Dragging right lowers the center, and one full bar width equals 360 degrees. For
                 // example, on a 720 px bar, a 20 px move gives -10. Convert.ToInt32 on a decimal
                 // rounds halves to even.
-                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - hueDragLastX) / (decimal)pic_hue_bar.Width));
+                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - intValue3) / (decimal)pictureColorRange.Width));
 
                 // Only one wrap by 360 is applied, so the result stays in 0..359 only if a single
                 // move spans less than a full bar width.
@@ -519,7 +519,7 @@ namespace SelectiveColorAdjust {
 
                 SetHueCenter(newCenter);
                 UpdateHueDisplay();
-                hueDragLastX = x;
+                intValue3 = x;
             }
         }
 
@@ -529,27 +529,27 @@ namespace SelectiveColorAdjust {
         }
         #endregion events - hue
 
-        #region events - selection and overview
+        #region events - selection submenuSnapPreviewDeviceIndependent overview
 
         /// <summary>
         /// The bar images are reassigned after the marker lines are removed, because the pictures
         /// show what getFinalBmp returned, not the live bar state.
         /// </summary>
         private void cmdClearColor_Click(object sender, EventArgs e) {
-            selectedRgb = null;
-            selectedLch = null;
+            pointColor = null;
+            pointValues = null;
 
-            lumBar.setLineToShowNone();
-            chromaBar.setLineToShowNone();
-            hueBar.setLineToShowNone();
-            pnl_selected_color.Visible = false;
-            pnl_selected_color.BackColor = this.BackColor;
-            UpdateSelectedColorInfo();
+            lightnessRange.setLineToShowNone();
+            chromaRange.setLineToShowNone();
+            hueRangeInfo.setLineToShowNone();
+            panelAux.Visible = false;
+            panelAux.BackColor = this.BackColor;
+            UpdateUserSelectionInfo();
 
-            lbl_selected_color.Text = "";
-            pic_lum_bar.Image = lumBar.getFinalBmp();
-            pic_chroma_bar.Image = chromaBar.getFinalBmp();
-            pic_hue_bar.Image = hueBar.getFinalBmp();
+            label5.Text = "";
+            thumbnail1.Image = lightnessRange.getFinalBmp();
+            pictureColorHueUp.Image = chromaRange.getFinalBmp();
+            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
         }
 
         private void UpdateRangeOverview() {
@@ -558,14 +558,14 @@ namespace SelectiveColorAdjust {
             // edges.
             double[,] ranges = new double[2, 3];
 
-            ranges[0, 0] = Convert.ToDouble(num_lum_range_left.Value);
-            ranges[1, 0] = Convert.ToDouble(num_lum_range_right.Value);
-            ranges[0, 1] = Convert.ToDouble(num_chl_hue_range_left.Value);
-            ranges[1, 1] = Convert.ToDouble(num_chl_hue_range_right.Value);
-            ranges[0, 2] = Convert.ToDouble(num_hue_center.Value);
-            ranges[1, 2] = Convert.ToDouble(num_hue_width.Value);
+            ranges[0, 0] = Convert.ToDouble(nudA2.Value);
+            ranges[1, 0] = Convert.ToDouble(nudA4.Value);
+            ranges[0, 1] = Convert.ToDouble(nudB2.Value);
+            ranges[1, 1] = Convert.ToDouble(nudB4.Value);
+            ranges[0, 2] = Convert.ToDouble(nudC1.Value);
+            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
 
-            pnl_range_overview.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnl_range_overview.Width, pnl_range_overview.Height);
+            pnlPreviewBefore.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
         }
 
         private void UpdateShiftedRangeOverview() {
@@ -575,11 +575,11 @@ namespace SelectiveColorAdjust {
             double hueShift;
 
             // lum 0 .. 100
-            lumShift = ctl_lum_shift.GetShiftValue();
+            lumShift = colorShiftSlider1.GetShiftValue();
             // Each edge is shifted and clamped on its own, which can narrow the band. For example,
             // 80..95 with a shift of +10 gives 90..100.
-            ranges[0, 0] = Convert.ToDouble(num_lum_range_left.Value) + lumShift;
-            ranges[1, 0] = Convert.ToDouble(num_lum_range_right.Value) + lumShift;
+            ranges[0, 0] = Convert.ToDouble(nudA2.Value) + lumShift;
+            ranges[1, 0] = Convert.ToDouble(nudA4.Value) + lumShift;
 
             if (ranges[0, 0] < 0) {
                 ranges[0, 0] = 0;
@@ -595,9 +595,9 @@ namespace SelectiveColorAdjust {
             }
 
             // chroma 0 .. 150
-            chromaShift = ctl_chroma_shift.GetShiftValue();
-            ranges[0, 1] = Convert.ToDouble(num_chl_hue_range_left.Value) + chromaShift;
-            ranges[1, 1] = Convert.ToDouble(num_chl_hue_range_right.Value) + chromaShift;
+            chromaShift = colorShiftSlider2.GetShiftValue();
+            ranges[0, 1] = Convert.ToDouble(nudB2.Value) + chromaShift;
+            ranges[1, 1] = Convert.ToDouble(nudB4.Value) + chromaShift;
 
             if (ranges[0, 1] < 0) {
                 ranges[0, 1] = 0;
@@ -613,10 +613,10 @@ namespace SelectiveColorAdjust {
             }
 
             // hue 0 .. 360
-            hueShift = ctl_hue_shift.GetShiftValue();
+            hueShift = colorShiftSlider3.GetShiftValue();
             // The hue center is wrapped once into 0..360. A result of exactly 360 is not wrapped.
             // The hue width is not shifted.
-            ranges[0, 2] = Convert.ToDouble(num_hue_center.Value) + hueShift;
+            ranges[0, 2] = Convert.ToDouble(nudC1.Value) + hueShift;
 
             if (ranges[0, 2] < 0) {
                 ranges[0, 2] += 360;
@@ -625,10 +625,10 @@ namespace SelectiveColorAdjust {
                 ranges[0, 2] -= 360;
             }
 
-            ranges[1, 2] = Convert.ToDouble(num_hue_width.Value);
+            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
 
-            Bitmap bmp = imgUtil.getLchRangeBmp(ranges, pnl_range_overview.Width, pnl_range_overview.Height);
-            pnl_range_overview_shifted.BackgroundImage = bmp;
+            Bitmap bmp = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
+            panel1.BackgroundImage = bmp;
         }
 
         private void pnl_range_overview_Paint(object sender, PaintEventArgs e) {
@@ -641,7 +641,7 @@ namespace SelectiveColorAdjust {
         private void cmdRefresh_Click(object sender, EventArgs e) {
             RefreshAll();
         }
-        #endregion events - selection and overview
+        #endregion events - selection submenuSnapPreviewDeviceIndependent overview
 
         #region events - Main input
         private void main_input_changed(object sender, EventArgs e) {
@@ -679,20 +679,20 @@ namespace SelectiveColorAdjust {
         private void tmrSaveCheck_Elapsed(object sender, ElapsedEventArgs e) {
             // Polls until the processor reports either cancelled or completed. The timer is
             // disabled first so that the save runs only once.
-            if (!imgProcessor.getImgProcessWasCanceled() && !imgProcessor.getImgProcessWasCompleted()) {
+            if (!previewDisplay.getImgProcessWasCanceled() && !previewDisplay.getImgProcessWasCompleted()) {
                 return;
             }
 
-            tmrSaveCheck.Enabled = false;
+            timer1.Enabled = false;
 
-            if (imgProcessor.getImgProcessWasCanceled()) {
-                tmrSaveCheck.Enabled = false;
-                imgProcessor = null;
+            if (previewDisplay.getImgProcessWasCanceled()) {
+                timer1.Enabled = false;
+                previewDisplay = null;
                 return;
             }
 
-            Bitmap bmp = imgProcessor.getImg(imgType.finalDisplayBmp);
-            string path = txt_save_path.Text;
+            Bitmap bmp = previewDisplay.getImg(imgType.finalDisplayBmp);
+            string path = txtStatus.Text;
             string ext = GetExtension(path);
 
             // The saved format follows the lower-cased extension typed in the save path.
@@ -721,7 +721,7 @@ namespace SelectiveColorAdjust {
             string p = "";
 
             if (di == null) {
-                p = InitialInFileFolderPath.ToString();
+                p = currentDirectory.ToString();
             } else {
                 p = di.ToString();
             }
@@ -729,7 +729,7 @@ namespace SelectiveColorAdjust {
             saveDlg.InitialDirectory = p;
             saveDlg.AddExtension = true;
 
-            FileInfo fi = new FileInfo(txt_out_file.Text);
+            FileInfo fi = new FileInfo(lblColorName.Text);
             string s = fi.Extension;
 
             // FileInfo.Extension includes its leading separator. It is dropped only when more text
@@ -781,12 +781,12 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private string GetFreeOutFileName() {
             int i = 1;
-            while (File.Exists(InitialInFileFolderPath.ToString() + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203746038) + GetNumberedFileName(i, fiInFile)) == true) {
+            while (File.Exists(currentDirectory.ToString() + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203746038) + GetNumberedFileName(i, currentFile)) == true) {
                 //searching for a file name that is not there		
                 i++;
             }
 
-            return GetNumberedFileName(i, fiInFile);
+            return GetNumberedFileName(i, currentFile);
         }
 
         /// <summary>
@@ -862,7 +862,7 @@ namespace SelectiveColorAdjust {
 
             // Interpolation runs on a background thread, and its progress events drive the wait
             // dialog.
-            LchSrgbTrilinearInterpolator interpolator = CreateInterpolator(true);
+            LchSrgbTrilinearInterpolator interpolator = getCtrlDataToInterpolator(true);
             frmProcessingImage frmWaitDlg = new frmProcessingImage(frmProcessingImage.WaitType.previewImage);
             interpolator.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmWaitDlg.HandleImgProcProgress);
 
@@ -888,7 +888,7 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            DigitalPhotoFinalizer.FormPreview frmPrev = new DigitalPhotoFinalizer.FormPreview(GetSourceBitmap(sourceImage), interpolator.GetBmpOrig(), interpolator.GetBmpNew());
+            DigitalPhotoFinalizer.FormPreview frmPrev = new DigitalPhotoFinalizer.FormPreview(getPreviewBmpForBmp(sourceBitmap), interpolator.GetBmpOrig(), interpolator.GetBmpNew());
             frmPrev.UpdateImage();
             frmPrev.ShowDialog();
         }
@@ -896,7 +896,7 @@ namespace SelectiveColorAdjust {
         private void ImgAdjustDisplay_Progress(ImageAdjustDisplay display, ImgAdjDisplayProgArgs args) {
             // Cancelling only re-enables the preview button.
             if (args.GetIsCancelled()) {
-                cmdShowPreview.Enabled = true;
+                Screen1.Enabled = true;
                 return;
             }
 
@@ -907,12 +907,12 @@ namespace SelectiveColorAdjust {
 
                 // The wait form is closed and released before the modal result window opens, so
                 // that window does not sit behind the wait form.
-                frmWait.Close();
-                frmWait = null;
+                processingForm.Close();
+                processingForm = null;
 
-                frmPreviewResult = new FormPreview(bmpOrig, bmpEffect, bmpFinal);
-                frmPreviewResult.WindowState = FormWindowState.Maximized;
-                frmPreviewResult.ShowDialog();
+                previewForm = new FormPreview(bmpOrig, bmpEffect, bmpFinal);
+                previewForm.WindowState = FormWindowState.Maximized;
+                previewForm.ShowDialog();
             }
         }
         #endregion events - output - general

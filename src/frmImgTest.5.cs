@@ -24,46 +24,46 @@ namespace SelectiveColorAdjust
                 // Equal mode centres a fixed-width window on the picked lightness and clamps it to
                 // the 0..100 L* scale. Example: L 95 with lightModRange 10 gives 85..100 and
                 // centre 92.5.
-                Llow = L - lightModRange;
+                Llow = L - initialValue1;
                 Llow = inBoundsDecimal(Llow, 0, 100);
-                Lhigh = L + lightModRange;
+                Lhigh = L + initialValue1;
                 Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 mod_ctrL = (Llow + Lhigh) / 2;
 
                 // The transition edges sit outside the clamped range and are not clamped
                 // themselves, so they can fall below 0 or above 100.
-                mod_Llow = Llow - lightTransSizeLow.Value;
-                mod_Lhigh = Lhigh + lightTransSizeHigh.Value;
+                mod_Llow = Llow - nudA1.Value;
+                mod_Lhigh = Lhigh + nudA5.Value;
             }
 
             if (modif == RangeFromPoint.add)
             {
-                Lhigh = lightRangeHigh.Value;
+                Lhigh = nudA4.Value;
                 // Add mode widens only the side the picked value comes within lightModRadius of; a
                 // value well inside the range leaves both edges unchanged.
-                if (L > (lightRangeHigh.Value - lightModRadius))
+                if (L > (nudA4.Value - initialValue5))
                 {
-                    Lhigh = L + lightModRadius;
+                    Lhigh = L + initialValue5;
                     Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 }
-                Llow = lightRangeLow.Value;
-                if (L < (lightRangeLow.Value + lightModRadius))
+                Llow = nudA2.Value;
+                if (L < (nudA2.Value + initialValue5))
                 {
-                    Llow = L - lightModRadius;
+                    Llow = L - initialValue5;
                     Llow = inBoundsDecimal(Llow, 0, 100);
                 }
-                mod_Llow = Llow - lightTransSizeLow.Value;
-                mod_Lhigh = Lhigh + lightTransSizeHigh.Value;
+                mod_Llow = Llow - nudA1.Value;
+                mod_Lhigh = Lhigh + nudA5.Value;
                 mod_ctrL = (Llow + Lhigh) / 2;
             }
 
             if (modif == RangeFromPoint.remove)
             {
-                mod_Llow = lightTransLow.Value;
-                Llow = lightRangeLow.Value;
-                Lhigh = lightRangeHigh.Value;
-                mod_Lhigh = lightTransHigh.Value;
-                if ((L < lightTransLow.Value) && (L > lightTransHigh.Value))
+                mod_Llow = nudSpare4.Value;
+                Llow = nudA2.Value;
+                Lhigh = nudA4.Value;
+                mod_Lhigh = nudSpare3.Value;
+                if ((L < nudSpare4.Value) && (L > nudSpare3.Value))
                 {
                     return; // can not remove Light here
                 }
@@ -95,20 +95,20 @@ namespace SelectiveColorAdjust
 
                 // Transition edges are rebuilt from the current band-size controls rather than
                 // kept, so every mode leaves band widths equal to those settings.
-                mod_Llow = Llow - lightTransSizeLow.Value;
-                mod_Lhigh = Lhigh + lightTransSizeHigh.Value;
+                mod_Llow = Llow - nudA1.Value;
+                mod_Lhigh = Lhigh + nudA5.Value;
                 mod_ctrL = (Llow + Lhigh) / 2;
             }
 
             // All five controls are written together, even on no change, so the drawn range
             // matches the computed values. The early return in remove mode skips this.
-            lightTransLow.Value = mod_Llow;
-            lightRangeLow.Value = Llow;
-            lightRangeHigh.Value = Lhigh;
-            lightTransHigh.Value = mod_Lhigh;
-            newLCtr.Value = mod_ctrL;
+            nudSpare4.Value = mod_Llow;
+            nudA2.Value = Llow;
+            nudA4.Value = Lhigh;
+            nudSpare3.Value = mod_Lhigh;
+            nudA3.Value = mod_ctrL;
 
-            draw_lightRange();
+            SetInputRangeSliderValues();
         }
 
         //-----------------------------------------------------
@@ -123,42 +123,42 @@ namespace SelectiveColorAdjust
             decimal mod_ctrC = 0;
             if (modif == RangeFromPoint.equal)
             {
-                Clow = C - cstarModRange;
-                Clow = inBoundsDecimal(Clow, 0, (decimal)maxCstar);
-                Chigh = C + cstarModRange;
-                Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxCstar);
+                Clow = C - initialValue2;
+                Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
+                Chigh = C + initialValue2;
+                Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
                 mod_ctrC = (Clow + Chigh) / 2;
 
-                mod_Clow = Clow - cstarTransSizeLow.Value;
-                mod_Chigh = Chigh + cstarTransSizeHigh.Value;
+                mod_Clow = Clow - nudB1.Value;
+                mod_Chigh = Chigh + nudB5.Value;
             }
 
             if (modif == RangeFromPoint.add)
             {
-                Chigh = cstarRangeHigh.Value;
-                if (C > (cstarRangeHigh.Value - cstarModRadius))
+                Chigh = nudB4.Value;
+                if (C > (nudB4.Value - initialValue6))
                 {
-                    Chigh = C + cstarModRadius;
-                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxCstar);
+                    Chigh = C + initialValue6;
+                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
                 }
-                Clow = cstarRangeLow.Value;
-                if (C < (cstarRangeLow.Value + cstarModRadius))
+                Clow = nudB2.Value;
+                if (C < (nudB2.Value + initialValue6))
                 {
-                    Clow = C - cstarModRadius;
-                    Clow = inBoundsDecimal(Clow, 0, (decimal)maxCstar);
+                    Clow = C - initialValue6;
+                    Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
                 }
-                mod_Clow = Clow - cstarTransSizeLow.Value;
-                mod_Chigh = Chigh + cstarTransSizeHigh.Value;
+                mod_Clow = Clow - nudB1.Value;
+                mod_Chigh = Chigh + nudB5.Value;
                 mod_ctrC = (Clow + Chigh) / 2;
             }
 
             if (modif == RangeFromPoint.remove)
             {
-                mod_Clow = cstarTransLow.Value;
-                Clow = cstarRangeLow.Value;
-                Chigh = cstarRangeHigh.Value;
-                mod_Chigh = cstarTransHigh.Value;
-                if ((C < cstarTransLow.Value) && (C > cstarTransHigh.Value))
+                mod_Clow = nudSpare2.Value;
+                Clow = nudB2.Value;
+                Chigh = nudB4.Value;
+                mod_Chigh = nudSpare1.Value;
+                if ((C < nudSpare2.Value) && (C > nudSpare1.Value))
                 {
                     return; // can not remove cstar here
                 }
@@ -183,19 +183,19 @@ namespace SelectiveColorAdjust
                 }
 
                 // Band edges are rebuilt from the size controls, as in the lightness case.
-                mod_Clow = Clow - cstarTransSizeLow.Value;
-                mod_Chigh = Chigh + cstarTransSizeHigh.Value;
+                mod_Clow = Clow - nudB1.Value;
+                mod_Chigh = Chigh + nudB5.Value;
 
                 mod_ctrC = (Clow + Chigh) / 2;
             }
 
-            cstarTransLow.Value = mod_Clow;
-            cstarRangeLow.Value = Clow;
-            cstarRangeHigh.Value = Chigh;
-            cstarTransHigh.Value = mod_Chigh;
-            newCstarCtr.Value = mod_ctrC;
+            nudSpare2.Value = mod_Clow;
+            nudB2.Value = Clow;
+            nudB4.Value = Chigh;
+            nudSpare1.Value = mod_Chigh;
+            nudB3.Value = mod_ctrC;
 
-            draw_cstarRange();
+            SetOutputRangeSliderValues();
         }
 
         //-----------------------------------------------------
@@ -205,23 +205,23 @@ namespace SelectiveColorAdjust
             // range may wrap through 0/360.
             decimal H = (decimal)IN_H;
             decimal ctrH = H;
-            decimal rngH = hueRangeSize.Value;
+            decimal rngH = nudC2.Value;
             if (modif == RangeFromPoint.equal)
             {
                 // Equal mode sets the centre to the picked hue with the fixed half-width
                 // hueModRange and draws at once; the shared tail below then writes the same values
                 // again.
                 ctrH = H;
-                rngH = hueModRange;
-                newHueCtr.Value = ctrH;
-                hueRangeSize.Value = rngH;
-                draw_hueRange();
+                rngH = initialValue3;
+                nudC1.Value = ctrH;
+                nudC2.Value = rngH;
+                UpdateHueDisplay();
             }
 
             if (modif == RangeFromPoint.add)
             {
-                ctrH = newHueCtr.Value;
-                rngH = hueRangeSize.Value;
+                ctrH = nudC1.Value;
+                rngH = nudC2.Value;
                 expandHueRngs(ref ctrH, ref rngH, H);
             }
 
@@ -229,29 +229,29 @@ namespace SelectiveColorAdjust
             {
                 // Remove mode goes through HueRangeVals, which also knows the transition width,
                 // and returns early so the wrap and clamp code below is not applied to its result.
-                decimal center = newHueCtr.Value;
-                decimal range = hueRangeSize.Value;
-                decimal trans = hueTransSize.Value;
+                decimal center = nudC1.Value;
+                decimal range = nudC2.Value;
+                decimal trans = nudC3.Value;
                 HueRangeVals hueVals = new HueRangeVals(center, range, trans);
                 hueVals.shrink(H);
                 center = hueVals.getModifCenter();
                 range = hueVals.getModifRange();
-                newHueCtr.Value = center;
+                nudC1.Value = center;
                 // The half-width is capped at the control's Maximum, since assigning a larger
                 // Value to the control would throw.
-                if (range > hueRangeSize.Maximum) { range = hueRangeSize.Maximum; }
-                hueRangeSize.Value = range;
-                draw_hueRange();
+                if (range > nudC2.Maximum) { range = nudC2.Maximum; }
+                nudC2.Value = range;
+                UpdateHueDisplay();
                 return;
             }
 
             // A centre pushed below zero by expansion is wrapped back into the positive range
             // before it is stored.
             if (ctrH < 0) { ctrH += 360; }
-            newHueCtr.Value = ctrH;
-            if (rngH > hueRangeSize.Maximum) { rngH = hueRangeSize.Maximum; }
-            hueRangeSize.Value = rngH;
-            draw_hueRange();
+            nudC1.Value = ctrH;
+            if (rngH > nudC2.Maximum) { rngH = nudC2.Maximum; }
+            nudC2.Value = rngH;
+            UpdateHueDisplay();
         }
 
         //-----------------------------------------------------
@@ -279,7 +279,7 @@ namespace SelectiveColorAdjust
             //----- safety check
             colorConvert CC = new colorConvert();
             // With no image loaded, the image chooser is opened instead and the pick is dropped.
-            if (pictureBoxMain.Image == null)
+            if (pictureColorLow.Image == null)
             {
                 btnSelectImage_Click();
                 return;
@@ -291,12 +291,12 @@ namespace SelectiveColorAdjust
             pix = Color.Black;
             // Coordinates outside the displayed image end the pick with no dialog, so clickedColor
             // is only replaced by an in-bounds pixel.
-            if ((X >= 0) && (Y >= 0) && (X < imgData.imgDisplayedW) && (Y < imgData.imgDisplayedH))
+            if ((X >= 0) && (Y >= 0) && (X < imageDisplay.imgDisplayedW) && (Y < imageDisplay.imgDisplayedH))
             {
                 clickedColor = new byte[3];
                 // Sampling is done on the displayed-size bitmap, matching the mouse coordinates of
                 // the picture box.
-                pix = imgData.getImg(imgType.origDisplayBmp).GetPixel(X, Y);
+                pix = imageDisplay.getImg(imgType.origDisplayBmp).GetPixel(X, Y);
                 clickedColor[0] = pix.R; //- set clicked color
                 clickedColor[1] = pix.G;
                 clickedColor[2] = pix.B;
@@ -313,8 +313,8 @@ namespace SelectiveColorAdjust
             //-------------set colors of pickedL, pickedC, pickedH
             FormSelectColor frm = new FormSelectColor();
             // The dialog opens with the mode and L/C/H choices of the last accepted pick.
-            frm.SetSelectedRange(lastSelectedModRange);
-            frm.SetColorsToChanges(lastSelecteRangeChanges);
+            frm.SetSelectedRange(rangeFromPoint);
+            frm.SetColorsToChanges(channelEnabled);
             frm.setNewColor(pickedL, pickedC, pickedH);
 
 
@@ -327,7 +327,7 @@ namespace SelectiveColorAdjust
             // of the indicator image, so the prior state can be restored.
             ColorRangeData curColHist = new ColorRangeData();
             curColHist.GetColorRangeFromForm(this);
-            curColHist.selectedRangeImage = ncolorIndicator.Image.Clone() as Bitmap;
+            curColHist.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(curColHist.selectedRangeImage, false);
             curColHist.rangeType = frm.getModifType();
             curColHist.clickedColor = pix;
@@ -337,7 +337,7 @@ namespace SelectiveColorAdjust
             bool[] mvals = frm.getModifyLch();
             // inSelectedColor stays true while ranges are set and their change handlers run, and
             // is cleared before the preview refresh.
-            inSelectedColor = true;
+            suppressPreviewUpdate = true;
 
             // All range values are set first and the change handlers are called afterwards, so
             // each handler sees the full new set.
@@ -350,15 +350,15 @@ namespace SelectiveColorAdjust
             if (mvals[2] == true) { hueRangeChanged(false); }
 
             // The accepted choices are remembered as the defaults for the next pick.
-            lastSelecteRangeChanges = mvals;
-            lastSelectedModRange = frm.getModifType();
-            inSelectedColor = false;
+            channelEnabled = mvals;
+            rangeFromPoint = frm.getModifType();
+            suppressPreviewUpdate = false;
             refreshAfterRangeChange();
             // A second entry records the state after the change, so each accepted pick adds two
             // entries to colorRangeHistory.
             ColorRangeData curColHist1 = new ColorRangeData();
             curColHist1.GetColorRangeFromForm(this);
-            curColHist1.selectedRangeImage = ncolorIndicator.Image.Clone() as Bitmap;
+            curColHist1.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(curColHist1.selectedRangeImage, false);
             curColHist1.rangeType = frm.getModifType();
             curColHist1.clickedColor = pix;
@@ -369,10 +369,10 @@ namespace SelectiveColorAdjust
         private void resetPickerCtrlSizeReg()
         {
             // Restores the pick defaults: equal mode, with lightness, chroma and hue all selected.
-            lastSelectedModRange = RangeFromPoint.equal;
+            rangeFromPoint = RangeFromPoint.equal;
             for (int i = 0; i < 3; i++)
             {
-                lastSelecteRangeChanges[i] = true;
+                channelEnabled[i] = true;
             }
         }
 
@@ -392,7 +392,7 @@ namespace SelectiveColorAdjust
 
             // Distances are measured on the hue circle, so negative differences are moved up by
             // 360 before comparing.
-            decimal diffLeft = mk_H - userModRangeHigh;
+            decimal diffLeft = mk_H - initialValue7;
             if (diffLeft < 0) { diffLeft += 360; }
 
             decimal diffLowH = ctrH - rngH;
@@ -403,7 +403,7 @@ namespace SelectiveColorAdjust
             decimal maxloH = getHueRange(diffLowH, diffLeft);
             if (maxloH > 0)
             {
-                maxloH = getHueRange(diffLowH, mk_H + userModRangeHigh);
+                maxloH = getHueRange(diffLowH, mk_H + initialValue7);
                 if (maxloH > 0)
                 {
                     maxloH = 0;
@@ -413,9 +413,9 @@ namespace SelectiveColorAdjust
                     maxloH = 180;
                 }
             }
-            if (maxloH < 0) { maxloH = -maxloH + userModRangeHigh; }
+            if (maxloH < 0) { maxloH = -maxloH + initialValue7; }
 
-            decimal orig_upH = mk_H + userModRangeHigh;
+            decimal orig_upH = mk_H + initialValue7;
             if (orig_upH > 360) { orig_upH -= 360; }
             decimal userHmaskRangeHigh = ctrH + rngH;
             if (userHmaskRangeHigh > 360) { userHmaskRangeHigh -= 360; }
@@ -424,7 +424,7 @@ namespace SelectiveColorAdjust
             decimal maxloH_2 = getHueRange(userHmaskRangeHigh, orig_upH);
             if (maxloH_2 < 0)
             {
-                maxloH_2 = getHueRange(userHmaskRangeHigh, mk_H + userModRangeHigh);
+                maxloH_2 = getHueRange(userHmaskRangeHigh, mk_H + initialValue7);
                 if (maxloH_2 < 0)
                 {
                     maxloH_2 = 0;
@@ -450,8 +450,8 @@ namespace SelectiveColorAdjust
         private void shrinkHueRngs(ref decimal ctrH, ref decimal rngH, decimal mk_H)
         {
             // The removal test uses the full extent including transition bands on both sides.
-            decimal loH = ctrH - rngH - hueTransSize.Value;
-            decimal upH = ctrH + rngH + hueTransSize.Value;
+            decimal loH = ctrH - rngH - nudC3.Value;
+            decimal upH = ctrH + rngH + nudC3.Value;
             if (!isHueInRange(loH, upH, mk_H)) { return; }
 
             decimal difLow = getHueRange(loH, mk_H);
@@ -462,7 +462,7 @@ namespace SelectiveColorAdjust
             {
                 // New lower edge starts one transition width above the picked hue so the picked
                 // colour falls outside the band.
-                decimal newLoH = mk_H + hueTransSize.Value;
+                decimal newLoH = mk_H + nudC3.Value;
                 decimal difNewLow = getHueRange(newLoH, ctrH - rngH);
                 // A negative arc means the new lower edge still lies below the current upper edge,
                 // so a range of half that arc remains; otherwise the range collapses to zero at
@@ -478,7 +478,7 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            decimal newUpH = mk_H - hueTransSize.Value;
+            decimal newUpH = mk_H - nudC3.Value;
             // Mirror case for the upper side: positive arc leaves a narrowed range, otherwise it
             // collapses to zero at the lower edge.
             decimal difNewHigh = getHueRange(ctrH + rngH, newUpH);
@@ -518,17 +518,17 @@ namespace SelectiveColorAdjust
         //---------------------------------------
         private void refreshAfterRangeChange()
         {
-            if (autoPreviewCheckbox.Checked)
+            if (Preview.Checked)
             {
-                updatePreview();
+                UpdateAdjustments();
             }
             // The step-three guide is shown at most once per session, only after a first accepted
             // pick, and not when step help is turned off.
-            if (!userSettings.doNotShowStepByStepHelp && undoAvailable && !shownRangeHelp)
+            if (!appSettings.doNotShowStepByStepHelp && undoAvailable && !shownRangeHelp)
             {
                 shownRangeHelp = true;
-                frmQuickStart.SetStepNumber(3);
-                frmQuickStart.ShowDialog();
+                stepTips.SetStep(3);
+                stepTips.ShowDialog();
             }
         }
 
@@ -550,7 +550,7 @@ namespace SelectiveColorAdjust
             Color cLow = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(loHue));
             Color cHigh = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(upHue));
             Color[] clns = new Color[2] { cLow, cHigh };
-            userHueShift_ctrl.setControlColors(clns);
+            colorShiftSlider3.setControlColors(clns);
         }
         #endregion
         //---------------------------------------
@@ -588,9 +588,9 @@ namespace SelectiveColorAdjust
                 MessageBox.Show("Error reading data file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            userLightShift_ctrl.SetValue(v_1);
-            userCstarShift_ctrl.SetValue(v_2);
-            userHueShift_ctrl.SetValue(v_3);
+            colorShiftSlider1.SetValue(v_1);
+            colorShiftSlider2.SetValue(v_2);
+            colorShiftSlider3.SetValue(v_3);
 
             refreshAfterRangeChange();
         }
@@ -621,9 +621,9 @@ namespace SelectiveColorAdjust
             }
             else { return; }
 
-            string v_1 = userLightShift_ctrl.GetShiftValue().ToString();
-            string v_2 = userCstarShift_ctrl.GetShiftValue().ToString();
-            string v_3 = userHueShift_ctrl.GetShiftValue().ToString();
+            string v_1 = colorShiftSlider1.GetShiftValue().ToString();
+            string v_2 = colorShiftSlider2.GetShiftValue().ToString();
+            string v_3 = colorShiftSlider3.GetShiftValue().ToString();
 
             try
             {
@@ -653,32 +653,32 @@ namespace SelectiveColorAdjust
             double[] lumvals = new double[4];
             // Edge order is outer low, inner low, inner high, outer high, in the same order as the
             // range controls.
-            lumvals[0] = (double)lightTransLow.Value;
-            lumvals[1] = (double)lightRangeLow.Value;
-            lumvals[2] = (double)lightRangeHigh.Value;
-            lumvals[3] = (double)lightTransHigh.Value;
+            lumvals[0] = (double)nudSpare4.Value;
+            lumvals[1] = (double)nudA2.Value;
+            lumvals[2] = (double)nudA4.Value;
+            lumvals[3] = (double)nudSpare3.Value;
             double[] cvals = new double[4];
-            cvals[0] = (double)cstarTransLow.Value;
-            cvals[1] = (double)cstarRangeLow.Value;
-            cvals[2] = (double)cstarRangeHigh.Value;
-            cvals[3] = (double)cstarTransHigh.Value;
+            cvals[0] = (double)nudSpare2.Value;
+            cvals[1] = (double)nudB2.Value;
+            cvals[2] = (double)nudB4.Value;
+            cvals[3] = (double)nudSpare1.Value;
 
 
             lchlims.setLstarLimitVals(lumvals);
             lchlims.setCstarLimitVals(cvals);
 
-            lchlims.setHstarLimitVals((double)newHueCtr.Value, (double)hueRangeSize.Value, (double)hueTransSize.Value);
+            lchlims.setHstarLimitVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
             lchInter.SetLchLimits(lchlims);
 
-            lchInter.setLshift(userLightShift_ctrl.GetShiftValue());
-            lchInter.setCshift(userCstarShift_ctrl.GetShiftValue());
-            lchInter.setHshift(userHueShift_ctrl.GetShiftValue());
+            lchInter.setLshift(colorShiftSlider1.GetShiftValue());
+            lchInter.setCshift(colorShiftSlider2.GetShiftValue());
+            lchInter.setHshift(colorShiftSlider3.GetShiftValue());
             int w = 0;
             int h = 0;
             // false works on the full-size image; true works on the screen-fitted preview copy.
             if (pre == false)
             {
-                Bitmap b = imgData.getImg(imgType.origBmp);
+                Bitmap b = imageDisplay.getImg(imgType.origBmp);
                 w = b.Width;
                 h = b.Height;
                 lchInter.SetBmpOrig(b);
@@ -718,7 +718,7 @@ namespace SelectiveColorAdjust
             int previewImgW_to_fit = Screen.PrimaryScreen.Bounds.Width - slackW;
             int previewImgH_to_fit = Screen.PrimaryScreen.Bounds.Height - slackH;
 
-            Bitmap rzImg = imgData.getImg(imgType.origBmp).Clone() as Bitmap;
+            Bitmap rzImg = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
 
             if (previewImgW_to_fit > rzImg.Width) { previewImgW_to_fit = rzImg.Width; }
             if (previewImgH_to_fit > rzImg.Height) { previewImgH_to_fit = rzImg.Height; }
@@ -975,7 +975,7 @@ namespace SelectiveColorAdjust
                 MessageBox.Show("Only one file at a time.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            loadMainImage(files[0]);
+            LoadNewImageFromPath(files[0]);
         }
 
         //--------------------------------
@@ -984,11 +984,11 @@ namespace SelectiveColorAdjust
             // Each tick raises the form opacity by 0.1 and keeps the quick-start form at the same
             // opacity, until 0.9, when both are shown fully opaque.
             double maxopp = this.Opacity;
-            frmQuickStart.Opacity = Opacity;
+            stepTips.Opacity = Opacity;
             if (maxopp < 0.9)
             {
                 Opacity += 0.1;
-                frmQuickStart.Opacity = Opacity;
+                stepTips.Opacity = Opacity;
 
             }
             if (Opacity >= 0.9)
@@ -999,7 +999,7 @@ namespace SelectiveColorAdjust
                 if (shouldShowMoreDemoInfo())
                 {
                     InitStage = InitHelperStages.StepsShown;
-                    tHint.Enabled = false;
+                    timer2.Enabled = false;
                     return;
                 }
                 //-----
@@ -1007,7 +1007,7 @@ namespace SelectiveColorAdjust
                 //- see if user has already gone  thr steps
                 if (InitStage == InitHelperStages.StepsShown)
                 {
-                    tHint.Enabled = false;
+                    timer2.Enabled = false;
                     return;
                 }
                 //-----
@@ -1015,7 +1015,7 @@ namespace SelectiveColorAdjust
                 //- see if user has clicked quick guide now
                 if (InitStage == InitHelperStages.QuickStartGuideVisitedNow)
                 {
-                    tHint.Enabled = false;
+                    timer2.Enabled = false;
                     return;
                 }
                 //-----
@@ -1027,9 +1027,9 @@ namespace SelectiveColorAdjust
                 //-----
 
                 //- see if showing quickstart banner is disabled
-                if (userSettings.doNotShowStepByStepHelp == true)
+                if (appSettings.doNotShowStepByStepHelp == true)
                 {
-                    tHint.Enabled = false;
+                    timer2.Enabled = false;
                     return;
                 }
                 //-----
@@ -1044,13 +1044,13 @@ namespace SelectiveColorAdjust
             // The stage is set before the dialogs open so later ticks do not show the tips a
             // second time.
             InitStage = InitHelperStages.StepsShown;
-            string msg = "Welcome to\n" + appInfo.GetDemoMenuCaption(false) + ". Usage and Quick Start Guide.";
+            string msg = "Welcome to\n" + appInfo.GetDemoMenuCaption(false) + ". Usage submenuSnapPreviewDeviceIndependent Quick Start Guide.";
 
             string title = "Message";
             MessageBox.Show(msg, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
-            frmQuickStart.SetStepNumber(1);
-            frmQuickStart.FormClosing += new FormClosingEventHandler(form_FormClosing);
-            frmQuickStart.ShowDialog();
+            stepTips.SetStep(1);
+            stepTips.FormClosing += new FormClosingEventHandler(form_FormClosing);
+            stepTips.ShowDialog();
         }
         //------------------
         private void setCaption(bool regUser)
@@ -1068,14 +1068,14 @@ namespace SelectiveColorAdjust
         {
             // The status is read before and after the registration dialog so the caption is only
             // rewritten when it changed.
-            bool wasPreReg = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+            bool wasPreReg = licenseBitmap.GetPixel(47, 47).G == licenseBitmap.GetPixel(47, 47).R + 100;
 
             frmReg regForm = new frmReg();
             regForm.ShowDialog(this);
-            setGuiFromRegStatus();
+            LoadLicenseImage();
 
-            setCanvasInterface(false);
-            bool nowReg = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+            CheckLicense(false);
+            bool nowReg = licenseBitmap.GetPixel(47, 47).G == licenseBitmap.GetPixel(47, 47).R + 100;
 
             if (wasPreReg != nowReg)
             {

@@ -12,9 +12,6 @@ namespace SelectiveColorAdjust {
 
         // FORM CONTROLS
 
-        private void frmImgTest_Load(object sender, EventArgs e)
-        {
-        }
 
         // CUMULATIVE EDITS form
         private void Edge_ShowEditForm()
@@ -23,8 +20,8 @@ namespace SelectiveColorAdjust {
             // written changes that the form's copy does not yet hold.
             FormPrefs frm = new FormPrefs();
             frm.ShowDialog();
-            userPrefs.read();     // refresh userPrefs if it has been changed thru frmPrefs
-            stepHelp.SetDoNotShowStepByStepHelp(userPrefs.doNotShowStepByStepHelp);
+            appSettings.read();     // refresh userPrefs if it has been changed thru frmPrefs
+            stepTips.SetDontShowCheckBox(appSettings.doNotShowStepByStepHelp);
             ShowEditUpdateImg();
             // The user is offered a re-apply only when edge values changed and the dialog was
             // closed with OK. Cancelling the dialog never reapplies.
@@ -55,24 +52,24 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void SaveColorRangeForUndo()
         {
-            undoColorRange = new ColorRangeData();
-            undoColorShift = new ColorSensAndShiftData();
-            undoColorRange.lRange_low = nud_LightLo.Value;
-            undoColorRange.lRange_mid = nud_LightMid.Value;
-            undoColorRange.lRange_high = nud_LightHi.Value;
-            undoColorRange.lRange_tranLow = nud_LightTranLo.Value;
-            undoColorRange.lRange_tranHigh = nud_LightTranHi.Value;
-            undoColorRange.cRange_low = nud_ChromaLo.Value;
-            undoColorRange.cRange_mid = nud_ChromaMid.Value;
-            undoColorRange.cRange_high = nud_ChromaHi.Value;
-            undoColorRange.cRange_tranLow = nud_ChromaTranLo.Value;
-            undoColorRange.cRange_tranHigh = nud_ChromaTranHi.Value;
-            undoColorRange.hRange_val = nud_Hue.Value;
-            undoColorRange.hRange_plusMinus = nud_HueRange.Value;
-            undoColorRange.hRange_trans = nud_HueTran.Value;
-            undoColorShift.LRY = nudELLShift.GetShiftValue();
-            undoColorShift.CRY = nudELCShift.GetShiftValue();
-            undoColorShift.HRY = nudEHShift.GetShiftValue();
+            colorRangeData = new ColorRangeData();
+            workState = new DoubleTriple();
+            colorRangeData.lRange_low = nudA2.Value;
+            colorRangeData.lRange_mid = nudA3.Value;
+            colorRangeData.lRange_high = nudA4.Value;
+            colorRangeData.lRange_tranLow = nudA1.Value;
+            colorRangeData.lRange_tranHigh = nudA5.Value;
+            colorRangeData.cRange_low = nudB2.Value;
+            colorRangeData.cRange_mid = nudB3.Value;
+            colorRangeData.cRange_high = nudB4.Value;
+            colorRangeData.cRange_tranLow = nudB1.Value;
+            colorRangeData.cRange_tranHigh = nudB5.Value;
+            colorRangeData.hRange_val = nudC1.Value;
+            colorRangeData.hRange_plusMinus = nudC2.Value;
+            colorRangeData.hRange_trans = nudC3.Value;
+            workState.LRY = colorShiftSlider1.GetShiftValue();
+            workState.CRY = colorShiftSlider2.GetShiftValue();
+            workState.HRY = colorShiftSlider3.GetShiftValue();
         }
 
         /// <summary>
@@ -81,27 +78,27 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void RestoreColorRangeFromUndo()
         {
-            nud_LightLo.Value = undoColorRange.lRange_low;
-            nud_LightMid.Value = undoColorRange.lRange_mid;
-            nud_LightHi.Value = undoColorRange.lRange_high;
-            nud_LightTranLo.Value = undoColorRange.lRange_tranLow;
-            nud_LightTranHi.Value = undoColorRange.lRange_tranHigh;
-            nud_ChromaLo.Value = undoColorRange.cRange_low;
-            nud_ChromaMid.Value = undoColorRange.cRange_mid;
-            nud_ChromaHi.Value = undoColorRange.cRange_high;
-            nud_ChromaTranLo.Value = undoColorRange.cRange_tranLow;
-            nud_ChromaTranHi.Value = undoColorRange.cRange_tranHigh;
-            nud_Hue.Value = undoColorRange.hRange_val;
-            nud_HueRange.Value = undoColorRange.hRange_plusMinus;
-            nud_HueTran.Value = undoColorRange.hRange_trans;
-            nudELLShift.SetValue(undoColorShift.LRY);
-            nudELCShift.SetValue(undoColorShift.CRY);
-            nudEHShift.SetValue(undoColorShift.HRY);
+            nudA2.Value = colorRangeData.lRange_low;
+            nudA3.Value = colorRangeData.lRange_mid;
+            nudA4.Value = colorRangeData.lRange_high;
+            nudA1.Value = colorRangeData.lRange_tranLow;
+            nudA5.Value = colorRangeData.lRange_tranHigh;
+            nudB2.Value = colorRangeData.cRange_low;
+            nudB3.Value = colorRangeData.cRange_mid;
+            nudB4.Value = colorRangeData.cRange_high;
+            nudB1.Value = colorRangeData.cRange_tranLow;
+            nudB5.Value = colorRangeData.cRange_tranHigh;
+            nudC1.Value = colorRangeData.hRange_val;
+            nudC2.Value = colorRangeData.hRange_plusMinus;
+            nudC3.Value = colorRangeData.hRange_trans;
+            colorShiftSlider1.SetValue(workState.LRY);
+            colorShiftSlider2.SetValue(workState.CRY);
+            colorShiftSlider3.SetValue(workState.HRY);
         }
 
         #endregion
 
-        #region draw graphs and default settings
+        #region draw graphs submenuSnapPreviewDeviceIndependent default settings
 
         /// <summary>
         /// false shows the "ok" graphic and true shows the histogram header graphic. The image is
@@ -118,10 +115,10 @@ namespace SelectiveColorAdjust {
             {
                 fname = "SelectiveColorAdjust.uiGraphics.hTestHdrGraphic.png";
             }
-            Image img = EditDisplayResourceImage(fname);
+            Image img = LoadEmbeddedImage(fname);
             if (img != null)
             {
-                pb_HistHeader.Image = img;
+                pictureHeader1.Image = img;
             }
         }
 
@@ -138,7 +135,7 @@ namespace SelectiveColorAdjust {
             }
             fname = "SelectiveColorAdjust.uiGraphics." + fname;
             System.IO.Stream myStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(fname);
-            pb_HistHeader.Image = new System.Drawing.Bitmap(myStream);
+            pictureHeader1.Image = new System.Drawing.Bitmap(myStream);
         }
 
         /// <summary>
@@ -146,15 +143,15 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void SetupApplication()
         {
-            origFileName = origFileInfo.FullName;
-            undoBmp = null;
-            undoColorRange = null;
-            undoColorShift = null;
+            currentFileName = currentFile.FullName;
+            workBitmap = null;
+            colorRangeData = null;
+            workState = null;
             histogram_Display_or_Hide_with_OK_message(true);
 
-            undoLevels = 0;
-            cmd_RevertToOriginal.Enabled = false;
-            cmd_Undo.Enabled = false;
+            intValue4 = 0;
+            menuItem5.Enabled = false;
+            menuSnapPreviewPdf.Enabled = false;
         }
 
         private void PerformPrimarySelectiveColorAdjustAndUpdateImage()
@@ -163,10 +160,10 @@ namespace SelectiveColorAdjust {
             LchSrgbTrilinearInterpolator rgbTrillProcessor;
 
             // keep copy of existing bmp for undo
-            bmpold = imgSteps.getImg(imgType.origBmp);
+            bmpold = imageDisplay.getImg(imgType.origBmp);
 
             // create RgbTrill object
-            rgbTrillProcessor = CreateRgbTrillProcessor(false);
+            rgbTrillProcessor = getCtrlDataToInterpolator(false);
             frmProcessingImage frmTxt = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
             rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmTxt.HandleImgProcProgress);
             // Processing runs on a worker thread while the modal progress dialog pumps messages.
@@ -188,29 +185,29 @@ namespace SelectiveColorAdjust {
             }
 
             // Update actual orig image to be used by operatations that occur later. Update graphics next.
-            imgSteps.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
+            imageDisplay.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
             // Only one bitmap is kept, so undo can step back at most one apply. undoLevels still
             // counts every apply.
-            undoBmp = bmpold;    // so user can drop processing
+            workBitmap = bmpold;    // so user can drop processing
             // This must run before the shift controls are zeroed below. Otherwise the undo record
             // would store zero shifts instead of the ones used for this edit.
             SaveColorRangeForUndo();
 
             // Shifts are cleared after an apply so the next edit starts from the new image with no
             // shift.
-            nudELLShift.SetValue((double)0d);
-            nudELCShift.SetValue((double)0d);
-            nudEHShift.SetValue((double)0d);
+            colorShiftSlider1.SetValue((double)0d);
+            colorShiftSlider2.SetValue((double)0d);
+            colorShiftSlider3.SetValue((double)0d);
 
-            undoLevels++;        // keep record of how many undo levels should be available. 
+            intValue4++;        // keep record of how many undo levels should be available. 
             // The header graphic changes only on the first apply. Later applies leave it as it is.
-            if (undoLevels == 1)
+            if (intValue4 == 1)
             {
                 histogram_Display_or_Hide_with_OK_message(false);
             }
-            cmd_RevertToOriginal.Enabled = true;
-            cmd_Undo.Enabled = true;
-            cmdHueSens.Enabled = true;
+            menuItem5.Enabled = true;
+            menuSnapPreviewPdf.Enabled = true;
+            btnAction2.Enabled = true;
 
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
@@ -227,30 +224,30 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void EditHsChrHueSensRestoreBackup()
         {
-            if (undoBmp == null)
+            if (workBitmap == null)
             {
                 return;
             }
-            if (undoLevels == 0)
+            if (intValue4 == 0)
             {
                 return;
             }
             // The form's range and shift values go back before the image, so the redraw calls
             // below use the restored settings.
             RestoreColorRangeFromUndo();
-            imgSteps.SetUpdatedOrigBmp(undoBmp);
-            undoLevels--;
-            if (undoLevels == 0)
+            imageDisplay.SetUpdatedOrigBmp(workBitmap);
+            intValue4--;
+            if (intValue4 == 0)
             {
                 histogram_Display_or_Hide_with_OK_message(true);
             }
             // The backup is consumed. A second undo returns early until another apply makes a new
             // one.
-            undoBmp = null;
-            undoColorRange = null;
-            undoColorShift = null;
-            cmd_Undo.Enabled = false;
-            cmdHueSens.Enabled = false;
+            workBitmap = null;
+            colorRangeData = null;
+            workState = null;
+            menuSnapPreviewPdf.Enabled = false;
+            btnAction2.Enabled = false;
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
             EditApply_HueSensitivity();
@@ -275,7 +272,7 @@ namespace SelectiveColorAdjust {
         {
             try
             {
-                LoadImageFile(origFileName);
+                LoadNewImageFromPath(currentFileName);
             }
             catch
             {
@@ -285,10 +282,10 @@ namespace SelectiveColorAdjust {
             histogram_Display_or_Hide_with_OK_message(true);
             // After a successful reload, undo data is dropped so undo cannot bring back an edit
             // made on the replaced image.
-            undoBmp = null;
-            undoColorRange = null;
-            undoColorShift = null;
-            cmd_RevertToOriginal.Enabled = true;
+            workBitmap = null;
+            colorRangeData = null;
+            workState = null;
+            menuItem5.Enabled = true;
             EditApply_HueSensitivity();
         }
 
@@ -304,7 +301,7 @@ namespace SelectiveColorAdjust {
 
         private void nud_LightTranLo_Leave(object sender, EventArgs e)
         {
-            nud_LightTranLo.Validate();
+            nudA1.Validate();
         }
 
         private void Command3_Click(object sender, EventArgs e)
@@ -337,11 +334,11 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void OnOffSwitches_ToggleColorSensitivitySwitch(bool showFancyTextNotHiding)
         {
-            if ((cmdColorSens.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((cmdColorSens.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -354,18 +351,18 @@ namespace SelectiveColorAdjust {
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
             // Font objects cannot be changed in place, so a new Font with the same family and size
             // is built for each toggle.
-            System.Drawing.Font f = new System.Drawing.Font(lblColorSens.Font.FontFamily, lblColorSens.Font.Size, fs);
-            lblColorSens.Font = f;
+            System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
+            lblAction1.Font = f;
             lblColorSensHint.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
         {
-            if ((cmdHueSens.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((cmdHueSens.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -375,18 +372,18 @@ namespace SelectiveColorAdjust {
                 ctmp = 4;
             }
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
-            System.Drawing.Font f = new System.Drawing.Font(lblHueSens.Font.FontFamily, lblHueSens.Font.Size, fs);
-            lblHueSens.Font = f;
+            System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
+            lblAction2.Font = f;
             lblHueSensHint.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
         {
-            if ((cmdPrimaryColor.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnApply.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((cmdPrimaryColor.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnApply.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -396,8 +393,8 @@ namespace SelectiveColorAdjust {
                 ctmp = 4;
             }
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
-            System.Drawing.Font f = new System.Drawing.Font(lblPrimaryColor.Font.FontFamily, lblPrimaryColor.Font.Size, fs);
-            lblPrimaryColor.Font = f;
+            System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
+            lblAction3.Font = f;
             lblPrimaryColorHint.Visible = showFancyTextNotHiding;
         }
 
@@ -457,7 +454,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void cmdColorSens_Click(object sender, EventArgs e)
         {
-            if (cmdColorSens.Enabled == false)
+            if (btnAction1.Enabled == false)
             {
                 return;
             }
@@ -470,7 +467,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void btn_ResetAllToInitial_Click(object sender, EventArgs e)
         {
-            if (cmdHueSens.Enabled == false)
+            if (btnAction2.Enabled == false)
             {
                 return;
             }
@@ -493,12 +490,12 @@ namespace SelectiveColorAdjust {
             // Registration is read from a status bitmap: the copy counts as registered only when
             // the pixel at (47, 47) has green equal to red plus 100. If it does not, the status is
             // reloaded once before deciding.
-            Color regPixel = regStatusBmp.GetPixel(47, 47);
+            Color regPixel = licenseBitmap.GetPixel(47, 47);
             if (regPixel.G != regPixel.R + 100)
             {
-                Registration_Reload();
-                Registration_UpdateStatusBmp(false);
-                regPixel = regStatusBmp.GetPixel(47, 47);
+                LoadLicenseImage();
+                CheckLicense(false);
+                regPixel = licenseBitmap.GetPixel(47, 47);
             }
 
             string sourcePath;
@@ -516,21 +513,21 @@ namespace SelectiveColorAdjust {
                 {
                     // The status is sampled before and after the registration dialog, so
                     // Registration_StatusChanged fires only when registering actually changed it.
-                    bool wasRegistered = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+                    bool wasRegistered = licenseBitmap.GetPixel(47, 47).G == licenseBitmap.GetPixel(47, 47).R + 100;
                     frmReg frmR = new frmReg();
                     frmR.ShowDialog(this);
-                    Registration_Reload();
-                    Registration_UpdateStatusBmp(false);
-                    bool isRegistered = regStatusBmp.GetPixel(47, 47).G == regStatusBmp.GetPixel(47, 47).R + 100;
+                    LoadLicenseImage();
+                    CheckLicense(false);
+                    bool isRegistered = licenseBitmap.GetPixel(47, 47).G == licenseBitmap.GetPixel(47, 47).R + 100;
                     if (wasRegistered != isRegistered)
                     {
-                        Registration_StatusChanged(isRegistered);
+                        setCaption(isRegistered);
                     }
                 }
                 return;
             }
 
-            sourcePath = GetSourceFilePath();
+            sourcePath = GetSaveFilePath();
             if (sourcePath == null)
             {
                 return;
@@ -542,15 +539,15 @@ namespace SelectiveColorAdjust {
                 // The source folder is remembered so the next file dialog opens there. A path
                 // whose folder cannot be resolved just clears it.
                 DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(sourcePath));
-                initialDir_FileOpenDialog = di;
+                outputDirectory = di;
             }
             catch
             {
-                initialDir_FileOpenDialog = null;
+                outputDirectory = null;
             }
 
             // create RgbTrill object 
-            rgbTrillProcessor = CreateRgbTrillProcessor(false);
+            rgbTrillProcessor = getCtrlDataToInterpolator(false);
             frmTxt = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
             rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmTxt.HandleImgProcProgress);
             processImageThread = new Thread(new ThreadStart(rgbTrillProcessor.ProcessBitmap));
@@ -571,18 +568,18 @@ namespace SelectiveColorAdjust {
                 Bitmap finalImage = rgbTrillProcessor.GetBmpNew();
 
                 // is there Alpha-chnannel contained in source file ? Then get it from the steps object.
-                if ((imgSteps.isPng32 == true) &&
-                    (imgSteps.aLayerData.GetLength(0) == finalImage.Height) &&
-                    (imgSteps.aLayerData.GetLength(1) == finalImage.Width))
+                if ((imageDisplay.isPng32 == true) &&
+                    (imageDisplay.aLayerData.GetLength(0) == finalImage.Height) &&
+                    (imageDisplay.aLayerData.GetLength(1) == finalImage.Width))
                 {
                     Bitmap tmpBmp = null;
                     // InsertALayer fills tmpBmp through the ref parameter, and that new bitmap
                     // replaces the processed one for saving.
-                    imgUtil.InsertALayer(finalImage, ref tmpBmp, imgSteps.aLayerData);
+                    imgUtil.InsertALayer(finalImage, ref tmpBmp, imageDisplay.aLayerData);
                     finalImage = tmpBmp;
                 }
 
-                SaveFinalImage(finalImage, sourcePath);
+                saveImg(finalImage, sourcePath);
             }
             catch (Exception ex)
             {
@@ -599,7 +596,7 @@ namespace SelectiveColorAdjust {
             EditResetSelectiveColorLightSensitivity();
             FormFlashMessage frmF = new FormFlashMessage("aggregate applied...", true);
             frmF.ShowFlash(0.5);
-            finalImageSaved = true;
+            flag5 = true;
         }
 
         #endregion
@@ -611,14 +608,14 @@ namespace SelectiveColorAdjust {
             // light-sensitivity edit starts from defaults.
             for (int i = 0; i < 3; i++)
             {
-                kKEKrgH1Qa[i] = true;
+                channelEnabled[i] = true;
             }
-            OsVKaK9SXG = RangeFromPoint.equal;
+            rangeFromPoint = RangeFromPoint.equal;
         }
 
         private void button6_Click(object sender, EventArgs e)
         {
-            if (cmdPrimaryColor.Enabled == false)
+            if (btnApply.Enabled == false)
             {
                 return;
             }
@@ -653,9 +650,9 @@ namespace SelectiveColorAdjust {
                 // After the values are copied into the form, each of the three range displays is
                 // refreshed to match.
                 crData.SetColorRangeToForm(this);
-                ColorRange_UpdateLight();
-                ColorRange_UpdateChroma();
-                ColorRange_UpdateHue();
+                SetInputRangeSliderValues();
+                SetOutputRangeSliderValues();
+                UpdateHueDisplay();
             }
             frmClkHist.Dispose();
 
@@ -667,7 +664,7 @@ namespace SelectiveColorAdjust {
 
         private void imgDisplayed_MouseDown(object sender, MouseEventArgs e)
         {
-            if (pb_ImgDisplayed.Image == null)
+            if (pictureColorLow.Image == null)
             {
                 return;
             }
@@ -676,26 +673,26 @@ namespace SelectiveColorAdjust {
             imgUtil iu = new imgUtil();
             // Clicks outside the displayed image area clear the picked colour and do not sample a
             // pixel.
-            if ((x < imgSteps.imgDisplayedW) && (y < imgSteps.imgDisplayedH))
+            if ((x < imageDisplay.imgDisplayedW) && (y < imageDisplay.imgDisplayedH))
             {
                 // Sampled from the display-size bitmap, so mouse coordinates map one to one onto
                 // its pixels.
-                pixelColorPicked = new byte[3];
-                Color c = imgSteps.getImg(imgType.origDisplayBmp).GetPixel(x, y);
-                pixelColorPicked[0] = c.R;
-                pixelColorPicked[1] = c.G;
-                pixelColorPicked[2] = c.B;
+                pointColor = new byte[3];
+                Color c = imageDisplay.getImg(imgType.origDisplayBmp).GetPixel(x, y);
+                pointColor[0] = c.R;
+                pointColor[1] = c.G;
+                pointColor[2] = c.B;
 
                 // The colour history is updated before the marker is drawn, so the history holds
                 // every valid pick.
                 PushHistoryRing_PixelColorPicked();
 
-                pb_ImgDisplayed.Image = iu.GetBmpWithMarker(imgSteps.getImg(imgType.origDisplayBmp), x, y);
+                pictureColorLow.Image = iu.GetBmpWithMarker(imageDisplay.getImg(imgType.origDisplayBmp), x, y);
             }
             else
             {
                 RemovePixelMarker();
-                pixelColorPicked = null;
+                pointColor = null;
             }
             BackColorDisplayUpdate();
         }
@@ -708,38 +705,38 @@ namespace SelectiveColorAdjust {
         private void RemovePixelMarker()
         {
             String s = "";
-            pixelColorPicked = null;
-            pixelHslPicked = null;
-            if (pixelColorPicked != null)
+            pointColor = null;
+            pointValues = null;
+            if (pointColor != null)
             {
-                s = "RGB: " + pixelColorPicked[0].ToString() + " " + pixelColorPicked[1].ToString() + " " + pixelColorPicked[2].ToString();
+                s = "RGB: " + pointColor[0].ToString() + " " + pointColor[1].ToString() + " " + pointColor[2].ToString();
                 s = s + " HSL: " +
-                    pixelHslPicked[0].ToString("###.0") + " " +
-                    pixelHslPicked[1].ToString("###.0") + " " +
-                    pixelHslPicked[2].ToString("###.0");
-                RangeTestHsT_Light.setLineToShow(s[0]);    // setLineToShow() is defined in rangeTestHistogram class
-                RangeTestHsT_Chroma.setLineToShow(s[1]);
-                btn_ShowLastPixelColorPicked.BackColor = Color.FromArgb((int)pixelColorPicked[0], (int)pixelColorPicked[1], (int)pixelColorPicked[2]);
-                btn_ShowLastPixelColorPicked.Visible = true;
+                    pointValues[0].ToString("###.0") + " " +
+                    pointValues[1].ToString("###.0") + " " +
+                    pointValues[2].ToString("###.0");
+                lightnessRange.setLineToShow(s[0]);    // setLineToShow() is defined in rangeTestHistogram class
+                chromaRange.setLineToShow(s[1]);
+                panelAux.BackColor = Color.FromArgb((int)pointColor[0], (int)pointColor[1], (int)pointColor[2]);
+                panelAux.Visible = true;
                 UpdateScreenIfRequired();
             }
             else
             {
                 s = "";
-                RangeTestHsT_Light.setLineToShowNone();
-                RangeTestHsT_Chroma.setLineToShowNone();
-                RangeTestHsT_Hue.setLineToShowNone();
-                btn_ShowLastPixelColorPicked.BackColor = this.BackColor;
-                btn_ShowLastPixelColorPicked.Visible = false;
+                lightnessRange.setLineToShowNone();
+                chromaRange.setLineToShowNone();
+                hueRangeInfo.setLineToShowNone();
+                panelAux.BackColor = this.BackColor;
+                panelAux.Visible = false;
                 UpdateScreenIfRequired();
             }
-            edit_HSLpick.Text = s;
-            pb_LightHistTest.Image = RangeTestHsT_Light.getFinalBmp();
-            pb_ChrmHistTest.Image = RangeTestHsT_Chroma.getFinalBmp();
-            pb_HueHistTest.Image = RangeTestHsT_Hue.getFinalBmp();
-            pb_ImgDisplayed.Image = imgSteps.getImg(imgType.origDisplayBmp);
-            pb_ImgDisplayed.Invalidate();
-            pb_ImgDisplayed.Update();
+            label5.Text = s;
+            thumbnail1.Image = lightnessRange.getFinalBmp();
+            pictureColorHueUp.Image = chromaRange.getFinalBmp();
+            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
+            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureColorLow.Invalidate();
+            pictureColorLow.Update();
         }
 
 
@@ -918,21 +915,21 @@ namespace SelectiveColorAdjust {
         private void tooltip_wrap_SetTooltipText()
         {
             tooltip_SetTooltipText(btn_WrapSelector, "wrap selector");
-            tooltip_SetTooltipText(pb_LightHistTest, "Currently propagating color range for Light Histogram test. More on this later.");
-            tooltip_SetTooltipText(nud_LightTranLo, "Lower end of Transition range.");
-            tooltip_SetTooltipText(nud_LightTranHi, "Higher end of Transition range.");
-            tooltip_SetTooltipText(nud_LightLo, "Lower end of the color range for the Light Histogram test.");
-            tooltip_SetTooltipText(nud_LightMid, "Select center of the selected color range.");
-            tooltip_SetTooltipText(nud_LightHi, "Highter end of the color range being selected.");
-            tooltip_SetTooltipText(pb_ChrmHistTest, "Currently propagating color range for Chroma Histogram test. More on this later.");
-            tooltip_SetTooltipText(pb_HueHistTest, "Currently propagating color range for Hue Histogram test. More on this later.");
+            tooltip_SetTooltipText(thumbnail1, "Currently propagating color range for Light Histogram test. More on this later.");
+            tooltip_SetTooltipText(nudA1, "Lower end of Transition range.");
+            tooltip_SetTooltipText(nudA5, "Higher end of Transition range.");
+            tooltip_SetTooltipText(nudA2, "Lower end of the color range for the Light Histogram test.");
+            tooltip_SetTooltipText(nudA3, "Select center of the selected color range.");
+            tooltip_SetTooltipText(nudA4, "Highter end of the color range being selected.");
+            tooltip_SetTooltipText(pictureColorHueUp, "Currently propagating color range for Chroma Histogram test. More on this later.");
+            tooltip_SetTooltipText(pictureColorRange, "Currently propagating color range for Hue Histogram test. More on this later.");
             tooltip_SetTooltipText(btn_RedisplayHistograms, "Re-display the HSL histogram graphs.");
             tooltip_SetTooltipText(scr_LightSensShift, "Drag shift for Light Sensitivity.");
-            tooltip_SetTooltipText(nudELLShift, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(nudELCShift, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(nudEHShift, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(chk_WhiteOut, "This sets white-out for the output image.");
-            tooltip_SetTooltipText(nud_WhiteOutSens, "White-out sensitivity.");
+            tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(colorShiftSlider2, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(colorShiftSlider3, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(Preview, "This sets white-out for the output image.");
+            tooltip_SetTooltipText(nudSpare5, "White-out sensitivity.");
             tooltip_SetTooltipText(rb_ShiftEffectA, "Select shift effect for selected colors");
             tooltip_SetTooltipText(rb_ShiftEffectB, "Select shift effect for selected colors");
         }
@@ -945,8 +942,8 @@ namespace SelectiveColorAdjust {
         {
             // The sensitivity box can be edited only while white-out is off. Turning white-out on
             // also redraws the colour-sensitivity display.
-            nud_WhiteOutSens.Enabled = !chk_WhiteOut.Checked;
-            if (chk_WhiteOut.Checked)
+            nudSpare5.Enabled = !Preview.Checked;
+            if (Preview.Checked)
             {
                 EditApply_ColorSensitivity();
             }

@@ -37,19 +37,19 @@ public partial class frmImgTest : Form
 		/// Copies only the numbers. The image, the colour and the range type are left as they were.
 		/// </summary>
 		public void GetColorRangeFromForm(frmImgTest frm){
-			this.lRange_low       = frm.CIwK9PSqlj.Value;
-			this.lRange_mid       = frm.a0yKu7efew.Value;
-			this.lRange_high      = frm.nkWKACsPfs.Value;
-			this.lRange_tranLow   = frm.xvjKyMt6xJ.Value;
-			this.lRange_tranHigh  = frm.KZWK3fmwKW.Value;
-			this.cRange_low       = frm.aECgzD3ahR.Value;
-			this.cRange_mid       = frm.mCT5gVuQ8M.Value;
-			this.cRange_high      = frm.t7D53BOhGL.Value;
-			this.cRange_tranLow   = frm.o425KZfWHB.Value;
-			this.cRange_tranHigh  = frm.qrW5xQvIwg.Value;
-			this.hRange_val       = frm.lad58D5EYX.Value;
-			this.hRange_plusMinus = frm.dUG5rYeZbq.Value;
-			this.hRange_trans     = frm.V2K5HJ4wvt.Value;
+			this.lRange_low       = frm.nudA2.Value;
+			this.lRange_mid       = frm.nudA3.Value;
+			this.lRange_high      = frm.nudA4.Value;
+			this.lRange_tranLow   = frm.nudA1.Value;
+			this.lRange_tranHigh  = frm.nudA5.Value;
+			this.cRange_low       = frm.nudB2.Value;
+			this.cRange_mid       = frm.nudB3.Value;
+			this.cRange_high      = frm.nudB4.Value;
+			this.cRange_tranLow   = frm.nudB1.Value;
+			this.cRange_tranHigh  = frm.nudB5.Value;
+			this.hRange_val       = frm.nudC1.Value;
+			this.hRange_plusMinus = frm.nudC2.Value;
+			this.hRange_trans     = frm.nudC3.Value;
 		}
 
 		/// <summary>
@@ -58,28 +58,28 @@ public partial class frmImgTest : Form
 		/// computed from the controls' new values.
 		/// </summary>
 		public void SetColorRangeToForm(frmImgTest frm){
-			frm.CIwK9PSqlj.Value  = this.lRange_low;
-			frm.a0yKu7efew.Value  = this.lRange_mid;
-			frm.nkWKACsPfs.Value  = this.lRange_high;
-			frm.xvjKyMt6xJ.Value  = this.lRange_tranLow;
-			frm.KZWK3fmwKW.Value = this.lRange_tranHigh;
+			frm.nudA2.Value  = this.lRange_low;
+			frm.nudA3.Value  = this.lRange_mid;
+			frm.nudA4.Value  = this.lRange_high;
+			frm.nudA1.Value  = this.lRange_tranLow;
+			frm.nudA5.Value = this.lRange_tranHigh;
 			// Refill the outer markers from the fresh values so they sit one edge width outside
 			// the range. Example: low 30 with a lower edge of 10 puts the outer marker at 20. An
 			// outer control whose Minimum is above that result will reject the value.
-			frm.EhuKLqHQoT.Value   = frm.CIwK9PSqlj.Value - frm.xvjKyMt6xJ.Value;
-			frm.LjsKVIOASt.Value  = frm.nkWKACsPfs.Value + frm.KZWK3fmwKW.Value;
-			frm.aECgzD3ahR.Value  = this.cRange_low;
-			frm.mCT5gVuQ8M.Value  = this.cRange_mid;
-			frm.t7D53BOhGL.Value  = this.cRange_high;
-			frm.o425KZfWHB.Value  = this.cRange_tranLow;
-			frm.qrW5xQvIwg.Value = this.cRange_tranHigh;
+			frm.nudSpare4.Value   = frm.nudA2.Value - frm.nudA1.Value;
+			frm.nudSpare3.Value  = frm.nudA4.Value + frm.nudA5.Value;
+			frm.nudB2.Value  = this.cRange_low;
+			frm.nudB3.Value  = this.cRange_mid;
+			frm.nudB4.Value  = this.cRange_high;
+			frm.nudB1.Value  = this.cRange_tranLow;
+			frm.nudB5.Value = this.cRange_tranHigh;
 			// Refill the chroma outer markers the same way: low minus its lower edge, and high
 			// plus its upper edge.
-			frm.dZdKR0hxWt.Value   = frm.aECgzD3ahR.Value - frm.o425KZfWHB.Value;
-			frm.W21gMIwOvt.Value  = frm.t7D53BOhGL.Value + frm.qrW5xQvIwg.Value;
-			frm.lad58D5EYX.Value  = this.hRange_val;
-			frm.dUG5rYeZbq.Value  = this.hRange_plusMinus;
-			frm.V2K5HJ4wvt.Value  = this.hRange_trans;
+			frm.nudSpare2.Value   = frm.nudB2.Value - frm.nudB1.Value;
+			frm.nudSpare1.Value  = frm.nudB4.Value + frm.nudB5.Value;
+			frm.nudC1.Value  = this.hRange_val;
+			frm.nudC2.Value  = this.hRange_plusMinus;
+			frm.nudC3.Value  = this.hRange_trans;
 		}
 
 
@@ -105,9 +105,9 @@ public partial class frmImgTest : Form
 
 	private class DoubleTriple
 	{
-		public double X;
-		public double Y;
-		public double Z;
+		public double LRY;
+		public double CRY;
+		public double HRY;
 	}
 
 	public enum DragItem
@@ -142,23 +142,23 @@ public partial class frmImgTest : Form
 	private void CreateEmptyMask()
 	{
 		//make a new mask, same size as the image:
-		if (OORKDAoAAl == null)
+		if (sourceBitmap == null)
 		{
 			// With no source image there is nothing to size the mask to, and the current mask
 			// stays as it was.
 			return;
 		}
-		int W = z8qK8H7ydU.imgDisplayedW;
-		int H = z8qK8H7ydU.imgDisplayedH;
-		WJQKkoJoG2 = new bool[W, H];
-		Q5cKJkb3lA = null;
+		int W = imageDisplay.imgDisplayedW;
+		int H = imageDisplay.imgDisplayedH;
+		mask1 = new bool[W, H];
+		mask2 = null;
 	}
 
 	private void EditMask()
 	{
-		FrmMask frmMask1 = new FrmMask(this.OORKDAoAAl, this.Q5cKJkb3lA);
-		frmMask1.SetNewBrushShape(this.ns5KSO0Kvn);
-		frmMask1.SetNewBrushSize(this.aBvKIYHbZ8);
+		FrmMask frmMask1 = new FrmMask(this.sourceBitmap, this.mask2);
+		frmMask1.SetNewBrushShape(this.maskBrushShape);
+		frmMask1.SetNewBrushSize(this.maskBrushSize);
 		// The window is modal, so everything below runs only after the editor closes.
 		frmMask1.ShowDialog();
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
@@ -169,32 +169,32 @@ public partial class frmImgTest : Form
 		}
 		else
 		{
-			this.ns5KSO0Kvn = frmMask1.GetBrushShape();
-			this.aBvKIYHbZ8 = frmMask1.GetBrushSize();
+			this.maskBrushShape = frmMask1.GetBrushShape();
+			this.maskBrushSize = frmMask1.GetBrushSize();
 			// A cleared mask is treated the same as having no mask: both copies are dropped and
 			// the mask commands are turned off.
 			if (frmMask1.IsClear())
 			{
-				this.z8qK8H7ydU.SetMask(null);
-				this.WJQKkoJoG2 = null;
-				this.Q5cKJkb3lA = null;
-				this.sEkxsIma6Q.Enabled = false;
-				this.X48xZQQG0M.Enabled = false;
+				this.imageDisplay.SetMask(null);
+				this.mask1 = null;
+				this.mask2 = null;
+				this.btnOk.Enabled = false;
+				this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 				this.SetMaskContextMenus(false);
 			}
 			else
 			{
 				// Two copies are kept: a grid sized to the displayed image for the preview, and
 				// the editor's own mask, which is passed back to it the next time it opens.
-				this.WJQKkoJoG2 = frmMask1.GetMask(this.z8qK8H7ydU.imgDisplayedW, this.z8qK8H7ydU.imgDisplayedH);
-				this.z8qK8H7ydU.SetMask(this.WJQKkoJoG2);
-				this.Q5cKJkb3lA = frmMask1.GetMask();
-				this.sEkxsIma6Q.Enabled = true;
-				this.X48xZQQG0M.Enabled = true;
+				this.mask1 = frmMask1.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
+				this.imageDisplay.SetMask(this.mask1);
+				this.mask2 = frmMask1.GetMask();
+				this.btnOk.Enabled = true;
+				this.submenuSnapPreviewDeviceIndependent.Enabled = true;
 				this.SetMaskContextMenus(true);
 			}
-			this.z8qK8H7ydU.updateImages();
-			this.UEwTEtjnCd();
+			this.imageDisplay.updateImages();
+			this.UpdateAdjustments();
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
 	}
@@ -202,14 +202,14 @@ public partial class frmImgTest : Form
 	private void ClearMask()
 	{
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-		this.z8qK8H7ydU.SetMask(null);
-		this.WJQKkoJoG2 = null;
-		this.Q5cKJkb3lA = null;
-		this.z8qK8H7ydU.updateImages();
-		this.UEwTEtjnCd();
+		this.imageDisplay.SetMask(null);
+		this.mask1 = null;
+		this.mask2 = null;
+		this.imageDisplay.updateImages();
+		this.UpdateAdjustments();
 		this.Cursor = System.Windows.Forms.Cursors.Default;
-		this.sEkxsIma6Q.Enabled = false;
-		this.X48xZQQG0M.Enabled = false;
+		this.btnOk.Enabled = false;
+		this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 		this.SetMaskContextMenus(false);
 	}
 
@@ -257,34 +257,34 @@ public partial class frmImgTest : Form
 	{
 		if (hasMask)
 		{
-			EIxxtp5gYe.ContextMenu = tvCx2YhPFR;
-			D8ZgGFaGEZ.ContextMenu = tvCx2YhPFR;
+			btnOptions.ContextMenu = contextMenu1;
+			pictureColorValueUp.ContextMenu = contextMenu1;
 		}
 		else
 		{
-			EIxxtp5gYe.ContextMenu = null;
-			D8ZgGFaGEZ.ContextMenu = null;
+			btnOptions.ContextMenu = null;
+			pictureColorValueUp.ContextMenu = null;
 		}
 	}
 
 	private void ApplyDefaultSettings()
 	{
-		this.LUGKPZQ1JR = (decimal)this.dyC8xk8mno.lDefaultPlusMinus;
-		this.riTKvt3329 = (decimal)this.dyC8xk8mno.cDefaultPlusMinus;
-		this.DjoKb5WUGf = (decimal)this.dyC8xk8mno.hDefaultPlusMinus;
+		this.initialValue1 = (decimal)this.appSettings.lDefaultPlusMinus;
+		this.initialValue2 = (decimal)this.appSettings.cDefaultPlusMinus;
+		this.initialValue3 = (decimal)this.appSettings.hDefaultPlusMinus;
 		// Widths are scaled by NmjKswmFou and rounded to whole numbers. Convert.ToInt32 rounds
 		// halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
-		this.eB7K2CeTju = (decimal)System.Convert.ToInt32((object)(this.LUGKPZQ1JR * this.NmjKswmFou));
-		this.C04KZ5WSJo = (decimal)System.Convert.ToInt32((object)(this.riTKvt3329 * this.NmjKswmFou));
-		this.Bg7KcucfvP = (decimal)System.Convert.ToInt32((object)(this.DjoKb5WUGf * this.NmjKswmFou));
-		this.xvjKyMt6xJ.Value = (decimal)this.dyC8xk8mno.lEdge;
-		this.KZWK3fmwKW.Value = (decimal)this.dyC8xk8mno.lEdge;
-		this.o425KZfWHB.Value = (decimal)this.dyC8xk8mno.cEdge;
-		this.qrW5xQvIwg.Value = (decimal)this.dyC8xk8mno.cEdge;
-		this.V2K5HJ4wvt.Value = (decimal)this.dyC8xk8mno.hEdge;
+		this.initialValue5 = (decimal)System.Convert.ToInt32((object)(this.initialValue1 * this.initialValue4));
+		this.initialValue6 = (decimal)System.Convert.ToInt32((object)(this.initialValue2 * this.initialValue4));
+		this.initialValue7 = (decimal)System.Convert.ToInt32((object)(this.initialValue3 * this.initialValue4));
+		this.nudA1.Value = (decimal)this.appSettings.lEdge;
+		this.nudA5.Value = (decimal)this.appSettings.lEdge;
+		this.nudB1.Value = (decimal)this.appSettings.cEdge;
+		this.nudB5.Value = (decimal)this.appSettings.cEdge;
+		this.nudC3.Value = (decimal)this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
-		this.icNynnnRFq();
+		this.chl_hue_featherChange();
 	}
 
 	private void IgnoredEvent2(object sender, System.EventArgs e)
@@ -297,26 +297,26 @@ public partial class frmImgTest : Form
 
 	private void AssignEdgeContextMenus()
 	{
-		this.xvjKyMt6xJ.ContextMenu = this.E96xNQr8jk;
-		this.KZWK3fmwKW.ContextMenu = this.E96xNQr8jk;
-		this.EhuKLqHQoT.ContextMenu = this.E96xNQr8jk;
-		this.CIwK9PSqlj.ContextMenu = this.E96xNQr8jk;
-		this.nkWKACsPfs.ContextMenu = this.E96xNQr8jk;
-		this.LjsKVIOASt.ContextMenu = this.E96xNQr8jk;
-		this.a0yKu7efew.ContextMenu = this.E96xNQr8jk;
-		this.EFZKiLGDdb.ContextMenu = this.E96xNQr8jk;
-		this.o425KZfWHB.ContextMenu = this.IHsx7wZWWx;
-		this.qrW5xQvIwg.ContextMenu = this.IHsx7wZWWx;
-		this.dZdKR0hxWt.ContextMenu = this.IHsx7wZWWx;
-		this.aECgzD3ahR.ContextMenu = this.IHsx7wZWWx;
-		this.t7D53BOhGL.ContextMenu = this.IHsx7wZWWx;
-		this.W21gMIwOvt.ContextMenu = this.IHsx7wZWWx;
-		this.mCT5gVuQ8M.ContextMenu = this.IHsx7wZWWx;
-		this.WlA5iLdOf6.ContextMenu = this.IHsx7wZWWx;
-		this.V2K5HJ4wvt.ContextMenu = this.mI3xDOlDBq;
-		this.dUG5rYeZbq.ContextMenu = this.mI3xDOlDBq;
-		this.lad58D5EYX.ContextMenu = this.mI3xDOlDBq;
-		this.ttb55IK62X.ContextMenu = this.mI3xDOlDBq;
+		this.nudA1.ContextMenu = this.contextMenu2;
+		this.nudA5.ContextMenu = this.contextMenu2;
+		this.nudSpare4.ContextMenu = this.contextMenu2;
+		this.nudA2.ContextMenu = this.contextMenu2;
+		this.nudA4.ContextMenu = this.contextMenu2;
+		this.nudSpare3.ContextMenu = this.contextMenu2;
+		this.nudA3.ContextMenu = this.contextMenu2;
+		this.thumbnail1.ContextMenu = this.contextMenu2;
+		this.nudB1.ContextMenu = this.contextMenu3;
+		this.nudB5.ContextMenu = this.contextMenu3;
+		this.nudSpare2.ContextMenu = this.contextMenu3;
+		this.nudB2.ContextMenu = this.contextMenu3;
+		this.nudB4.ContextMenu = this.contextMenu3;
+		this.nudSpare1.ContextMenu = this.contextMenu3;
+		this.nudB3.ContextMenu = this.contextMenu3;
+		this.pictureColorHueUp.ContextMenu = this.contextMenu3;
+		this.nudC3.ContextMenu = this.contextMenu4;
+		this.nudC2.ContextMenu = this.contextMenu4;
+		this.nudC1.ContextMenu = this.contextMenu4;
+		this.pictureColorRange.ContextMenu = this.contextMenu4;
 	}
 
 	private void ResetEdges(bool lum, bool chroma, bool hue)
@@ -332,34 +332,34 @@ public partial class frmImgTest : Form
 			{
 				// Both sides of the lightness edge get the same saved width, so any uneven edge
 				// set by hand is lost.
-				this.xvjKyMt6xJ.Value = (decimal)EdgeVals[0];
-				this.KZWK3fmwKW.Value = (decimal)EdgeVals[0];
+				this.nudA1.Value = (decimal)EdgeVals[0];
+				this.nudA5.Value = (decimal)EdgeVals[0];
 			}
 			if (chroma)
 			{
-				this.o425KZfWHB.Value = (decimal)EdgeVals[1];
-				this.qrW5xQvIwg.Value = (decimal)EdgeVals[1];
+				this.nudB1.Value = (decimal)EdgeVals[1];
+				this.nudB5.Value = (decimal)EdgeVals[1];
 			}
 			if (hue)
 			{
-				this.V2K5HJ4wvt.Value = (decimal)EdgeVals[2];
+				this.nudC3.Value = (decimal)EdgeVals[2];
 			}
 			// Shared refresh after the new edge values are in place. After it, only the views for
 			// the reset groups are redrawn.
-			this.icNynnnRFq();
+			this.chl_hue_featherChange();
 			if (lum)
 			{
-				this.Alxy4ymCtb();
+				this.SetInputRangeSliderValues();
 			}
 			if (chroma)
 			{
-				this.IUUyhr7dNl();
+				this.SetOutputRangeSliderValues();
 			}
 			if (hue)
 			{
-				this.IVeyWJsy5o();
+				this.UpdateHueDisplay();
 			}
-			this.UEwTEtjnCd();
+			this.UpdateAdjustments();
 		}
 	}
 
@@ -418,33 +418,33 @@ public partial class frmImgTest : Form
 					"Show center-brightness range"
 				}
 			};
-			if (!this.MyAKo2cyhW[0])
+			if (!this.channelFlags[0])
 			{
-				k0ixFAKREI.Text = array[0,0];
+				menuColorPalette2.Text = array[0,0];
 			}
 			else
 			{
-				k0ixFAKREI.Text = array[0,1];
+				menuColorPalette2.Text = array[0,1];
 			}
-			if (!this.MyAKo2cyhW[1])
+			if (!this.channelFlags[1])
 			{
-				biixElUwqw.Text = array[1,0];
-			}
-			else
-			{
-				biixElUwqw.Text = array[1,1];
-			}
-			if (!this.MyAKo2cyhW[2])
-			{
-				BTPxWtghRs.Text = array[2,0];
+				menuPreset1.Text = array[1,0];
 			}
 			else
 			{
-				BTPxWtghRs.Text = array[2,1];
+				menuPreset1.Text = array[1,1];
+			}
+			if (!this.channelFlags[2])
+			{
+				menuColorPalette4.Text = array[2,0];
+			}
+			else
+			{
+				menuColorPalette4.Text = array[2,1];
 			}
 			// The hide-all command is available only while at least one range is shown at full
 			// width.
-			u2KxzpBeTq.Enabled = MyAKo2cyhW[0] || MyAKo2cyhW[1] || MyAKo2cyhW[2];
+			menuColorPalette5.Enabled = channelFlags[0] || channelFlags[1] || channelFlags[2];
 		}
 	}
 
@@ -452,20 +452,20 @@ public partial class frmImgTest : Form
 	{
 		// The flag is set before the controls change, so change handlers that run during the
 		// update already see full-range mode.
-		this.MyAKo2cyhW[0] = true;
-		this.XSHKneEy8X[0] = this.CIwK9PSqlj.Value;
-		this.XSHKneEy8X[1] = this.nkWKACsPfs.Value;
+		this.channelFlags[0] = true;
+		this.decimalPair1[0] = this.nudA2.Value;
+		this.decimalPair1[1] = this.nudA4.Value;
 		// The user's low and high are stored first, so that ending full-range mode can put them
 		// back.
-		this.CIwK9PSqlj.Value = this.CIwK9PSqlj.Minimum;
-		this.nkWKACsPfs.Value = this.nkWKACsPfs.Maximum;
-		this.MyAKo2cyhW[0] = true;
-		this.AurxQpNxR0.Enabled = false;
-		this.nyDxw35hlb.Enabled = true;
-		this.icNynnnRFq();
-		this.Alxy4ymCtb();
-		this.UEwTEtjnCd();
-		this.MyAKo2cyhW[0] = true;
+		this.nudA2.Value = this.nudA2.Minimum;
+		this.nudA4.Value = this.nudA4.Maximum;
+		this.channelFlags[0] = true;
+		this.menuItem19.Enabled = false;
+		this.menuItem20.Enabled = true;
+		this.chl_hue_featherChange();
+		this.SetInputRangeSliderValues();
+		this.UpdateAdjustments();
+		this.channelFlags[0] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -473,33 +473,33 @@ public partial class frmImgTest : Form
 	{
 		checked
 		{
-			this.MyAKo2cyhW[1] = true;
-			this.FUvK6ssfp8[0] = this.aECgzD3ahR.Value;
-			this.FUvK6ssfp8[1] = this.t7D53BOhGL.Value;
-			this.aECgzD3ahR.Value = this.aECgzD3ahR.Minimum;
-			this.t7D53BOhGL.Value = this.t7D53BOhGL.Maximum;
-			this.MyAKo2cyhW[1] = true;
-			this.YOJxJfUm7s.Enabled = false;
-			this.on2xOSLjAI.Enabled = true;
-			this.icNynnnRFq();
-			this.IUUyhr7dNl();
-			this.UEwTEtjnCd();
-			this.MyAKo2cyhW[1] = true;
+			this.channelFlags[1] = true;
+			this.decimalPair2[0] = this.nudB2.Value;
+			this.decimalPair2[1] = this.nudB4.Value;
+			this.nudB2.Value = this.nudB2.Minimum;
+			this.nudB4.Value = this.nudB4.Maximum;
+			this.channelFlags[1] = true;
+			this.menuItem24.Enabled = false;
+			this.menuItem25.Enabled = true;
+			this.chl_hue_featherChange();
+			this.SetOutputRangeSliderValues();
+			this.UpdateAdjustments();
+			this.channelFlags[1] = true;
 			this.UpdateRangeMenuTexts();
 		}
 	}
 
 	private void ShowFullHueRange()
 	{
-		this.MyAKo2cyhW[2] = true;
-		this.SxZKGrW7l2 = this.dUG5rYeZbq.Value;
-		this.dUG5rYeZbq.Value = this.dUG5rYeZbq.Maximum;
-		this.MyAKo2cyhW[2] = true;
-		this.mZDxSeJGHa.Enabled = false;
-		this.qHtxIWGr64.Enabled = true;
-		this.IVeyWJsy5o();
-		this.UEwTEtjnCd();
-		this.MyAKo2cyhW[2] = true;
+		this.channelFlags[2] = true;
+		this.stepValue = this.nudC2.Value;
+		this.nudC2.Value = this.nudC2.Maximum;
+		this.channelFlags[2] = true;
+		this.menuItem29.Enabled = false;
+		this.menuItem30.Enabled = true;
+		this.UpdateHueDisplay();
+		this.UpdateAdjustments();
+		this.channelFlags[2] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -512,20 +512,20 @@ public partial class frmImgTest : Form
 	{
 		// The guard makes a second call do nothing. Without it, the restore would bring back
 		// values saved by a different call.
-		if (MyAKo2cyhW[0])
+		if (channelFlags[0])
 		{
-			this.MyAKo2cyhW[0] = false;
-			this.AurxQpNxR0.Enabled = true;
-			this.nyDxw35hlb.Enabled = false;
+			this.channelFlags[0] = false;
+			this.menuItem19.Enabled = true;
+			this.menuItem20.Enabled = false;
 			// With restore false, the full-range values stay in the controls and only the mode and
 			// the menus change.
 			if (restore)
 			{
-				this.CIwK9PSqlj.Value = this.XSHKneEy8X[0];
-				this.nkWKACsPfs.Value = this.XSHKneEy8X[1];
-				this.icNynnnRFq();
-				this.Alxy4ymCtb();
-				this.UEwTEtjnCd();
+				this.nudA2.Value = this.decimalPair1[0];
+				this.nudA4.Value = this.decimalPair1[1];
+				this.chl_hue_featherChange();
+				this.SetInputRangeSliderValues();
+				this.UpdateAdjustments();
 			}
 			this.UpdateRangeMenuTexts();
 		}
@@ -533,18 +533,18 @@ public partial class frmImgTest : Form
 
 	private void EndFullChromaRange(bool restore)
 	{
-		if (MyAKo2cyhW[1])
+		if (channelFlags[1])
 		{
-			this.MyAKo2cyhW[1] = false;
-			this.YOJxJfUm7s.Enabled = true;
-			this.on2xOSLjAI.Enabled = false;
+			this.channelFlags[1] = false;
+			this.menuItem24.Enabled = true;
+			this.menuItem25.Enabled = false;
 			if (restore)
 			{
-				this.aECgzD3ahR.Value = this.FUvK6ssfp8[0];
-				this.t7D53BOhGL.Value = this.FUvK6ssfp8[1];
-				this.icNynnnRFq();
-				this.IUUyhr7dNl();
-				this.UEwTEtjnCd();
+				this.nudB2.Value = this.decimalPair2[0];
+				this.nudB4.Value = this.decimalPair2[1];
+				this.chl_hue_featherChange();
+				this.SetOutputRangeSliderValues();
+				this.UpdateAdjustments();
 			}
 			this.UpdateRangeMenuTexts();
 		}
@@ -552,16 +552,16 @@ public partial class frmImgTest : Form
 
 	private void EndFullHueRange(bool restore)
 	{
-		if (MyAKo2cyhW[2])
+		if (channelFlags[2])
 		{
-			this.MyAKo2cyhW[2] = false;
-			this.mZDxSeJGHa.Enabled = true;
-			this.qHtxIWGr64.Enabled = false;
+			this.channelFlags[2] = false;
+			this.menuItem29.Enabled = true;
+			this.menuItem30.Enabled = false;
 			if (restore)
 			{
-				this.dUG5rYeZbq.Value = this.SxZKGrW7l2;
-				this.IVeyWJsy5o();
-				this.UEwTEtjnCd();
+				this.nudC2.Value = this.stepValue;
+				this.UpdateHueDisplay();
+				this.UpdateAdjustments();
 			}
 			this.UpdateRangeMenuTexts();
 		}
@@ -609,17 +609,17 @@ public partial class frmImgTest : Form
 
 	private void ToggleLumRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(0, !this.MyAKo2cyhW[0]);
+		this.SetFullRange(0, !this.channelFlags[0]);
 	}
 
 	private void ToggleChromaRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(1, !this.MyAKo2cyhW[1]);
+		this.SetFullRange(1, !this.channelFlags[1]);
 	}
 
 	private void ToggleHueRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(2, !this.MyAKo2cyhW[2]);
+		this.SetFullRange(2, !this.channelFlags[2]);
 	}
 
 	private void HideAllRanges_Click(object sender, System.EventArgs e)
@@ -634,7 +634,7 @@ public partial class frmImgTest : Form
 
 	private void RefreshPanel()
 	{
-		Rectangle rc = new Rectangle(vojxUpLpXR.Location, vojxUpLpXR.Size);
+		Rectangle rc = new Rectangle(pnlPreviewBefore.Location, pnlPreviewBefore.Size);
 		Invalidate(rc);
 		Update();
 	}
@@ -658,29 +658,29 @@ public partial class frmImgTest : Form
 			{
 				if (rangeIndex == 0 || rangeIndex == 3)
 				{
-					this.XSHKneEy8X[0] = this.CIwK9PSqlj.Value;
-					this.XSHKneEy8X[1] = this.nkWKACsPfs.Value;
-					this.CIwK9PSqlj.Value = this.CIwK9PSqlj.Minimum;
-					this.nkWKACsPfs.Value = this.nkWKACsPfs.Maximum;
-					this.icNynnnRFq();
-					this.Alxy4ymCtb();
+					this.decimalPair1[0] = this.nudA2.Value;
+					this.decimalPair1[1] = this.nudA4.Value;
+					this.nudA2.Value = this.nudA2.Minimum;
+					this.nudA4.Value = this.nudA4.Maximum;
+					this.chl_hue_featherChange();
+					this.SetInputRangeSliderValues();
 				}
 				if (rangeIndex == 1 || rangeIndex == 3)
 				{
-					this.FUvK6ssfp8[0] = this.aECgzD3ahR.Value;
-					this.FUvK6ssfp8[1] = this.t7D53BOhGL.Value;
-					this.aECgzD3ahR.Value = this.aECgzD3ahR.Minimum;
-					this.t7D53BOhGL.Value = this.t7D53BOhGL.Maximum;
-					this.icNynnnRFq();
-					this.IUUyhr7dNl();
+					this.decimalPair2[0] = this.nudB2.Value;
+					this.decimalPair2[1] = this.nudB4.Value;
+					this.nudB2.Value = this.nudB2.Minimum;
+					this.nudB4.Value = this.nudB4.Maximum;
+					this.chl_hue_featherChange();
+					this.SetOutputRangeSliderValues();
 				}
 				if (rangeIndex == 2 || rangeIndex == 3)
 				{
-					this.SxZKGrW7l2 = this.dUG5rYeZbq.Value;
-					this.dUG5rYeZbq.Value = this.dUG5rYeZbq.Maximum;
-					this.IVeyWJsy5o();
+					this.stepValue = this.nudC2.Value;
+					this.nudC2.Value = this.nudC2.Maximum;
+					this.UpdateHueDisplay();
 				}
-				this.UEwTEtjnCd();
+				this.UpdateAdjustments();
 			}
 		}
 		else
@@ -689,24 +689,24 @@ public partial class frmImgTest : Form
 			// from their initial contents.
 			if (rangeIndex == 0 || rangeIndex == 3)
 			{
-				this.CIwK9PSqlj.Value = this.XSHKneEy8X[0];
-				this.nkWKACsPfs.Value = this.XSHKneEy8X[1];
-				this.icNynnnRFq();
-				this.Alxy4ymCtb();
+				this.nudA2.Value = this.decimalPair1[0];
+				this.nudA4.Value = this.decimalPair1[1];
+				this.chl_hue_featherChange();
+				this.SetInputRangeSliderValues();
 			}
 			if (rangeIndex == 1 || rangeIndex == 3)
 			{
-				this.aECgzD3ahR.Value = this.FUvK6ssfp8[0];
-				this.t7D53BOhGL.Value = this.FUvK6ssfp8[1];
-				this.icNynnnRFq();
-				this.IUUyhr7dNl();
+				this.nudB2.Value = this.decimalPair2[0];
+				this.nudB4.Value = this.decimalPair2[1];
+				this.chl_hue_featherChange();
+				this.SetOutputRangeSliderValues();
 			}
 			if (rangeIndex == 2 || rangeIndex == 3)
 			{
-				this.dUG5rYeZbq.Value = this.SxZKGrW7l2;
-				this.IVeyWJsy5o();
+				this.nudC2.Value = this.stepValue;
+				this.UpdateHueDisplay();
 			}
-			this.UEwTEtjnCd();
+			this.UpdateAdjustments();
 		}
 
 		checked
@@ -714,23 +714,23 @@ public partial class frmImgTest : Form
 			if (rangeIndex == 0 || rangeIndex == 3)
 			{
 				int num4 = showFull ? 1 : 0;
-				this.k0ixFAKREI.Text = this.rqwKMrFeZN[0, num4];
-				this.AurxQpNxR0.Enabled = !showFull;
-				this.nyDxw35hlb.Enabled = showFull;
+				this.menuColorPalette2.Text = this.rangeCaptions[0, num4];
+				this.menuItem19.Enabled = !showFull;
+				this.menuItem20.Enabled = showFull;
 			}
 			if (rangeIndex == 1 || rangeIndex == 3)
 			{
 				int num2 = showFull ? 1 : 0;
-				this.biixElUwqw.Text = this.rqwKMrFeZN[1, num2];
-				this.YOJxJfUm7s.Enabled = !showFull;
-				this.on2xOSLjAI.Enabled = showFull;
+				this.menuPreset1.Text = this.rangeCaptions[1, num2];
+				this.menuItem24.Enabled = !showFull;
+				this.menuItem25.Enabled = showFull;
 			}
 			if (rangeIndex == 2 || rangeIndex == 3)
 			{
 				int num3 = showFull ? 1 : 0;
-				this.BTPxWtghRs.Text = this.rqwKMrFeZN[2, num3];
-				this.mZDxSeJGHa.Enabled = !showFull;
-				this.qHtxIWGr64.Enabled = showFull;
+				this.menuColorPalette4.Text = this.rangeCaptions[2, num3];
+				this.menuItem29.Enabled = !showFull;
+				this.menuItem30.Enabled = showFull;
 			}
 			// The flags are updated only after the controls and menu texts have been changed.
 			int num1 = 0;
@@ -738,11 +738,11 @@ public partial class frmImgTest : Form
 			{
 				if (num1 == rangeIndex || rangeIndex == 3)
 				{
-					this.MyAKo2cyhW[num1] = showFull;
+					this.channelFlags[num1] = showFull;
 				}
 				num1++;
 			}
-			this.u2KxzpBeTq.Enabled = this.MyAKo2cyhW[0] || this.MyAKo2cyhW[1] || this.MyAKo2cyhW[2];
+			this.menuColorPalette5.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
 		}
 	}
 
@@ -751,14 +751,14 @@ public partial class frmImgTest : Form
 		// Before an image is loaded, each activation may move the first-run help forward. Once an
 		// image exists, the help is marked as done and this handler is removed, so it stops
 		// running on later activations.
-		if (z8qK8H7ydU.getImg(imgType.origBmp) == null)
+		if (imageDisplay.getImg(imgType.origBmp) == null)
 		{
-			if (dyC8xk8mno != null && !dyC8xk8mno.doNotShowStepByStepHelp)
+			if (appSettings != null && !appSettings.doNotShowStepByStepHelp)
 			{
 				appInfo.LogDb("frmImgTest_Activated InitStage= " + InitStage.ToString());
 				if (InitStage == InitHelperStages.QuickStartGuideVisitedNow)
 				{
-					JQf36j3nd9();
+					showQuickTips();
 				}
 			}
 		}
@@ -790,13 +790,13 @@ public partial class frmImgTest : Form
 			return;
 		}
 
-		PictureBox[] targObjs = new PictureBox[] { IKMgwctBqb, D8ZgGFaGEZ, o68gFoOSyj };
+		PictureBox[] targObjs = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
 		for (int i = 0; i < targObjs.Length; i++)
 		{
-			uGG8HtM6Rt[i] = targObjs[i].Left;
-			gOW8XUhFHN[i] = targObjs[i].Top;
-			fEM8rPl73t[i] = targObjs[i].Width;
-			XRx8aQPDyG[i] = targObjs[i].Height;
+			intArray1..4[i] = targObjs[i].Left;
+			intArray1..4[i] = targObjs[i].Top;
+			intArray1..4[i] = targObjs[i].Width;
+			intArray1..4[i] = targObjs[i].Height;
 		}
 		s4P88YdBwL = true;
 	}
@@ -814,12 +814,12 @@ public partial class frmImgTest : Form
 		{
 			return;
 		}
-		int labelBackgroundImg1hTop = uGG8HtM6Rt[0];
-		int form_w = DKL84ULLVw;
-		int labelBackgroundImg2hLeft = uGG8HtM6Rt[2];
-		int labelBackgroundImg2hWidth = fEM8rPl73t[2];
+		int labelBackgroundImg1hTop = intArray1..4[0];
+		int form_w = intValue6;
+		int labelBackgroundImg2hLeft = intArray1..4[2];
+		int labelBackgroundImg2hWidth = intArray1..4[2];
 		double wFactor = (double)w_after / (double)form_w;
-		double hFactor = (double)h_after / (double)M1r8hSoaZ3;
+		double hFactor = (double)h_after / (double)intValue7;
 	}
 
 	/// <summary>
@@ -828,27 +828,27 @@ public partial class frmImgTest : Form
 	/// </summary>
 	private void StoreBackgroundLayout()
 	{
-		if(IKMgwctBqb == null || D8ZgGFaGEZ == null || o68gFoOSyj == null)
+		if(pictureColorLow == null || pictureColorValueUp == null || pictureColorSatuationUp == null)
 		{
 			return;
 		}
 		List<PictureBox> BackgroundImgs = new List<PictureBox>();
-		BackgroundImgs.Add(IKMgwctBqb);
-		BackgroundImgs.Add(D8ZgGFaGEZ);
-		BackgroundImgs.Add(o68gFoOSyj);
+		BackgroundImgs.Add(pictureColorLow);
+		BackgroundImgs.Add(pictureColorValueUp);
+		BackgroundImgs.Add(pictureColorSatuationUp);
 
 		for (int i = 0; i < BackgroundImgs.Count; i++)
 		{
-			fEM8rPl73t[i] = BackgroundImgs[i].Width;
-			XRx8aQPDyG[i] = BackgroundImgs[i].Height;
-			uGG8HtM6Rt[i] = BackgroundImgs[i].Left;
-			gOW8XUhFHN[i] = BackgroundImgs[i].Top;
+			intArray1..4[i] = BackgroundImgs[i].Width;
+			intArray1..4[i] = BackgroundImgs[i].Height;
+			intArray1..4[i] = BackgroundImgs[i].Left;
+			intArray1..4[i] = BackgroundImgs[i].Top;
 		}
 		// The form size is stored together with the picture bounds so later resize factors compare
 		// against the same moment. Example: a form stored at 800 wide and now 1000 wide gives a
 		// width factor of 1.25.
-		DKL84ULLVw = this.Width;
-		M1r8hSoaZ3 = this.Height;
+		intValue6 = this.Width;
+		intValue7 = this.Height;
 		s4P88YdBwL = true;
 	}
 
@@ -860,12 +860,12 @@ public partial class frmImgTest : Form
 			Image img = LoadEmbeddedImage(@"facls.Resources.checkered_pattern_24x24.png");
 			if (img != null)
 			{
-				IKMgwctBqb.BackgroundImage = img;
+				pictureColorLow.BackgroundImage = img;
 			}
 		}
 		else
 		{
-			IKMgwctBqb.BackgroundImage = null;
+			pictureColorLow.BackgroundImage = null;
 		}
 	}
 
@@ -907,7 +907,7 @@ public partial class frmImgTest : Form
 
 	private void frmImgTest_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 	{
-		if (dyC8xk8mno.doNotShowStepByStepHelp)
+		if (appSettings.doNotShowStepByStepHelp)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
 			stringBuilder.Append("Happy editing!");
