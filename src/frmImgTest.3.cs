@@ -57,8 +57,8 @@ namespace SelectiveColorAdjust
             {
                 helperWindowsState = true;
             }
-            lShowGraphs.Enabled = helperWindowsState;
-            lShowAdjustmentGraph.Enabled = helperWindowsState;
+            menuNewColorFile.Enabled = helperWindowsState;
+            menuItem4.Enabled = helperWindowsState;
         }   
    
 
@@ -177,7 +177,7 @@ namespace SelectiveColorAdjust
         {
             OpenFileDialog OpenFileDialog = new OpenFileDialog();
 
-            string newFilter = ApplicationResourceManager.GetString("File_Open_File_Filter");
+            string newFilter = resImages.ResourceManager.GetString("File_Open_File_Filter");
             OpenFileDialog.Filter = newFilter;
 
             if (OpenFileDialog.ShowDialog() == DialogResult.OK)
@@ -264,8 +264,6 @@ namespace SelectiveColorAdjust
                 stepTips.ShowDialog();
             }
 
-            originalInputRangeOptionsMe = originalInputRangeOptions;
-            originalOutputRangeOptionsMe = originalOutputRangeOptions;
 
             ShowStepInformation();
 
@@ -305,10 +303,10 @@ namespace SelectiveColorAdjust
             filePreviewPdf.Enabled = effectMapState;
 
             bool helperWindowsState = isImageLoaded && ((colorRangeHistory.Count > 0) || !noAdjustments);
-            lShowGraphs.Enabled = helperWindowsState;
-            lShowAdjustmentGraph.Enabled = helperWindowsState;
+            menuNewColorFile.Enabled = helperWindowsState;
+            menuItem4.Enabled = helperWindowsState;
 
-            effectMapReset.Enabled = (colorRangeHistory.Count > 0);
+            filePreviewPdf.Enabled = (colorRangeHistory.Count > 0);
 
             btnOptions.Enabled = isImageLoaded;
             submenuSnapPreviewDeviceIndependentF3.Enabled = isImageLoaded;
@@ -316,7 +314,7 @@ namespace SelectiveColorAdjust
 
         private void EnableAdjustmentControls()
         {
-            lShowGraphs.Enabled = true;
+            menuNewColorFile.Enabled = true;
             btnOptions.Enabled = true;
             Screen1.Enabled = true;
 
@@ -407,11 +405,11 @@ namespace SelectiveColorAdjust
                 // splashBmp is replaced with a new 48x48 bitmap and splashBmp_Setup runs on it, so
                 // the second pixel check below reads the new bitmap.
                 licenseBitmap = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-                splashBmp_Setup();
+                LoadLicenseImage(); CheckLicense(false);
 
                 showDebugInfo(false);
 
-                debugLog.EvaluationValueA(String.Format("Width={0},Height={1},PictureBoxTransformed Left={2},Top={3},Width={4},Height={5}",
+                debugLog.DebugLog(String.Format("Width={0},Height={1},PictureBoxTransformed Left={2},Top={3},Width={4},Height={5}",
                                              Width, Height,
                                              pictureColorSatuationUp.Left, pictureColorSatuationUp.Top, 
                                              pictureColorSatuationUp.Width, pictureColorSatuationUp.Height)
@@ -426,7 +424,7 @@ namespace SelectiveColorAdjust
 
             tcolor = licenseBitmap.GetPixel(47, 47);                
 
-            Setup(tcolor.G == tcolor.R + 100);
+            setCaption(tcolor.G == tcolor.R + 100);
 
             pictureHeader1.Focus();
 
@@ -664,7 +662,7 @@ namespace SelectiveColorAdjust
             // from other handlers are ignored this way, which stops the handlers from feeding back
             // into each other.
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "nudSpare4") { return; }
+            if (ActiveControl != nudA2) { return; }
 
             /* The RAMP-TO-SOLID minimum must not be greater than the
              * RAMP-TO-SOLID maximum; if it is, it is reduced to it.
@@ -691,7 +689,7 @@ namespace SelectiveColorAdjust
         private void inputRangeMaxRam_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "nudA4") { return; }
+            if (ActiveControl != nudA4) { return; }
 
             /* The RAMP-TO-SOLID maximum must not be less than the
              * RAMP-TO-SOLID minimum; if it is, it is raised to it.
@@ -725,7 +723,7 @@ namespace SelectiveColorAdjust
         private void inputRangeCenterVal_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl.Name != "nudA3") { return; }
+            if (ActiveControl != nudA3) { return; }
 
             decimal inputRangeCenterLen;
             inputRangeCenterLen = nudA4.Value - nudA2.Value;

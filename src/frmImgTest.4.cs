@@ -720,10 +720,10 @@ namespace SelectiveColorAdjust {
             string[] extensions = { B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062180974), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30369316), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149653711), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139355501) };
             string p = "";
 
-            if (di == null) {
+            if (outputDirectory == null) {
                 p = currentDirectory.ToString();
             } else {
-                p = di.ToString();
+                p = outputDirectory.ToString();
             }
 
             saveDlg.InitialDirectory = p;

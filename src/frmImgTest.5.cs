@@ -281,7 +281,7 @@ namespace SelectiveColorAdjust
             // With no image loaded, the image chooser is opened instead and the pick is dropped.
             if (pictureColorLow.Image == null)
             {
-                btnSelectImage_Click();
+                LoadNewImage();
                 return;
             }
 
@@ -289,17 +289,17 @@ namespace SelectiveColorAdjust
             int Y = y;
             Color pix = new Color();
             pix = Color.Black;
-            // Coordinates outside the displayed image end the pick with no dialog, so clickedColor
+            // Coordinates outside the displayed image end the pick with no dialog, so pointColor
             // is only replaced by an in-bounds pixel.
             if ((X >= 0) && (Y >= 0) && (X < imageDisplay.imgDisplayedW) && (Y < imageDisplay.imgDisplayedH))
             {
-                clickedColor = new byte[3];
+                pointColor = new byte[3];
                 // Sampling is done on the displayed-size bitmap, matching the mouse coordinates of
                 // the picture box.
                 pix = imageDisplay.getImg(imgType.origDisplayBmp).GetPixel(X, Y);
-                clickedColor[0] = pix.R; //- set clicked color
-                clickedColor[1] = pix.G;
-                clickedColor[2] = pix.B;
+                pointColor[0] = pix.R; //- set clicked color
+                pointColor[1] = pix.G;
+                pointColor[2] = pix.B;
                 CC.calcLch(pix.R, pix.G, pix.B);
             }
             else
@@ -693,13 +693,13 @@ namespace SelectiveColorAdjust
 
             // The mask is rescaled to the chosen bitmap's size so it lines up pixel for pixel;
             // null means the whole image is used.
-            if (maskArray == null)
+            if (mask2 == null)
             {
                 lchInter.SetMask(null);
             }
             else
             {
-                lchInter.SetMask(FrmMask.ResizeBoolArray2d(maskArray, w, h));
+                lchInter.SetMask(FrmMask.ResizeBoolArray2d(mask2, w, h));
             }
 
 
@@ -937,7 +937,7 @@ namespace SelectiveColorAdjust
 
         private void menuitemOpen_Click(object sender, System.EventArgs e)
         {
-            btnSelectImage_Click();
+            LoadNewImage();
         }
 
         //--------------------------------
@@ -1044,7 +1044,7 @@ namespace SelectiveColorAdjust
             // The stage is set before the dialogs open so later ticks do not show the tips a
             // second time.
             InitStage = InitHelperStages.StepsShown;
-            string msg = "Welcome to\n" + appInfo.GetDemoMenuCaption(false) + ". Usage submenuSnapPreviewDeviceIndependent Quick Start Guide.";
+            string msg = "Welcome to\n" + appInfo.GetDemoMenuCaption(false) + ". Usage and Quick Start Guide.";
 
             string title = "Message";
             MessageBox.Show(msg, title, MessageBoxButtons.OK, MessageBoxIcon.Information);

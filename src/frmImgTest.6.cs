@@ -31,7 +31,7 @@ namespace SelectiveColorAdjust {
                 string caption = "Apply or Cancel ?";
                 if (MessageBox.Show(displStr, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    about_Click(true, true, true);
+                    ResetEdges(true, true, true);
                 }
             }
             frm = null;
@@ -353,7 +353,7 @@ namespace SelectiveColorAdjust {
             // is built for each toggle.
             System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
             lblAction1.Font = f;
-            lblColorSensHint.Visible = showFancyTextNotHiding;
+            label4.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
@@ -374,7 +374,7 @@ namespace SelectiveColorAdjust {
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
             System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
             lblAction2.Font = f;
-            lblHueSensHint.Visible = showFancyTextNotHiding;
+            label1.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
@@ -395,7 +395,7 @@ namespace SelectiveColorAdjust {
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
             System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
             lblAction3.Font = f;
-            lblPrimaryColorHint.Visible = showFancyTextNotHiding;
+            lblAux2.Visible = showFancyTextNotHiding;
         }
 
         private void lblColorSens_MouseEnter(object sender, EventArgs e)
@@ -914,7 +914,6 @@ namespace SelectiveColorAdjust {
 
         private void tooltip_wrap_SetTooltipText()
         {
-            tooltip_SetTooltipText(btn_WrapSelector, "wrap selector");
             tooltip_SetTooltipText(thumbnail1, "Currently propagating color range for Light Histogram test. More on this later.");
             tooltip_SetTooltipText(nudA1, "Lower end of Transition range.");
             tooltip_SetTooltipText(nudA5, "Higher end of Transition range.");
@@ -923,15 +922,11 @@ namespace SelectiveColorAdjust {
             tooltip_SetTooltipText(nudA4, "Highter end of the color range being selected.");
             tooltip_SetTooltipText(pictureColorHueUp, "Currently propagating color range for Chroma Histogram test. More on this later.");
             tooltip_SetTooltipText(pictureColorRange, "Currently propagating color range for Hue Histogram test. More on this later.");
-            tooltip_SetTooltipText(btn_RedisplayHistograms, "Re-display the HSL histogram graphs.");
-            tooltip_SetTooltipText(scr_LightSensShift, "Drag shift for Light Sensitivity.");
             tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(colorShiftSlider2, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(colorShiftSlider3, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(Preview, "This sets white-out for the output image.");
             tooltip_SetTooltipText(nudSpare5, "White-out sensitivity.");
-            tooltip_SetTooltipText(rb_ShiftEffectA, "Select shift effect for selected colors");
-            tooltip_SetTooltipText(rb_ShiftEffectB, "Select shift effect for selected colors");
         }
 
         private void lblWhiteOut_Click(object sender, EventArgs e)

@@ -240,7 +240,6 @@ public partial class frmImgTest : Form
 
 	private void RunAction_Click(object sender, System.EventArgs e)
 	{
-		this.qEriLxXbTo();
 	}
 
 	private void ClearMaskMenu_Click(object sender, System.EventArgs e)
@@ -793,10 +792,10 @@ public partial class frmImgTest : Form
 		PictureBox[] targObjs = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
 		for (int i = 0; i < targObjs.Length; i++)
 		{
-			intArray1..4[i] = targObjs[i].Left;
-			intArray1..4[i] = targObjs[i].Top;
-			intArray1..4[i] = targObjs[i].Width;
-			intArray1..4[i] = targObjs[i].Height;
+			intArray1[i] = targObjs[i].Left;
+			intArray2[i] = targObjs[i].Top;
+			intArray3[i] = targObjs[i].Width;
+			intArray4[i] = targObjs[i].Height;
 		}
 		s4P88YdBwL = true;
 	}
@@ -814,10 +813,10 @@ public partial class frmImgTest : Form
 		{
 			return;
 		}
-		int labelBackgroundImg1hTop = intArray1..4[0];
+		int labelBackgroundImg1hTop = intArray1[0];
 		int form_w = intValue6;
-		int labelBackgroundImg2hLeft = intArray1..4[2];
-		int labelBackgroundImg2hWidth = intArray1..4[2];
+		int labelBackgroundImg2hLeft = intArray1[2];
+		int labelBackgroundImg2hWidth = intArray3[2];
 		double wFactor = (double)w_after / (double)form_w;
 		double hFactor = (double)h_after / (double)intValue7;
 	}
@@ -839,10 +838,10 @@ public partial class frmImgTest : Form
 
 		for (int i = 0; i < BackgroundImgs.Count; i++)
 		{
-			intArray1..4[i] = BackgroundImgs[i].Width;
-			intArray1..4[i] = BackgroundImgs[i].Height;
-			intArray1..4[i] = BackgroundImgs[i].Left;
-			intArray1..4[i] = BackgroundImgs[i].Top;
+			intArray3[i] = BackgroundImgs[i].Width;
+			intArray4[i] = BackgroundImgs[i].Height;
+			intArray1[i] = BackgroundImgs[i].Left;
+			intArray2[i] = BackgroundImgs[i].Top;
 		}
 		// The form size is stored together with the picture bounds so later resize factors compare
 		// against the same moment. Example: a form stored at 800 wide and now 1000 wide gives a

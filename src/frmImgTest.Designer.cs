@@ -212,12 +212,12 @@ namespace SelectiveColorAdjust
 			this.pictureColorLow.Size = new System.Drawing.Size(257, 239);
 			this.pictureColorLow.TabIndex = 0;
 			this.pictureColorLow.TabStop = false;
-			this.pictureColorLow.Click += new System.EventHandler(this.pictureColorLow_Click);
-			this.pictureColorLow.DragDrop += new System.Windows.Forms.DragEventHandler(this.pictureColorLow_DragDrop);
-			this.pictureColorLow.DragEnter += new System.Windows.Forms.DragEventHandler(this.pictureColorLow_DragEnter);
-			this.pictureColorLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureColorLow_MouseDown);
+			this.pictureColorLow.Click += new System.EventHandler(this.IgnoredEvent1);
+			this.pictureColorLow.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
+			this.pictureColorLow.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
+			this.pictureColorLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pPickCtrl_rgb_maker_MouseMove);
 			this.pictureColorLow.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureColorLow.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureColorLow_MouseMove);
+			this.pictureColorLow.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
 			// 
 			// btnCancel
 			// 
@@ -227,7 +227,7 @@ namespace SelectiveColorAdjust
 			this.btnCancel.Size = new System.Drawing.Size(56, 24);
 			this.btnCancel.TabIndex = 0;
 			this.btnCancel.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
-			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+			this.btnCancel.Click += new System.EventHandler(this.LoadImgBtn_Click);
 			// 
 			// btnOk
 			// 
@@ -238,7 +238,7 @@ namespace SelectiveColorAdjust
 			this.btnOk.Size = new System.Drawing.Size(104, 24);
 			this.btnOk.TabIndex = 1;
 			this.btnOk.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
-			this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
+			this.btnOk.Click += new System.EventHandler(this.ClearMaskButton_Click);
 			// 
 			// lblColorName
 			// 
@@ -275,7 +275,7 @@ namespace SelectiveColorAdjust
 			this.btnFinish.TabIndex = 20;
 			this.btnFinish.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1098675569 << 2 ^ 99720172);
 			this.btnFinish.Visible = false;
-			this.btnFinish.Click += new System.EventHandler(this.btnFinish_Click);
+			this.btnFinish.Click += new System.EventHandler(this.IgnoredEvent2);
 			// 
 			// btnApply
 			// 
@@ -287,9 +287,9 @@ namespace SelectiveColorAdjust
 			this.btnApply.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
 			this.btnApply.Size = new System.Drawing.Size(32, 28);
 			this.btnApply.TabIndex = 23;
-			this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
-			this.btnApply.MouseEnter += new System.EventHandler(this.btnApply_MouseEnter);
-			this.btnApply.MouseLeave += new System.EventHandler(this.btnApply_MouseLeave);
+			this.btnApply.Click += new System.EventHandler(this.button6_Click);
+			this.btnApply.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
+			this.btnApply.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
 			// 
 			// btnClassicExit
 			// 
@@ -300,7 +300,7 @@ namespace SelectiveColorAdjust
 			this.btnClassicExit.Size = new System.Drawing.Size(84, 24);
 			this.btnClassicExit.TabIndex = 24;
 			this.btnClassicExit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738090);
-			this.btnClassicExit.Click += new System.EventHandler(this.btnClassicExit_Click);
+			this.btnClassicExit.Click += new System.EventHandler(this.menuitemExit_Click);
 			// 
 			// btnRestore
 			// 
@@ -310,7 +310,7 @@ namespace SelectiveColorAdjust
 			this.btnRestore.TabIndex = 29;
 			this.btnRestore.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910039671);
 			this.btnRestore.Visible = false;
-			this.btnRestore.Click += new System.EventHandler(this.btnRestore_Click);
+			this.btnRestore.Click += new System.EventHandler(this.IgnoredEvent3);
 			// 
 			// pictureColorValueUp
 			// 
@@ -321,9 +321,9 @@ namespace SelectiveColorAdjust
 			this.pictureColorValueUp.Size = new System.Drawing.Size(257, 239);
 			this.pictureColorValueUp.TabIndex = 31;
 			this.pictureColorValueUp.TabStop = false;
-			this.pictureColorValueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureColorValueUp_MouseDown);
-			this.pictureColorValueUp.MouseLeave += new System.EventHandler(this.pictureColorValueUp_MouseLeave);
-			this.pictureColorValueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureColorValueUp_MouseMove);
+			this.pictureColorValueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
+			this.pictureColorValueUp.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
+			this.pictureColorValueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
 			// 
 			// pictureColorSatuationUp
 			// 
@@ -377,7 +377,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB4.ValueChanged += new System.EventHandler(this.nudB4_ValueChanged);
+			this.nudB4.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_right_value_changed);
 			// 
 			// nudB2
 			// 
@@ -397,7 +397,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB2.ValueChanged += new System.EventHandler(this.nudB2_ValueChanged);
+			this.nudB2.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_left_value_changed);
 			// 
 			// nudSpare2
 			// 
@@ -444,7 +444,7 @@ namespace SelectiveColorAdjust
             0,
             0});
 			this.nudSpare3.Visible = false;
-			this.nudSpare3.ValueChanged += new System.EventHandler(this.nudSpare3_ValueChanged);
+			this.nudSpare3.ValueChanged += new System.EventHandler(this.num_chl_hue_input_value_changed);
 			// 
 			// nudA4
 			// 
@@ -459,7 +459,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudA4.ValueChanged += new System.EventHandler(this.nudA4_ValueChanged);
+			this.nudA4.ValueChanged += new System.EventHandler(this.inputRangeMaxRam_ValueChanged);
 			// 
 			// nudA2
 			// 
@@ -475,8 +475,8 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudA2.ValueChanged += new System.EventHandler(this.nudA2_ValueChanged);
-			this.nudA2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.nudA2_MouseDown);
+			this.nudA2.ValueChanged += new System.EventHandler(this.inputRangeMinTrans_ValueChanged);
+			this.nudA2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMaskCreate_MouseMove);
 			// 
 			// nudSpare4
 			// 
@@ -495,7 +495,7 @@ namespace SelectiveColorAdjust
 			this.nudSpare4.Size = new System.Drawing.Size(48, 22);
 			this.nudSpare4.TabIndex = 40;
 			this.nudSpare4.Visible = false;
-			this.nudSpare4.ValueChanged += new System.EventHandler(this.nudSpare4_ValueChanged);
+			this.nudSpare4.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
 			// 
 			// label4
 			// 
@@ -516,8 +516,8 @@ namespace SelectiveColorAdjust
 			this.label5.Size = new System.Drawing.Size(220, 20);
 			this.label5.TabIndex = 51;
 			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.label5.TextChanged += new System.EventHandler(this.label5_TextChanged);
-			this.label5.Click += new System.EventHandler(this.label5_Click);
+			this.label5.TextChanged += new System.EventHandler(this.IgnoredEvent5);
+			this.label5.Click += new System.EventHandler(this.IgnoredEvent6);
 			// 
 			// nudA3
 			// 
@@ -539,7 +539,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudA3.ValueChanged += new System.EventHandler(this.nudA3_ValueChanged);
+			this.nudA3.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
 			// 
 			// label1
 			// 
@@ -572,9 +572,9 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudA1.ValueChanged += new System.EventHandler(this.nudA1_ValueChanged);
-			this.nudA1.Leave += new System.EventHandler(this.nudA1_Leave);
-			this.nudA1.Validated += new System.EventHandler(this.nudA1_Validated);
+			this.nudA1.ValueChanged += new System.EventHandler(this.num_lum_feather_left_value_changed);
+			this.nudA1.Leave += new System.EventHandler(this.nud_LightTranLo_Leave);
+			this.nudA1.Validated += new System.EventHandler(this.IgnoredEvent4);
 			// 
 			// nudA5
 			// 
@@ -589,7 +589,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudA5.ValueChanged += new System.EventHandler(this.nudA5_ValueChanged);
+			this.nudA5.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
 			// 
 			// thumbnail1
 			// 
@@ -599,11 +599,11 @@ namespace SelectiveColorAdjust
 			this.thumbnail1.Size = new System.Drawing.Size(244, 20);
 			this.thumbnail1.TabIndex = 60;
 			this.thumbnail1.TabStop = false;
-			this.thumbnail1.Click += new System.EventHandler(this.thumbnail1_Click);
-			this.thumbnail1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.thumbnail1_MouseDown);
+			this.thumbnail1.Click += new System.EventHandler(this.Command3_Click);
+			this.thumbnail1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
 			this.thumbnail1.MouseLeave += new System.EventHandler(this.thumbnail1_MouseLeave);
-			this.thumbnail1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.thumbnail1_MouseMove);
-			this.thumbnail1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.thumbnail1_MouseUp);
+			this.thumbnail1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
+			this.thumbnail1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
 			// 
 			// pictureColorHueUp
 			// 
@@ -613,11 +613,11 @@ namespace SelectiveColorAdjust
 			this.pictureColorHueUp.Size = new System.Drawing.Size(244, 20);
 			this.pictureColorHueUp.TabIndex = 61;
 			this.pictureColorHueUp.TabStop = false;
-			this.pictureColorHueUp.Click += new System.EventHandler(this.pictureColorHueUp_Click);
-			this.pictureColorHueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureColorHueUp_MouseDown);
-			this.pictureColorHueUp.MouseLeave += new System.EventHandler(this.pictureColorHueUp_MouseLeave);
-			this.pictureColorHueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureColorHueUp_MouseMove);
-			this.pictureColorHueUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureColorHueUp_MouseUp);
+			this.pictureColorHueUp.Click += new System.EventHandler(this.pb_HistHeader_Click);
+			this.pictureColorHueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseDown);
+			this.pictureColorHueUp.MouseLeave += new System.EventHandler(this.pic_chroma_bar_MouseLeave);
+			this.pictureColorHueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
+			this.pictureColorHueUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
 			// 
 			// nudB3
 			// 
@@ -644,7 +644,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB3.ValueChanged += new System.EventHandler(this.nudB3_ValueChanged);
+			this.nudB3.ValueChanged += new System.EventHandler(this.num_chl_hue_width_value_changed);
 			// 
 			// nudB1
 			// 
@@ -659,7 +659,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB1.ValueChanged += new System.EventHandler(this.nudB1_ValueChanged);
+			this.nudB1.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_right_value_changed);
 			// 
 			// nudB5
 			// 
@@ -674,7 +674,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudB5.ValueChanged += new System.EventHandler(this.nudB5_ValueChanged);
+			this.nudB5.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
 			// 
 			// pictureColorRange
 			// 
@@ -684,10 +684,10 @@ namespace SelectiveColorAdjust
 			this.pictureColorRange.Size = new System.Drawing.Size(244, 20);
 			this.pictureColorRange.TabIndex = 66;
 			this.pictureColorRange.TabStop = false;
-			this.pictureColorRange.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureColorRange_MouseDown);
-			this.pictureColorRange.MouseLeave += new System.EventHandler(this.pictureColorRange_MouseLeave);
-			this.pictureColorRange.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureColorRange_MouseMove);
-			this.pictureColorRange.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureColorRange_MouseUp);
+			this.pictureColorRange.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseDown);
+			this.pictureColorRange.MouseLeave += new System.EventHandler(this.pic_hue_bar_MouseLeave);
+			this.pictureColorRange.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
+			this.pictureColorRange.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
 			// 
 			// nudC1
 			// 
@@ -712,7 +712,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudC1.ValueChanged += new System.EventHandler(this.nudC1_ValueChanged);
+			this.nudC1.ValueChanged += new System.EventHandler(this.num_hue_center_value_changed);
 			// 
 			// nudC2
 			// 
@@ -732,7 +732,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudC2.ValueChanged += new System.EventHandler(this.nudC2_ValueChanged);
+			this.nudC2.ValueChanged += new System.EventHandler(this.num_hue_width_value_changed);
 			// 
 			// lblRangeSeparator
 			// 
@@ -762,7 +762,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudC3.ValueChanged += new System.EventHandler(this.nudC3_ValueChanged);
+			this.nudC3.ValueChanged += new System.EventHandler(this.num_hue_feather_value_changed);
 			// 
 			// pnlPreviewBefore
 			// 
@@ -772,8 +772,8 @@ namespace SelectiveColorAdjust
 			this.pnlPreviewBefore.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048451683);
 			this.pnlPreviewBefore.Size = new System.Drawing.Size(56, 100);
 			this.pnlPreviewBefore.TabIndex = 71;
-			this.pnlPreviewBefore.Click += new System.EventHandler(this.pnlPreviewBefore_Click);
-			this.pnlPreviewBefore.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlPreviewBefore_Paint);
+			this.pnlPreviewBefore.Click += new System.EventHandler(this.btn_HiddenLogo_Click);
+			this.pnlPreviewBefore.Paint += new System.Windows.Forms.PaintEventHandler(this.pnl_range_overview_Paint);
 			// 
 			// updateTimer1
 			// 
@@ -793,7 +793,7 @@ namespace SelectiveColorAdjust
 			this.Screen1.Size = new System.Drawing.Size(124, 24);
 			this.Screen1.TabIndex = 4;
 			this.Screen1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
-			this.Screen1.Click += new System.EventHandler(this.Screen1_Click);
+			this.Screen1.Click += new System.EventHandler(this.cmdPreview_Click);
 			// 
 			// panel1
 			// 
@@ -814,7 +814,7 @@ namespace SelectiveColorAdjust
 			this.Preview.Size = new System.Drawing.Size(90, 32);
 			this.Preview.TabIndex = 3;
 			this.Preview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(431386939 ^ 431367025);
-			this.Preview.CheckedChanged += new System.EventHandler(this.Preview_CheckedChanged);
+			this.Preview.CheckedChanged += new System.EventHandler(this.chk_WhiteOut_CheckedChanged);
 			// 
 			// lblA2
 			// 
@@ -944,27 +944,27 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem3.Index = 0;
 			this.menuItem3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370388309);
-			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			this.menuItem3.Click += new System.EventHandler(this.menuitemOpen_Click);
 			// 
 			// menuItem4
 			// 
 			this.menuItem4.Enabled = false;
 			this.menuItem4.Index = 1;
 			this.menuItem4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
-			this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+			this.menuItem4.Click += new System.EventHandler(this.loadModifsFromFile);
 			// 
 			// menuNewColorFile
 			// 
 			this.menuNewColorFile.Enabled = false;
 			this.menuNewColorFile.Index = 2;
 			this.menuNewColorFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
-			this.menuNewColorFile.Click += new System.EventHandler(this.menuNewColorFile_Click);
+			this.menuNewColorFile.Click += new System.EventHandler(this.saveModifsToFile);
 			// 
 			// menuFileOpen
 			// 
 			this.menuFileOpen.Index = 3;
 			this.menuFileOpen.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
-			this.menuFileOpen.Click += new System.EventHandler(this.menuFileOpen_Click);
+			this.menuFileOpen.Click += new System.EventHandler(this.menuitemExit_Click);
 			// 
 			// menuSnapPreview
 			// 
@@ -989,7 +989,7 @@ namespace SelectiveColorAdjust
 			this.menuItem5.Enabled = false;
 			this.menuItem5.Index = 0;
 			this.menuItem5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.menuItem5.Click += new System.EventHandler(this.cmd_RevertToOriginal_Click);
 			// 
 			// menuSnapPreviewPdf
 			// 
@@ -997,7 +997,7 @@ namespace SelectiveColorAdjust
 			this.menuSnapPreviewPdf.Index = 1;
 			this.menuSnapPreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
 			this.menuSnapPreviewPdf.Visible = false;
-			this.menuSnapPreviewPdf.Click += new System.EventHandler(this.menuSnapPreviewPdf_Click);
+			this.menuSnapPreviewPdf.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
 			// 
 			// menuSnapPreviewDeviceIndependent
 			// 
@@ -1009,14 +1009,14 @@ namespace SelectiveColorAdjust
 			this.submenuSnapPreviewDeviceIndependentF3.Enabled = false;
 			this.submenuSnapPreviewDeviceIndependentF3.Index = 3;
 			this.submenuSnapPreviewDeviceIndependentF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
-			this.submenuSnapPreviewDeviceIndependentF3.Click += new System.EventHandler(this.submenuSnapPreviewDeviceIndependentF3_Click);
+			this.submenuSnapPreviewDeviceIndependentF3.Click += new System.EventHandler(this.EditMaskMenu_Click);
 			// 
 			// submenuSnapPreviewDeviceIndependent
 			// 
 			this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 			this.submenuSnapPreviewDeviceIndependent.Index = 4;
 			this.submenuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
-			this.submenuSnapPreviewDeviceIndependent.Click += new System.EventHandler(this.submenuSnapPreviewDeviceIndependent_Click);
+			this.submenuSnapPreviewDeviceIndependent.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
 			// submenuSnapPreviewDeviceSystemF3
 			// 
@@ -1028,14 +1028,14 @@ namespace SelectiveColorAdjust
 			this.filePreviewPdf.Enabled = false;
 			this.filePreviewPdf.Index = 6;
 			this.filePreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
-			this.filePreviewPdf.Click += new System.EventHandler(this.filePreviewPdf_Click);
+			this.filePreviewPdf.Click += new System.EventHandler(this.loadColorRangeHistoryToolStripMenuItem_Click);
 			// 
 			// fileSave2
 			// 
 			this.fileSave2.Enabled = false;
 			this.fileSave2.Index = 7;
 			this.fileSave2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
-			this.fileSave2.Click += new System.EventHandler(this.fileSave2_Click);
+			this.fileSave2.Click += new System.EventHandler(this.toolStripMenuItem_Aggregate_Click);
 			// 
 			// menuItem6
 			// 
@@ -1057,19 +1057,19 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem8.Index = 0;
 			this.menuItem8.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-641958472 ^ -641980190);
-			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+			this.menuItem8.Click += new System.EventHandler(this.ResetLumEdges2_Click);
 			// 
 			// menuItem9
 			// 
 			this.menuItem9.Index = 1;
 			this.menuItem9.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037159081);
-			this.menuItem9.Click += new System.EventHandler(this.menuItem9_Click);
+			this.menuItem9.Click += new System.EventHandler(this.ResetChromaEdges2_Click);
 			// 
 			// menuItem10
 			// 
 			this.menuItem10.Index = 2;
 			this.menuItem10.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34766398);
-			this.menuItem10.Click += new System.EventHandler(this.menuItem10_Click);
+			this.menuItem10.Click += new System.EventHandler(this.ResetHueEdges2_Click);
 			// 
 			// menuCutNode
 			// 
@@ -1080,7 +1080,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem12.Index = 4;
 			this.menuItem12.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486458429);
-			this.menuItem12.Click += new System.EventHandler(this.menuItem12_Click);
+			this.menuItem12.Click += new System.EventHandler(this.ResetAllEdges4_Click);
 			// 
 			// menuItem11
 			// 
@@ -1102,19 +1102,19 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuColorPalette2.Index = 0;
 			this.menuColorPalette2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
-			this.menuColorPalette2.Click += new System.EventHandler(this.menuColorPalette2_Click);
+			this.menuColorPalette2.Click += new System.EventHandler(this.ToggleLumRange_Click);
 			// 
 			// menuPreset1
 			// 
 			this.menuPreset1.Index = 1;
 			this.menuPreset1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
-			this.menuPreset1.Click += new System.EventHandler(this.menuPreset1_Click);
+			this.menuPreset1.Click += new System.EventHandler(this.ToggleChromaRange_Click);
 			// 
 			// menuColorPalette4
 			// 
 			this.menuColorPalette4.Index = 2;
 			this.menuColorPalette4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
-			this.menuColorPalette4.Click += new System.EventHandler(this.menuColorPalette4_Click);
+			this.menuColorPalette4.Click += new System.EventHandler(this.ToggleHueRange_Click);
 			// 
 			// menuColorPalette3
 			// 
@@ -1125,7 +1125,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuColorPalette5.Index = 4;
 			this.menuColorPalette5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
-			this.menuColorPalette5.Click += new System.EventHandler(this.menuColorPalette5_Click);
+			this.menuColorPalette5.Click += new System.EventHandler(this.HideAllRanges_Click);
 			// 
 			// menu1
 			// 
@@ -1140,7 +1140,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuMultiResImageDisp.Index = 0;
 			this.menuMultiResImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
-			this.menuMultiResImageDisp.Click += new System.EventHandler(this.menuMultiResImageDisp_Click);
+			this.menuMultiResImageDisp.Click += new System.EventHandler(this.cmdCumulativeEdits_Click);
 			// 
 			// menuDoubleImageDisp
 			// 
@@ -1168,25 +1168,25 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem14.Index = 0;
 			this.menuItem14.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416103204);
-			this.menuItem14.Click += new System.EventHandler(this.menuItem14_Click);
+			this.menuItem14.Click += new System.EventHandler(this.toolStripMenu_Help_Click);
 			// 
 			// menuItem15
 			// 
 			this.menuItem15.Index = 1;
 			this.menuItem15.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
-			this.menuItem15.Click += new System.EventHandler(this.menuItem15_Click);
+			this.menuItem15.Click += new System.EventHandler(this.DemoPage_Click);
 			// 
 			// menuItem16
 			// 
 			this.menuItem16.Index = 2;
 			this.menuItem16.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370387341);
-			this.menuItem16.Click += new System.EventHandler(this.menuItem16_Click);
+			this.menuItem16.Click += new System.EventHandler(this.ShowHelp_Click);
 			// 
 			// menuItem17
 			// 
 			this.menuItem17.Index = 3;
 			this.menuItem17.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791290322);
-			this.menuItem17.Click += new System.EventHandler(this.menuItem17_Click);
+			this.menuItem17.Click += new System.EventHandler(this.registrationToolStripMenuItem_Click);
 			// 
 			// lblA5
 			// 
@@ -1284,7 +1284,7 @@ namespace SelectiveColorAdjust
 			this.btnAux1.TabIndex = 22;
 			this.btnAux1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797873799);
 			this.btnAux1.Visible = false;
-			this.btnAux1.Click += new System.EventHandler(this.btnAux1_Click);
+			this.btnAux1.Click += new System.EventHandler(this.lblWhiteOut_Click);
 			// 
 			// btnAux2
 			// 
@@ -1294,7 +1294,7 @@ namespace SelectiveColorAdjust
 			this.btnAux2.TabIndex = 21;
 			this.btnAux2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1111359504 ^ -1111382282);
 			this.btnAux2.Visible = false;
-			this.btnAux2.Click += new System.EventHandler(this.btnAux2_Click);
+			this.btnAux2.Click += new System.EventHandler(this.main_input_changed);
 			// 
 			// lblLeftHeader
 			// 
@@ -1307,7 +1307,7 @@ namespace SelectiveColorAdjust
 			this.lblLeftHeader.TabIndex = 138;
 			this.lblLeftHeader.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1605701930 << 3 ^ -39268234);
 			this.lblLeftHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.lblLeftHeader.Click += new System.EventHandler(this.lblLeftHeader_Click);
+			this.lblLeftHeader.Click += new System.EventHandler(this.Label_LightSens_Click);
 			// 
 			// lblInfo1
 			// 
@@ -1448,7 +1448,7 @@ namespace SelectiveColorAdjust
 			// timer2
 			// 
 			this.timer2.Interval = 50;
-			this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
+			this.timer2.Tick += new System.EventHandler(this.tHint_Tick);
 			// 
 			// pictureHeader1
 			// 
@@ -1502,9 +1502,9 @@ namespace SelectiveColorAdjust
 			this.btnAction1.TabIndex = 159;
 			this.btnAction1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.btnAction1.UseVisualStyleBackColor = false;
-			this.btnAction1.Click += new System.EventHandler(this.btnAction1_Click);
-			this.btnAction1.MouseEnter += new System.EventHandler(this.btnAction1_MouseEnter);
-			this.btnAction1.MouseLeave += new System.EventHandler(this.btnAction1_MouseLeave);
+			this.btnAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
+			this.btnAction1.MouseEnter += new System.EventHandler(this.cmdColorSens_MouseEnter);
+			this.btnAction1.MouseLeave += new System.EventHandler(this.cmdColorSens_MouseLeave);
 			// 
 			// lblAction1
 			// 
@@ -1517,9 +1517,9 @@ namespace SelectiveColorAdjust
 			this.lblAction1.TabIndex = 160;
 			this.lblAction1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
 			this.lblAction1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction1.Click += new System.EventHandler(this.lblAction1_Click);
-			this.lblAction1.MouseEnter += new System.EventHandler(this.lblAction1_MouseEnter);
-			this.lblAction1.MouseLeave += new System.EventHandler(this.lblAction1_MouseLeave);
+			this.lblAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
+			this.lblAction1.MouseEnter += new System.EventHandler(this.lblColorSens_MouseEnter);
+			this.lblAction1.MouseLeave += new System.EventHandler(this.lblColorSens_MouseLeave);
 			// 
 			// lblAction2
 			// 
@@ -1532,9 +1532,9 @@ namespace SelectiveColorAdjust
 			this.lblAction2.TabIndex = 162;
 			this.lblAction2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
 			this.lblAction2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction2.Click += new System.EventHandler(this.lblAction2_Click);
-			this.lblAction2.MouseEnter += new System.EventHandler(this.lblAction2_MouseEnter);
-			this.lblAction2.MouseLeave += new System.EventHandler(this.lblAction2_MouseLeave);
+			this.lblAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.lblAction2.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
+			this.lblAction2.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
 			// 
 			// btnAction2
 			// 
@@ -1546,9 +1546,9 @@ namespace SelectiveColorAdjust
 			this.btnAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
 			this.btnAction2.Size = new System.Drawing.Size(32, 28);
 			this.btnAction2.TabIndex = 161;
-			this.btnAction2.Click += new System.EventHandler(this.btnAction2_Click);
-			this.btnAction2.MouseEnter += new System.EventHandler(this.btnAction2_MouseEnter);
-			this.btnAction2.MouseLeave += new System.EventHandler(this.btnAction2_MouseLeave);
+			this.btnAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.btnAction2.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
+			this.btnAction2.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
 			// 
 			// panelSeparator2
 			// 
@@ -1570,9 +1570,9 @@ namespace SelectiveColorAdjust
 			this.lblAction3.TabIndex = 164;
 			this.lblAction3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
 			this.lblAction3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction3.Click += new System.EventHandler(this.lblAction3_Click);
-			this.lblAction3.MouseEnter += new System.EventHandler(this.lblAction3_MouseEnter);
-			this.lblAction3.MouseLeave += new System.EventHandler(this.lblAction3_MouseLeave);
+			this.lblAction3.Click += new System.EventHandler(this.button6_Click);
+			this.lblAction3.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
+			this.lblAction3.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
 			// 
 			// panelHighlight1
 			// 
@@ -1632,20 +1632,19 @@ namespace SelectiveColorAdjust
 			this.btnOptions.Size = new System.Drawing.Size(40, 24);
 			this.btnOptions.TabIndex = 177;
 			this.btnOptions.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
-			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
+			this.btnOptions.Click += new System.EventHandler(this.EditMaskButton_Click);
 			// 
 			// contextMenu1
 			// 
 			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem18});
-			this.contextMenu1.Popup += new System.EventHandler(this.contextMenu1_Popup);
+			this.contextMenu1.Popup += new System.EventHandler(this.main_input_selected);
 			// 
 			// menuItem18
 			// 
-			this.menuItem18.Enabled = false;
 			this.menuItem18.Index = 0;
 			this.menuItem18.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159015070);
-			this.menuItem18.Click += new System.EventHandler(this.menuItem18_Click);
+			this.menuItem18.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
 			// lblAux2
 			// 
@@ -1673,20 +1672,20 @@ namespace SelectiveColorAdjust
             this.menuItem21,
             this.menuItem22,
             this.menuItem23});
-			this.contextMenu2.Popup += new System.EventHandler(this.contextMenu2_Popup);
+			this.contextMenu2.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
 			// 
 			// menuItem19
 			// 
 			this.menuItem19.Index = 0;
 			this.menuItem19.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
-			this.menuItem19.Click += new System.EventHandler(this.menuItem19_Click);
+			this.menuItem19.Click += new System.EventHandler(this.ShowLumRange_Click);
 			// 
 			// menuItem20
 			// 
 			this.menuItem20.Enabled = false;
 			this.menuItem20.Index = 1;
 			this.menuItem20.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
-			this.menuItem20.Click += new System.EventHandler(this.menuItem20_Click);
+			this.menuItem20.Click += new System.EventHandler(this.HideLumRange_Click);
 			// 
 			// menuItem21
 			// 
@@ -1697,13 +1696,13 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem22.Index = 3;
 			this.menuItem22.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1077364313 ^ 1077352701);
-			this.menuItem22.Click += new System.EventHandler(this.menuItem22_Click);
+			this.menuItem22.Click += new System.EventHandler(this.ResetLumEdges_Click);
 			// 
 			// menuItem23
 			// 
 			this.menuItem23.Index = 4;
 			this.menuItem23.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116598585);
-			this.menuItem23.Click += new System.EventHandler(this.menuItem23_Click);
+			this.menuItem23.Click += new System.EventHandler(this.ResetAllEdges_Click);
 			// 
 			// contextMenu3
 			// 
@@ -1718,14 +1717,14 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem24.Index = 0;
 			this.menuItem24.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
-			this.menuItem24.Click += new System.EventHandler(this.menuItem24_Click);
+			this.menuItem24.Click += new System.EventHandler(this.ShowChromaRange_Click);
 			// 
 			// menuItem25
 			// 
 			this.menuItem25.Enabled = false;
 			this.menuItem25.Index = 1;
 			this.menuItem25.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
-			this.menuItem25.Click += new System.EventHandler(this.menuItem25_Click);
+			this.menuItem25.Click += new System.EventHandler(this.HideChromaRange_Click);
 			// 
 			// menuItem26
 			// 
@@ -1736,13 +1735,13 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem27.Index = 3;
 			this.menuItem27.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1087060714 + 2014453975) ^ -1193474753);
-			this.menuItem27.Click += new System.EventHandler(this.menuItem27_Click);
+			this.menuItem27.Click += new System.EventHandler(this.ResetChromaEdges_Click);
 			// 
 			// menuItem28
 			// 
 			this.menuItem28.Index = 4;
 			this.menuItem28.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114971670);
-			this.menuItem28.Click += new System.EventHandler(this.menuItem28_Click);
+			this.menuItem28.Click += new System.EventHandler(this.ResetAllEdges2_Click);
 			// 
 			// contextMenu4
 			// 
@@ -1757,14 +1756,14 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem29.Index = 0;
 			this.menuItem29.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
-			this.menuItem29.Click += new System.EventHandler(this.menuItem29_Click);
+			this.menuItem29.Click += new System.EventHandler(this.ShowHueRange_Click);
 			// 
 			// menuItem30
 			// 
 			this.menuItem30.Enabled = false;
 			this.menuItem30.Index = 1;
 			this.menuItem30.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
-			this.menuItem30.Click += new System.EventHandler(this.menuItem30_Click);
+			this.menuItem30.Click += new System.EventHandler(this.HideHueRange_Click);
 			// 
 			// menuItem31
 			// 
@@ -1775,13 +1774,13 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem32.Index = 3;
 			this.menuItem32.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301035375);
-			this.menuItem32.Click += new System.EventHandler(this.menuItem32_Click);
+			this.menuItem32.Click += new System.EventHandler(this.ResetHueEdges_Click);
 			// 
 			// menuItem33
 			// 
 			this.menuItem33.Index = 4;
 			this.menuItem33.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901158843);
-			this.menuItem33.Click += new System.EventHandler(this.menuItem33_Click);
+			this.menuItem33.Click += new System.EventHandler(this.ResetAllEdges3_Click);
 			// 
 			// tableLayoutPanel1
 			// 
@@ -1941,10 +1940,10 @@ namespace SelectiveColorAdjust
 			this.Activated += new System.EventHandler(this.frmImgTest_Activated);
 			this.Load += new System.EventHandler(this.frmImgTest_Load);
 			this.Shown += new System.EventHandler(this.frmImgTest_Shown);
-			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.frmImgTest_DragDrop);
-			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.frmImgTest_DragEnter);
-			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmImgTest_MouseMove);
-			this.Resize += new System.EventHandler(this.frmImgTest_Resize);
+			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
+			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.inputRangeMinTrans_MouseUp);
+			this.Resize += new System.EventHandler(this.IgnoredEvent1);
 			((System.ComponentModel.ISupportInitialize)(this.pictureColorLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureColorValueUp)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureColorSatuationUp)).EndInit();

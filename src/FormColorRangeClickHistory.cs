@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace SelectiveColorAdjust
+{
+	/// <summary>
+	/// Lists the colour ranges recorded by the picks on the image; OK hands back the chosen one.
+	/// </summary>
+	public class FormColorRangeClickHistory : Form
+	{
+		private ListBox listRanges = new ListBox();
+		private frmImgTest.ColorRangeData selected;
+
+		public FormColorRangeClickHistory(ArrayList history)
+		{
+			Text = appInfo.appName;
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			StartPosition = FormStartPosition.CenterParent;
+			ClientSize = new Size(420, 260);
+			listRanges.SetBounds(10, 10, 400, 200);
+			foreach (frmImgTest.ColorRangeData range in history)
+			{
+				listRanges.Items.Add(range);
+			}
+			listRanges.Format += (sender, e) =>
+			{
+				frmImgTest.ColorRangeData r = (frmImgTest.ColorRangeData)e.ListItem;
+				e.Value = string.Format("{0}: RGB {1},{2},{3}  L {4}-{5}  C {6}-{7}  H {8} +/-{9}", listRanges.Items.IndexOf(r) + 1,
+					r.clickedColor.R, r.clickedColor.G, r.clickedColor.B, r.lRange_low, r.lRange_high, r.cRange_low, r.cRange_high, r.hRange_val, r.hRange_plusMinus);
+			};
+			Button btnOk = new Button { Text = "OK", Location = new Point(254, 222) };
+			Button btnCancel = new Button { Text = "Cancel", Location = new Point(335, 222), DialogResult = DialogResult.Cancel };
+			btnOk.Click += (sender, e) =>
+			{
+				selected = listRanges.SelectedItem as frmImgTest.ColorRangeData;
+				DialogResult = DialogResult.OK;
+			};
+			Controls.Add(listRanges);
+			Controls.Add(btnOk);
+			Controls.Add(btnCancel);
+			AcceptButton = btnOk;
+			CancelButton = btnCancel;
+		}
+
+		public frmImgTest.ColorRangeData GetSelectedColorRangeData()
+		{
+			return selected;
+		}
+	}
+}

@@ -1,0 +1,250 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace SelectiveColorAdjust
+{
+    /// <summary>
+    /// Members of the main window that its other parts call and that no part defined.
+    /// </summary>
+    public partial class frmImgTest
+    {
+        private bool suppressPreviewUpdate;
+        private bool undoAvailable;
+        private bool shownRangeHelp;
+        // Set once the pane layout has been recorded (CaptureBackgroundLayout, StoreBackgroundLayout).
+        private bool s4P88YdBwL;
+
+        // No error-reporting dialogs are hooked on this platform.
+        private void DisableErrorReportingDialogs()
+        {
+        }
+
+        // Draws the lightness and chroma bars and gives the range controls their edge menus.
+        private void SetupRangeControls()
+        {
+            flag3 = true;
+            SetInputRangeSliderValues();
+            SetOutputRangeSliderValues();
+            flag3 = false;
+            AssignEdgeContextMenus();
+        }
+
+        private void SetupHueRange()
+        {
+            UpdateHueDisplay();
+        }
+
+        // Shows the verdict that CheckLicense left in pixel (47,47) in the window title.
+        private void UpdateLicenseState()
+        {
+            Color verdict = licenseBitmap.GetPixel(47, 47);
+            setCaption(verdict.G == verdict.R + 100);
+        }
+
+        private void InitStepTips()
+        {
+            stepTips.SetDontShowCheckBox(appSettings.doNotShowStepByStepHelp);
+        }
+
+        private void frmImgTest_Shown(object sender, EventArgs e)
+        {
+            positionHighLitePanels();
+            flag2 = true;
+            checkStartupOptions();
+        }
+
+        private void showDebugInfo(bool show)
+        {
+        }
+
+        private void showShrinkingInfoWindow()
+        {
+        }
+
+        private void ShowStepInformation()
+        {
+        }
+
+        // There is no count of demo views to use up, so the fade-in always goes on to the tips.
+        private bool shouldShowMoreDemoInfo()
+        {
+            return false;
+        }
+
+        private void form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+        }
+
+        // Restarts the pause timer; the preview is recomputed once edits stop for its interval.
+        private void ResetTimers()
+        {
+            updateTimer1.Stop();
+            updateTimer1.Start();
+        }
+
+        private void updateTimer1_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            updateTimer1.Stop();
+            UpdateAdjustments();
+        }
+
+        private void UpdateRangeDisplays()
+        {
+            UpdateRangeOverview();
+        }
+
+        private void UpdateHelpers()
+        {
+            UpdateShiftedRangeOverview();
+        }
+
+        private void UpdateInputRangeQaulity(bool now)
+        {
+            ResetTimers();
+        }
+
+        private void UpdateOutputRangeQaulity(bool now)
+        {
+            ResetTimers();
+        }
+
+        private void RefreshHueBar(bool now)
+        {
+        }
+
+        private void RefreshChromaBar(bool now)
+        {
+        }
+
+        private void RefreshAll()
+        {
+            UpdateAdjustments();
+        }
+
+        private void lightRangeChanged(bool now)
+        {
+            UpdateRangeOverview();
+        }
+
+        private void cstarRangeChanged(bool now)
+        {
+            UpdateRangeOverview();
+        }
+
+        private void hueRangeChanged(bool now)
+        {
+            UpdateRangeOverview();
+        }
+
+        private void ShowHelperWindows()
+        {
+            UpdateScreenIfRequired();
+        }
+
+        private void UpdateScreenIfRequired()
+        {
+            panelAux.Refresh();
+            label5.Refresh();
+        }
+
+        private void pictureColorLow_MouseLeave(object sender, EventArgs e)
+        {
+            pointColor = null;
+            UpdateUserSelectionInfo();
+        }
+
+        private void thumbnail1_MouseLeave(object sender, EventArgs e)
+        {
+            thumbnail1.Cursor = Cursors.Default;
+            dragItem1 = DragItem.Nothing;
+        }
+
+        private void PushHistoryRing_PixelColorPicked()
+        {
+            calcSelectedLch();
+        }
+
+        private void BackColorDisplayUpdate()
+        {
+            UpdateUserSelectionInfo();
+        }
+
+        private void SetTitleToFileName()
+        {
+            UpdateLicenseState();
+            Text = currentFile.Name + " - " + Text;
+        }
+
+        private void EnableMaskMode(bool hasMask)
+        {
+            SetMaskContextMenus(hasMask);
+        }
+
+        // A newly opened file starts with no undo or revert state.
+        private void UpdateHistoryButtons()
+        {
+            SetupApplication();
+        }
+
+        private string getNormalizedExt(string fileName)
+        {
+            return Path.GetExtension(fileName).ToLowerInvariant();
+        }
+
+        // Redraws the lightness and chroma bars after the original image was replaced.
+        private void EditApply_ColorSensitivity()
+        {
+            SetInputRangeSliderValues();
+            SetOutputRangeSliderValues();
+        }
+
+        // The shifts were reset: the panes are computed again from the new original.
+        private void EditApply_ColorShift()
+        {
+            UpdateAdjustments();
+        }
+
+        private void EditApply_HueSensitivity()
+        {
+            UpdateHueDisplay();
+        }
+
+        private void ShowEditUpdateImg()
+        {
+            UpdateAdjustments();
+        }
+
+        private void PreciseHsKeyboardRef_ShowHelp()
+        {
+            MessageBox.Show("Click a number box and use the Up and Down arrow keys to change a range by one step, or type a value and press Tab.", appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        // Shows the effect map around the clicked point four times enlarged.
+        private void ShowMagnifiedView(int x, int y)
+        {
+            Bitmap source = pictureColorValueUp.Image as Bitmap;
+            if (source == null)
+            {
+                return;
+            }
+            const int size = 64;
+            Rectangle area = Rectangle.Intersect(new Rectangle(x - size / 2, y - size / 2, size, size), new Rectangle(Point.Empty, source.Size));
+            if (area.Width <= 0 || area.Height <= 0)
+            {
+                return;
+            }
+            Bitmap zoomed = new Bitmap(area.Width * 4, area.Height * 4);
+            using (Graphics g = Graphics.FromImage(zoomed))
+            {
+                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                g.DrawImage(source, new Rectangle(0, 0, zoomed.Width, zoomed.Height), area, GraphicsUnit.Pixel);
+            }
+            Form view = new Form { Text = appInfo.appName, ClientSize = zoomed.Size, FormBorderStyle = FormBorderStyle.FixedToolWindow, StartPosition = FormStartPosition.CenterParent };
+            view.Controls.Add(new PictureBox { Image = zoomed, Dock = DockStyle.Fill });
+            view.ShowDialog(this);
+            view.Dispose();
+        }
+    }
+}
