@@ -52,6 +52,12 @@ namespace SelectiveColorAdjust
         {
             positionHighLitePanels();
             flag2 = true;
+            // An image named on the command line is the first step done, as Activated marks it
+            // once an image exists, so the opening tips do not also show over its step tip.
+            if (Environment.GetCommandLineArgs().Length > 1)
+            {
+                InitStage = InitHelperStages.StepsShown;
+            }
             checkStartupOptions();
         }
 
