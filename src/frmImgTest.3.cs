@@ -160,7 +160,7 @@ namespace SelectiveColorAdjust
             // as doubles.
             imageDisplay.updateLchAdjust(newMinRam, newMaxRam, newMaxDis, newMaxDis1,
                 Convert.ToInt32(colorShiftSlider3.GetShiftValue()), inputRangeVal,
-                outputRangeVal, SaturationVal, LightnessVal);
+                outputRangeVal, LightnessVal, SaturationVal);
 
             // A range of 180 on either side of the centre covers the whole 360 degree circle.
             // Wrapped boundaries alone cannot show that, because the start and end then land on
@@ -288,11 +288,7 @@ namespace SelectiveColorAdjust
                 && (colorShiftSlider3.GetShiftValue() == 0)
                 && (colorShiftSlider2.GetShiftValue() == 0);
 
-            // In colour mode CorrectGraph keeps whatever enabled state it had before.
-            if (Preview.Checked == false)
-            {
-                Screen1.Enabled = isImageLoaded;
-            }
+            Screen1.Enabled = isImageLoaded;
 
             bool bTitlesButtonState = isImageLoaded && !noAdjustments;
             btnAction1.Enabled = bTitlesButtonState;
