@@ -24,10 +24,8 @@ namespace SelectiveColorAdjust
         // Draws the lightness and chroma bars and gives the range controls their edge menus.
         private void SetupRangeControls()
         {
-            flag3 = true;
             SetInputRangeSliderValues();
             SetOutputRangeSliderValues();
-            flag3 = false;
             AssignEdgeContextMenus();
         }
 

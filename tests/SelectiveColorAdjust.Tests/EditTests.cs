@@ -1,0 +1,91 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelectiveColorAdjust.Tests
+{
+    public class EditTests : WindowTestBase
+    {
+        static Bitmap Orig(frmImgTest w) { return Gui.Get<ImageAdjustDisplay>(w, "imageDisplay").getImg(imgType.origBmp); }
+
+        /// <summary>Window with the sky picked and lightened, ready to apply.</summary>
+        frmImgTest SkyLightened()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Pick(w, SkyAt.X, SkyAt.Y);
+            Gui.Shift(w, "colorShiftSlider1", 30);
+            return w;
+        }
+
+        static void Apply(frmImgTest w)
+        {
+            // frmProcessingImage closes itself when the worker is done; the flash form is modeless.
+            Gui.Click(w, "cmdColorSens_Click");
+        }
+
+        [Fact]
+        public void ApplyChangesSkyOnlyAndUndoRestoresPixels()
+        {
+            frmImgTest w = SkyLightened();
+            Bitmap b = Orig(w);
+            Color sky = b.GetPixel(10, 10), soil = b.GetPixel(10, 70);
+            Apply(w);
+            Assert.NotEqual(sky, Orig(w).GetPixel(10, 10));
+            Assert.Equal(soil, Orig(w).GetPixel(10, 70));
+            Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
+            Gui.Click(w, "btn_ResetAllToInitial_Click");
+            Assert.Equal(sky, Orig(w).GetPixel(10, 10));
+            Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
+        }
+
+        [Fact]
+        public void SaveOnUnregisteredCopyShowsNagAndWritesNothing()
+        {
+            frmImgTest w = SkyLightened();
+            int files = Directory.GetFiles(Dir).Length;
+            using (Gui.Answerer a = Gui.Answer("frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue"))))
+            {
+                Gui.Click(w, "button6_Click");
+                Assert.Equal(new[] { "frmUnreg" }, a.Seen.ConvertAll(s => s.Split(':')[0]));
+            }
+            Assert.Equal(files, Directory.GetFiles(Dir).Length);
+            Assert.EndsWith("(Personal Use)", w.Text);
+        }
+
+        [Fact]
+        public void PreviewShowsSkyChangedAndSoilKept()
+        {
+            frmImgTest w = SkyLightened();
+            Bitmap pre = null, post = null;
+            using (Gui.Answer("FormPreview", (Action<Form>)(f =>
+            {
+                pre = Gui.Get<Bitmap>(f, "bmPreFx"); post = Gui.Get<Bitmap>(f, "bmPostFx"); f.Close();
+            })))
+                Gui.Click(w, "cmdPreview_Click");
+            Assert.NotNull(post);
+            Assert.NotEqual(pre.GetPixel(5, 5), post.GetPixel(5, 5));
+            Assert.Equal(pre.GetPixel(5, post.Height - 5), post.GetPixel(5, post.Height - 5));
+        }
+
+        [Fact]
+        public void MaskedSkyIsKeptByApply()
+        {
+            frmImgTest w = SkyLightened();
+            Color sky = Orig(w).GetPixel(5, 5);
+            using (Gui.Answer("FrmMask", (Action<Form>)(f =>
+            {
+                Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
+                Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
+                Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
+                Gui.Click(f, "cmdOk_Click");
+            })))
+                Gui.Click(w, "EditMaskButton_Click");
+            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+            Apply(w);
+            Assert.Equal(sky, Orig(w).GetPixel(5, 5));
+            Assert.NotEqual(sky, Orig(w).GetPixel(115, 10));
+        }
+    }
+}

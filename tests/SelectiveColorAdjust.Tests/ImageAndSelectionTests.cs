@@ -1,0 +1,110 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelectiveColorAdjust.Tests
+{
+    public class ImageAndSelectionTests : WindowTestBase
+    {
+        static double Hue(Color c) { colorConvert cc = new colorConvert(); cc.calcLch(c.R, c.G, c.B); return cc.getHstar(); }
+
+        void AssertSkySelectedOnly(frmImgTest w)
+        {
+            Bitmap map = Gui.Pane(w, "pictureColorValueUp");
+            int sky = Gui.Bright(map.GetPixel(SkyAt.X, SkyAt.Y)), soil = Gui.Bright(map.GetPixel(SoilAt(w).X, SoilAt(w).Y));
+            Assert.True(sky > 400 && soil < 100, "effect map sky " + sky + ", soil " + soil);
+        }
+
+        [Theory]
+        [InlineData("sky.jpg", PixelFormat.Format24bppRgb, "Jpeg")]
+        [InlineData("sky.png", PixelFormat.Format32bppArgb, "Png")]
+        public void OpenedImageFillsAllThreePanesAndTitle(string name, PixelFormat format, string type)
+        {
+            frmImgTest w = Window();
+            ImageFormat f = type == "Jpeg" ? ImageFormat.Jpeg : ImageFormat.Png;
+            Gui.Call(w, "LoadNewImageFromPath", Picture(name, format, f));
+            foreach (string pane in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp" })
+                Assert.NotNull(Gui.Pane(w, pane));
+            Color shown = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Assert.InRange(shown.B - Sky.B, -8, 8);
+            Assert.StartsWith(name + " - ", w.Text);
+        }
+
+        [Fact]
+        public void EightBitImageIsRejectedAndWindowKept()
+        {
+            frmImgTest w = WindowWithImage();
+            string grey = Path.Combine(Dir, "grey.png");
+            new Bitmap(20, 20, PixelFormat.Format8bppIndexed).Save(grey, ImageFormat.Png);
+            ImageAdjustDisplay display = Gui.Get<ImageAdjustDisplay>(w, "imageDisplay");
+            Bitmap before = display.getImg(imgType.origBmp);
+            string title = w.Text;
+            using (Gui.Answerer a = Gui.Answer("MessageBoxForm", Gui.Reply(DialogResult.OK)))
+            {
+                Gui.Call(w, "LoadNewImageFromPath", grey);
+                Assert.True(a.Saw("MessageBoxForm"));
+            }
+            Assert.Same(before, display.getImg(imgType.origBmp));
+            Assert.Equal(display.imgDisplayedW, Gui.Pane(w, "pictureColorLow").Width);
+            Assert.Equal(title, w.Text);
+            Assert.Equal("sky.jpg", Gui.Get<TextBox>(w, "txtStatus").Text);
+            Assert.Equal(Path.Combine(Dir, "sky.jpg"), Gui.Get<FileInfo>(w, "currentFile").FullName);
+        }
+
+        [Fact]
+        public void PickOnSkySelectsSkyAndRecordsTwoHistoryEntries()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Pick(w, SkyAt.X, SkyAt.Y);
+            Assert.Equal(2, w.colorRangeHistory.Count);
+            AssertSkySelectedOnly(w);
+        }
+
+        [Fact]
+        public void HueSpinBoxesSelectSky()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Spin(w, "nudB4", 140);   // the default chroma range stops below the sky's
+            Gui.Spin(w, "nudC2", 15);
+            Gui.Spin(w, "nudC3", 5);
+            Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Sky)));
+            AssertSkySelectedOnly(w);
+        }
+
+        [Fact]
+        public void DraggingHueBarMovesSelectionOntoSky()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Spin(w, "nudB4", 140);   // the default chroma range stops below the sky's
+            Gui.Spin(w, "nudC2", 15);
+            Gui.Spin(w, "nudC3", 5);
+            Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Soil)));
+            PictureBox bar = Gui.Get<PictureBox>(w, "pictureColorRange");
+            int x0 = bar.Width / 2, dx = (int)Math.Round((Hue(Soil) - Hue(Sky)) / 360 * bar.Width);
+            Gui.Call(w, "pic_hue_bar_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 1, x0, 5, 0));
+            Gui.Call(w, "pic_hue_bar_MouseMove", bar, new MouseEventArgs(MouseButtons.Left, 0, x0 + dx, 5, 0));
+            Gui.Call(w, "pic_hue_bar_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 0, x0 + dx, 5, 0));
+            Assert.InRange((double)Gui.Get<NumericUpDown>(w, "nudC1").Value, Hue(Sky) - 3, Hue(Sky) + 3);
+            AssertSkySelectedOnly(w);
+        }
+
+        [Theory]
+        [InlineData("colorShiftSlider1", 30)]
+        [InlineData("colorShiftSlider2", -30)]
+        [InlineData("colorShiftSlider3", 60)]
+        public void ShiftChangesResultInsideSelectedRangeOnly(string slider, double value)
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Pick(w, SkyAt.X, SkyAt.Y);
+            Color sky0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Color soil0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SoilAt(w).X, SoilAt(w).Y);
+            Gui.Shift(w, slider, value);
+            Bitmap after = Gui.Pane(w, "pictureColorSatuationUp");
+            Assert.NotEqual(sky0, after.GetPixel(SkyAt.X, SkyAt.Y));
+            Assert.Equal(soil0, after.GetPixel(SoilAt(w).X, SoilAt(w).Y));
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Diagnostics;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SelectiveColorAdjust.Tests
+{
+    public class StartupTests : WindowTestBase
+    {
+        // Step help on, so the demo question is asked as on a first start.
+        public StartupTests() : base("2", "False", "False") { }
+
+        [Fact]
+        public void UnregisteredStartShowsSplashNagAndDemoQuestionThenFadesIn()
+        {
+            frmImgTest w = Window();
+            using (Gui.Answerer a = Gui.Answer(
+                "frmSplash", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
+                "frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
+                "FormDemoVideo", (Action<Form>)(f => Gui.ButtonText(f, "No")),
+                "MessageBoxForm", Gui.Reply(DialogResult.OK),
+                "FormHelper", (Action<Form>)(f => f.Close())))
+            {
+                w.Show();
+                Stopwatch sw = Stopwatch.StartNew();
+                while (w.Opacity < 1 && sw.ElapsedMilliseconds < 15000) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.True(a.Saw("frmSplash") && a.Saw("frmUnreg") && a.Saw("FormDemoVideo"), string.Join("\n", a.Seen));
+            }
+            Assert.Equal(1.0, w.Opacity);
+            Assert.True(w.Visible);
+            Assert.EndsWith("(Personal Use)", w.Text);
+            foreach (string c in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp", "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" })
+                Assert.True(Gui.Get<Control>(w, c).Visible, c);
+        }
+    }
+}
