@@ -48,6 +48,7 @@ namespace SelectiveColorAdjust
 
         private void frmImgTest_Shown(object sender, EventArgs e)
         {
+            Application.Idle += EnableAfterHiddenDialog;
             positionHighLitePanels();
             flag2 = true;
             // An image named on the command line is the first step done, as Activated marks it
@@ -57,6 +58,25 @@ namespace SelectiveColorAdjust
                 InitStage = InitHelperStages.StepsShown;
             }
             checkStartupOptions();
+        }
+
+        // Mono leaves this window disabled when a modal dialog ends by hiding itself, as the
+        // program's dialogs do, rather than by closing; it is enabled again once none is open.
+        private void EnableAfterHiddenDialog(object sender, EventArgs e)
+        {
+            if (IsDisposed)
+            {
+                Application.Idle -= EnableAfterHiddenDialog;
+                return;
+            }
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form != this && form.Modal && form.Visible)
+                {
+                    return;
+                }
+            }
+            Enabled = true;
         }
 
         private void showDebugInfo(bool show)

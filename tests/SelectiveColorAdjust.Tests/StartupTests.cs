@@ -30,6 +30,8 @@ namespace SelectiveColorAdjust.Tests
             }
             Assert.Equal(1.0, w.Opacity);
             Assert.True(w.Visible);
+            Application.DoEvents();
+            Assert.True(w.Enabled, "the window stays usable after the start-up dialogs");
             Assert.EndsWith("(Personal Use)", w.Text);
             foreach (string c in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp", "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" })
                 Assert.True(Gui.Get<Control>(w, c).Visible, c);
