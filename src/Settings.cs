@@ -267,9 +267,10 @@ namespace SelectiveColorAdjust
                 set_Defaults();
                 return;
             }
+            System.IO.StreamReader objReader = null;
             try
             {
-                System.IO.StreamReader objReader = System.IO.File.OpenText (filename);
+                objReader = System.IO.File.OpenText (filename);
                 string strLine;
 
                 strLine = objReader.ReadLine();
@@ -412,6 +413,8 @@ namespace SelectiveColorAdjust
             }
             catch
             {
+                // A damaged file is closed here too, so that it can be written again.
+                if (objReader != null) objReader.Close();
                 set_Defaults();
             }
         }

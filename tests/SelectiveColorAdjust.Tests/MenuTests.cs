@@ -110,6 +110,7 @@ namespace SelectiveColorAdjust.Tests
             Assert.Equal(p.GetJpegDefault(), s.jpegQuality);
             Assert.False(s.doNotShowStepByStepHelp);
             Assert.Equal(p.GetDefaultEdgeVals()[0], (int)Gui.Get<NumericUpDown>(w, "nudA1").Value);
+            File.AppendAllText(OptionsFile, ""); // the damaged file was closed, so it can be written
         }
     }
 }
