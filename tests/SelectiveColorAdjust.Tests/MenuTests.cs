@@ -24,6 +24,17 @@ namespace SelectiveColorAdjust.Tests
         }
 
         [Fact]
+        public void MainMenuToggleShowsFullHueAndHideAllRestores()
+        {
+            frmImgTest w = WindowWithImage();
+            decimal width = Nud(w, "nudC2").Value;
+            Gui.Click(w, "ToggleHueRange_Click");
+            Assert.Equal(180, Nud(w, "nudC2").Value);
+            Gui.Click(w, "HideAllRanges_Click");
+            Assert.Equal(width, Nud(w, "nudC2").Value);
+        }
+
+        [Fact]
         public void ResetLumEdgesSetsPreferenceWidthAndMovesFeathers()
         {
             frmImgTest w = WindowWithImage();
@@ -56,6 +67,20 @@ namespace SelectiveColorAdjust.Tests
                 Gui.Click(w, "toolStripMenu_Help_Click");
                 Assert.Contains("does not exist", string.Join("\n", a.Seen));
             }
+        }
+
+        [Fact]
+        public void StepTipsMoveOnAndDontShowIsSavedAtOnce()
+        {
+            frmImgTest w = Window();
+            FormHelper tips = Gui.Get<FormHelper>(w, "stepTips");
+            tips.SetStep(2);
+            Gui.Click(tips, "btnGotIt_Click");
+            Assert.Equal(3, Gui.Get<int>(tips, "_nCurrentIndex"));
+            Gui.Click(tips, "btnPrevious_Click");
+            Assert.Equal(2, Gui.Get<int>(tips, "_nCurrentIndex"));
+            Gui.Get<CheckBox>(tips, "chkDontShow").Checked = true;
+            Assert.Equal("True", File.ReadAllLines(OptionsFile)[2]);
         }
 
         [Fact]
