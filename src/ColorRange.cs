@@ -163,7 +163,8 @@ namespace SelectiveColorAdjust
             Point bottom2 = new Point(x, y);
             Pen pen = new Pen(rangeCol, 2f);
             // The overlay is drawn on a copy so baseBmp stays clean for the next call.
-            this.rangeBmp = (Bitmap)this.baseBmp.Clone();
+            // A 32-bpp copy: Mono's PictureBox does not paint a 24-bpp image that exactly fills it.
+            this.rangeBmp = new Bitmap(this.baseBmp);
             Graphics graphics = Graphics.FromImage(this.rangeBmp);
             graphics.DrawLine(pen, bottom0, bottom1);
             graphics.DrawLine(pen, bottom3, bottom2);

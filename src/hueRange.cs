@@ -144,7 +144,8 @@ namespace SelectiveColorAdjust {
             Pen myPen = new Pen(lineColor, lineWidth);
             // Markings go onto a clone so colRangeBmp stays unmarked and can be marked again when
             // the values change.
-            remarkBmp = (Bitmap)colRangeBmp.Clone();
+            // A 32-bpp copy: Mono's PictureBox does not paint a 24-bpp image that exactly fills it.
+            remarkBmp = new Bitmap(colRangeBmp);
             Graphics newGra = Graphics.FromImage(remarkBmp);
             // These two lines run along the bottom edge from each outer marker to its inner
             // marker.
