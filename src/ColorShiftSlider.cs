@@ -252,6 +252,9 @@ namespace SelectiveColorAdjust
 			updnVal.Size = new Size(48, 20);
 			updnVal.TabIndex = 3;
 			updnVal.MouseUp += updnVal_MouseUp;
+			// Mono's arrow buttons neither focus the box nor raise its MouseUp, as Windows' do; their
+			// Click stands in for both, once the press has ended.
+			updnVal.Controls[0].Click += (s, e) => BeginInvoke(new MethodInvoker(() => { updnVal.Focus(); updnVal_ValueChanged(s, e); doValueChange(); }));
 			updnVal.ValueChanged += updnVal_ValueChanged;
 			updnVal.Leave += updnVal_Leave;
 			BackColor = SystemColors.Control;

@@ -20,6 +20,8 @@ namespace SelectiveColorAdjust
 			StartPosition = FormStartPosition.CenterParent;
 			ClientSize = new Size(420, 260);
 			listRanges.SetBounds(10, 10, 400, 200);
+			// The rows are drawn by the Format handler below, which is raised only with formatting on.
+			listRanges.FormattingEnabled = true;
 			foreach (frmImgTest.ColorRangeData range in history)
 			{
 				listRanges.Items.Add(range);
@@ -27,7 +29,7 @@ namespace SelectiveColorAdjust
 			listRanges.Format += (sender, e) =>
 			{
 				frmImgTest.ColorRangeData r = (frmImgTest.ColorRangeData)e.ListItem;
-				e.Value = string.Format("{0}: RGB {1},{2},{3}  L {4}-{5}  C {6}-{7}  H {8} +/-{9}", listRanges.Items.IndexOf(r) + 1,
+				e.Value = string.Format("{0}: RGB {1},{2},{3}  L {4:0.#}-{5:0.#}  C {6:0.#}-{7:0.#}  H {8:0.#} +/-{9:0.#}", listRanges.Items.IndexOf(r) + 1,
 					r.clickedColor.R, r.clickedColor.G, r.clickedColor.B, r.lRange_low, r.lRange_high, r.cRange_low, r.cRange_high, r.hRange_val, r.hRange_plusMinus);
 			};
 			Button btnOk = new Button { Text = "OK", Location = new Point(254, 222) };

@@ -395,6 +395,9 @@ namespace SelectiveColorAdjust
                 {
                     // If the user quits from the splash, the rest of setup is skipped.
                     this.InitStage = InitHelperStages.SplashShown;
+                    // Under Mono, the splash's Application.Exit ends only the splash's loop and
+                    // disposes this window while it is still being created, which then throws.
+                    Environment.Exit(0);
                     return;
                 }
 

@@ -363,6 +363,7 @@ namespace SelectiveColorAdjust
             curColHist1.rangeType = frm.getModifType();
             curColHist1.clickedColor = pix;
             colorRangeHistory.Add(curColHist1);
+            SetEffectMapMenuState(true);
         }
 
         //---------------------------------------

@@ -55,6 +55,18 @@ namespace SelectiveColorAdjust.Tests
             Call(w, "UpdateAdjustments");
         }
 
+        /// <summary>Runs a message loop briefly: it raises Application.Idle, as the program's own loop does.</summary>
+        public static void RunLoop()
+        {
+            using (Form pump = new Form { ShowInTaskbar = false })
+            using (Timer stop = new Timer { Interval = 300 })
+            {
+                stop.Tick += (s, e) => pump.Close();
+                stop.Start();
+                Application.Run(pump);
+            }
+        }
+
         public static void Button(Form f, string field) { Get<Button>(f, field).PerformClick(); }
 
         public static void ButtonText(Form f, string text)

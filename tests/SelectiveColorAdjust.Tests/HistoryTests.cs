@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,11 +22,15 @@ namespace SelectiveColorAdjust.Tests
             return w;
         }
 
-        static Gui.Answerer AnswerHistory(int index, string button)
+        string[] rows;
+
+        Gui.Answerer AnswerHistory(int index, string button)
         {
             return Gui.Answer("FormColorRangeClickHistory", (Action<Form>)(f =>
             {
-                Gui.Get<ListBox>(f, "listRanges").SelectedIndex = index;
+                ListBox list = Gui.Get<ListBox>(f, "listRanges");
+                rows = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                list.SelectedIndex = index;
                 Gui.ButtonText(f, button);
             }));
         }
@@ -36,8 +41,11 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = ThreePicks();
             Assert.Equal(6, w.colorRangeHistory.Count);
             decimal[] third = Ranges(w);
+            Assert.True(Gui.Get<MenuItem>(w, "filePreviewPdf").Enabled);
             using (AnswerHistory(3, "OK")) Gui.Click(w, "loadColorRangeHistoryToolStripMenuItem_Click");
             frmImgTest.ColorRangeData second = (frmImgTest.ColorRangeData)w.colorRangeHistory[3];
+            Assert.NotEqual(rows[1], rows[3]);
+            Assert.Contains(string.Format("RGB {0},{1},{2}  L {3:0.#}-{4:0.#}", second.clickedColor.R, second.clickedColor.G, second.clickedColor.B, second.lRange_low, second.lRange_high), rows[3]);
             Assert.Equal(new[] { second.lRange_low, second.lRange_high, second.cRange_low, second.cRange_high, second.hRange_val, second.hRange_plusMinus }, Ranges(w));
             Assert.NotEqual(third, Ranges(w));
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -105,6 +106,28 @@ namespace SelectiveColorAdjust.Tests
             Bitmap after = Gui.Pane(w, "pictureColorSatuationUp");
             Assert.NotEqual(sky0, after.GetPixel(SkyAt.X, SkyAt.Y));
             Assert.Equal(soil0, after.GetPixel(SoilAt(w).X, SoilAt(w).Y));
+        }
+
+        [Fact]
+        public void ShiftBoxUpArrowChangesResult()
+        {
+            frmImgTest w = WindowWithImage();
+            // Shown, as the program shows it, so that the spin box can hold the focus.
+            using (Gui.Answer("frmSplash", (Action<Form>)(f => Gui.Button(f, "btnContinue")), "frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
+                "MessageBoxForm", Gui.Reply(DialogResult.OK)))
+                w.Show();
+            Gui.Pick(w, SkyAt.X, SkyAt.Y);
+            Color sky0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Gui.RunLoop();   // the window is usable again once its dialogs are gone
+            NumericUpDown box = Gui.Get<NumericUpDown>(Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1"), "updnVal");
+            // A click on the arrow as Mono delivers it: the value goes up on the press, the arrow
+            // buttons raise Click on the release.
+            box.UpButton();
+            Gui.Call(box.Controls[0], "OnClick", EventArgs.Empty);
+            // The result follows once the window's debounce timer has run on its message loop.
+            Stopwatch sw = Stopwatch.StartNew();
+            while (Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
+            Assert.NotEqual(sky0, Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y));
         }
     }
 }

@@ -30,14 +30,7 @@ namespace SelectiveColorAdjust.Tests
             }
             Assert.Equal(1.0, w.Opacity);
             Assert.True(w.Visible);
-            // A running message loop raises Application.Idle, as the program's own loop does.
-            using (Form pump = new Form { ShowInTaskbar = false })
-            using (Timer stop = new Timer { Interval = 300 })
-            {
-                stop.Tick += (s, e) => pump.Close();
-                stop.Start();
-                Application.Run(pump);
-            }
+            Gui.RunLoop();
             Assert.True(w.Enabled, "the window stays usable after the start-up dialogs");
             Assert.EndsWith("(Personal Use)", w.Text);
             foreach (string c in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp", "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" })
