@@ -199,8 +199,8 @@ namespace SelectiveColorAdjust
 
             try
             {
+                imageDisplay.setSourceImg(FilePath);
                 lblColorName.Text = FilePath;
-                imageDisplay.setSourceImg(lblColorName.Text);
                 // A copy of the source is kept in orgImgBufferBmp, so later changes to the image
                 // held by imgData do not reach it.
                 sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;

@@ -224,16 +224,16 @@ namespace SelectiveColorAdjust {
             left = 0;
 
             // The width is taken from the current edges. Each edge is then placed around the
-            // center and clamped to 0..100 on its own. For example, center 90 and width 30 give
-            // left 75 and right 105, which is clamped to 100. The band shrinks at the ends.
+            // center and clamped to 0..maxChroma on its own. For example, center 140 and width 30
+            // give left 125 and right 155, which is clamped to 150. The band shrinks at the ends.
             width = nudB4.Value - nudB2.Value;
             left = (nudB3.Value - width / 2);
-            left = left > 100 ? 100 : left;
+            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
             left = left < 0 ? 0 : left;
             nudB2.Value = left;
 
             left = nudB3.Value + width / 2;
-            left = left > 100 ? 100 : left;
+            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
             left = left < 0 ? 0 : left;
             nudB4.Value = left;
 
@@ -704,6 +704,7 @@ namespace SelectiveColorAdjust {
                 bmp.Save(path, ImageFormat.Jpeg);
             } else {
                 MessageBox.Show(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257219992));
+                return;
             }
 
             MessageBox.Show(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2064725571 >> 4 ^ 129069072));
@@ -751,9 +752,8 @@ namespace SelectiveColorAdjust {
                 saveDlg.FilterIndex = 4;
             }
 
-            // Drops the last four characters. For example, a name ending in ".bmp" loses exactly
-            // that.
-            filename = filename.Substring(0, filename.Length - 4);
+            // Drops the extension, whatever its length.
+            filename = Path.GetFileNameWithoutExtension(filename);
             saveDlg.FileName = filename;
 
             if (saveDlg.ShowDialog() == DialogResult.OK) {
@@ -769,8 +769,10 @@ namespace SelectiveColorAdjust {
                     fileNameTmp = fileNameTmp + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205487114) + filenameExt;
                 }
 
+                saveDlg.Dispose();
                 return fileNameTmp;
             } else {
+                saveDlg.Dispose();
                 return null;
             }
         }
@@ -887,10 +889,12 @@ namespace SelectiveColorAdjust {
                 this.Cursor = Cursors.Default;
                 return;
             }
+            frmWaitDlg.Dispose();
 
             DigitalPhotoFinalizer.FormPreview frmPrev = new DigitalPhotoFinalizer.FormPreview(getPreviewBmpForBmp(sourceBitmap), interpolator.GetBmpOrig(), interpolator.GetBmpNew());
             frmPrev.UpdateImage();
             frmPrev.ShowDialog();
+            frmPrev.Dispose();
         }
 
         private void ImgAdjustDisplay_Progress(ImageAdjustDisplay display, ImgAdjDisplayProgArgs args) {

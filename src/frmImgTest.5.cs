@@ -63,7 +63,7 @@ namespace SelectiveColorAdjust
                 Llow = nudA2.Value;
                 Lhigh = nudA4.Value;
                 mod_Lhigh = nudSpare3.Value;
-                if ((L < nudSpare4.Value) && (L > nudSpare3.Value))
+                if ((L < nudSpare4.Value) || (L > nudSpare3.Value))
                 {
                     return; // can not remove Light here
                 }
@@ -158,7 +158,7 @@ namespace SelectiveColorAdjust
                 Clow = nudB2.Value;
                 Chigh = nudB4.Value;
                 mod_Chigh = nudSpare1.Value;
-                if ((C < nudSpare2.Value) && (C > nudSpare1.Value))
+                if ((C < nudSpare2.Value) || (C > nudSpare1.Value))
                 {
                     return; // can not remove cstar here
                 }
@@ -414,7 +414,7 @@ namespace SelectiveColorAdjust
                     maxloH = 180;
                 }
             }
-            if (maxloH < 0) { maxloH = -maxloH + initialValue7; }
+            if (maxloH < 0) { maxloH = -maxloH; }
 
             decimal orig_upH = mk_H + initialValue7;
             if (orig_upH > 360) { orig_upH -= 360; }
@@ -436,10 +436,10 @@ namespace SelectiveColorAdjust
                 }
             }
             // Widening by maxloH on the low side and maxloH_2 on the high side moves the centre by
-            // half their difference and grows the half-width by their sum. Example: centre 100,
-            // half-width 20, low growth 10, high 0 gives centre 95, half-width 30.
+            // half their difference and grows the half-width by half their sum. Example: centre 100,
+            // half-width 20, low growth 10, high 0 gives centre 95, half-width 25.
             decimal tmpctrH = ctrH - (maxloH / 2) + (maxloH_2 / 2);
-            decimal tmprngH = rngH + maxloH + maxloH_2;
+            decimal tmprngH = rngH + (maxloH / 2) + (maxloH_2 / 2);
 
             ctrH = tmpctrH;
             if (ctrH < 360) { ctrH += 360; }
@@ -480,10 +480,10 @@ namespace SelectiveColorAdjust
             }
 
             decimal newUpH = mk_H - nudC3.Value;
-            // Mirror case for the upper side: positive arc leaves a narrowed range, otherwise it
+            // Mirror case for the upper side: negative arc leaves a narrowed range, otherwise it
             // collapses to zero at the lower edge.
             decimal difNewHigh = getHueRange(ctrH + rngH, newUpH);
-            if (difNewHigh > 0)
+            if (difNewHigh < 0)
             {
                 ctrH = (ctrH + rngH + newUpH) / 2;
                 rngH = -difNewHigh / 2;
@@ -496,10 +496,10 @@ namespace SelectiveColorAdjust
         //---------------------------------------
         private bool isHueInRange(decimal loH, decimal upH, decimal H)
         {
-            if (loH > upH) { loH -= 365; }
-            if (loH > upH) { loH -= 365; }
-            if (H > upH) { H -= 365; }
-            if (H > upH) { H -= 365; }
+            if (loH > upH) { loH -= 360; }
+            if (loH > upH) { loH -= 360; }
+            if (H > upH) { H -= 360; }
+            if (H > upH) { H -= 360; }
             return (H >= loH) && (H <= upH);
         }
 
@@ -578,11 +578,13 @@ namespace SelectiveColorAdjust
             try
             {
                 FileInfo fi = new FileInfo(fn);
-                StreamReader fr = File.OpenText(fi.ToString());
-                v_1 = Convert.ToDouble(fr.ReadLine());
-                v_2 = Convert.ToDouble(fr.ReadLine());
-                v_3 = Convert.ToDouble(fr.ReadLine());
-                fr.Close();
+                using (StreamReader fr = File.OpenText(fi.ToString()))
+                {
+                    v_1 = Convert.ToDouble(fr.ReadLine());
+                    v_2 = Convert.ToDouble(fr.ReadLine());
+                    v_3 = Convert.ToDouble(fr.ReadLine());
+                    fr.Close();
+                }
             }
             catch
             {

@@ -34,6 +34,7 @@ namespace SelectiveColorAdjust {
                     ResetEdges(true, true, true);
                 }
             }
+            frm.Dispose();
             frm = null;
         }
 
@@ -183,6 +184,7 @@ namespace SelectiveColorAdjust {
                 frmTxt.Dispose();
                 return;
             }
+            frmTxt.Dispose();
 
             // Update actual orig image to be used by operatations that occur later. Update graphics next.
             imageDisplay.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
@@ -561,6 +563,7 @@ namespace SelectiveColorAdjust {
                 frmTxt.Dispose();
                 return;
             }
+            frmTxt.Dispose();
 
             this.Cursor = Cursors.WaitCursor;
             try
@@ -587,6 +590,7 @@ namespace SelectiveColorAdjust {
                 displStr = "The file could not be written:\n" + ex.Message;
                 caption = appInfo.appName;
                 MessageBox.Show(displStr, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             finally
             {
@@ -639,6 +643,7 @@ namespace SelectiveColorAdjust {
             string caption = appInfo.appName;
             if ((colorRangeHistory.Count == 0) && (MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Information) != DialogResult.Yes))
             {
+                frmClkHist.Dispose();
                 return;
             }
             frmClkHist.ShowDialog();

@@ -197,6 +197,7 @@ public partial class frmImgTest : Form
 			this.UpdateAdjustments();
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
+		frmMask1.Dispose();
 	}
 
 	private void ClearMask()
@@ -684,23 +685,22 @@ public partial class frmImgTest : Form
 		}
 		else
 		{
-			// Hiding a range that was never shown restores whatever the save slots hold, starting
-			// from their initial contents.
-			if (rangeIndex == 0 || rangeIndex == 3)
+			// Only a range shown at full width is restored from its save slot.
+			if ((rangeIndex == 0 || rangeIndex == 3) && this.channelFlags[0])
 			{
 				this.nudA2.Value = this.decimalPair1[0];
 				this.nudA4.Value = this.decimalPair1[1];
 				this.chl_hue_featherChange();
 				this.SetInputRangeSliderValues();
 			}
-			if (rangeIndex == 1 || rangeIndex == 3)
+			if ((rangeIndex == 1 || rangeIndex == 3) && this.channelFlags[1])
 			{
 				this.nudB2.Value = this.decimalPair2[0];
 				this.nudB4.Value = this.decimalPair2[1];
 				this.chl_hue_featherChange();
 				this.SetOutputRangeSliderValues();
 			}
-			if (rangeIndex == 2 || rangeIndex == 3)
+			if ((rangeIndex == 2 || rangeIndex == 3) && this.channelFlags[2])
 			{
 				this.nudC2.Value = this.stepValue;
 				this.UpdateHueDisplay();
@@ -859,11 +859,13 @@ public partial class frmImgTest : Form
 			Image img = LoadEmbeddedImage(@"facls.Resources.checkered_pattern_24x24.png");
 			if (img != null)
 			{
+				if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
 				pictureColorLow.BackgroundImage = img;
 			}
 		}
 		else
 		{
+			if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
 			pictureColorLow.BackgroundImage = null;
 		}
 	}
@@ -883,9 +885,12 @@ public partial class frmImgTest : Form
 			{
 				if (stream != null)
 				{
-					// The image is returned after the stream is disposed. GDI+ images loaded from
-					// a stream can need that stream to stay open.
-					return Image.FromStream(stream);
+					// A copy is returned, since an image loaded from a stream needs that stream
+					// to stay open and the stream is disposed here.
+					using (Image loaded = Image.FromStream(stream))
+					{
+						return new Bitmap(loaded);
+					}
 				}
 			}
 		}

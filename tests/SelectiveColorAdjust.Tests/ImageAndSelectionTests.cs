@@ -129,5 +129,57 @@ namespace SelectiveColorAdjust.Tests
             while (Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
             Assert.NotEqual(sky0, Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y));
         }
+
+        static decimal[] Values(frmImgTest w, params string[] nuds) { return Array.ConvertAll(nuds, n => Gui.Get<NumericUpDown>(w, n).Value); }
+
+        /// <summary>Picks the sky pixel, answering FormSelectColor with the given mode and channels.</summary>
+        static void PickSky(frmImgTest w, string mode, string channels)
+        {
+            using (Gui.Answer("FormSelectColor", (Action<Form>)(f =>
+            {
+                foreach (char c in "LCH") Gui.Get<CheckBox>(f, "checkBox" + c).Checked = channels.IndexOf(c) >= 0;
+                Gui.Get<RadioButton>(f, "radioButton" + mode).Checked = true;
+                Gui.Button(f, "buttonOk");
+            })))
+                Gui.Call(w, "pPickCtrl_rgb_maker_MouseMove", Gui.Get<PictureBox>(w, "pictureColorLow"), new MouseEventArgs(MouseButtons.Left, 1, SkyAt.X, SkyAt.Y, 0));
+        }
+
+        [Fact]
+        public void RemovePickOutsideBandsLeavesLightnessAndChroma()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Spin(w, "nudA4", 90);    // the sky's lightness (46) and chroma (58) lie below these bands
+            Gui.Spin(w, "nudA2", 80);
+            Gui.Spin(w, "nudB4", 120);
+            Gui.Spin(w, "nudB2", 100);
+            decimal[] before = Values(w, "nudA2", "nudA4", "nudB2", "nudB4");
+            PickSky(w, "Remove", "LC");
+            Assert.Equal(before, Values(w, "nudA2", "nudA4", "nudB2", "nudB4"));
+        }
+
+        [Fact]
+        public void AddPickBelowHueRangeMovesOnlyTheLowEdge()
+        {
+            frmImgTest w = WindowWithImage();
+            double h = Hue(Gui.Pane(w, "pictureColorLow").GetPixel(SkyAt.X, SkyAt.Y));
+            Gui.Spin(w, "nudC2", 10);
+            Gui.Spin(w, "nudC1", (decimal)Math.Round(h) + 40);
+            decimal[] c = Values(w, "nudC1", "nudC2");
+            double radius = (double)Gui.Get<decimal>(w, "initialValue7");
+            PickSky(w, "Add", "H");
+            decimal[] n = Values(w, "nudC1", "nudC2");
+            Assert.Equal((double)(c[0] + c[1]), (double)(n[0] + n[1]), 3);
+            Assert.InRange((double)(n[0] - n[1]), h - radius - 0.5, h - radius + 0.5);
+        }
+
+        [Fact]
+        public void ChromaCentreAbove100KeepsBandWidth()
+        {
+            frmImgTest w = WindowWithImage();
+            Gui.Spin(w, "nudB4", 130);
+            Gui.Spin(w, "nudB2", 110);
+            Gui.Spin(w, "nudB3", 125);
+            Assert.Equal(new decimal[] { 115, 135 }, Values(w, "nudB2", "nudB4"));
+        }
     }
 }

@@ -119,6 +119,17 @@ namespace SelectiveColorAdjust.Tests
             Assert.NotEqual(flag.R + 100, flag.G);
             Assert.Equal(title, w.Text);
         }
+
+        [Fact]
+        public void HideAllKeepsRangesThatWereNotWidened()
+        {
+            frmImgTest w = WindowWithImage();
+            decimal low = Nud(w, "nudA2").Value, width = Nud(w, "nudC2").Value;
+            Gui.Click(w, "ToggleLumRange_Click");
+            Gui.Spin(w, "nudB4", 140);
+            Gui.Click(w, "HideAllRanges_Click");
+            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudA2").Value, Nud(w, "nudB4").Value, Nud(w, "nudC2").Value });
+        }
     }
 
     public class DamagedOptionsTests : WindowTestBase
