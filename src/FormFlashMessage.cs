@@ -98,6 +98,9 @@ namespace SelectiveColorAdjust
 		{			
 			int num=Convert.ToInt32(secondsToShow*10.0);
 			vCount=num;
+			// A message still held or fading out is cut short, so its timers cannot hide this one.
+			TimerFlash.Enabled=false;
+			timerFadeOut.Enabled=false;
 			this.Opacity=0;
 			timerFadeIn.Enabled=true;
 			Show();

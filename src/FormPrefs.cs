@@ -958,14 +958,14 @@ namespace SelectiveColorAdjust
 
 			// -10 means no preset matched. Preset rows differ from each other, so at most one
 			// slider position can match.
+			// Matching uses the values the boxes now hold.
+			newVals = GetEdgeVals();
 			int num3 = -10;
 			for (int i = trackEdge.Minimum; i <= trackEdge.Maximum; i++)
 			{
 				bool flag = true;
 				for (int i2 = 0; i2 < 3; i2++)
 				{
-					// Matching uses newVals as passed in, not the clamped values written to the
-					// boxes.
 					if (edgePresets[i - 1, i2] != newVals[i2])
 					{
 						flag = false;
@@ -1141,6 +1141,7 @@ namespace SelectiveColorAdjust
 
 			// Same matching as for edges: slider position i is preset row i - 1 and name index i,
 			// and -10 means custom.
+			newVals = GetSizeVals();
 			int num5 = -10;
 			for (int i = trackRange.Minimum; i <= trackRange.Maximum; i++)
 			{

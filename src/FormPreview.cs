@@ -276,8 +276,12 @@ namespace SelectiveColorAdjust
 			}
 			// The result is not written back to the *24 fields, so with a cached copy absent the
 			// resize repeats on every update.
+			// The previous picture is always a resized copy made here, so it is released once
+			// replaced.
+			Bitmap oldImage = showImage;
 			showImage=localShowImage;
 			panelPicture.BackgroundImage=showImage;
+			if (oldImage != null && oldImage != showImage) oldImage.Dispose();
 
 			Cursor = Cursors.Default;
 		}
@@ -335,6 +339,7 @@ namespace SelectiveColorAdjust
 		}
 
         private void panelPicture_Resize(object sender, EventArgs e) {
+            UpdateImage();
         }
 
         private void panelPicture_Paint(object sender, PaintEventArgs e) {

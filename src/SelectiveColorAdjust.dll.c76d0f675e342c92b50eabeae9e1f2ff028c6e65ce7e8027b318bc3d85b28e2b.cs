@@ -103,33 +103,52 @@ namespace SelectiveColorAdjust
 		private void SetHelpFileHighlight(bool highlight)
 		{
 			Font newFont;
+			Font oldFont = lblHelpFile.Font;
 			if (highlight)
 			{
-				// Each call builds a new Font from the current one; the previous Font is not
-				// disposed here.
+				// Each call builds a new Font from the current one; the one no longer shown is
+				// disposed.
 				newFont = new Font(lblHelpFile.Font, FontStyle.Underline);
 				lblHelpFile.Font = newFont;
+				DisposeUnusedFont(lblHelpFile, oldFont, newFont);
 				pnlHelpFileHighlight.Visible = true;
 				return;
 			}
 			newFont = new Font(lblHelpFile.Font, FontStyle.Regular);
 			lblHelpFile.Font = newFont;
+			DisposeUnusedFont(lblHelpFile, oldFont, newFont);
 			pnlHelpFileHighlight.Visible = false;
 		}
 
 		private void SetDemoHighlight(bool highlight)
 		{
 			Font newFont;
+			Font oldFont = lblDemo.Font;
 			if (highlight)
 			{
 				newFont = new Font(lblDemo.Font, FontStyle.Underline);
 				lblDemo.Font = newFont;
+				DisposeUnusedFont(lblDemo, oldFont, newFont);
 				pnlDemoHighlight.Visible = true;
 				return;
 			}
 			newFont = new Font(lblDemo.Font, FontStyle.Regular);
 			lblDemo.Font = newFont;
+			DisposeUnusedFont(lblDemo, oldFont, newFont);
 			pnlDemoHighlight.Visible = false;
+		}
+
+		/// <summary>
+		/// A label keeps its old font when the new one equals it, and a label without a font of its
+		/// own shows its parent's, which is not disposed.
+		/// </summary>
+		private static void DisposeUnusedFont(Label label, Font oldFont, Font newFont)
+		{
+			Font unused = label.Font == newFont ? oldFont : newFont;
+			if (unused != label.Parent.Font)
+			{
+				unused.Dispose();
+			}
 		}
 
 		private void PositionHighlightPanels()

@@ -210,9 +210,10 @@ namespace SelectiveColorAdjust
                 TempLoc.Delete();
             }
             // Write failures are swallowed, and the caller gets no error.
+            System.IO.StreamWriter objWriter = null;
             try
             {
-                System.IO.StreamWriter objWriter = System.IO.File.CreateText(filename);
+                objWriter = System.IO.File.CreateText(filename);
                 objWriter.WriteLine(this.jpegQuality.ToString());
                 objWriter.WriteLine(this.UseLzwForTiff.ToString());
                 objWriter.WriteLine(this.doNotShowStepByStepHelp.ToString());
@@ -226,6 +227,9 @@ namespace SelectiveColorAdjust
             }
             catch
             {
+                // A failed write closes the file too, so that it is not left locked; closing can
+                // fail again on the unwritten rest, and that is swallowed as well.
+                try { if (objWriter != null) objWriter.Close(); } catch { }
             }
         }
 

@@ -992,6 +992,7 @@ public class frmSplash : Form
 		int num2 = pbAdjusted.Left + pbAdjusted.Width;
 		num = num + num2 - Panel32.Left;
 		int num3 = num;
-		e.Graphics.DrawLine(new Pen(Color.FromArgb(20, 20, 20)), num, 0, num3, Panel32.Height);
+		using (Pen pen = new Pen(Color.FromArgb(20, 20, 20)))
+			e.Graphics.DrawLine(pen, num, 0, num3, Panel32.Height);
 	}
 }

@@ -277,7 +277,10 @@ namespace DigitalPhotoFinalizer
 			{
                 bm = SelectiveColorAdjust.imgUtil.getResized24BitBmp(bm, System.Drawing.Drawing2D.InterpolationMode.High, newWidth, newHeight);
 			}
+			Image oldImage = pictureBox1.BackgroundImage;
 			pictureBox1.BackgroundImage = bm;
+			// A resized copy made here is released once replaced; the three given bitmaps are not.
+			if (oldImage != null && oldImage != bm && oldImage != bmOriginal && oldImage != bmPreFx && oldImage != bmPostFx) oldImage.Dispose();
 			this.Cursor = Cursors.Default;
 		}
 		private void radioOriginal_CheckedChanged(object sender, System.EventArgs e)

@@ -90,9 +90,7 @@ namespace SelectiveColorAdjust.Logging
                     if (_logThreshold != value)
                     {
                         _logThreshold = value;
-                        // The event is raised with the name "LogLevel", not "LogThreshold".
-                        // Listeners must match that string.
-                        OnPropertyChanged("LogLevel");
+                        OnPropertyChanged("LogThreshold");
                     }
                 }
             }
@@ -126,10 +124,9 @@ namespace SelectiveColorAdjust.Logging
             if (messageLevel > this.LogThreshold)
                 return true; // nothing to do
 
-            // These checks apply only when IsEnabled has a value. In that case, false, no file
-            // name, or a log file that does not exist yet all skip logging and return true. When
-            // IsEnabled is null, logging goes ahead and the file can be created.
-            if (IsEnabled.HasValue && (IsEnabled == false || string.IsNullOrWhiteSpace(Filename) || ( ! File.Exists (_sLogFileName )) ))
+            // These checks apply only when IsEnabled has a value. In that case, false or no file
+            // name skip logging and return true. A log file that does not exist yet is created.
+            if (IsEnabled.HasValue && (IsEnabled == false || string.IsNullOrWhiteSpace(Filename)))
                 return true; // logging disabled or setup is not yet complete
 
             lock (locker1)
@@ -140,13 +137,15 @@ namespace SelectiveColorAdjust.Logging
                     return false;
 
                 // Line format is the numeric level, local time as "yyyy-MM-ddTHH:mm:ss", then the
-                // message. The message is not quoted, so commas in it add extra columns.
-                var logEntry = string.Format("{0},{1},{2}", (int)messageLevel, DateTime.Now.ToString("s"), message);
+                // message. The message is quoted, with its quotes doubled, so commas and line
+                // breaks in it stay in its one field.
+                var logEntry = string.Format("{0},{1},\"{2}\"", (int)messageLevel, DateTime.Now.ToString("s"), (message ?? "").Replace("\"", "\"\""));
 
                 try
                 {
                     var folder = Path.GetDirectoryName(Filename);
-                    if (Directory.Exists(folder) == false)
+                    // A bare file name has no folder part; it is written to the current folder.
+                    if (!string.IsNullOrEmpty(folder) && Directory.Exists(folder) == false)
                     {
                         Directory.CreateDirectory(folder);
                     }

@@ -36,5 +36,33 @@ namespace SelectiveColorAdjust.Tests
             foreach (string c in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp", "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" })
                 Assert.True(Gui.Get<Control>(w, c).Visible, c);
         }
+
+        // The window logs its sizes at start-up when logging is on; the log file is new, and is
+        // named with or without a folder.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void StartWithLoggingOnWritesANewLogFile(bool bareName)
+        {
+            string cwd = Environment.CurrentDirectory, log = Path.Combine(Dir, "debug.csv");
+            Environment.CurrentDirectory = Dir;
+            try
+            {
+                frmImgTest w = Window();
+                object logger = Gui.Get<object>(w, "debugLog");
+                logger.GetType().GetProperty("Filename").SetValue(logger, bareName ? "debug.csv" : log);
+                logger.GetType().GetProperty("IsEnabled").SetValue(logger, (bool?)true);
+                using (Gui.Answer(
+                    "frmSplash", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
+                    "frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
+                    "FormDemoVideo", (Action<Form>)(f => Gui.ButtonText(f, "No")),
+                    "MessageBoxForm", Gui.Reply(DialogResult.OK),
+                    "FormHelper", (Action<Form>)(f => f.Close())))
+                    w.Show();
+                Assert.True(File.Exists(log), "no log file");
+                Assert.Contains("Width=", File.ReadAllText(log));
+            }
+            finally { Environment.CurrentDirectory = cwd; }
+        }
     }
 }
