@@ -181,6 +181,9 @@ namespace SelectiveColorAdjust
             path.AddLine(top1.X, top1.Y, bottom0.X, bottom0.Y);
             graphics.FillPath(brush, path);
             graphics.Dispose();
+            pen.Dispose();
+            brush.Dispose();
+            path.Dispose();
         }
 
         public Bitmap getFinalBmp()
@@ -198,6 +201,7 @@ namespace SelectiveColorAdjust
                 Point end = new Point(x, lineHeight);
                 graphics.DrawLine(pen, start, end);
                 graphics.Dispose();
+                pen.Dispose();
                 return bitmap;
             }
             return this.rangeBmp;

@@ -61,6 +61,9 @@ namespace SelectiveColorAdjust
 
 		private double oldVal;
 
+		// The value listeners last heard of, so that leaving the box notifies only a typed change.
+		private double notifiedVal;
+
 		public event ValueChangeHandler OnValueChange;
 
 		public ColorShiftSlider()
@@ -225,6 +228,10 @@ namespace SelectiveColorAdjust
 				if (components != null)
 				{
 					components.Dispose();
+				}
+				if (gradBmp != null)
+				{
+					gradBmp.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -418,6 +425,7 @@ namespace SelectiveColorAdjust
 		private void doValueChange()
 		{
 			ColorSliderEventArgs colorSliderEventArgs = new ColorSliderEventArgs(shiftVal);
+			notifiedVal = shiftVal;
 			if (this.OnValueChange != null)
 			{
 				this.OnValueChange(this, colorSliderEventArgs);
@@ -439,8 +447,13 @@ namespace SelectiveColorAdjust
 			int num3 = Convert.ToInt32(updnVal.Maximum);
 			num = ((num >= num2) ? num : num2);
 			num = ((num <= num3) ? num : num3);
+			bool typed = num != notifiedVal;
 			SetValue(num);
 			updnVal.Value = Convert.ToDecimal(num);
+			if (typed)
+			{
+				doValueChange();
+			}
 		}
 
 		private void updnVal_MouseUp(object Sender, MouseEventArgs e)
@@ -518,6 +531,7 @@ namespace SelectiveColorAdjust
 				num = num2;
 			}
 			shiftVal = num;
+			notifiedVal = num;
 			Invalidate();
 			Update();
 		}

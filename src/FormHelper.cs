@@ -33,15 +33,15 @@ namespace SelectiveColorAdjust
 		private System.Windows.Forms.PictureBox picArrow2;
 		
 		private int _nCurrentIndex;
+		private Stream arrowStream;
 
 		public event RequestHelpFormChangeHandler OnRequestHelpFormChange;
 		public event HelpFormOptionsChangeHandler OnHelpFormOptionsChange; 
 
 		public FormHelper()
 		{
-      // Indexed by the ArrowType value: Left_1 and Right_1 map here, but Right_2 (3) has no entry.
-      // The first two entries name the same picture.
-      aPicsNames=new string[]{"SelectiveColorAdjust.img.scaG_ArrowLeft1.png","SelectiveColorAdjust.img.scaG_ArrowLeft1.png","SelectiveColorAdjust.img.scaG_ArrowLeft2.png","SelectiveColorAdjust.img.scaG_ArrowRight1.png"};
+      // Indexed by the ArrowType value; Right_2 (3) has no entry.
+      aPicsNames=new string[]{"SelectiveColorAdjust.img.scaG_ArrowLeft1.png","SelectiveColorAdjust.img.scaG_ArrowLeft2.png","SelectiveColorAdjust.img.scaG_ArrowRight1.png"};
       vNumRecords=1;
       _nCurrentIndex=1;
 			InitializeComponent();
@@ -76,8 +76,18 @@ namespace SelectiveColorAdjust
 				picArrow.Left=lbHeader.Left+lbHeader.Width-picArrow.Width;
 			}
 			Stream strm = Assembly.GetExecutingAssembly().GetManifestResourceStream(aPicsNames[((int)t)]);
-			// A new Bitmap is created on every call; the previous image is not disposed.
+			// The previous picture and the stream it was read from are released once replaced.
+			Image oldImage = picArrow.Image;
 			picArrow.Image=new Bitmap(strm);
+			if (oldImage != null)
+			{
+				oldImage.Dispose();
+			}
+			if (arrowStream != null)
+			{
+				arrowStream.Dispose();
+			}
+			arrowStream = strm;
 		}
 		private void InitializeRecords()
 		{

@@ -72,6 +72,8 @@ namespace SelectiveColorAdjust
 
             BmpRaw = rawImg;
             MaskBoolOld = inMask;
+            // A mask handed in is kept when OK is pressed without painting.
+            _maskIsEmpty = (inMask == null);
             PlaceHighlightPanels();
             Labels2Tips();
             UpdateBrushSize();
@@ -130,6 +132,8 @@ namespace SelectiveColorAdjust
             H = h_new;                                                           // this is the height definition off all masks (masks have the image-size and not the shown part)
             // cleanValues has to be built at the new W and H before UpdateMixMask reads it.
             MakecleanValues();
+            oldImgMaxW = W;
+            oldImgMaxH = H;
             ImgRect = new Rectangle(cutX, cutY, BmpScaled.Width, BmpScaled.Height);           // locate the image where it is on the form
 
             UpdateMixMask();
@@ -144,6 +148,7 @@ namespace SelectiveColorAdjust
                 // An existing mask is resampled to the new size instead of being cleared.
                 MaskBool = ResizeBoolArray2d(MaskBool, W, H);
             }
+            RedrawMaskedImage();
 
             UpdateBrushSize();
             ShiftPictureBox();
@@ -173,10 +178,12 @@ namespace SelectiveColorAdjust
             }
 
             MaskBool = mask;                                                          // set mask
+            _maskIsEmpty = false;
+            RedrawMaskedImage();
         }
 
         /// <summary>
-        /// Returns null in place of an all-false array when nothing has been painted, or when the
+        /// Returns null in place of an all-false array when no mask was handed in or painted, or when the
         /// last clear or invert left no pixel selected.
         /// </summary>
         public bool[,] GetMask()
@@ -616,9 +623,7 @@ namespace SelectiveColorAdjust
             double n = (double)num;                             // brush size as double
             double lineSize = 0;                                // size of single line
 
-            // The loop stops at i = num - 1, so the two outer entries, 0 and 2 * num, stay 0 and
-            // those columns get one pixel in height.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i <= num; i++)
             {                                                   // go from the center to the noncentral lines --> fill all lines together 
                 switch (_brushShape)
                 {
@@ -772,8 +777,8 @@ namespace SelectiveColorAdjust
             drawRec_w = drawLoc_x_max - drawLoc_x_min + 1;
             drawRec_h = drawLoc_y_max - drawLoc_y_min + 1;
 
-            // No new pixel was selected, so an empty rectangle at the mouse point is recorded and
-            // the paint handler intersects down to nothing.
+            // No new pixel was selected: the flag stays clear, so the caller repaints the brush
+            // square instead.
             if (drawRec_w < 1 || drawRec_h < 1)                  // default for no drawing
             {
                 modifedArea = new Rectangle(x_mouse, y_mouse, 0, 0);
@@ -784,7 +789,7 @@ namespace SelectiveColorAdjust
             }
             // The paint handler clears this flag after the first partial repaint, so the rectangle
             // limits only the next redraw.
-            modifiedArea = true;
+            modifiedArea = drawRec_w >= 1 && drawRec_h >= 1;
         }
         void PlaceHighlightPanels()
         {
@@ -826,8 +831,8 @@ namespace SelectiveColorAdjust
         {
             Size maxFormSize = this.MaximumSize;
 
-            int maxImgW = maxFormSize.Width - PictureBox1.Left - (maxFormSize.Width - (PictureBox1.Left + PictureBox1.Width));
-            int maxImgH = maxFormSize.Height - PictureBox1.Top - (maxFormSize.Height - (PictureBox1.Top + PictureBox1.Height));
+            int maxImgW = maxFormSize.Width - PictureBox1.Left - (this.Width - (PictureBox1.Left + PictureBox1.Width));
+            int maxImgH = maxFormSize.Height - PictureBox1.Top - (this.Height - (PictureBox1.Top + PictureBox1.Height));
             int[] maxImgMetaTriangle = { maxImgW, maxImgH };
 
             if (w == 0 || h == 0)
@@ -925,13 +930,13 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// Resizes from MaskBoolOld while it exists, so repeated resizes always start from one
         /// fixed source and do not lose more detail with each step. MaskBoolOld is cleared on paint
-        /// or redraw.
+        /// or on a redraw outside a resize.
         /// </summary>
         void SetValues2new_W_H()                                   // does resize MaskBool to W and H
         {
             if (MaskBoolOld == null)
             {
-                MaskBoolOld = ResizeBoolArray2d(MaskBool, W, H);
+                MaskBoolOld = MaskBool;
             }
             MaskBool = ResizeBoolArray2d(MaskBoolOld, W, H);
         }
@@ -1497,6 +1502,7 @@ namespace SelectiveColorAdjust
             int y = e.Y - ImgRect.Top;
             clicked = true;
             PaintBrush(x, y);
+            MaskBoolOld = null;
 
             // Rectangle spanning the whole brush square (2 * _defaultBrush + 1 on each side) in
             // picture box coordinates, clipped to the image; it is invalidated only when
@@ -1630,7 +1636,10 @@ namespace SelectiveColorAdjust
             SetValues2new_W_H();
             ShiftPictureBox();
             PlaceFormElements();
+            // The redraw drops the fixed source, which the next resize still needs.
+            bool[,] source = MaskBoolOld;
             RedrawMaskedImage();
+            MaskBoolOld = source;
             UpdateLineSizes();
             UpdateBrushSize();
         }

@@ -167,6 +167,10 @@ namespace SelectiveColorAdjust
 			{
 				components.Dispose();
 			}
+			if (disposing && imageAdjustDisplay != null)
+			{
+				imageAdjustDisplay.OnProgressUpdate -= OnImageAdjustProgress;
+			}
 			base.Dispose(disposing);
 		}
 
@@ -287,11 +291,15 @@ namespace SelectiveColorAdjust
 				catch
 				{
 				}
-				imageAdjustDisplay.setImgProcessCancel();
+				if (imageAdjustDisplay != null)
+				{
+					imageAdjustDisplay.setImgProcessCancel();
+				}
 				MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-2025669645)) ^ 2025705339), y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371454391), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				progressTimer.Enabled = false;
 				Close();
 				Dispose();
+				return;
 			}
 			// Completion is signalled from the progress handlers; closing happens here on the
 			// timer tick.
@@ -300,14 +308,20 @@ namespace SelectiveColorAdjust
 				progressTimer.Enabled = false;
 				Close();
 				Dispose();
+				return;
+			}
+			// A dialog built on an interpolator has no display to poll; its progress events drive
+			// the bar.
+			if (imageAdjustDisplay == null)
+			{
+				return;
 			}
 			double progressVal = imageAdjustDisplay.getProgressVal();
 			progressBar.Value = Convert.ToInt32(100.0 * progressVal);
 			Invalidate();
 			Update();
-			// The bar holds whole percents 0..100, so 1 means only 1% done, not finished; a ratio
-			// of 0.01 lands here.
-			if (progressBar.Value == 1)
+			// The display reports a fraction 0..1, so 1 means the run is finished.
+			if (progressVal == 1.0)
 			{
 				Dispose();
 			}

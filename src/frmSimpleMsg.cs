@@ -34,10 +34,10 @@ namespace SelectiveColorAdjust {
       // Places the link half a message-label height below the message, pushes the OK button two
       // link heights below that, then sizes the form to leave half a button height under it. With
       // the designer sizes (label top 32, height 40; link height 16; button height 24) that gives
-      // link top 92, button top 124 and height 160.
+      // link top 92, button top 124 and client height 160.
       super.Top = messageLabel.Top + messageLabel.Height + messageLabel.Height/2;
       btnOK.Top = super.Top + 2 * super.Height;
-      Height = btnOK.Top + btnOK.Height + btnOK.Height/2;
+      ClientSize = new Size(ClientSize.Width, btnOK.Top + btnOK.Height + btnOK.Height/2);
       super.Text = linkText;
       gotoAddr = target;
     }

@@ -35,6 +35,7 @@ namespace SelectiveColorAdjust {
             colRangeBmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
             ensureColWheel();
             calcColRange();
+            OverlayMarkingShapes();
         }
 
         /// <summary>
@@ -170,11 +171,14 @@ namespace SelectiveColorAdjust {
             newGra.FillPath(hatchBrush, path);
 
             newGra.Dispose();
+            myPen.Dispose();
+            hatchBrush.Dispose();
+            path.Dispose();
         }
 
         /// <summary>
         /// With no highlight line this returns remarkBmp itself, shared with this object; otherwise
-        /// a new bitmap. remarkBmp exists only after setRangeVals has seen a changed value.
+        /// a new bitmap.
         /// </summary>
         public Bitmap getFinalBmp() {
             if (lineToShow >= 0) {
@@ -201,6 +205,7 @@ namespace SelectiveColorAdjust {
 
                 newGra.DrawLine(wlP, start, end);
                 newGra.Dispose();
+                wlP.Dispose();
 
                 return fin;
             } else {

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -86,6 +88,74 @@ namespace SelectiveColorAdjust.Tests
             Apply(w);
             Assert.Equal(sky, Orig(w).GetPixel(5, 5));
             Assert.NotEqual(sky, Orig(w).GetPixel(115, 10));
+        }
+
+        [Fact]
+        public void MaskIsKeptWhenTheEditorIsClosedWithOkUnpainted()
+        {
+            frmImgTest w = SkyLightened();
+            using (Gui.Answer("FrmMask", (Action<Form>)(f =>
+            {
+                Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
+                Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
+                Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
+                Gui.Click(f, "cmdOk_Click");
+            })))
+                Gui.Click(w, "EditMaskButton_Click");
+            using (Gui.Answer("FrmMask", (Action<Form>)(f => Gui.Click(f, "cmdOk_Click"))))
+                Gui.Click(w, "EditMaskButton_Click");
+            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+        }
+
+        [Fact]
+        public void MaskEditorTakesAPictureWhenSmallerAndThenGrows()
+        {
+            using (Bitmap pic = new Bitmap(120, 80, PixelFormat.Format24bppRgb))
+            using (FrmMask f = new FrmMask(pic, null))
+            {
+                f.WindowState = FormWindowState.Normal;
+                f.Size = new Size(600, 450);
+                f.Size = new Size(900, 650);
+                f.Size = new Size(500, 400);
+                f.SetBmp(pic);
+                f.Size = new Size(700, 520);
+                Assert.Equal(Gui.Get<int>(f, "W"), Gui.Get<byte[,,]>(f, "MaskValues").GetLength(0));
+            }
+        }
+
+        [Fact]
+        public void ProgressDialogStaysOpenAtOnePercent()
+        {
+            frmImgTest w = WindowWithImage();
+            ImageAdjustDisplay d = Gui.Get<ImageAdjustDisplay>(w, "imageDisplay");
+            using (frmProcessingImage dlg = new frmProcessingImage(frmProcessingImage.WaitType.finalImage, d))
+            {
+                bool? disposedAtOne = null;
+                ImageAdjustDisplay.ProgressUpdateHandler tick = (s, a) =>
+                {
+                    if (disposedAtOne != null || Convert.ToInt32(100.0 * a.GetProgress()) != 1) return;
+                    Gui.Click(dlg, "progressTimer_Tick");
+                    disposedAtOne = dlg.IsDisposed;
+                };
+                d.OnProgressUpdate += tick;
+                d.updateImages();
+                d.OnProgressUpdate -= tick;
+                Assert.False(disposedAtOne);
+            }
+        }
+
+        [Fact]
+        public void FinalImageDialogOnAnInterpolatorClosesWhenDone()
+        {
+            frmImgTest w = SkyLightened();
+            LchSrgbTrilinearInterpolator interp = (LchSrgbTrilinearInterpolator)Gui.Call(w, "getCtrlDataToInterpolator", false);
+            frmProcessingImage dlg = new frmProcessingImage(Path.Combine(Dir, "out.png"), interp);
+            IntPtr handle = dlg.Handle;
+            dlg.processImageInBgThreadInterpolator();
+            Gui.Click(dlg, "progressTimer_Tick");
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!dlg.IsDisposed && sw.ElapsedMilliseconds < 5000) Application.DoEvents();
+            Assert.True(dlg.GetIsCompleted() && dlg.IsDisposed);
         }
     }
 }
