@@ -106,9 +106,11 @@ namespace SelectiveColorAdjust {
             if (ret_img.PixelFormat == PixelFormat.Format32bppArgb) {
                 Bitmap imgAlayer = null;
                 imgUtil.ExtractALayer(ret_img, ref imgAlayer, ref aLayerData);
+                ret_img.Dispose();
                 ret_img = imgAlayer;
                 isPng32 = true;
             } else if (ret_img.PixelFormat != PixelFormat.Format24bppRgb) {
+                ret_img.Dispose();
                 MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371417943), y431BD1OGewIPBSAJU3.h83t3rhofl(-195786647 ^ -1441750121 ^ 1581561292), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw new Exception(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(241758368 - -114720691) ^ 356511285));
             }
@@ -313,6 +315,8 @@ namespace SelectiveColorAdjust {
             // The given bitmap replaces the stored original. Because the panel is set to its size,
             // the output stays at full resolution.
             imgSourceOrig = sourceImg;
+            imgW = imgSourceOrig.Width;
+            imgH = imgSourceOrig.Height;
             PANEL_W = imgSourceOrig.Width;
             PANEL_H = imgSourceOrig.Height;
 
@@ -482,10 +486,9 @@ namespace SelectiveColorAdjust {
                 // Left side
                 for (int i = 0; i <= colL; i++) {
                     valLookup = (startL * 10) + i;
-                    // This is the rising ramp from 0 at startL to 1 at fullL. If colL is 0 the
-                    // division is 0/0 and gives NaN, which makes the mask conversion below fail
-                    // for hues in that bin.
-                    newVal = System.Convert.ToDouble((double)i / (double)colL);
+                    // This is the rising ramp from 0 at startL to 1 at fullL. A colL of 0 is
+                    // divided as 1, so its one bin gets 0 and the middle section overwrites it.
+                    newVal = System.Convert.ToDouble((double)i / (double)Math.Max(colL, 1));
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -497,9 +500,9 @@ namespace SelectiveColorAdjust {
                 // Right side
                 for (int i = 0; i <= colRend; i++) {
                     valLookup = (fullR * 10) + i;
-                    // This is the falling ramp from 1 at fullR to 0 at endR. When colRend is 0 it
-                    // also gives 0/0, the same as the left ramp.
-                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)colRend);
+                    // This is the falling ramp from 1 at fullR to 0 at endR. A colRend of 0 is
+                    // divided as 1, so its one bin gets 1.
+                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)Math.Max(colRend, 1));
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -522,6 +525,8 @@ namespace SelectiveColorAdjust {
 
                     fullLut[valLookup] = newVal;
                 }
+                // Hue 0 and hue 360 are the same colour; a ramp that wraps past 3600 skips slot 0.
+                fullLut[0] = Math.Max(fullLut[0], fullLut[3600]);
             }
 
             // Prepare output

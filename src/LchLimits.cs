@@ -200,6 +200,8 @@ namespace SelectiveColorAdjust
                 if (n > 3600) n -= 3600;
                 this.hmatrix[n] = weight;
             }
+            // Hue 0 and hue 360 are the same colour, so a span that wraps past 3600 marks slot 0 too.
+            this.hmatrix[0] = Math.Max(this.hmatrix[0], this.hmatrix[3600]);
             return;
         }
 

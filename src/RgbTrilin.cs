@@ -31,30 +31,30 @@ namespace SelectiveColorAdjust
         }
         public void SetNumIndeces(int numIndeces)
         {
-            if (numIndeces < 0 || numIndeces > 256)
+            if (numIndeces <= 0 || numIndeces > 256)
                 throw new Exception("index number must be between 0 and 256");
-            // period is found by integer division, so a count that does not divide 256 leaves some
-            // values uncovered. For example, 100 gives a period of 2. A count of 0 passes the
-            // range check but then divides by zero.
+            // period is found by integer division, so a count that does not divide 256 is raised
+            // to cover every value. For example, 100 gives a period of 2 and 128 cells.
             this.period = 256 / numIndeces;
             this.periodCubed = this.period * this.period * this.period;
-            nIndeces = numIndeces;
+            nIndeces = 255 / this.period + 1;
             this.matrixSet = false;
             return;
         }
 
         public void FillDefaultMatrix()
         {
-            // This grid has only nIndeces nodes per axis, while Interpolate reads up to index+1.
-            this.matrix = new byte[nIndeces, nIndeces, nIndeces, 3];
-            this.MatrixIsChanged = new bool[nIndeces, nIndeces, nIndeces];
-            for (int rindex = 0; rindex < nIndeces; rindex++)
-                for (int gindex = 0; gindex < nIndeces; gindex++)
-                    for (int bindex = 0; bindex < nIndeces; bindex++)
+            // The grid has nIndeces+1 nodes per axis so that Interpolate can always read index+1.
+            // The last node is pinned to 255.
+            this.matrix = new byte[nIndeces + 1, nIndeces + 1, nIndeces + 1, 3];
+            this.MatrixIsChanged = new bool[nIndeces + 1, nIndeces + 1, nIndeces + 1];
+            for (int rindex = 0; rindex <= nIndeces; rindex++)
+                for (int gindex = 0; gindex <= nIndeces; gindex++)
+                    for (int bindex = 0; bindex <= nIndeces; bindex++)
                     {
-                        matrix[rindex, gindex, bindex, 0] = Convert.ToByte(rindex * period);
-                        matrix[rindex, gindex, bindex, 1] = Convert.ToByte(gindex * period);
-                        matrix[rindex, gindex, bindex, 2] = Convert.ToByte(bindex * period);
+                        matrix[rindex, gindex, bindex, 0] = Convert.ToByte(Math.Min(rindex * period, 255));
+                        matrix[rindex, gindex, bindex, 1] = Convert.ToByte(Math.Min(gindex * period, 255));
+                        matrix[rindex, gindex, bindex, 2] = Convert.ToByte(Math.Min(bindex * period, 255));
                         this.MatrixIsChanged[rindex, gindex, bindex] = false;
                     }
                 
@@ -93,7 +93,7 @@ namespace SelectiveColorAdjust
             ImageProcessProgressEventArgs progressArgs = new ImageProcessProgressEventArgs(0.0);
             int width = bmpIn.Width;
             int height = bmpIn.Height;
-            double lastRow = height - 1;
+            double lastRow = Math.Max(height - 1, 1);
 
             // three dimensional byte array to receive old data and return new data...
             byte[,,] data = new byte[3, width, height];
@@ -144,7 +144,6 @@ namespace SelectiveColorAdjust
                     if (OnImageProcessingProgress != null)
                     {
                         // Progress is a fraction from 0 to 1, while the completed event uses 100.
-                        // A one-row image divides by lastRow = 0.
                         progressArgs.setProgress(Row / lastRow);
                         OnImageProcessingProgress(this, progressArgs);
                     }

@@ -383,7 +383,7 @@ namespace SelectiveColorAdjust
 
         /// <summary>
         /// Builds a greyscale hue mask. The lookup table has 10 entries per degree (0..3600), with
-        /// a ramp from startL to fullL, 255 from fullL to fullR, and a ramp after endR. Arguments
+        /// a ramp from startL to fullL, 255 from fullL to fullR, and a ramp down to endR. Arguments
         /// are whole degrees, and each gap is measured counter-clockwise with wrap at 360.
         /// </summary>
         public Bitmap getHstarEffectBmp(double[,] hstarVals, int startL, int fullL, int fullR, int endR)
@@ -410,7 +410,7 @@ namespace SelectiveColorAdjust
             for (int i = 0; i <= fullL2fadeInStart; i++)
             {
                 indexD = startL * 10 + i;
-                val_d1 = Convert.ToByte((i / Convert.ToDouble(fullL2fadeInStart)) * 255);
+                val_d1 = Convert.ToByte((i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1))) * 255);
                 // Indexes past 3600 wrap to the start of the circle. Because the table has both
                 // entries 0 and 3600, index 3601 wraps to 1.
                 if (indexD > 3600) { indexD = indexD - 3600; }
@@ -418,8 +418,8 @@ namespace SelectiveColorAdjust
             }
             for (int i = 0; i <= fullR2fadeEnd; i++)
             {
-                indexD = endR * 10 + i;
-                val_d1 = Convert.ToByte((i / Convert.ToDouble(fullR2fadeEnd)) * 255);
+                indexD = fullR * 10 + i;
+                val_d1 = Convert.ToByte((1.0 - i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1))) * 255);
                 if (indexD > 3600) { indexD = indexD - 3600; }
                 lut[indexD] = val_d1;
 
@@ -432,6 +432,8 @@ namespace SelectiveColorAdjust
                 if (indexD > 3600) { indexD = indexD - 3600; }
                 lut[indexD] = val_d1;
             }
+            // Hue 0 and hue 360 are the same colour, so a band that wraps past 3600 marks slot 0 too.
+            lut[0] = Math.Max(lut[0], lut[3600]);
 
 
             //Now make an image
@@ -472,9 +474,9 @@ namespace SelectiveColorAdjust
             double[] c_Lut = new double[1280 + 1];
 
             // These results replace the arrays allocated just above. The lightness table has 1001
-            // entries (L* 0..100 in tenths) and the chroma table has 1281 entries (C* 0..128).
+            // entries (L* 0..100 in tenths) and the chroma table has 1501 entries (C* 0..150).
             l_Lut = getLimitsLut(100, lLimits);
-            c_Lut = getLimitsLut(128, cLimits);
+            c_Lut = getLimitsLut(150, cLimits);
 
             double[] h_Lut = new double[3600 + 1];
 
@@ -496,7 +498,7 @@ namespace SelectiveColorAdjust
             for (int i = 0; i <= fullL2fadeInStart; i++)
             {
                 indexD = startL * 10 + i;
-                val_d1 = Convert.ToDouble(i / Convert.ToDouble(fullL2fadeInStart));
+                val_d1 = Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1)));
                 if (indexD > 3600) { indexD = indexD - 3600; }
                 h_Lut[indexD] = val_d1;
             }
@@ -505,7 +507,7 @@ namespace SelectiveColorAdjust
                 // The fade-out starts at fullR and falls from 1 toward 0 over the fullR-to-endR
                 // gap.
                 indexD = fullR * 10 + i;
-                val_d1 = 1.00 - Convert.ToDouble(i / Convert.ToDouble(fullR2fadeEnd));
+                val_d1 = 1.00 - Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1)));
                 if (indexD > 3600) { indexD = indexD - 3600; }
                 h_Lut[indexD] = val_d1;
 
@@ -517,6 +519,7 @@ namespace SelectiveColorAdjust
                 if (indexD > 3600) { indexD = indexD - 3600; }
                 h_Lut[indexD] = val_d1;
             }
+            h_Lut[0] = Math.Max(h_Lut[0], h_Lut[3600]);
 
 
             //Now make an image
@@ -529,8 +532,7 @@ namespace SelectiveColorAdjust
             {
                 for (int j = 0; j < H; j++)
                 {
-                    // L* and C* are scaled by 10 and rounded to table indexes. A C* above 128
-                    // gives an index past 1280, which is outside the table.
+                    // L* and C* are scaled by 10 and rounded to table indexes.
                     imgBytes[i, j] = Convert.ToByte(255.0 * (l_Lut[Convert.ToInt32(10.0 * lstarVals[i, j])] * c_Lut[Convert.ToInt32(10.0 * cstarVals[i, j])] * h_Lut[Convert.ToInt32(10.00F * hstarVals[i, j] + 0.4999)]));
                 }
             }

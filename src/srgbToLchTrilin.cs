@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust
         {
             spacing = 4;
             numEntries = 64;
-            b000 = new ushort[8];
+            b000 = new long[8];
             lch = new long[3];
         }
 
@@ -23,7 +23,7 @@ namespace SelectiveColorAdjust
         private int Glow, Ghigh;
         private int Blow, Bhigh;
         private int M, Rm, Gm, Bm;
-        private ushort[] b000;
+        private long[] b000;
         private int Rtemp, Gtemp, Btemp;
 
         private long temp;
@@ -32,34 +32,36 @@ namespace SelectiveColorAdjust
 
         /// <summary>
         /// Call this before fillMatrix and GetLch, because the constructor leaves M and denom at
-        /// zero. Spacing should divide 256. For example, 4 gives 64 entries per axis, M = 3 and
-        /// denom = 27.
+        /// zero. Spacing should divide 256. For example, 4 gives 64 entries per axis, M = 4 and
+        /// denom = 64.
         /// </summary>
         public void setSpacing(int spacing)
         {
             this.spacing = System.Convert.ToUInt16 (spacing);
             this.numEntries = System.Convert.ToUInt16(256 / spacing); 
 
-            M = spacing - 1;
+            M = spacing;
             denom = M * M * M;
         }
 
         public void fillMatrix()
         {
-            this.lut = new ushort[this.numEntries, this.numEntries, this.numEntries, 3];
+            // The grid has numEntries+1 nodes per axis so that GetLch can always read the
+            // neighbour; the last node is pinned to 255.
+            this.lut = new ushort[this.numEntries + 1, this.numEntries + 1, this.numEntries + 1, 3];
             colorConvert c = new colorConvert();
 
             byte intSpace = System.Convert.ToByte(spacing);
 
-            for (int r = 0; r < 256; r += intSpace)
+            for (int r = 0; r <= 256; r += intSpace)
             {
-                for (int g = 0; g < 256; g += intSpace)
+                for (int g = 0; g <= 256; g += intSpace)
                 {
-                    for (int b = 0; b < 256; b += intSpace)
+                    for (int b = 0; b <= 256; b += intSpace)
                     {
-                        byte r1 = System.Convert.ToByte(r);
-                        byte g1 = System.Convert.ToByte(g);
-                        byte b1 = System.Convert.ToByte(b);
+                        byte r1 = System.Convert.ToByte(System.Math.Min(r, 255));
+                        byte g1 = System.Convert.ToByte(System.Math.Min(g, 255));
+                        byte b1 = System.Convert.ToByte(System.Math.Min(b, 255));
                         c.calcLch(r1, g1, b1);
                         // The scale factors fit the values into ushort. L from 0..100 times 655.35
                         // reaches 65535. C is multiplied by 468, and H in degrees by 182 (360 *
@@ -126,9 +128,9 @@ namespace SelectiveColorAdjust
             Ghigh = Glow + 1;
             Blow = rgb[2] / spacing;
             Bhigh = Blow + 1;
-            Rm = 1;
-            Gm = 1;
-            Bm = 1;
+            Rm = rgb[0] % spacing;
+            Gm = rgb[1] % spacing;
+            Bm = rgb[2] % spacing;
             temp = 0;
             for (int i = 0; i < 3; ++i)
             {
@@ -140,6 +142,14 @@ namespace SelectiveColorAdjust
                 b000[5] = this.lut[Rhigh, Glow, Bhigh, i];
                 b000[6] = this.lut[Rlow, Ghigh, Bhigh, i];
                 b000[7] = this.lut[Rhigh, Ghigh, Bhigh, i];
+                // Hues are blended on the near side of 0/360: a corner more than half a circle
+                // (32760 = 180 * 182) from the first corner is moved by a full circle first.
+                if (i == 2)
+                    for (int k = 1; k < 8; ++k)
+                    {
+                        if (b000[k] - b000[0] > 32760) b000[k] -= 65520;
+                        if (b000[0] - b000[k] > 32760) b000[k] += 65520;
+                    }
                 // The eight corners are weighted by products of offsets and then divided by denom,
                 // which is M cubed.
                 temp = b000[0] * ((M - Rm) * (M - Gm) * (M - Bm));
@@ -151,6 +161,7 @@ namespace SelectiveColorAdjust
                 temp = temp + ((b000[6]) * ((M - Rm) * Gm * Bm));
                 temp = temp + ((b000[7]) * (Rm * Gm * Bm));
                 temp = temp / (denom);
+                if (i == 2) temp = (temp + 65520) % 65520;
                 lch[i] = temp;
             }
             return this.lch;

@@ -38,5 +38,23 @@ namespace SelectiveColorAdjust.Tests
             map.UnlockBits(data);
             Assert.InRange(value, 255 * weight - 1, 255 * weight + 1);
         }
+
+        // Builder 0 is the hue-only mask, 1 the preview's effect map and 2 the other effect map:
+        // a feather falls from the full band's end, a feather of width 0 is taken, and a chroma
+        // past 128 is looked up.
+        [Theory]
+        [InlineData(0, 100, 110, 130, 140, 132.0, 40.0, 204)]
+        [InlineData(0, 110, 110, 130, 130, 120.0, 40.0, 255)]
+        [InlineData(1, 350, 350, 10, 10, 10.0, 40.0, 255)]
+        [InlineData(2, 100, 110, 130, 140, 120.0, 131.0, 255)]
+        public void HueMasksTakeTheirBands(int builder, int startL, int fullL, int fullR, int endR, double hue, double chroma, int value)
+        {
+            double[,] h = { { hue } }, l = { { 50.0 } }, c = { { chroma } };
+            double[] lLims = { 0, 0, 100, 100 }, cLims = { 0, 0, 150, 150 };
+            Bitmap map = builder == 0 ? new imgUtil().getHstarEffectBmp(h, startL, fullL, fullR, endR)
+                : builder == 1 ? new ImageAdjustDisplay().getLchEffectBmp(h, l, c, startL, fullL, fullR, endR, lLims, cLims)
+                : new imgUtil().getLchEffectBmp(h, l, c, startL, fullL, fullR, endR, lLims, cLims);
+            Assert.Equal(value, new imgUtil().getBwImgBytes(map)[0, 0]);
+        }
     }
 }

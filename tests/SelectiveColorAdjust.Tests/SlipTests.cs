@@ -45,6 +45,22 @@ namespace SelectiveColorAdjust.Tests
             Assert.DoesNotContain(true, done.GetRange(0, done.Count - 1));
         }
 
+        [Fact]
+        public void FullImageIsProcessedAtItsOwnSize()
+        {
+            ImageAdjustDisplay disp = new ImageAdjustDisplay();
+            disp.updateLchAdjust(0, 10, 50, 60, 5, new double[] { 0, 0, 100, 100 },
+                new double[] { 0, 0, 150, 150 }, 0, 0);
+            string file = Path.GetTempFileName();
+            new Bitmap(8, 4, System.Drawing.Imaging.PixelFormat.Format24bppRgb).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            disp.setSourceImg(file);
+            File.Delete(file);
+            disp.setDisplaySize(8, 4);
+            disp.updateImages();
+            Bitmap full = disp.processFullImage(new Bitmap(4, 8, System.Drawing.Imaging.PixelFormat.Format24bppRgb));
+            Assert.Equal(new Size(4, 8), full.Size);
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(3)]
