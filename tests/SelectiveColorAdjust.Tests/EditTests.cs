@@ -71,18 +71,21 @@ namespace SelectiveColorAdjust.Tests
             Assert.Equal(pre.GetPixel(5, post.Height - 5), post.GetPixel(5, post.Height - 5));
         }
 
+        /// <summary>Answers the mask editor: one brush click in the picture's top-left corner, then OK.</summary>
+        static readonly Action<Form> PaintCornerAndOk = f =>
+        {
+            Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
+            Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
+            Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
+            Gui.Click(f, "cmdOk_Click");
+        };
+
         [Fact]
         public void MaskedSkyIsKeptByApply()
         {
             frmImgTest w = SkyLightened();
             Color sky = Orig(w).GetPixel(5, 5);
-            using (Gui.Answer("FrmMask", (Action<Form>)(f =>
-            {
-                Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
-                Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
-                Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
-                Gui.Click(f, "cmdOk_Click");
-            })))
+            using (Gui.Answer("FrmMask", PaintCornerAndOk))
                 Gui.Click(w, "EditMaskButton_Click");
             Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
             Apply(w);
@@ -94,13 +97,7 @@ namespace SelectiveColorAdjust.Tests
         public void MaskIsKeptWhenTheEditorIsClosedWithOkUnpainted()
         {
             frmImgTest w = SkyLightened();
-            using (Gui.Answer("FrmMask", (Action<Form>)(f =>
-            {
-                Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
-                Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
-                Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
-                Gui.Click(f, "cmdOk_Click");
-            })))
+            using (Gui.Answer("FrmMask", PaintCornerAndOk))
                 Gui.Click(w, "EditMaskButton_Click");
             using (Gui.Answer("FrmMask", (Action<Form>)(f => Gui.Click(f, "cmdOk_Click"))))
                 Gui.Click(w, "EditMaskButton_Click");

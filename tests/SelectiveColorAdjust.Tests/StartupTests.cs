@@ -12,16 +12,22 @@ namespace SelectiveColorAdjust.Tests
         // Step help on, so the demo question is asked as on a first start.
         public StartupTests() : base("2", "False", "False") { }
 
-        [Fact]
-        public void UnregisteredStartShowsSplashNagAndDemoQuestionThenFadesIn()
+        /// <summary>Continues past the splash and the reminder, answers No to the demo question and closes the tips.</summary>
+        static Gui.Answerer AnswerStartDialogs()
         {
-            frmImgTest w = Window();
-            using (Gui.Answerer a = Gui.Answer(
+            return Gui.Answer(
                 "frmSplash", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
                 "frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
                 "FormDemoVideo", (Action<Form>)(f => Gui.ButtonText(f, "No")),
                 "MessageBoxForm", Gui.Reply(DialogResult.OK),
-                "FormHelper", (Action<Form>)(f => f.Close())))
+                "FormHelper", (Action<Form>)(f => f.Close()));
+        }
+
+        [Fact]
+        public void UnregisteredStartShowsSplashNagAndDemoQuestionThenFadesIn()
+        {
+            frmImgTest w = Window();
+            using (Gui.Answerer a = AnswerStartDialogs())
             {
                 w.Show();
                 Stopwatch sw = Stopwatch.StartNew();
@@ -52,12 +58,7 @@ namespace SelectiveColorAdjust.Tests
                 object logger = Gui.Get<object>(w, "debugLog");
                 logger.GetType().GetProperty("Filename").SetValue(logger, bareName ? "debug.csv" : log);
                 logger.GetType().GetProperty("IsEnabled").SetValue(logger, (bool?)true);
-                using (Gui.Answer(
-                    "frmSplash", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
-                    "frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue")),
-                    "FormDemoVideo", (Action<Form>)(f => Gui.ButtonText(f, "No")),
-                    "MessageBoxForm", Gui.Reply(DialogResult.OK),
-                    "FormHelper", (Action<Form>)(f => f.Close())))
+                using (AnswerStartDialogs())
                     w.Show();
                 Assert.True(File.Exists(log), "no log file");
                 Assert.Contains("Width=", File.ReadAllText(log));
