@@ -25,21 +25,27 @@ namespace SelectiveColorAdjust.Tests
                 Assert.Equal(preview[i], lim.GetWeight(i / 10.0, 0, 0), 9);
         }
 
-        [Fact]
-        public void SecondRunReportsCompletionOnlyAtItsEnd()
+        /// <summary>A display of a w x h picture file, shown at its own size once.</summary>
+        static ImageAdjustDisplay DisplayOnce(int w, int h)
         {
             ImageAdjustDisplay disp = new ImageAdjustDisplay();
             disp.updateLchAdjust(0, 10, 50, 60, 5, new double[] { 0, 0, 100, 100 },
                 new double[] { 0, 0, 150, 150 }, 0, 0);
-            List<bool> done = new List<bool>();
-            disp.OnProgressUpdate += (d, e) => done.Add(e.GetIsComplete());
             string file = Path.GetTempFileName();
-            new Bitmap(4, 4, System.Drawing.Imaging.PixelFormat.Format24bppRgb).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+            new Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format24bppRgb).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
             disp.setSourceImg(file);
             File.Delete(file);
-            disp.setDisplaySize(4, 4);
+            disp.setDisplaySize(w, h);
             disp.updateImages();
-            done.Clear();
+            return disp;
+        }
+
+        [Fact]
+        public void SecondRunReportsCompletionOnlyAtItsEnd()
+        {
+            ImageAdjustDisplay disp = DisplayOnce(4, 4);
+            List<bool> done = new List<bool>();
+            disp.OnProgressUpdate += (d, e) => done.Add(e.GetIsComplete());
             disp.updateImages();
             Assert.True(done[done.Count - 1]);
             Assert.DoesNotContain(true, done.GetRange(0, done.Count - 1));
@@ -48,15 +54,7 @@ namespace SelectiveColorAdjust.Tests
         [Fact]
         public void FullImageIsProcessedAtItsOwnSize()
         {
-            ImageAdjustDisplay disp = new ImageAdjustDisplay();
-            disp.updateLchAdjust(0, 10, 50, 60, 5, new double[] { 0, 0, 100, 100 },
-                new double[] { 0, 0, 150, 150 }, 0, 0);
-            string file = Path.GetTempFileName();
-            new Bitmap(8, 4, System.Drawing.Imaging.PixelFormat.Format24bppRgb).Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
-            disp.setSourceImg(file);
-            File.Delete(file);
-            disp.setDisplaySize(8, 4);
-            disp.updateImages();
+            ImageAdjustDisplay disp = DisplayOnce(8, 4);
             Bitmap full = disp.processFullImage(new Bitmap(4, 8, System.Drawing.Imaging.PixelFormat.Format24bppRgb));
             Assert.Equal(new Size(4, 8), full.Size);
         }
