@@ -53,7 +53,7 @@ public class frmSplash : Form
 
 	private string _purchaseUrl;
 
-	private Panel Panel32;
+	private Panel pnlDemo;
 
 	private Bitmap _licenseBitmap;
 
@@ -65,7 +65,7 @@ public class frmSplash : Form
 
 	private int _stepIndex;
 
-	private Timer Timer_KeepGoing;
+	private Timer tmrAnimation;
 
 	private PictureBox pbArrowRight;
 
@@ -91,35 +91,35 @@ public class frmSplash : Form
 
 	/// <summary>
 	/// Both frame arrays are filled from embedded resources. The counts, 6 and 4, set the index
-	/// ranges that Timer_KeepGoing_Tick relies on.
+	/// ranges that tmrAnimation_Tick relies on.
 	/// </summary>
 	private void LoadAnimationFrames()
 	{
-		int num = 6;
-		int num2 = 4;
-		string[] array = new string[num];
-		array[0] = y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758861562);
-		array[1] = y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434975400);
-		array[2] = y431BD1OGewIPBSAJU3.h83t3rhofl(1605701930 << 3 ^ -39315044);
-		array[3] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1978640566)) ^ -1978611784);
-		array[4] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984330415);
-		array[5] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-628108507 - 252380390) ^ -880517249);
-		string[] array2 = new string[num2];
-		array2[0] = y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416151934);
-		array2[1] = y431BD1OGewIPBSAJU3.h83t3rhofl(-1111359504 ^ -1111396738);
-		array2[2] = y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676554538);
-		array2[3] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-402612614 + -873549146) ^ -1276133122);
-		_demoFrames = new Bitmap[num];
+		int demoFrameCount = 6;
+		int stepFrameCount = 4;
+		string[] demoFrameNames = new string[demoFrameCount];
+		demoFrameNames[0] = y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758861562);
+		demoFrameNames[1] = y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434975400);
+		demoFrameNames[2] = y431BD1OGewIPBSAJU3.h83t3rhofl(1605701930 << 3 ^ -39315044);
+		demoFrameNames[3] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1978640566)) ^ -1978611784);
+		demoFrameNames[4] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984330415);
+		demoFrameNames[5] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-628108507 - 252380390) ^ -880517249);
+		string[] stepFrameNames = new string[stepFrameCount];
+		stepFrameNames[0] = y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416151934);
+		stepFrameNames[1] = y431BD1OGewIPBSAJU3.h83t3rhofl(-1111359504 ^ -1111396738);
+		stepFrameNames[2] = y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676554538);
+		stepFrameNames[3] = y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-402612614 + -873549146) ^ -1276133122);
+		_demoFrames = new Bitmap[demoFrameCount];
 		Assembly executingAssembly = Assembly.GetExecutingAssembly();
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < demoFrameCount; i++)
 		{
-			_demoFrames[i] = new Bitmap(executingAssembly.GetManifestResourceStream(y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676567462) + array[i]));
+			_demoFrames[i] = new Bitmap(executingAssembly.GetManifestResourceStream(y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676567462) + demoFrameNames[i]));
 		}
-		_stepFrames = new Bitmap[num2];
-		_stepFrames = new Bitmap[num2];
-		for (int j = 0; j < num2; j++)
+		_stepFrames = new Bitmap[stepFrameCount];
+		_stepFrames = new Bitmap[stepFrameCount];
+		for (int j = 0; j < stepFrameCount; j++)
 		{
-			_stepFrames[j] = new Bitmap(executingAssembly.GetManifestResourceStream(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984305293) + array2[j]));
+			_stepFrames[j] = new Bitmap(executingAssembly.GetManifestResourceStream(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984305293) + stepFrameNames[j]));
 		}
 	}
 
@@ -136,9 +136,9 @@ public class frmSplash : Form
 		LinkLabelPurchase.Text = appInfo.purchaseUrl;
 		LinkLabelProduct.Text = appInfo.productUrl;
 		lblCopyright.Text = appInfo.getCopyright();
-		Panel32.SendToBack();
+		pnlDemo.SendToBack();
 		LoadAnimationFrames();
-		Timer_KeepGoing.Interval = 2000;
+		tmrAnimation.Interval = 2000;
 		// Frame 0 is the fixed before image; pbAdjusted starts at frame 1 so the first tick moves
 		// to frame 2.
 		pbOriginal.Image = _demoFrames[0];
@@ -147,8 +147,8 @@ public class frmSplash : Form
 		_stepIndex = 0;
 		pbAdjusted.Image = _demoFrames[1];
 		pbLookTo.Image = _stepFrames[0];
-		Timer_KeepGoing.Interval = 800;
-		Timer_KeepGoing.Enabled = true;
+		tmrAnimation.Interval = 800;
+		tmrAnimation.Enabled = true;
 	}
 
 	[DebuggerNonUserCode]
@@ -167,7 +167,7 @@ public class frmSplash : Form
 		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmSplash));
 		tmrBlink = new Timer(components);
 		pnlMain = new Panel();
-		Panel32 = new Panel();
+		pnlDemo = new Panel();
 		pbArrowRight = new PictureBox();
 		pbStep3 = new PictureBox();
 		pbStep2 = new PictureBox();
@@ -193,9 +193,9 @@ public class frmSplash : Form
 		lblCopyright = new Label();
 		lblTitle = new Label();
 		tmrFadeIn = new Timer(components);
-		Timer_KeepGoing = new Timer(components);
+		tmrAnimation = new Timer(components);
 		pnlMain.SuspendLayout();
-		Panel32.SuspendLayout();
+		pnlDemo.SuspendLayout();
 		((ISupportInitialize)pbArrowRight).BeginInit();
 		((ISupportInitialize)pbStep3).BeginInit();
 		((ISupportInitialize)pbStep2).BeginInit();
@@ -210,7 +210,7 @@ public class frmSplash : Form
 		tmrBlink.Interval = 600;
 		tmrBlink.Tick += tmrBlink_Tick;
 		pnlMain.BackColor = SystemColors.Control;
-		pnlMain.Controls.Add(Panel32);
+		pnlMain.Controls.Add(pnlDemo);
 		pnlMain.Controls.Add(lblAppKey);
 		pnlMain.Controls.Add(pbLogo);
 		pnlMain.Controls.Add(pbPointer);
@@ -232,21 +232,21 @@ public class frmSplash : Form
 		pnlMain.Size = new Size(624, 472);
 		pnlMain.TabIndex = 0;
 		pnlMain.Paint += pnlMain_Paint;
-		Panel32.BorderStyle = BorderStyle.FixedSingle;
-		Panel32.Controls.Add(pbArrowRight);
-		Panel32.Controls.Add(pbStep3);
-		Panel32.Controls.Add(pbStep2);
-		Panel32.Controls.Add(pbStep1);
-		Panel32.Controls.Add(pbLookTo);
-		Panel32.Controls.Add(pbTwistEye);
-		Panel32.Controls.Add(pbOriginal);
-		Panel32.Controls.Add(pbAdjusted);
-		Panel32.Controls.Add(lblDemoCaption);
-		Panel32.Location = new Point(12, 152);
-		Panel32.Name = y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822996891);
-		Panel32.Size = new Size(600, 176);
-		Panel32.TabIndex = 45;
-		Panel32.Paint += Panel32_Paint;
+		pnlDemo.BorderStyle = BorderStyle.FixedSingle;
+		pnlDemo.Controls.Add(pbArrowRight);
+		pnlDemo.Controls.Add(pbStep3);
+		pnlDemo.Controls.Add(pbStep2);
+		pnlDemo.Controls.Add(pbStep1);
+		pnlDemo.Controls.Add(pbLookTo);
+		pnlDemo.Controls.Add(pbTwistEye);
+		pnlDemo.Controls.Add(pbOriginal);
+		pnlDemo.Controls.Add(pbAdjusted);
+		pnlDemo.Controls.Add(lblDemoCaption);
+		pnlDemo.Location = new Point(12, 152);
+		pnlDemo.Name = y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822996891);
+		pnlDemo.Size = new Size(600, 176);
+		pnlDemo.TabIndex = 45;
+		pnlDemo.Paint += pnlDemo_Paint;
 		pbArrowRight.Image = (Image)componentResourceManager.GetObject(y431BD1OGewIPBSAJU3.h83t3rhofl(774350 ^ 737968));
 		pbArrowRight.Location = new Point(156, 48);
 		pbArrowRight.Name = y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037110673);
@@ -421,7 +421,7 @@ public class frmSplash : Form
 		tmrFadeIn.Enabled = true;
 		tmrFadeIn.Interval = 200;
 		tmrFadeIn.Tick += tmrFadeIn_Tick;
-		Timer_KeepGoing.Tick += Timer_KeepGoing_Tick;
+		tmrAnimation.Tick += tmrAnimation_Tick;
 		base.AutoScaleBaseSize = new Size(5, 13);
 		BackColor = Color.FromArgb(192, 192, 255);
 		base.ClientSize = new Size(640, 488);
@@ -437,7 +437,7 @@ public class frmSplash : Form
 		base.Load += frmSplash_Load;
 		pnlMain.ResumeLayout(false);
 		pnlMain.PerformLayout();
-		Panel32.ResumeLayout(false);
+		pnlDemo.ResumeLayout(false);
 		((ISupportInitialize)pbArrowRight).EndInit();
 		((ISupportInitialize)pbStep3).EndInit();
 		((ISupportInitialize)pbStep2).EndInit();
@@ -933,7 +933,7 @@ public class frmSplash : Form
 	/// _frameIndex cycles through 1..5, while frame 0 stays fixed in pbOriginal. _stepIndex cycles
 	/// through 0..3, and _stepFrames must hold 4 images.
 	/// </summary>
-	private void Timer_KeepGoing_Tick(object sender, EventArgs e)
+	private void tmrAnimation_Tick(object sender, EventArgs e)
 	{
 		if (_frameIndex == 5)
 		{
@@ -984,15 +984,14 @@ public class frmSplash : Form
 		pbLookTo.Image = _stepFrames[_stepIndex];
 	}
 
-	private void Panel32_Paint(object sender, PaintEventArgs e)
+	private void pnlDemo_Paint(object sender, PaintEventArgs e)
 	{
-		// Draws a vertical separator in Panel32 coordinates. With the designer layout, the gap is
+		// Draws a vertical separator in pnlDemo coordinates. With the designer layout, the gap is
 		// 343-319=24, and the x position is 24+319-12=331.
-		int num = pbTwistEye.Left - (pbAdjusted.Left + pbAdjusted.Width);
-		int num2 = pbAdjusted.Left + pbAdjusted.Width;
-		num = num + num2 - Panel32.Left;
-		int num3 = num;
+		int lineX = pbTwistEye.Left - (pbAdjusted.Left + pbAdjusted.Width);
+		int adjustedRight = pbAdjusted.Left + pbAdjusted.Width;
+		lineX = lineX + adjustedRight - pnlDemo.Left;
 		using (Pen pen = new Pen(Color.FromArgb(20, 20, 20)))
-			e.Graphics.DrawLine(pen, num, 0, num3, Panel32.Height);
+			e.Graphics.DrawLine(pen, lineX, 0, lineX, pnlDemo.Height);
 	}
 }
