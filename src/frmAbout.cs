@@ -11,7 +11,7 @@ namespace SelectiveColorAdjust
 	    private System.Windows.Forms.Label lblVersion;
 	    private System.Windows.Forms.Button btnOK;
 	    private System.Windows.Forms.Label lblName;
-	    private System.Windows.Forms.LinkLabel lnkEmail;
+	    private System.Windows.Forms.LinkLabel lnkProduct;
 	    private System.Windows.Forms.LinkLabel lnkWebsite;
 	    private System.Windows.Forms.Label lblUrl;
 	    private System.Windows.Forms.GroupBox gpbLic;
@@ -66,7 +66,7 @@ namespace SelectiveColorAdjust
             this.btnOK = new System.Windows.Forms.Button();
             this.lblCopyright = new System.Windows.Forms.Label();
             this.lblUrl = new System.Windows.Forms.Label();
-            this.lnkEmail = new System.Windows.Forms.LinkLabel();
+            this.lnkProduct = new System.Windows.Forms.LinkLabel();
             this.lnkWebsite = new System.Windows.Forms.LinkLabel();
             this.lblPurchase = new System.Windows.Forms.Label();
             this.gpbLic = new System.Windows.Forms.GroupBox();
@@ -134,15 +134,15 @@ namespace SelectiveColorAdjust
             this.lblUrl.Text = "Online product info:";
             this.lblUrl.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
-            // lnkEmail
+            // lnkProduct
             // 
-            this.lnkEmail.Location = new System.Drawing.Point(186, 104);
-            this.lnkEmail.Name = "lnkEmail";
-            this.lnkEmail.Size = new System.Drawing.Size(242, 16);
-            this.lnkEmail.TabIndex = 6;
-            this.lnkEmail.TabStop = true;
-            this.lnkEmail.Text = appInfo.productUrl;
-            this.lnkEmail.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkEmail_LinkClicked);
+            this.lnkProduct.Location = new System.Drawing.Point(186, 104);
+            this.lnkProduct.Name = "lnkEmail";
+            this.lnkProduct.Size = new System.Drawing.Size(242, 16);
+            this.lnkProduct.TabIndex = 6;
+            this.lnkProduct.TabStop = true;
+            this.lnkProduct.Text = appInfo.productUrl;
+            this.lnkProduct.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkProduct_LinkClicked);
             // 
             // lnkWebsite
             // 
@@ -225,7 +225,7 @@ namespace SelectiveColorAdjust
             this.Controls.Add(this.gpbLic);
             this.Controls.Add(this.lnkWebsite);
             this.Controls.Add(this.lblPurchase);
-            this.Controls.Add(this.lnkEmail);
+            this.Controls.Add(this.lnkProduct);
             this.Controls.Add(this.lblUrl);
             this.Controls.Add(this.lblCopyright);
             this.Controls.Add(this.btnOK);
@@ -253,7 +253,7 @@ namespace SelectiveColorAdjust
 			lblName.Text = appInfo.appName;
 			lblVersion.Text = "Version: " + appInfo.getAppVerString();
 			lnkPurchase.Text = appInfo.purchaseUrl;
-			lnkEmail.Text = appInfo.productUrl;
+			lnkProduct.Text = appInfo.productUrl;
 			myBitmap = new Bitmap(48,48,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			readDll();
 			checkForKey(false);
@@ -354,15 +354,15 @@ namespace SelectiveColorAdjust
 		}
 
 		// Open the url in a browser window
-		private void lnkEmail_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void lnkProduct_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{
 				// need to set linkvisited as shown in example 
 				// codes, otherwise the blue link persists
-				lnkEmail.LinkVisited = true; 
+				lnkProduct.LinkVisited = true; 
 				// This link is set to appInfo.productUrl at Load and is opened as a web address.
-				appInfo.GotoWebPage(lnkEmail.Text);
+				appInfo.GotoWebPage(lnkProduct.Text);
 			}
 			catch 
 			{
