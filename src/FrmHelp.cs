@@ -153,19 +153,19 @@ namespace SelectiveColorAdjust
 
 		private void PositionHighlightPanels()
 		{
-			int num = 2;
-			// The panel extends num (2) pixels past each edge of the button, so a 46x46 button at
+			int margin = 2;
+			// The panel extends margin, 2 pixels, past each edge of the button, so a 46x46 button at
 			// (33, 102) gets a 50x50 panel at (31, 100); drawn behind the button, only that
 			// 2-pixel rim shows as the green outline.
-			pnlHelpFileHighlight.Top = btnHelpFile.Top - num;
-			pnlHelpFileHighlight.Left = btnHelpFile.Left - num;
-			pnlHelpFileHighlight.Height = btnHelpFile.Height + 2 * num;
-			pnlHelpFileHighlight.Width = btnHelpFile.Width + 2 * num;
+			pnlHelpFileHighlight.Top = btnHelpFile.Top - margin;
+			pnlHelpFileHighlight.Left = btnHelpFile.Left - margin;
+			pnlHelpFileHighlight.Height = btnHelpFile.Height + 2 * margin;
+			pnlHelpFileHighlight.Width = btnHelpFile.Width + 2 * margin;
 			pnlHelpFileHighlight.Visible = false;
-			pnlDemoHighlight.Top = btnDemo.Top - num;
-			pnlDemoHighlight.Left = btnDemo.Left - num;
-			pnlDemoHighlight.Height = btnDemo.Height + 2 * num;
-			pnlDemoHighlight.Width = btnDemo.Width + 2 * num;
+			pnlDemoHighlight.Top = btnDemo.Top - margin;
+			pnlDemoHighlight.Left = btnDemo.Left - margin;
+			pnlDemoHighlight.Height = btnDemo.Height + 2 * margin;
+			pnlDemoHighlight.Width = btnDemo.Width + 2 * margin;
 			pnlDemoHighlight.Visible = false;
 		}
 
