@@ -49,28 +49,28 @@ public class FrmLinkMsg : Form
 
 	private void buttonCopy_Click(object sender, EventArgs e)
 	{
-		string text = textBoxLink.Text;
-		string text2 = y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192036591);
-		int num = text.IndexOf(text2, StringComparison.InvariantCultureIgnoreCase);
-		if (num > -1)
+		string copyText = textBoxLink.Text;
+		string marker = y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192036591);
+		int markerIndex = copyText.IndexOf(marker, StringComparison.InvariantCultureIgnoreCase);
+		if (markerIndex > -1)
 		{
 			// Keeps only the text after the first case-insensitive match of the marker; with no
 			// match the whole link is copied. Example: a 30-character link with a 4-character
 			// marker at index 10 copies the last 16 characters.
-			text = text.Substring(num + text2.Length);
+			copyText = copyText.Substring(markerIndex + marker.Length);
 		}
 		// Clipboard.SetText throws on empty text or when another process holds the clipboard; the
 		// error is shown and the success message skipped.
 		try
 		{
-			Clipboard.SetText(text);
+			Clipboard.SetText(copyText);
 		}
 		catch (Exception ex)
 		{
 			MessageBox.Show(string.Format(y431BD1OGewIPBSAJU3.h83t3rhofl(1098675569 << 2 ^ 99725020), ex.Message), appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return;
 		}
-		MessageBox.Show(string.Format(y431BD1OGewIPBSAJU3.h83t3rhofl(2068060190 ^ -1060987697 ^ -1148780657), text), appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		MessageBox.Show(string.Format(y431BD1OGewIPBSAJU3.h83t3rhofl(2068060190 ^ -1060987697 ^ -1148780657), copyText), appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 	}
 
 	private void buttonClose_Click(object sender, EventArgs e)
