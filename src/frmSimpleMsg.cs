@@ -7,7 +7,7 @@ namespace SelectiveColorAdjust {
   public class frmSimpleMsg : System.Windows.Forms.Form {
     private PictureBox pbWarnIcon;
     private Button btnOK;
-    private LinkLabel super;
+    private LinkLabel lnkTarget;
     private PictureBox pbCheck;
     private Label messageLabel;
     private System.ComponentModel.Container components = null;
@@ -22,23 +22,23 @@ namespace SelectiveColorAdjust {
       setGraphic(showCheck);
       Text = title;
       messageLabel.Text = msg;
-      super.Visible = false;
+      lnkTarget.Visible = false;
     }
     public frmSimpleMsg(bool showCheck, string msg, string title,
                         string linkText, string target) {
       InitializeComponent();
       setGraphic(showCheck);
       Text = title;
-      super.Visible = true;
+      lnkTarget.Visible = true;
       messageLabel.Text = msg;
       // Places the link half a message-label height below the message, pushes the OK button two
       // link heights below that, then sizes the form to leave half a button height under it. With
       // the designer sizes (label top 32, height 40; link height 16; button height 24) that gives
       // link top 92, button top 124 and client height 160.
-      super.Top = messageLabel.Top + messageLabel.Height + messageLabel.Height/2;
-      btnOK.Top = super.Top + 2 * super.Height;
+      lnkTarget.Top = messageLabel.Top + messageLabel.Height + messageLabel.Height/2;
+      btnOK.Top = lnkTarget.Top + 2 * lnkTarget.Height;
       ClientSize = new Size(ClientSize.Width, btnOK.Top + btnOK.Height + btnOK.Height/2);
-      super.Text = linkText;
+      lnkTarget.Text = linkText;
       gotoAddr = target;
     }
     /// <summary>
@@ -63,7 +63,7 @@ namespace SelectiveColorAdjust {
           System.ComponentModel.ComponentResourceManager(typeof(frmSimpleMsg));
       this.pbWarnIcon = new System.Windows.Forms.PictureBox();
       this.btnOK = new System.Windows.Forms.Button();
-      this.super = new System.Windows.Forms.LinkLabel();
+      this.lnkTarget = new System.Windows.Forms.LinkLabel();
       this.messageLabel = new System.Windows.Forms.Label();
       this.pbCheck = new System.Windows.Forms.PictureBox();
       ((System.ComponentModel.ISupportInitialize)(this.pbWarnIcon)).BeginInit();
@@ -87,18 +87,18 @@ namespace SelectiveColorAdjust {
       this.btnOK.Size = new System.Drawing.Size(72, 24);
       this.btnOK.TabIndex = 0;
       this.btnOK.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764664451);
-      this.btnOK.Click += new System.EventHandler(this.okOK);
+      this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
       //
-      // super
+      // lnkTarget
       //
-      this.super.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700831331), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-      this.super.Location = new System.Drawing.Point(120, 200);
-      this.super.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700799147);
-      this.super.Size = new System.Drawing.Size(240, 16);
-      this.super.TabIndex = 2;
-      this.super.TabStop = true;
-      this.super.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30379442);
-      this.super.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.showAddr);
+      this.lnkTarget.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700831331), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+      this.lnkTarget.Location = new System.Drawing.Point(120, 200);
+      this.lnkTarget.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700799147);
+      this.lnkTarget.Size = new System.Drawing.Size(240, 16);
+      this.lnkTarget.TabIndex = 2;
+      this.lnkTarget.TabStop = true;
+      this.lnkTarget.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30379442);
+      this.lnkTarget.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkTarget_LinkClicked);
       //
       // messageLabel
       //
@@ -126,7 +126,7 @@ namespace SelectiveColorAdjust {
       this.ClientSize = new System.Drawing.Size(330, 128);
       this.Controls.Add(this.pbCheck);
       this.Controls.Add(this.messageLabel);
-      this.Controls.Add(this.super);
+      this.Controls.Add(this.lnkTarget);
       this.Controls.Add(this.btnOK);
       this.Controls.Add(this.pbWarnIcon);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -155,14 +155,14 @@ namespace SelectiveColorAdjust {
       pbWarnIcon.Visible = !checkMarkGraphic;
     }
 
-    private void showAddr(object sender, LinkLabelLinkClickedEventArgs e) {
-      super.LinkVisited = true;
+    private void lnkTarget_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+      lnkTarget.LinkVisited = true;
       // Marks the link visited before navigating, so it shows as visited even if opening the
       // address fails.
       appInfo.GotoWebPage(gotoAddr);
     }
 
-    private void okOK(object sender, System.EventArgs e) {
+    private void btnOK_Click(object sender, System.EventArgs e) {
       Close();
     }
   }
