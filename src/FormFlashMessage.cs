@@ -9,18 +9,18 @@ namespace SelectiveColorAdjust
 	/// </summary>
 	public class FormFlashMessage : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.PictureBox Plant;
-		private System.Windows.Forms.Timer TimerFlash;
+		private System.Windows.Forms.PictureBox picOk;
+		private System.Windows.Forms.Timer timerHold;
 		private System.Windows.Forms.Label LbInfo;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-		private int vCount;
-		private double _dOpacityFadeIn;
-		private double _dOpacityFadeOut;
-		private double dcOpacityInc;
-		private double dcOpacityDec;
+		private int holdTicksLeft;
+		private double _fadeInSeconds;
+		private double _fadeOutSeconds;
+		private double opacityStepIn;
+		private double opacityStepOut;
 		private System.Windows.Forms.Timer timerFadeIn;
 		private System.Windows.Forms.Timer timerFadeOut;
       /// <summary>
@@ -29,10 +29,10 @@ namespace SelectiveColorAdjust
       /// </summary>
       private FormFlashMessage()
 		{
-         _dOpacityFadeIn = 0.15;
-			_dOpacityFadeOut = 0.15;
-			dcOpacityInc = 0.1;
-			dcOpacityDec = 0.1;
+         _fadeInSeconds = 0.15;
+			_fadeOutSeconds = 0.15;
+			opacityStepIn = 0.1;
+			opacityStepOut = 0.1;
 
 			//
 			// Required for Windows Form Designer support
@@ -41,30 +41,30 @@ namespace SelectiveColorAdjust
 		}
 		public FormFlashMessage(string msg, bool showOkPic)
 		{
-			_dOpacityFadeIn = 0.15;
-			_dOpacityFadeOut = 0.15;
-			dcOpacityInc = 0.1;
-			dcOpacityDec = 0.1;
+			_fadeInSeconds = 0.15;
+			_fadeOutSeconds = 0.15;
+			opacityStepIn = 0.1;
+			opacityStepOut = 0.1;
 			InitializeComponent();
 			LbInfo.Text=msg;
 			
 			int fla=this.LbInfo.Width;
 		    fla=this.LbInfo.Height;
-			int dLeftShift=Plant.Left;
-			int dwLeftShiftCount=3;
-			int dwPicWidth=Plant.Width;
+			int margin=picOk.Left;
+			int marginCount=3;
+			int picWidth=picOk.Width;
 			if(showOkPic==false){
-				dwPicWidth=0;
-				Plant.Visible=false;
-				dwLeftShiftCount=2;
+				picWidth=0;
+				picOk.Visible=false;
+				marginCount=2;
 
 			}
 			// Layout: the form width covers the label, the picture if shown, and three margins
 			// equal to the picture's left offset (two without the picture). With the picture, 16 +
 			// 64 + 16 puts the label at x = 96.
 			this.LbInfo.Top=(this.Height/2)-(this.LbInfo.Height/2);
-			this.Width=LbInfo.Width+dwPicWidth+(dLeftShift*dwLeftShiftCount);
-			LbInfo.Left=Plant.Left+dwPicWidth+(((dwLeftShiftCount-2)*dLeftShift));
+			this.Width=LbInfo.Width+picWidth+(margin*marginCount);
+			LbInfo.Left=picOk.Left+picWidth+(((marginCount-2)*margin));
 			// Must run after the durations are set; with 0.15 s each step is 1 / 15, about 0.067,
 			// so a full fade takes about 15 ticks of the 10 ms timers.
 			RecalcStep();
@@ -73,8 +73,8 @@ namespace SelectiveColorAdjust
 		private void RecalcStep()
 		{
 			// A zero duration divides to infinity, which makes a fade finish on its first tick.
-			dcOpacityInc = 1.0/(_dOpacityFadeIn*100.0);
-			dcOpacityDec = 1.0/(_dOpacityFadeOut*100.0);
+			opacityStepIn = 1.0/(_fadeInSeconds*100.0);
+			opacityStepOut = 1.0/(_fadeOutSeconds*100.0);
 		}
 		/// <summary>
 		/// Clean up any resources being used.
@@ -96,10 +96,9 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public void ShowFlash(double secondsToShow)
 		{			
-			int num=Convert.ToInt32(secondsToShow*10.0);
-			vCount=num;
+			holdTicksLeft=Convert.ToInt32(secondsToShow*10.0);
 			// A message still held or fading out is cut short, so its timers cannot hide this one.
-			TimerFlash.Enabled=false;
+			timerHold.Enabled=false;
 			timerFadeOut.Enabled=false;
 			this.Opacity=0;
 			timerFadeIn.Enabled=true;
@@ -110,25 +109,25 @@ namespace SelectiveColorAdjust
 		{
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormFlashMessage));
-            this.Plant = new System.Windows.Forms.PictureBox();
-            this.TimerFlash = new System.Windows.Forms.Timer(this.components);
+            this.picOk = new System.Windows.Forms.PictureBox();
+            this.timerHold = new System.Windows.Forms.Timer(this.components);
             this.LbInfo = new System.Windows.Forms.Label();
             this.timerFadeIn = new System.Windows.Forms.Timer(this.components);
             this.timerFadeOut = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // Plant
+            // picOk
             // 
-            this.Plant.Image = ((System.Drawing.Image)(resources.GetObject("Plant.Image")));
-            this.Plant.Location = new System.Drawing.Point(16, 12);
-            this.Plant.Name = "Plant";
-            this.Plant.Size = new System.Drawing.Size(64, 64);
-            this.Plant.TabIndex = 0;
-            this.Plant.TabStop = false;
+            this.picOk.Image = ((System.Drawing.Image)(resources.GetObject("Plant.Image")));
+            this.picOk.Location = new System.Drawing.Point(16, 12);
+            this.picOk.Name = "Plant";
+            this.picOk.Size = new System.Drawing.Size(64, 64);
+            this.picOk.TabIndex = 0;
+            this.picOk.TabStop = false;
             // 
-            // TimerFlash
+            // timerHold
             // 
-            this.TimerFlash.Tick += new System.EventHandler(this.TimerFlash_Tick);
+            this.timerHold.Tick += new System.EventHandler(this.timerHold_Tick);
             // 
             // LbInfo
             // 
@@ -158,7 +157,7 @@ namespace SelectiveColorAdjust
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(240, 88);
             this.Controls.Add(this.LbInfo);
-            this.Controls.Add(this.Plant);
+            this.Controls.Add(this.picOk);
             this.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MaximizeBox = false;
@@ -174,44 +173,44 @@ namespace SelectiveColorAdjust
 		/// <summary>
 		/// Runs one tick past zero before starting the fade-out, so the hold lasts count + 1 ticks.
 		/// </summary>
-		private void TimerFlash_Tick(object sender, System.EventArgs e)
+		private void timerHold_Tick(object sender, System.EventArgs e)
 		{
-            vCount--;
-            if (vCount<0)
+            holdTicksLeft--;
+            if (holdTicksLeft<0)
 			{
-				TimerFlash.Enabled=false;
+				timerHold.Enabled=false;
 				timerFadeOut.Enabled=true; 
 			}
 		}
 
 		private void timerFadeIn_Tick(object sender, System.EventArgs e)
 		{
-			double dTmp=Opacity+dcOpacityInc;
+			double newOpacity=Opacity+opacityStepIn;
             // Clamps to 1.0 and hands over to the hold timer, so exactly one phase timer runs at a
             // time.
-            if (dTmp>=1.0)
+            if (newOpacity>=1.0)
 			{
 				timerFadeIn.Enabled=false;	
 				Opacity=1.0;
-				TimerFlash.Enabled=true;	
+				timerHold.Enabled=true;	
 			}
 			else
-				Opacity=dTmp;
+				Opacity=newOpacity;
 		}
 
 		private void timerFadeOut_Tick(object sender, System.EventArgs e)
 		{
-			double dTmp=Opacity-dcOpacityDec;
+			double newOpacity=Opacity-opacityStepOut;
             // The form is hidden, not closed, so ShowFlash can be called again on the same
             // instance.
-            if (dTmp<=0.0)
+            if (newOpacity<=0.0)
 			{
 				timerFadeOut.Enabled=false;	
 				Opacity=0.0;
 				Hide();	
 			}
 			else
-				Opacity=dTmp;
+				Opacity=newOpacity;
 		}
 	}
 }
