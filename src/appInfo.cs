@@ -59,7 +59,7 @@ namespace SelectiveColorAdjust
 
         public static string GetDemoVideoFolder()
         {
-            return @"http://www.lumenimageworks.example/support/demovideo.html";
+            return demoUrl;
         }
 
         /// <summary>
@@ -109,15 +109,15 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// A value outside the enum leaves the result as an empty string.
         /// </summary>
-        public static string GetFensatorUrl(FensatorUrls url)
+        public static string GetFensatorUrl(FensatorUrls urlTgt)
         {
             string retVal = string.Empty;
-            switch (url)
+            switch (urlTgt)
             {
                 case FensatorUrls.FensatorMain: retVal = productUrl; break;
                 case FensatorUrls.FensatorPurchase: retVal = purchaseUrl; break;
                 case FensatorUrls.FensatorDemo: retVal = demoUrl; break;
-                case FensatorUrls.FensatorContact: retVal = @"support@lumenimageworks.example"; break;
+                case FensatorUrls.FensatorContact: retVal = supportEmailAddress; break;
             }
             return retVal;
         }
