@@ -57,7 +57,7 @@ namespace SelectiveColorAdjust
         }
         #region Demo support
 
-        public static string GetDemoVideoFolder()
+        public static string GetDemoVideoUrl()
         {
             return demoUrl;
         }
