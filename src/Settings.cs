@@ -24,15 +24,15 @@ namespace SelectiveColorAdjust
         protected bool _UseLzwForTiff;
 
         /// <summary>
-        /// These are accepted [A, B] ranges that read() uses to reject values from the file. Pairs
-        /// 1-3 bound the L, C and H edges. Pairs 4-6 bound the default plus/minus values.
+        /// These are accepted [min, max] ranges that read() uses to reject values from the file. The
+        /// first three pairs bound the L, C and H edges, the last three the default plus/minus values.
         /// </summary>
-        private int ALimit1, BLimit1;
-        private int ALimit2, BLimit2;
-        private int ALimit3, BLimit3;
-        private int ALimit4, BLimit4;
-        private int ALimit5, BLimit5;
-        private int ALimit6, BLimit6;
+        private int lEdgeMin, lEdgeMax;
+        private int cEdgeMin, cEdgeMax;
+        private int hEdgeMin, hEdgeMax;
+        private int lPlusMinusMin, lPlusMinusMax;
+        private int cPlusMinusMin, cPlusMinusMax;
+        private int hPlusMinusMin, hPlusMinusMax;
         /// <summary>
         /// These bound the JPEG quality value read from the file, before the setter clamps it.
         /// </summary>
@@ -155,43 +155,43 @@ namespace SelectiveColorAdjust
 
         public settings()
         {
-            // Wide provisional bounds (~999 is -1000) that hold only until the values from
+            // Wide provisional bounds that hold only until the values from
             // FormPrefs below replace them.
-            ALimit1 = ~999;
-            BLimit1 = 1000;
-            ALimit2 = ~999;
-            BLimit2 = 1000;
-            ALimit3 = ~999;
-            BLimit3 = 1000;
-            ALimit4 = ~999;
-            BLimit4 = 1000;
-            ALimit5 = ~999;
-            BLimit5 = 1000;
-            ALimit6 = ~999;
-            BLimit6 = 1000;
-            jpegMin = ~99;
+            lEdgeMin = -1000;
+            lEdgeMax = 1000;
+            cEdgeMin = -1000;
+            cEdgeMax = 1000;
+            hEdgeMin = -1000;
+            hEdgeMax = 1000;
+            lPlusMinusMin = -1000;
+            lPlusMinusMax = 1000;
+            cPlusMinusMin = -1000;
+            cPlusMinusMax = 1000;
+            hPlusMinusMin = -1000;
+            hPlusMinusMax = 1000;
+            jpegMin = -100;
             jpegMax = 1000;
 
-            FormPrefs Prefs = new FormPrefs(true);
-            Prefs.GetDefaultRangeVals();
-            Prefs.GetDefaultEdgeVals();
+            FormPrefs prefs = new FormPrefs(true);
+            prefs.GetDefaultRangeVals();
+            prefs.GetDefaultEdgeVals();
             // Each limit array is indexed [row, 0] for the lower bound and [row, 1] for the upper
             // bound. Rows 0, 1 and 2 are L, C and H.
-            int[,] edgeLimitVal = Prefs.GetEdgeLimitVals ();
-            int[,] lchLimitVal = Prefs.GetRangeLimitVals ();
-            ALimit1 = edgeLimitVal[0, 0];
-            BLimit1 = edgeLimitVal[0, 1];
-            ALimit2 = edgeLimitVal[1, 0];
-            BLimit2 = edgeLimitVal[1, 1];
-            ALimit3 = edgeLimitVal[2, 0];
-            BLimit3 = edgeLimitVal[2, 1];
-            ALimit4 = lchLimitVal[0, 0];
-            BLimit4 = lchLimitVal[0, 1];
-            ALimit5 = lchLimitVal[1, 0];
-            BLimit5 = lchLimitVal[1, 1];
-            ALimit6 = lchLimitVal[2, 0];
-            BLimit6 = lchLimitVal[2, 1];
-            int[] jpegLimits = Prefs.GetJpegMinMax();
+            int[,] edgeLimitVal = prefs.GetEdgeLimitVals ();
+            int[,] lchLimitVal = prefs.GetRangeLimitVals ();
+            lEdgeMin = edgeLimitVal[0, 0];
+            lEdgeMax = edgeLimitVal[0, 1];
+            cEdgeMin = edgeLimitVal[1, 0];
+            cEdgeMax = edgeLimitVal[1, 1];
+            hEdgeMin = edgeLimitVal[2, 0];
+            hEdgeMax = edgeLimitVal[2, 1];
+            lPlusMinusMin = lchLimitVal[0, 0];
+            lPlusMinusMax = lchLimitVal[0, 1];
+            cPlusMinusMin = lchLimitVal[1, 0];
+            cPlusMinusMax = lchLimitVal[1, 1];
+            hPlusMinusMin = lchLimitVal[2, 0];
+            hPlusMinusMax = lchLimitVal[2, 1];
+            int[] jpegLimits = prefs.GetJpegMinMax();
             jpegMin = jpegLimits[1];
             jpegMax = jpegLimits[0];
         }
@@ -203,11 +203,11 @@ namespace SelectiveColorAdjust
             // field has to go at the same position in both methods.
             string filename;
             filename = GetFileName();
-            System.IO.FileInfo TempLoc = new System.IO.FileInfo(GetFileName());
+            System.IO.FileInfo optionsFile = new System.IO.FileInfo(GetFileName());
             // The old file is removed first, so the new content replaces it completely.
-            if (TempLoc.Exists )
+            if (optionsFile.Exists )
             {
-                TempLoc.Delete();
+                optionsFile.Delete();
             }
             // Write failures are swallowed, and the caller gets no error.
             System.IO.StreamWriter objWriter = null;
@@ -260,15 +260,15 @@ namespace SelectiveColorAdjust
         {
             string filename;
             filename = GetFileName();
-            System.IO.FileInfo TempFile = new System.IO.FileInfo (GetFileName());
-            FormPrefs Prefs = new FormPrefs(true);
-            int[] defaultEdgeLevels = Prefs.GetDefaultEdgeVals();
-            int[] defaultLchLevels = Prefs.GetDefaultRangeVals();
-            int     defaultJpegq   = Prefs.GetJpegDefault();
+            System.IO.FileInfo optionsFile = new System.IO.FileInfo (GetFileName());
+            FormPrefs prefs = new FormPrefs(true);
+            int[] defaultEdgeLevels = prefs.GetDefaultEdgeVals();
+            int[] defaultLchLevels = prefs.GetDefaultRangeVals();
+            int     defaultJpegq   = prefs.GetJpegDefault();
             // When there is no file yet, such as on first start, defaults are used.
-            if (!(TempFile.Exists))
+            if (!(optionsFile.Exists))
             {
-                set_Defaults();
+                setDefaults();
                 return;
             }
             System.IO.StreamReader objReader = null;
@@ -303,13 +303,13 @@ namespace SelectiveColorAdjust
                 if (strLine != null)
                     this.UseLzwForTiff = System.Convert.ToBoolean(strLine);
                 else
-                    this.UseLzwForTiff = Prefs.GetDefaultUseLzw();
+                    this.UseLzwForTiff = prefs.GetDefaultUseLzw();
 
                 strLine = objReader.ReadLine();
                 if (strLine != null)
                     this.doNotShowStepByStepHelp = System.Convert.ToBoolean(strLine);
                 else
-                    this.doNotShowStepByStepHelp = Prefs.GetDefaultDoNotShowStepHelp();
+                    this.doNotShowStepByStepHelp = prefs.GetDefaultDoNotShowStepHelp();
 
                 strLine = objReader.ReadLine();
                 if (!isValidString(strLine))
@@ -319,7 +319,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int ledge = System.Convert.ToInt32(strLine); ;
-                    if (ledge < ALimit1 || ledge > BLimit1)
+                    if (ledge < lEdgeMin || ledge > lEdgeMax)
                     {
                         this.lEdge = defaultEdgeLevels[0];
                     }
@@ -336,7 +336,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int cedge = System.Convert.ToInt32(strLine); ;
-                    if (cedge < ALimit2 || cedge > BLimit2)
+                    if (cedge < cEdgeMin || cedge > cEdgeMax)
                     {
                         this.cEdge = defaultEdgeLevels[1];
                     }
@@ -353,7 +353,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int hedge = System.Convert.ToInt32(strLine); ;
-                    if (hedge < ALimit3 || hedge > BLimit3)
+                    if (hedge < hEdgeMin || hedge > hEdgeMax)
                     {
                         this.hEdge = defaultEdgeLevels[2];
                     }
@@ -370,7 +370,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int ldefpm = System.Convert.ToInt32(strLine); ;
-                    if (ldefpm < ALimit4 || ldefpm > BLimit4)
+                    if (ldefpm < lPlusMinusMin || ldefpm > lPlusMinusMax)
                     {
                         this.lDefaultPlusMinus = defaultLchLevels[0];
                     }
@@ -387,7 +387,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int cdefpm = System.Convert.ToInt32(strLine); ;
-                    if (cdefpm < ALimit5 || cdefpm > BLimit5)
+                    if (cdefpm < cPlusMinusMin || cdefpm > cPlusMinusMax)
                     {
                         this.cDefaultPlusMinus = defaultLchLevels[1];
                     }
@@ -404,7 +404,7 @@ namespace SelectiveColorAdjust
                 else
                 {
                     int hdefpm = System.Convert.ToInt32(strLine);
-                    if (hdefpm < ALimit6 || hdefpm > BLimit6)
+                    if (hdefpm < hPlusMinusMin || hdefpm > hPlusMinusMax)
                     {
                         this.hDefaultPlusMinus = defaultLchLevels[2];
                     }
@@ -419,7 +419,7 @@ namespace SelectiveColorAdjust
             {
                 // A damaged file is closed here too, so that it can be written again.
                 if (objReader != null) objReader.Close();
-                set_Defaults();
+                setDefaults();
             }
         }
 
@@ -444,16 +444,16 @@ namespace SelectiveColorAdjust
         /// This writes the backing fields directly and bypasses the jpegQuality clamp. The value 2
         /// lies inside 0..3.
         /// </summary>
-        private  void set_Defaults()
+        private  void setDefaults()
         {
 
             // setup default values here
             this._jpegQuality = 2 ;
             this._doNotShowStepByStepHelp = false;
             this._UseLzwForTiff = false;
-            FormPrefs Prefs = new FormPrefs(true);
-            int[] defaultEdgeLevels = Prefs.GetDefaultEdgeVals();
-            int[] defaultLchLevels = Prefs.GetDefaultRangeVals();
+            FormPrefs prefs = new FormPrefs(true);
+            int[] defaultEdgeLevels = prefs.GetDefaultEdgeVals();
+            int[] defaultLchLevels = prefs.GetDefaultRangeVals();
             this._lEdge = defaultEdgeLevels[0];
             this._cEdge = defaultEdgeLevels[1];
             this._hEdge = defaultEdgeLevels[2];
