@@ -63,7 +63,7 @@ namespace SelectiveColorAdjust
 		private bool updatingRanges;
 
 		/// <summary>
-		/// Presets must be built before LoadSettings, because SetEdgeVals and SetSizeVals read them
+		/// Presets must be built before LoadSettings, because SetEdgeVals and SetRangeVals read them
 		/// to clamp values and match slider positions.
 		/// </summary>
 		public FormPrefs()
@@ -756,7 +756,7 @@ namespace SelectiveColorAdjust
 			comboJpegQuality.SelectedIndex = settings.jpegQuality;
 			checkNoStepHelp.Checked = settings.doNotShowStepByStepHelp;
 			checkUseLzw.Checked = settings.UseLzwForTiff;
-			var array15 = new int[]
+			var edgeVals = new int[]
 			{
 				settings.lEdge,
 				settings.cEdge,
@@ -764,17 +764,14 @@ namespace SelectiveColorAdjust
 			};
 			// Out-of-range stored values are replaced by the middle preset, and the slider and
 			// preset label follow.
-			SetEdgeVals(array15);
-			int num = settings.lDefaultPlusMinus;
-			int num2 = settings.cDefaultPlusMinus;
-			int num3 = settings.hDefaultPlusMinus;
-			var array16 = new int[]
+			SetEdgeVals(edgeVals);
+			var rangeVals = new int[]
 			{
-				num,
-				num2,
-				num3
+				settings.lDefaultPlusMinus,
+				settings.cDefaultPlusMinus,
+				settings.hDefaultPlusMinus
 			};
-			SetSizeVals(array16);
+			SetRangeVals(rangeVals);
 		}
 
 		/// <summary>
@@ -783,39 +780,37 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		private int GetDefaultValue(ColorComponent component, PresetKind kind)
 		{
-			var upperBound = edgePresets.GetUpperBound(0);
-			int num = upperBound / 2;
-			var upperBound2 = rangePresets.GetUpperBound(0);
-			int num2 = upperBound2 / 2;
+			int middleEdgeRow = edgePresets.GetUpperBound(0) / 2;
+			int middleRangeRow = rangePresets.GetUpperBound(0) / 2;
 			int result = 0;
 			if (component == ColorComponent.Lightness && kind == PresetKind.Edge)
 			{
-				result = edgePresets[num, 0];
+				result = edgePresets[middleEdgeRow, 0];
 			}
 
 			if (component == ColorComponent.Chroma && kind == PresetKind.Edge)
 			{
-				result = edgePresets[num, 1];
+				result = edgePresets[middleEdgeRow, 1];
 			}
 
 			if (component == ColorComponent.Hue && kind == PresetKind.Edge)
 			{
-				result = edgePresets[num, 2];
+				result = edgePresets[middleEdgeRow, 2];
 			}
 
 			if (component == ColorComponent.Lightness && kind == PresetKind.Range)
 			{
-				result = rangePresets[num2, 0];
+				result = rangePresets[middleRangeRow, 0];
 			}
 
 			if (component == ColorComponent.Chroma && kind == PresetKind.Range)
 			{
-				result = rangePresets[num2, 1];
+				result = rangePresets[middleRangeRow, 1];
 			}
 
 			if (component == ColorComponent.Hue && kind == PresetKind.Range)
 			{
-				result = rangePresets[num2, 2];
+				result = rangePresets[middleRangeRow, 2];
 			}
 
 			return result;
@@ -828,7 +823,7 @@ namespace SelectiveColorAdjust
 		private void InitEdgePresets()
 		{
 			edgePresets = new int[7, 3];
-			var array = new int[]
+			var lightnessChromaVals = new int[]
 			{
 				2,
 				6,
@@ -838,7 +833,7 @@ namespace SelectiveColorAdjust
 				24,
 				30
 			};
-			var array2 = new int[]
+			var hueVals = new int[]
 			{
 				3,
 				9,
@@ -848,13 +843,13 @@ namespace SelectiveColorAdjust
 				36,
 				45
 			};
-			int num2 = 0;
-			while (num2 < 7)
+			int row = 0;
+			while (row < 7)
 			{
-				edgePresets[num2, 0] = array[num2];
-				edgePresets[num2, 1] = array[num2];
-				edgePresets[num2, 2] = array2[num2];
-				num2++;
+				edgePresets[row, 0] = lightnessChromaVals[row];
+				edgePresets[row, 1] = lightnessChromaVals[row];
+				edgePresets[row, 2] = hueVals[row];
+				row++;
 			}
 
 			// The name array is one longer than the preset table. Index 0 is shown when no preset
@@ -912,45 +907,44 @@ namespace SelectiveColorAdjust
 			updatingEdges = true;
 			try
 			{
-				int num2 = 0;
-				num2 = newVals[0];
+				int value = newVals[0];
 				// A value below Minimum or above Maximum falls back to the middle preset, not to
 				// the nearest limit.
-				if ((decimal)num2 < numLEdge.Minimum)
+				if ((decimal)value < numLEdge.Minimum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
 				}
 
-				if ((decimal)num2 > numLEdge.Maximum)
+				if ((decimal)value > numLEdge.Maximum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
 				}
 
-				numLEdge.Value = (decimal)num2;
-				num2 = newVals[1];
-				if ((decimal)num2 < numCEdge.Minimum)
+				numLEdge.Value = (decimal)value;
+				value = newVals[1];
+				if ((decimal)value < numCEdge.Minimum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
 				}
 
-				if ((decimal)num2 > numCEdge.Maximum)
+				if ((decimal)value > numCEdge.Maximum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
 				}
 
-				numCEdge.Value = (decimal)num2;
-				num2 = newVals[2];
-				if ((decimal)num2 < numHEdge.Minimum)
+				numCEdge.Value = (decimal)value;
+				value = newVals[2];
+				if ((decimal)value < numHEdge.Minimum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
 				}
 
-				if ((decimal)num2 > numHEdge.Maximum)
+				if ((decimal)value > numHEdge.Maximum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
+					value = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
 				}
 
-				numHEdge.Value = (decimal)num2;
+				numHEdge.Value = (decimal)value;
 			}
 			catch
 			{
@@ -960,34 +954,33 @@ namespace SelectiveColorAdjust
 			// slider position can match.
 			// Matching uses the values the boxes now hold.
 			newVals = GetEdgeVals();
-			int num3 = -10;
+			int matchedPosition = -10;
 			for (int i = trackEdge.Minimum; i <= trackEdge.Maximum; i++)
 			{
-				bool flag = true;
-				for (int i2 = 0; i2 < 3; i2++)
+				bool matches = true;
+				for (int column = 0; column < 3; column++)
 				{
-					if (edgePresets[i - 1, i2] != newVals[i2])
+					if (edgePresets[i - 1, column] != newVals[column])
 					{
-						flag = false;
+						matches = false;
 					}
 				}
 
-				if (flag)
+				if (matches)
 				{
-					num3 = i;
+					matchedPosition = i;
 				}
 			}
 
-			if (num3 != -10)
+			if (matchedPosition != -10)
 			{
 				try
 				{
-					string text = edgePresetNames[num3];
-					labelEdgePreset.Text = text;
+					labelEdgePreset.Text = edgePresetNames[matchedPosition];
 					SetEdgePresetColor(false);
 					// The slider is moved only when the values equal a preset. Custom values leave
 					// it where it was.
-					trackEdge.Value = num3;
+					trackEdge.Value = matchedPosition;
 				}
 				catch
 				{
@@ -996,8 +989,7 @@ namespace SelectiveColorAdjust
 			}
 			else
 			{
-				string text2 = edgePresetNames[0];
-				labelEdgePreset.Text = text2;
+				labelEdgePreset.Text = edgePresetNames[0];
 				SetEdgePresetColor(true);
 			}
 
@@ -1022,13 +1014,12 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		private void UpdateEdgeVals()
 		{
-			var array = new int[]
+			SetEdgeVals(new int[]
 			{
 				(int)numLEdge.Value,
 				(int)numCEdge.Value,
 				(int)numHEdge.Value
-			};
-			SetEdgeVals(array);
+			});
 		}
 
 		private void numLEdge_ValueChanged(object sender, System.EventArgs e)
@@ -1049,7 +1040,7 @@ namespace SelectiveColorAdjust
 		private void InitRangePresets()
 		{
 			rangePresets = new int[7, 3];
-			var array = new int[]
+			var lightnessChromaVals = new int[]
 			{
 				2,
 				6,
@@ -1059,7 +1050,7 @@ namespace SelectiveColorAdjust
 				24,
 				30
 			};
-			var array2 = new int[]
+			var hueVals = new int[]
 			{
 				2,
 				6,
@@ -1069,13 +1060,13 @@ namespace SelectiveColorAdjust
 				24,
 				30
 			};
-			int num2 = 0;
-			while (num2 < 7)
+			int row = 0;
+			while (row < 7)
 			{
-				rangePresets[num2, 0] = array[num2];
-				rangePresets[num2, 1] = array[num2];
-				rangePresets[num2, 2] = array2[num2];
-				num2++;
+				rangePresets[row, 0] = lightnessChromaVals[row];
+				rangePresets[row, 1] = lightnessChromaVals[row];
+				rangePresets[row, 2] = hueVals[row];
+				row++;
 			}
 
 			rangePresetNames = new string[8];
@@ -1093,47 +1084,47 @@ namespace SelectiveColorAdjust
 		/// Unlike SetEdgeVals, all three values are validated first and then assigned together.
 		/// Out-of-range values fall back to the middle range preset, which is 12.
 		/// </summary>
-		public void SetSizeVals(int[] newVals)
+		public void SetRangeVals(int[] newVals)
 		{
 			updatingRanges = true;
 			try
 			{
-				int num2 = newVals[0];
-				if ((decimal)num2 < numLRange.Minimum)
+				int lValue = newVals[0];
+				if ((decimal)lValue < numLRange.Minimum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
+					lValue = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
 				}
 
-				if ((decimal)num2 > numLRange.Maximum)
+				if ((decimal)lValue > numLRange.Maximum)
 				{
-					num2 = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
+					lValue = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
 				}
 
-				int num3 = newVals[1];
-				if ((decimal)num3 < numCRange.Minimum)
+				int cValue = newVals[1];
+				if ((decimal)cValue < numCRange.Minimum)
 				{
-					num3 = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
+					cValue = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
 				}
 
-				if ((decimal)num3 > numCRange.Maximum)
+				if ((decimal)cValue > numCRange.Maximum)
 				{
-					num3 = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
+					cValue = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
 				}
 
-				int num4 = newVals[2];
-				if ((decimal)num4 < numHRange.Minimum)
+				int hValue = newVals[2];
+				if ((decimal)hValue < numHRange.Minimum)
 				{
-					num4 = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
+					hValue = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
 				}
 
-				if ((decimal)num4 > numHRange.Maximum)
+				if ((decimal)hValue > numHRange.Maximum)
 				{
-					num4 = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
+					hValue = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
 				}
 
-				numLRange.Value = (decimal)num2;
-				numCRange.Value = (decimal)num3;
-				numHRange.Value = (decimal)num4;
+				numLRange.Value = (decimal)lValue;
+				numCRange.Value = (decimal)cValue;
+				numHRange.Value = (decimal)hValue;
 			}
 			catch
 			{
@@ -1141,32 +1132,31 @@ namespace SelectiveColorAdjust
 
 			// Same matching as for edges: slider position i is preset row i - 1 and name index i,
 			// and -10 means custom.
-			newVals = GetSizeVals();
-			int num5 = -10;
+			newVals = GetRangeVals();
+			int matchedPosition = -10;
 			for (int i = trackRange.Minimum; i <= trackRange.Maximum; i++)
 			{
-				bool flag = true;
-				for (int j = 0; j < 3; j++)
+				bool matches = true;
+				for (int column = 0; column < 3; column++)
 				{
-					if (rangePresets[i - 1, j] != newVals[j])
+					if (rangePresets[i - 1, column] != newVals[column])
 					{
-						flag = false;
+						matches = false;
 					}
 				}
 
-				if (flag)
+				if (matches)
 				{
-					num5 = i;
+					matchedPosition = i;
 				}
 			}
 
-			if (num5 != -10)
+			if (matchedPosition != -10)
 			{
 				try
 				{
-					string text = rangePresetNames[num5];
-					labelRangePreset.Text = text;
-					trackRange.Value = num5;
+					labelRangePreset.Text = rangePresetNames[matchedPosition];
+					trackRange.Value = matchedPosition;
 				}
 				catch
 				{
@@ -1177,8 +1167,7 @@ namespace SelectiveColorAdjust
 			}
 			else
 			{
-				string text2 = rangePresetNames[0];
-				labelRangePreset.Text = text2;
+				labelRangePreset.Text = rangePresetNames[0];
 				SetRangePresetColor(true);
 			}
 
@@ -1188,7 +1177,7 @@ namespace SelectiveColorAdjust
 		/// <summary>
 		/// Order is lightness, chroma, hue.
 		/// </summary>
-		public int[] GetSizeVals()
+		public int[] GetRangeVals()
 		{
 			return new int[]
 			{
@@ -1198,30 +1187,29 @@ namespace SelectiveColorAdjust
 			};
 		}
 
-		private void UpdateSizeVals()
+		private void UpdateRangeVals()
 		{
-			var array = new int[]
+			SetRangeVals(new int[]
 			{
 				(int)numLRange.Value,
 				(int)numCRange.Value,
 				(int)numHRange.Value
-			};
-			SetSizeVals(array);
+			});
 		}
 
 		private void numLRange_ValueChanged(object sender, System.EventArgs e)
 		{
-			UpdateSizeVals();
+			UpdateRangeVals();
 		}
 
 		private void numCRange_ValueChanged(object sender, System.EventArgs e)
 		{
-			UpdateSizeVals();
+			UpdateRangeVals();
 		}
 
 		private void numHRange_ValueChanged(object sender, System.EventArgs e)
 		{
-			UpdateSizeVals();
+			UpdateRangeVals();
 		}
 
 		private void FormPrefs_Load(object sender, System.EventArgs e)
@@ -1285,16 +1273,14 @@ namespace SelectiveColorAdjust
 			}
 
 			updatingEdges = true;
-			// The slider range is 1 to 7, so num - 1 indexes rows 0 to 6 of the preset table.
-			int value = trackEdge.Value;
-			int num = value;
-			var array = new int[]
+			// The slider range is 1 to 7, so position - 1 indexes rows 0 to 6 of the preset table.
+			int position = trackEdge.Value;
+			SetEdgeVals(new int[]
 			{
-				edgePresets[num - 1, 0],
-				edgePresets[num - 1, 1],
-				edgePresets[num - 1, 2]
-			};
-			SetEdgeVals(array);
+				edgePresets[position - 1, 0],
+				edgePresets[position - 1, 1],
+				edgePresets[position - 1, 2]
+			});
 			updatingEdges = false;
 		}
 
@@ -1306,15 +1292,13 @@ namespace SelectiveColorAdjust
 			}
 
 			updatingRanges = true;
-			int value = trackRange.Value;
-			int num = value;
-			var array = new int[]
+			int position = trackRange.Value;
+			SetRangeVals(new int[]
 			{
-				rangePresets[num - 1, 0],
-				rangePresets[num - 1, 1],
-				rangePresets[num - 1, 2]
-			};
-			SetSizeVals(array);
+				rangePresets[position - 1, 0],
+				rangePresets[position - 1, 1],
+				rangePresets[position - 1, 2]
+			});
 			updatingRanges = false;
 		}
 
@@ -1408,19 +1392,19 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public bool WereEdgeValsChanged()
 		{
-			int num = 3;
+			int valueCount = 3;
 			int[] edgeVals = GetEdgeVals();
-			int num2 = 0;
+			int i = 0;
 			while (true)
 			{
-				if (num2 < num)
+				if (i < valueCount)
 				{
-					if (edgeVals[num2] != initialEdgeVals[num2])
+					if (edgeVals[i] != initialEdgeVals[i])
 					{
 						break;
 					}
 
-					num2++;
+					i++;
 					continue;
 				}
 
@@ -1456,26 +1440,26 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public int[,] GetEdgeLimitVals()
 		{
-			var array = new int[3, 2];
-			array[0, 0] = System.Convert.ToInt32(numLEdge.Minimum);
-			array[0, 1] = System.Convert.ToInt32(numLEdge.Maximum);
-			array[1, 0] = System.Convert.ToInt32(numCEdge.Minimum);
-			array[1, 1] = System.Convert.ToInt32(numCEdge.Maximum);
-			array[2, 0] = System.Convert.ToInt32(numHEdge.Minimum);
-			array[2, 1] = System.Convert.ToInt32(numHEdge.Maximum);
-			return array;
+			var limits = new int[3, 2];
+			limits[0, 0] = System.Convert.ToInt32(numLEdge.Minimum);
+			limits[0, 1] = System.Convert.ToInt32(numLEdge.Maximum);
+			limits[1, 0] = System.Convert.ToInt32(numCEdge.Minimum);
+			limits[1, 1] = System.Convert.ToInt32(numCEdge.Maximum);
+			limits[2, 0] = System.Convert.ToInt32(numHEdge.Minimum);
+			limits[2, 1] = System.Convert.ToInt32(numHEdge.Maximum);
+			return limits;
 		}
 
 		public int[,] GetRangeLimitVals()
 		{
-			var array = new int[3, 2];
-			array[0, 0] = System.Convert.ToInt32(numLRange.Minimum);
-			array[0, 1] = System.Convert.ToInt32(numLRange.Maximum);
-			array[1, 0] = System.Convert.ToInt32(numCRange.Minimum);
-			array[1, 1] = System.Convert.ToInt32(numCRange.Maximum);
-			array[2, 0] = System.Convert.ToInt32(numHRange.Minimum);
-			array[2, 1] = System.Convert.ToInt32(numHRange.Maximum);
-			return array;
+			var limits = new int[3, 2];
+			limits[0, 0] = System.Convert.ToInt32(numLRange.Minimum);
+			limits[0, 1] = System.Convert.ToInt32(numLRange.Maximum);
+			limits[1, 0] = System.Convert.ToInt32(numCRange.Minimum);
+			limits[1, 1] = System.Convert.ToInt32(numCRange.Maximum);
+			limits[2, 0] = System.Convert.ToInt32(numHRange.Minimum);
+			limits[2, 1] = System.Convert.ToInt32(numHRange.Maximum);
+			return limits;
 		}
 
 		/// <summary>
@@ -1483,12 +1467,10 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public int[] GetJpegMinMax()
 		{
-			int[] array = new int[2];
-			int num4 = 0;
-			int num6 = comboJpegQuality.Items.Count - 1;
-			array[0] = num6;
-			array[1] = num4;
-			return array;
+			int[] limits = new int[2];
+			limits[0] = comboJpegQuality.Items.Count - 1;
+			limits[1] = 0;
+			return limits;
 		}
 
 		/// <summary>
@@ -1496,11 +1478,7 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public int GetJpegDefault()
 		{
-			var items = comboJpegQuality.Items;
-			int num = 2;
-			int count = items.Count;
-			int num2 = num;
-			return count - num2;
+			return comboJpegQuality.Items.Count - 2;
 		}
 
 		public bool GetDefaultUseLzw()
