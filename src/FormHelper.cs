@@ -23,16 +23,16 @@ namespace SelectiveColorAdjust
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-		string[] aPicsNames;
-		string[,] records;
-		private int vNumRecords;
-		ArrowType[] _aTypes;
+		string[] arrowResourceNames;
+		string[,] stepTexts;
+		private int stepCount;
+		ArrowType[] stepArrows;
 		private System.Windows.Forms.PictureBox picArrow;
 		private System.Windows.Forms.Label lbBody;
 		private System.Windows.Forms.Button btnAnother;
 		private System.Windows.Forms.PictureBox picArrow2;
 		
-		private int _nCurrentIndex;
+		private int currentStep;
 		private Stream arrowStream;
 
 		public event RequestHelpFormChangeHandler OnRequestHelpFormChange;
@@ -41,9 +41,9 @@ namespace SelectiveColorAdjust
 		public FormHelper()
 		{
       // Indexed by the ArrowType value; Right_2 (3) has no entry.
-      aPicsNames=new string[]{"SelectiveColorAdjust.img.scaG_ArrowLeft1.png","SelectiveColorAdjust.img.scaG_ArrowLeft2.png","SelectiveColorAdjust.img.scaG_ArrowRight1.png"};
-      vNumRecords=1;
-      _nCurrentIndex=1;
+      arrowResourceNames=new string[]{"SelectiveColorAdjust.img.scaG_ArrowLeft1.png","SelectiveColorAdjust.img.scaG_ArrowLeft2.png","SelectiveColorAdjust.img.scaG_ArrowRight1.png"};
+      stepCount=1;
+      currentStep=1;
 			InitializeComponent();
 			InitializeRecords();
 			// Runs after InitializeComponent because it moves designer-created controls.
@@ -63,11 +63,11 @@ namespace SelectiveColorAdjust
 			}
 			base.Dispose( disposing );
 		}
-		private void SetArrow(ArrowType t)
+		private void SetArrow(ArrowType arrowType)
 		{
 			// Left arrows sit at the header's left edge with the body text right-aligned under the
 			// header; right arrows swap the two.
-			if (t==ArrowType.Left_1 ||(t==ArrowType.Left_2)){
+			if (arrowType==ArrowType.Left_1 ||(arrowType==ArrowType.Left_2)){
 				picArrow.Left=lbHeader.Left;
 				lbBody.Left=lbHeader.Left+lbHeader.Width-lbBody.Width;
 			}
@@ -75,10 +75,10 @@ namespace SelectiveColorAdjust
 				lbBody.Left=lbHeader.Left;
 				picArrow.Left=lbHeader.Left+lbHeader.Width-picArrow.Width;
 			}
-			Stream strm = Assembly.GetExecutingAssembly().GetManifestResourceStream(aPicsNames[((int)t)]);
+			Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(arrowResourceNames[((int)arrowType)]);
 			// The previous picture and the stream it was read from are released once replaced.
 			Image oldImage = picArrow.Image;
-			picArrow.Image=new Bitmap(strm);
+			picArrow.Image=new Bitmap(stream);
 			if (oldImage != null)
 			{
 				oldImage.Dispose();
@@ -87,34 +87,34 @@ namespace SelectiveColorAdjust
 			{
 				arrowStream.Dispose();
 			}
-			arrowStream = strm;
+			arrowStream = stream;
 		}
 		private void InitializeRecords()
 		{
-			// Both arrays must keep the same length; vNumRecords is the step count shown to the
+			// Both arrays must keep the same length; stepCount is the step total shown to the
 			// user.
-			vNumRecords=6;
-			records = new string[vNumRecords, 2];
-			_aTypes = new ArrowType[6];
+			stepCount=6;
+			stepTexts = new string[stepCount, 2];
+			stepArrows = new ArrowType[stepCount];
 
-			records[0, 0] = "Строка 'Цвет'";
-			records[0, 1]="";
-			_aTypes[0]=ArrowType.Left_1;
-			records[1, 0] = "Проявление результатов";
-			records[1, 1]="";
-			_aTypes[1]=ArrowType.Left_1;
-			records[2, 0] = "Выбор цвета для коррекции";
-			records[2, 1]="";
-			_aTypes[2]=ArrowType.Left_2;
-			records[3, 0] = "Стрелка ввода цифр";
-			records[3, 1]="";
-			_aTypes[3]=ArrowType.Right_1;
-			records[4, 0] = "Счётчик ввода цифровых значений";
-			records[4, 1]="";
-			_aTypes[4]=ArrowType.Right_1;
-			records[5, 0] = "Диапазон ввода цифровых значений";
-			records[5, 1]="Цифровые значения вводятся при помощи мышки в диапазонах от -100 до +100 и от 0 до +100. В любом случае самый минимальный возможный результат измерения светимости составляет 0,0001.";
-			_aTypes[5]=ArrowType.Right_1;
+			stepTexts[0, 0] = "Строка 'Цвет'";
+			stepTexts[0, 1]="";
+			stepArrows[0]=ArrowType.Left_1;
+			stepTexts[1, 0] = "Проявление результатов";
+			stepTexts[1, 1]="";
+			stepArrows[1]=ArrowType.Left_1;
+			stepTexts[2, 0] = "Выбор цвета для коррекции";
+			stepTexts[2, 1]="";
+			stepArrows[2]=ArrowType.Left_2;
+			stepTexts[3, 0] = "Стрелка ввода цифр";
+			stepTexts[3, 1]="";
+			stepArrows[3]=ArrowType.Right_1;
+			stepTexts[4, 0] = "Счётчик ввода цифровых значений";
+			stepTexts[4, 1]="";
+			stepArrows[4]=ArrowType.Right_1;
+			stepTexts[5, 0] = "Диапазон ввода цифровых значений";
+			stepTexts[5, 1]="Цифровые значения вводятся при помощи мышки в диапазонах от -100 до +100 и от 0 до +100. В любом случае самый минимальный возможный результат измерения светимости составляет 0,0001.";
+			stepArrows[5]=ArrowType.Right_1;
 		}
 		public enum ArrowType
 		{
@@ -123,55 +123,55 @@ namespace SelectiveColorAdjust
 			Right_1,
 			Right_2
 		}
-		public delegate void HelpFormOptionsChangeHandler(object FormHelper, HelpFormEvents args);
-		public delegate void RequestHelpFormChangeHandler(object FormHelper, HelpFormEvents args);
+		public delegate void HelpFormOptionsChangeHandler(object sender, HelpFormEvents args);
+		public delegate void RequestHelpFormChangeHandler(object sender, HelpFormEvents args);
 		/// <summary>
-		/// cur is one-based. Values outside 1..vNumRecords throw on the array lookup before the
+		/// step is one-based. Values outside 1..stepCount throw on the array lookup before the
 		/// clamping below is reached.
 		/// </summary>
-		public void SelectValue(int cur)
+		public void SelectValue(int step)
 		{
-			_nCurrentIndex=cur;
-			lbHeader.Text = records[cur-1, 0];
-			lbBody.Text = records[cur-1, 1];
-			this.SetArrow(_aTypes[cur-1]);  
+			currentStep=step;
+			lbHeader.Text = stepTexts[step-1, 0];
+			lbBody.Text = stepTexts[step-1, 1];
+			this.SetArrow(stepArrows[step-1]);  
 			
-			StringBuilder strB=new StringBuilder("Шаг ");
-			strB.Append(_nCurrentIndex.ToString());
-			strB.Append(" из ");
-			strB.Append(vNumRecords.ToString());
-			lbCounter.Text=strB.ToString();
+			StringBuilder counterText=new StringBuilder("Шаг ");
+			counterText.Append(currentStep.ToString());
+			counterText.Append(" из ");
+			counterText.Append(stepCount.ToString());
+			lbCounter.Text=counterText.ToString();
 			
-			int num=cur;
+			int clampedStep=step;
 			// The clamping only drives the button states: next is disabled on the last step and
 			// back on the first.
-			if (cur>vNumRecords)
+			if (step>stepCount)
 			{ 
-				num=vNumRecords;
+				clampedStep=stepCount;
 			}
-			if(cur<1)
+			if(step<1)
 			{						 
-				num=1;
+				clampedStep=1;
 			}
 			//let's evaluate values index of our current element of RecordsArray
-			bool eqv=(num==vNumRecords);
-			btnGotIt.Enabled=!eqv;
-			btnPrevious.Enabled=!(num==1);
+			bool isLastStep=(clampedStep==stepCount);
+			btnGotIt.Enabled=!isLastStep;
+			btnPrevious.Enabled=!(clampedStep==1);
 		}
 
-		public void SetDontShowCheckBox(bool DontShowChecked)
+		public void SetDontShowCheckBox(bool dontShowChecked)
 		{
-			chkDontShow.Checked=DontShowChecked;
+			chkDontShow.Checked=dontShowChecked;
 		}
 		/// <summary>
 		/// The form does not change its own step; a subscriber decides and calls SetStep. With no
 		/// subscriber the buttons do nothing.
 		/// </summary>
-		private void OnRequestHelpFormStep(int nRequetedStep)
+		private void OnRequestHelpFormStep(int requestedStep)
 		{
-			HelpFormEvents hfe=new HelpFormEvents(nRequetedStep);
+			HelpFormEvents args=new HelpFormEvents(requestedStep);
 			if (OnRequestHelpFormChange != null)
-				OnRequestHelpFormChange(this,hfe); 
+				OnRequestHelpFormChange(this,args); 
 		}
 		public void SetStep(int step)
 		{
@@ -323,7 +323,7 @@ namespace SelectiveColorAdjust
 		#endregion
 		private void btnGotIt_Click(object sender, System.EventArgs e)
 		{
-			this.OnRequestHelpFormStep(_nCurrentIndex+1);
+			this.OnRequestHelpFormStep(currentStep+1);
 		}
 
 		/// <summary>
@@ -331,14 +331,14 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		private void chkDontShow_CheckedChanged(object sender, System.EventArgs e)
 		{
-			HelpFormEvents hfe=new HelpFormEvents(chkDontShow.Checked);
+			HelpFormEvents args=new HelpFormEvents(chkDontShow.Checked);
 			if (OnHelpFormOptionsChange != null)
-				OnHelpFormOptionsChange(this,hfe); 
+				OnHelpFormOptionsChange(this,args); 
 		}
 
 		private void btnPrevious_Click(object sender, System.EventArgs e)
 		{
-			OnRequestHelpFormStep(_nCurrentIndex-1);
+			OnRequestHelpFormStep(currentStep-1);
 		}
 	}
 }

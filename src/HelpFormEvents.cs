@@ -10,13 +10,13 @@ namespace SelectiveColorAdjust
    {
       public readonly int NextStep;
       public readonly bool DontShowHelpForm=false;
-      public HelpFormEvents(int RequestedNextStep)
+      public HelpFormEvents(int requestedNextStep)
       {
-         NextStep=RequestedNextStep;
+         NextStep=requestedNextStep;
       }
-      public HelpFormEvents(bool bDontShow)
+      public HelpFormEvents(bool dontShow)
       {
-         DontShowHelpForm=bDontShow;
+         DontShowHelpForm=dontShow;
       }
    }
 }

@@ -76,9 +76,9 @@ namespace SelectiveColorAdjust.Tests
             FormHelper tips = Gui.Get<FormHelper>(w, "stepTips");
             tips.SetStep(2);
             Gui.Click(tips, "btnGotIt_Click");
-            Assert.Equal(3, Gui.Get<int>(tips, "_nCurrentIndex"));
+            Assert.Equal(3, Gui.Get<int>(tips, "currentStep"));
             Gui.Click(tips, "btnPrevious_Click");
-            Assert.Equal(2, Gui.Get<int>(tips, "_nCurrentIndex"));
+            Assert.Equal(2, Gui.Get<int>(tips, "currentStep"));
             Gui.Get<CheckBox>(tips, "chkDontShow").Checked = true;
             Assert.Equal("True", File.ReadAllLines(OptionsFile)[2]);
         }
