@@ -19,15 +19,15 @@ namespace SelectiveColorAdjust
 		private Label labelLContent;
 		private Label labelCContent;
 		private Label labelHContent;
-		private Label label8;
-		private Label label7;
+		private Label labelModeHeading;
+		private Label labelChannelsHeading;
 		private CheckBox checkBoxL;
 		private CheckBox checkBoxC;
 		private CheckBox checkBoxH;
 		private Button buttonLSelect;
 		private Button buttonCSelect;
 		private Button buttonHSelect;
-		private Label labelHDetailed;
+		private Label labelHDetails;
 		private Label labelCDetails;
 		private Label labelLDetails;
 		private PictureBox pictureBoxLChk;
@@ -43,8 +43,8 @@ namespace SelectiveColorAdjust
 		private Double cStarIn;
 		private Double hStarIn;
 
-		private bool isOkListener;
-		private RangeFromPoint modType;
+		private bool okClicked;
+		private RangeFromPoint rangeMode;
 
 		public FormSelectColor()
 		{
@@ -57,9 +57,9 @@ namespace SelectiveColorAdjust
 
 			// This matches radioButtonEqual, which the designer sets as checked, so the field and
 			// the radios start in agreement.
-			modType = RangeFromPoint.equal;
+			rangeMode = RangeFromPoint.equal;
 
-			setCurrentLabel(labelHDetailed);
+			setCurrentLabel(labelHDetails);
 		}
 
 		/// <summary>
@@ -91,12 +91,12 @@ namespace SelectiveColorAdjust
 			this.labelLContent = new System.Windows.Forms.Label();
 			this.labelCContent = new System.Windows.Forms.Label();
 			this.labelHContent = new System.Windows.Forms.Label();
-			this.label8 = new System.Windows.Forms.Label();
-			this.label7 = new System.Windows.Forms.Label();
+			this.labelModeHeading = new System.Windows.Forms.Label();
+			this.labelChannelsHeading = new System.Windows.Forms.Label();
 			this.checkBoxL = new System.Windows.Forms.CheckBox();
 			this.checkBoxC = new System.Windows.Forms.CheckBox();
 			this.checkBoxH = new System.Windows.Forms.CheckBox();
-			this.labelHDetailed = new System.Windows.Forms.Label();
+			this.labelHDetails = new System.Windows.Forms.Label();
 			this.buttonLSelect = new System.Windows.Forms.Button();
 			this.labelCDetails = new System.Windows.Forms.Label();
 			this.labelLDetails = new System.Windows.Forms.Label();
@@ -117,13 +117,13 @@ namespace SelectiveColorAdjust
 			this.buttonOk.Size = new System.Drawing.Size(72, 24);
 			this.buttonOk.TabIndex = 0;
 			this.buttonOk.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-402612614 + -873549146 ^ -1276158940);
-            buttonOk.Click += (object _param1, EventArgs _param2) => this.OnButtonOkClicked(_param1, _param2);
+            buttonOk.Click += (object sender, EventArgs e) => this.OnButtonOkClicked(sender, e);
 			this.buttonCancel.Location = new System.Drawing.Point(256, 392);
 			this.buttonCancel.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745459002);
 			this.buttonCancel.Size = new System.Drawing.Size(72, 24);
 			this.buttonCancel.TabIndex = 1;
 			this.buttonCancel.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076275264);
-            buttonCancel.Click += (object _param1, EventArgs _param2) => this.OnButtonCancelClicked(_param1, _param2);
+            buttonCancel.Click += (object sender, EventArgs e) => this.OnButtonCancelClicked(sender, e);
 			this.labelDetails.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434938672), 8.25F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.labelDetails.Location = new System.Drawing.Point(24, 24);
 			this.labelDetails.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108539144);
@@ -131,7 +131,7 @@ namespace SelectiveColorAdjust
 			this.labelDetails.TabIndex = 2;
 			this.labelDetails.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2068060190 ^ -1060987697 ^ -1148802597);
 			this.labelDetails.Visible = false;
-            labelDetails.Click += (object _param1, EventArgs _param2) => this.OnLabelDetailsClick(_param1, _param2);
+            labelDetails.Click += (object sender, EventArgs e) => this.OnLabelDetailsClick(sender, e);
 			this.panelLchSelected.Location = new System.Drawing.Point(56, 32);
 			this.panelLchSelected.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266564799);
 			this.panelLchSelected.Size = new System.Drawing.Size(48, 64);
@@ -172,24 +172,24 @@ namespace SelectiveColorAdjust
 			this.labelHContent.TabIndex = 9;
 			this.labelHContent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195467827);
 			this.labelHContent.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.label8.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116621003), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.label8.Location = new System.Drawing.Point(14, 120);
-			this.label8.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1326908935 ^ 1326916701);
-			this.label8.Size = new System.Drawing.Size(312, 16);
-			this.label8.TabIndex = 11;
-			this.label8.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(288694135 + 1233223972 ^ 1521913531);
-			this.label7.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34075664), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.label7.Location = new System.Drawing.Point(14, 256);
-			this.label7.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203721990);
-			this.label7.Size = new System.Drawing.Size(312, 16);
-			this.label7.TabIndex = 18;
-			this.label7.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434927724);
+			this.labelModeHeading.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116621003), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelModeHeading.Location = new System.Drawing.Point(14, 120);
+			this.labelModeHeading.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1326908935 ^ 1326916701);
+			this.labelModeHeading.Size = new System.Drawing.Size(312, 16);
+			this.labelModeHeading.TabIndex = 11;
+			this.labelModeHeading.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(288694135 + 1233223972 ^ 1521913531);
+			this.labelChannelsHeading.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34075664), 9.75F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelChannelsHeading.Location = new System.Drawing.Point(14, 256);
+			this.labelChannelsHeading.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203721990);
+			this.labelChannelsHeading.Size = new System.Drawing.Size(312, 16);
+			this.labelChannelsHeading.TabIndex = 18;
+			this.labelChannelsHeading.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434927724);
 			this.checkBoxL.Location = new System.Drawing.Point(72, 284);
 			this.checkBoxL.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(241758368 - -114720691 ^ 356474623);
 			this.checkBoxL.Size = new System.Drawing.Size(264, 16);
 			this.checkBoxL.TabIndex = 19;
 			this.checkBoxL.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853825308);
-            checkBoxL.CheckedChanged += (object _param1, EventArgs _param2) => this.OnCheckBoxLCheckedChanged(_param1, _param2);
+            checkBoxL.CheckedChanged += (object sender, EventArgs e) => this.OnCheckBoxLCheckedChanged(sender, e);
 			this.checkBoxC.Location = new System.Drawing.Point(72, 316);
 			this.checkBoxC.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114959392);
 			this.checkBoxC.Size = new System.Drawing.Size(264, 16);
@@ -202,17 +202,17 @@ namespace SelectiveColorAdjust
 			this.checkBoxH.Size = new System.Drawing.Size(264, 16);
 			this.checkBoxH.TabIndex = 21;
 			this.checkBoxH.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112440699);
-			this.labelHDetailed.AutoSize = true;
-			this.labelHDetailed.BackColor = System.Drawing.Color.FromArgb(192, 255, 192);
-			this.labelHDetailed.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834398903), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.labelHDetailed.ForeColor = System.Drawing.SystemColors.ControlText;
-			this.labelHDetailed.Location = new System.Drawing.Point(88, 144);
-			this.labelHDetailed.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1619826057 - 1333398164 ^ 286440191);
-			this.labelHDetailed.Size = new System.Drawing.Size(136, 13);
-			this.labelHDetailed.TabIndex = 15;
-			this.labelHDetailed.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764665853);
-			this.labelHDetailed.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.labelHDetailed.Visible = false;
+			this.labelHDetails.AutoSize = true;
+			this.labelHDetails.BackColor = System.Drawing.Color.FromArgb(192, 255, 192);
+			this.labelHDetails.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834398903), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.labelHDetails.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.labelHDetails.Location = new System.Drawing.Point(88, 144);
+			this.labelHDetails.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1619826057 - 1333398164 ^ 286440191);
+			this.labelHDetails.Size = new System.Drawing.Size(136, 13);
+			this.labelHDetails.TabIndex = 15;
+			this.labelHDetails.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764665853);
+			this.labelHDetails.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.labelHDetails.Visible = false;
 			this.buttonLSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.buttonLSelect.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654728124), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonLSelect.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -221,7 +221,7 @@ namespace SelectiveColorAdjust
 			this.buttonLSelect.Size = new System.Drawing.Size(32, 24);
 			this.buttonLSelect.TabIndex = 13;
 			this.buttonLSelect.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1058084935 - 47267083 ^ -1105353978);
-            buttonLSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonLSelectClick(_param1, _param2);
+            buttonLSelect.Click += (object sender, EventArgs e) => this.OnButtonLSelectClick(sender, e);
 			this.labelCDetails.AutoSize = true;
 			this.labelCDetails.ForeColor = System.Drawing.SystemColors.GrayText;
 			this.labelCDetails.Location = new System.Drawing.Point(88, 208);
@@ -248,7 +248,7 @@ namespace SelectiveColorAdjust
 			this.buttonCSelect.Size = new System.Drawing.Size(32, 24);
 			this.buttonCSelect.TabIndex = 14;
 			this.buttonCSelect.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822965333);
-            buttonCSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonCSelectClick(_param1, _param2);
+            buttonCSelect.Click += (object sender, EventArgs e) => this.OnButtonCSelectClick(sender, e);
 			this.buttonHSelect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.buttonHSelect.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654728124), 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonHSelect.Location = new System.Drawing.Point(28, 144);
@@ -256,28 +256,28 @@ namespace SelectiveColorAdjust
 			this.buttonHSelect.Size = new System.Drawing.Size(32, 24);
 			this.buttonHSelect.TabIndex = 12;
 			this.buttonHSelect.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195477105);
-            buttonHSelect.Click += (object _param1, EventArgs _param2) => this.OnButtonHSelectClicked(_param1, _param2);
+            buttonHSelect.Click += (object sender, EventArgs e) => this.OnButtonHSelectClicked(sender, e);
 			this.pictureBoxLChk.Image = (System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195462685)));
 			this.pictureBoxLChk.Location = new System.Drawing.Point(32, 280);
 			this.pictureBoxLChk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-607517239 ^ -607505351);
 			this.pictureBoxLChk.Size = new System.Drawing.Size(24, 24);
 			this.pictureBoxLChk.TabIndex = 22;
 			this.pictureBoxLChk.TabStop = false;
-            pictureBoxLChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxLCheck_Click(_param1, _param2);
+            pictureBoxLChk.Click += (object sender, EventArgs e) => this.pictureBoxLChk_Click(sender, e);
 			this.pictureBoxCChk.Image = (System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-635131255 >> 5 ^ -19851438)));
 			this.pictureBoxCChk.Location = new System.Drawing.Point(32, 312);
 			this.pictureBoxCChk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59423399);
 			this.pictureBoxCChk.Size = new System.Drawing.Size(24, 24);
 			this.pictureBoxCChk.TabIndex = 23;
 			this.pictureBoxCChk.TabStop = false;
-            pictureBoxCChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxCCheck_Click(_param1, _param2);
+            pictureBoxCChk.Click += (object sender, EventArgs e) => this.pictureBoxCChk_Click(sender, e);
 			this.pictureBoxHChk.Image = (System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146721818)));
 			this.pictureBoxHChk.Location = new System.Drawing.Point(32, 344);
 			this.pictureBoxHChk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1537980152 ^ -1537967256);
 			this.pictureBoxHChk.Size = new System.Drawing.Size(24, 24);
 			this.pictureBoxHChk.TabIndex = 24;
 			this.pictureBoxHChk.TabStop = false;
-            pictureBoxHChk.Click += (object _param1, EventArgs _param2) => this.pictureBoxCheckH_Click(_param1, _param2);
+            pictureBoxHChk.Click += (object sender, EventArgs e) => this.pictureBoxHChk_Click(sender, e);
 			this.radioButtonEqual.Checked = true;
 			this.radioButtonEqual.Location = new System.Drawing.Point(72, 144);
 			this.radioButtonEqual.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265125793);
@@ -285,19 +285,19 @@ namespace SelectiveColorAdjust
 			this.radioButtonEqual.TabIndex = 25;
 			this.radioButtonEqual.TabStop = true;
 			this.radioButtonEqual.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 158994174);
-            radioButtonEqual.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonEqualCheckedChanged(_param1, _param2);
+            radioButtonEqual.CheckedChanged += (object sender, EventArgs e) => this.radioButtonEqualCheckedChanged(sender, e);
 			this.radioButtonAdd.Location = new System.Drawing.Point(72, 176);
 			this.radioButtonAdd.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834387207);
 			this.radioButtonAdd.Size = new System.Drawing.Size(248, 24);
 			this.radioButtonAdd.TabIndex = 26;
 			this.radioButtonAdd.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-883116845 - 2006502502) ^ 1405344503);
-            radioButtonAdd.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonAddCheckedChanged(_param1, _param2);
+            radioButtonAdd.CheckedChanged += (object sender, EventArgs e) => this.radioButtonAddCheckedChanged(sender, e);
 			this.radioButtonRemove.Location = new System.Drawing.Point(72, 208);
 			this.radioButtonRemove.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1326908935 ^ 1326920937);
 			this.radioButtonRemove.Size = new System.Drawing.Size(248, 24);
 			this.radioButtonRemove.TabIndex = 27;
 			this.radioButtonRemove.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829257360);
-            radioButtonRemove.CheckedChanged += (object _param1, EventArgs _param2) => this.radioButtonRemoveCheckedChanged(_param1, _param2);
+            radioButtonRemove.CheckedChanged += (object sender, EventArgs e) => this.radioButtonRemoveCheckedChanged(sender, e);
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(339, 427);
 			this.Controls.Add(this.radioButtonRemove);
@@ -306,17 +306,17 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.checkBoxH);
 			this.Controls.Add(this.labelCDetails);
 			this.Controls.Add(this.labelLDetails);
-			this.Controls.Add(this.labelHDetailed);
+			this.Controls.Add(this.labelHDetails);
 			this.Controls.Add(this.pictureBoxHChk);
 			this.Controls.Add(this.pictureBoxCChk);
 			this.Controls.Add(this.pictureBoxLChk);
 			this.Controls.Add(this.checkBoxC);
 			this.Controls.Add(this.checkBoxL);
-			this.Controls.Add(this.label7);
+			this.Controls.Add(this.labelChannelsHeading);
 			this.Controls.Add(this.buttonCSelect);
 			this.Controls.Add(this.buttonLSelect);
 			this.Controls.Add(this.buttonHSelect);
-			this.Controls.Add(this.label8);
+			this.Controls.Add(this.labelModeHeading);
 			this.Controls.Add(this.labelHContent);
 			this.Controls.Add(this.labelCContent);
 			this.Controls.Add(this.labelLContent);
@@ -332,7 +332,7 @@ namespace SelectiveColorAdjust
 			this.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114852794);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146722138);
-            Load += (object _param1, EventArgs _param2) => this.OnFormLoad(_param1, _param2);
+            Load += (object sender, EventArgs e) => this.OnFormLoad(sender, e);
 			
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxLChk)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureBoxCChk)).EndInit();
@@ -357,12 +357,12 @@ namespace SelectiveColorAdjust
 
 		public RangeFromPoint getModifType()
 		{
-			return modType;
+			return rangeMode;
 		}
 
 		public bool getIsOk()
 		{
-			return isOkListener;
+			return okClicked;
 		}
 
 		/// <summary>
@@ -384,7 +384,7 @@ namespace SelectiveColorAdjust
 
 			// A new colour clears any earlier confirmation, so getIsOk stays false until OK is
 			// pressed again for this colour.
-			isOkListener = false;
+			okClicked = false;
 		}
 		private void OnLabelDetailsClick(object sender, System.EventArgs e) {
 		}
@@ -397,62 +397,62 @@ namespace SelectiveColorAdjust
 		/// button remove and the H button equal.
 		/// </summary>
 		private void OnButtonLSelectClick(object sender, System.EventArgs e) {
-			modType = RangeFromPoint.add;
+			rangeMode = RangeFromPoint.add;
 			radioButtonAdd.Select();
 		}
 
 		private void setCurrentLabel(Label activeLabel) {
 			// Only the label passed in gets the highlight. The others get the default back colour
 			// as their fore colour, so their text cannot be seen.
-			bool setLabel = labelLDetails == activeLabel;
+			bool isActive = labelLDetails == activeLabel;
 
-			labelLDetails.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
-			labelLDetails.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
-            setLabel = labelHDetailed == activeLabel;
-			labelHDetailed.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
-			labelHDetailed.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
-			setLabel = labelCDetails == activeLabel;
-			labelCDetails.BackColor = setLabel ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
-			labelCDetails.ForeColor = setLabel ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+			labelLDetails.BackColor = isActive ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelLDetails.ForeColor = isActive ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+            isActive = labelHDetails == activeLabel;
+			labelHDetails.BackColor = isActive ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelHDetails.ForeColor = isActive ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
+			isActive = labelCDetails == activeLabel;
+			labelCDetails.BackColor = isActive ? System.Drawing.Color.HotPink : System.Windows.Forms.Control.DefaultBackColor;
+			labelCDetails.ForeColor = isActive ? System.Windows.Forms.Control.DefaultForeColor : System.Windows.Forms.Control.DefaultBackColor;
 		}
 
 		private void OnButtonCSelectClick(object sender, System.EventArgs e) {
-			modType = RangeFromPoint.remove;
+			rangeMode = RangeFromPoint.remove;
 			radioButtonRemove.Select();
 		}
 
 		private void OnButtonHSelectClicked(object sender, System.EventArgs e) {
-			modType = RangeFromPoint.equal;
+			rangeMode = RangeFromPoint.equal;
 			radioButtonEqual.Select();
 		}
 
 
-		private void pictureBoxLCheck_Click(object sender, System.EventArgs e) {
+		private void pictureBoxLChk_Click(object sender, System.EventArgs e) {
 			checkBoxL.Checked = !checkBoxL.Checked;
 		}
 
-		private void pictureBoxCCheck_Click(object sender, System.EventArgs e) {
+		private void pictureBoxCChk_Click(object sender, System.EventArgs e) {
 			checkBoxC.Checked = !checkBoxC.Checked;
 		}
 
-		private void pictureBoxCheckH_Click(object sender, System.EventArgs e) {
+		private void pictureBoxHChk_Click(object sender, System.EventArgs e) {
 			checkBoxH.Checked = !checkBoxH.Checked;
 		}
 
 		private void OnButtonCancelClicked(object sender, System.EventArgs e) {
-			isOkListener = false;
+			okClicked = false;
 			// Hide rather than Close keeps the form and its state alive, so the caller can read
 			// getIsOk, getModifType and getModifyLch afterwards and show the same instance again.
 			this.Hide();
 		}
 
 		private void OnButtonOkClicked(object sender, System.EventArgs e) {
-			isOkListener = true;
+			okClicked = true;
 			this.Hide();
 		}
 
 		private void radioButtonAddCheckedChanged(object sender, System.EventArgs e) {
-			checkBoxControlChgToMode();
+			setModeFromRadioButtons();
 		}
 
 		/// <summary>
@@ -460,24 +460,24 @@ namespace SelectiveColorAdjust
 		/// the check. The whole group is re-read each time, so the handler order does not matter
 		/// and the last checked button wins.
 		/// </summary>
-		private void checkBoxControlChgToMode() {
+		private void setModeFromRadioButtons() {
 			if (radioButtonAdd.Checked) {
-				modType = RangeFromPoint.add;
+				rangeMode = RangeFromPoint.add;
 			}
 			if (radioButtonEqual.Checked) {
-				modType = RangeFromPoint.equal;
+				rangeMode = RangeFromPoint.equal;
 			}
 			if (radioButtonRemove.Checked) {
-				modType = RangeFromPoint.remove;
+				rangeMode = RangeFromPoint.remove;
 			}
 		}
 
 		private void radioButtonRemoveCheckedChanged(object sender, System.EventArgs e) {
-			checkBoxControlChgToMode();
+			setModeFromRadioButtons();
 		}
 
 		private void radioButtonEqualCheckedChanged(object sender, System.EventArgs e) {
-			checkBoxControlChgToMode();
+			setModeFromRadioButtons();
 		}
 
 		/// <summary>
@@ -487,17 +487,17 @@ namespace SelectiveColorAdjust
 		public void SetSelectedRange(RangeFromPoint curRange) {
 			switch (curRange) {
 					case RangeFromPoint.add :
-					modType = RangeFromPoint.add;
-					// Setting Checked also fires the CheckedChanged handlers, which set modType
+					rangeMode = RangeFromPoint.add;
+					// Setting Checked also fires the CheckedChanged handlers, which set rangeMode
 					// again to the same value.
 					radioButtonAdd.Checked = true;
 						break;
 					case RangeFromPoint.equal :
-					modType = RangeFromPoint.equal;
+					rangeMode = RangeFromPoint.equal;
 					radioButtonEqual.Checked = true;
 						break;
 					case RangeFromPoint.remove :
-					modType = RangeFromPoint.remove;
+					rangeMode = RangeFromPoint.remove;
 					radioButtonRemove.Checked = true;
 						break;
 			}
@@ -509,11 +509,11 @@ namespace SelectiveColorAdjust
 		/// Needs an array of at least three elements in L, C, H order; a shorter array throws
 		/// IndexOutOfRangeException.
 		/// </summary>
-		public void SetColorsToChanges(bool[] colToChange)
+		public void SetColorsToChanges(bool[] channelsToChange)
 		{
-			checkBoxL.Checked = colToChange[0];
-			checkBoxC.Checked = colToChange[1];
-			checkBoxH.Checked = colToChange[2];
+			checkBoxL.Checked = channelsToChange[0];
+			checkBoxC.Checked = channelsToChange[1];
+			checkBoxH.Checked = channelsToChange[2];
 		}
 
 		private void OnCheckBoxLCheckedChanged(object sender, System.EventArgs e) {
