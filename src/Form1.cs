@@ -375,7 +375,7 @@ namespace SelectiveColorAdjust
 		[STAThread]
 		static void Main()
 		{
-			String cc = Application.StartupPath;
+			String startupPath = Application.StartupPath;
 			// The startup window is frmImgTest, so this form is shown only when something else
 			// opens it.
 			Application.Run(new frmImgTest());
@@ -385,9 +385,9 @@ namespace SelectiveColorAdjust
 		{
 			// The designer limits each box to 0..255 with no decimals, so ToByte never overflows
 			// here.
-			byte red = (byte) System.Convert.ToByte( numRed.Value );
-			byte green = (byte) System.Convert.ToByte( numGreen.Value );
-			byte blue = (byte) System.Convert.ToByte( numBlue.Value );
+			byte red = System.Convert.ToByte( numRed.Value );
+			byte green = System.Convert.ToByte( numGreen.Value );
+			byte blue = System.Convert.ToByte( numBlue.Value );
 			// calcLch must run before calcRgb, since calcRgb converts back from the values calcLch
 			// stores.
 			converter.calcLch( red, green, blue );
@@ -450,17 +450,17 @@ namespace SelectiveColorAdjust
 
 		private void btnRainbow_Click(object sender, EventArgs e)
 		{
-            frmImgTest r = new frmImgTest();
-			r.ShowDialog();
+            frmImgTest imageWindow = new frmImgTest();
+			imageWindow.ShowDialog();
 		}
 
 		private void numHue_ValueChanged(object sender, EventArgs e)
 		{
-			double i = System.Convert.ToDouble( numHue.Value );
+			double hue = System.Convert.ToDouble( numHue.Value );
 			// A fresh converter is used so the form's shared converter keeps the state of the RGB
 			// inputs.
 			colorConvert baseConvert = new colorConvert();
-			colorConvert maxChroma = baseConvert.getMaxCstarForH( i );
+			colorConvert maxChroma = baseConvert.getMaxCstarForH( hue );
 			pnlHueColor.BackColor = maxChroma.getColorOut();
 		}
 
