@@ -7,7 +7,7 @@ namespace SelectiveColorAdjust
 {
 	public class FormPreview : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.GroupBox groupBoxImage;
 		private System.Windows.Forms.RadioButton radioBtnOrig;
 		private System.Windows.Forms.RadioButton radioBtnPreFix;
 		private System.Windows.Forms.Button buttonClose;
@@ -21,7 +21,7 @@ namespace SelectiveColorAdjust
 		private System.Drawing.Bitmap showImage;
 		private System.Timers.Timer timeChange;
         private RadioButton radioBtnPostFix;
-        private GroupBox groupBox2;
+        private GroupBox groupBoxCycle;
         private Button buttonAfter;
         private Panel panelPicture;
         private Button buttonBefore;
@@ -74,32 +74,32 @@ namespace SelectiveColorAdjust
 
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormPreview));
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxImage = new System.Windows.Forms.GroupBox();
             this.radioBtnOrig = new System.Windows.Forms.RadioButton();
             this.radioBtnPreFix = new System.Windows.Forms.RadioButton();
             this.radioBtnPostFix = new System.Windows.Forms.RadioButton();
             this.buttonClose = new System.Windows.Forms.Button();
             this.timeChange = new System.Timers.Timer();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupBoxCycle = new System.Windows.Forms.GroupBox();
             this.buttonBefore = new System.Windows.Forms.Button();
             this.buttonAfter = new System.Windows.Forms.Button();
             this.panelPicture = new System.Windows.Forms.Panel();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxImage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.timeChange)).BeginInit();
-            this.groupBox2.SuspendLayout();
+            this.groupBoxCycle.SuspendLayout();
             this.SuspendLayout();
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.radioBtnPostFix);
-            this.groupBox1.Controls.Add(this.radioBtnPreFix);
-            this.groupBox1.Controls.Add(this.radioBtnOrig);
-            this.groupBox1.Location = new System.Drawing.Point(10, 37);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(153, 120);
-            this.groupBox1.TabIndex = 1;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Image Selection";
+            this.groupBoxImage.Controls.Add(this.radioBtnPostFix);
+            this.groupBoxImage.Controls.Add(this.radioBtnPreFix);
+            this.groupBoxImage.Controls.Add(this.radioBtnOrig);
+            this.groupBoxImage.Location = new System.Drawing.Point(10, 37);
+            this.groupBoxImage.Name = "groupBox1";
+            this.groupBoxImage.Size = new System.Drawing.Size(153, 120);
+            this.groupBoxImage.TabIndex = 1;
+            this.groupBoxImage.TabStop = false;
+            this.groupBoxImage.Text = "Image Selection";
             // 
             // radioBtnOrig
             // 
@@ -108,7 +108,7 @@ namespace SelectiveColorAdjust
             this.radioBtnOrig.Size = new System.Drawing.Size(134, 18);
             this.radioBtnOrig.TabIndex = 0;
             this.radioBtnOrig.Text = "Original";
-            this.radioBtnOrig.CheckedChanged += new System.EventHandler(this.CheckImageChanged);
+            this.radioBtnOrig.CheckedChanged += new System.EventHandler(this.radioBtnOrig_CheckedChanged);
             // 
             // radioBtnPreFix
             // 
@@ -117,7 +117,7 @@ namespace SelectiveColorAdjust
             this.radioBtnPreFix.Size = new System.Drawing.Size(134, 19);
             this.radioBtnPreFix.TabIndex = 1;
             this.radioBtnPreFix.Text = "Pre Alpha FIX";
-            this.radioBtnPreFix.CheckedChanged += new System.EventHandler(this.PictureChanged);
+            this.radioBtnPreFix.CheckedChanged += new System.EventHandler(this.radioBtnPreFix_CheckedChanged);
             // 
             // radioBtnPostFix
             // 
@@ -128,8 +128,8 @@ namespace SelectiveColorAdjust
             this.radioBtnPostFix.TabIndex = 1;
             this.radioBtnPostFix.TabStop = true;
             this.radioBtnPostFix.Text = "Post Alpha FIX";
-            this.radioBtnPostFix.CheckedChanged += new System.EventHandler(this.PostFixChanged);
-            this.radioBtnPostFix.Resize += new System.EventHandler(this.PictureResize);
+            this.radioBtnPostFix.CheckedChanged += new System.EventHandler(this.radioBtnPostFix_CheckedChanged);
+            this.radioBtnPostFix.Resize += new System.EventHandler(this.radioBtnPostFix_Resize);
             // 
             // buttonClose
             // 
@@ -146,14 +146,14 @@ namespace SelectiveColorAdjust
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add(this.buttonBefore);
-            this.groupBox2.Controls.Add(this.buttonAfter);
-            this.groupBox2.Location = new System.Drawing.Point(10, 175);
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size(153, 157);
-            this.groupBox2.TabIndex = 2;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Cycle";
+            this.groupBoxCycle.Controls.Add(this.buttonBefore);
+            this.groupBoxCycle.Controls.Add(this.buttonAfter);
+            this.groupBoxCycle.Location = new System.Drawing.Point(10, 175);
+            this.groupBoxCycle.Name = "groupBox2";
+            this.groupBoxCycle.Size = new System.Drawing.Size(153, 157);
+            this.groupBoxCycle.TabIndex = 2;
+            this.groupBoxCycle.TabStop = false;
+            this.groupBoxCycle.Text = "Cycle";
             // 
             // buttonBefore
             // 
@@ -196,21 +196,21 @@ namespace SelectiveColorAdjust
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.ClientSize = new System.Drawing.Size(568, 350);
             this.Controls.Add(this.panelPicture);
-            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBoxCycle);
             this.Controls.Add(this.buttonClose);
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.groupBoxImage);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "FormPreview";
             this.Text = "Preview";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.groupBox1.ResumeLayout(false);
+            this.groupBoxImage.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.timeChange)).EndInit();
-            this.groupBox2.ResumeLayout(false);
+            this.groupBoxCycle.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
-        private void CheckImageChanged(object sender, EventArgs e) {
+        private void radioBtnOrig_CheckedChanged(object sender, EventArgs e) {
 			UpdateImage();
 		}
 
@@ -262,17 +262,17 @@ namespace SelectiveColorAdjust
             // A cached 24-bit copy is reused only when it already has the target size; otherwise
             // the full-size source is resized again.
             if (localShowImage == null || newW!=localShowImage.Width || newH!=localShowImage.Height) {
-				Bitmap FixImage = null;
+				Bitmap sourceImage = null;
 				if (radioBtnOrig.Checked) {
-					FixImage = origImage;
+					sourceImage = origImage;
 				}
 				if (radioBtnPreFix.Checked) {
-                    FixImage = preFixImage;
+                    sourceImage = preFixImage;
 				}
 				if (radioBtnPostFix.Checked) {
-                    FixImage = postFixImage;
+                    sourceImage = postFixImage;
 				}
-                localShowImage = imgUtil.getResized24BitBmp(FixImage, System.Drawing.Drawing2D.InterpolationMode.High, newW, newH);
+                localShowImage = imgUtil.getResized24BitBmp(sourceImage, System.Drawing.Drawing2D.InterpolationMode.High, newW, newH);
 			}
 			// The result is not written back to the *24 fields, so with a cached copy absent the
 			// resize repeats on every update.
@@ -286,15 +286,15 @@ namespace SelectiveColorAdjust
 			Cursor = Cursors.Default;
 		}
 
-		private void PictureChanged(object sender, EventArgs e) {
+		private void radioBtnPreFix_CheckedChanged(object sender, EventArgs e) {
 			UpdateImage();
 		}
 
-		private void PostFixChanged(object sender, EventArgs e) {
+		private void radioBtnPostFix_CheckedChanged(object sender, EventArgs e) {
 			UpdateImage();
 		}
 
-		private void PictureResize(object sender, EventArgs e) {
+		private void radioBtnPostFix_Resize(object sender, EventArgs e) {
 			UpdateImage();
 		}
 

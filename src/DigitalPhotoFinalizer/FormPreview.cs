@@ -12,8 +12,8 @@ namespace DigitalPhotoFinalizer
 	/// </summary>
 	public class FormPreview : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.PictureBox pictureBox1;
-		private System.Windows.Forms.GroupBox groupBox2;
+		private System.Windows.Forms.PictureBox picturePreview;
+		private System.Windows.Forms.GroupBox groupBoxPicture;
 		private System.Windows.Forms.RadioButton radioOriginal;
 		private System.Windows.Forms.RadioButton radioPreFx;
 		private System.Windows.Forms.Button btnOk;
@@ -24,7 +24,7 @@ namespace DigitalPhotoFinalizer
 		private Bitmap bmPostFx;
 		private System.Timers.Timer timer1;
 		private RadioButton radioPostFx;
-		private GroupBox groupBox1;
+		private GroupBox groupBoxPreviousNext;
 		private Button btnImgPrevious;
 		private Button btnImgNext;
 
@@ -45,11 +45,11 @@ namespace DigitalPhotoFinalizer
 		}
 		public int getPicW()
 		{
-			return this.pictureBox1.Width;
+			return this.picturePreview.Width;
 		}
 		public int getPicH()
 		{
-			return this.pictureBox1.Height;
+			return this.picturePreview.Height;
 		}
 		/// <summary>
 		/// Horizontal space the frame uses outside the picture box: the left margin plus the right
@@ -57,13 +57,13 @@ namespace DigitalPhotoFinalizer
 		/// </summary>
 		public int getPicSlackW()
 		{
-			return this.pictureBox1.Left +
-				(this.Width - this.pictureBox1.Left - this.pictureBox1.Width);
+			return this.picturePreview.Left +
+				(this.Width - this.picturePreview.Left - this.picturePreview.Width);
 		}
 		public int getPicSlackH()
 		{
-			return this.pictureBox1.Top +
-				(this.Height-this.pictureBox1.Top-this.pictureBox1.Height);
+			return this.picturePreview.Top +
+				(this.Height-this.picturePreview.Top-this.picturePreview.Height);
 		}
 		protected override void Dispose( bool disposing )
 		{
@@ -81,51 +81,51 @@ namespace DigitalPhotoFinalizer
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormPreview));
-			this.pictureBox1 = new System.Windows.Forms.PictureBox();
-			this.groupBox2 = new System.Windows.Forms.GroupBox();
+			this.picturePreview = new System.Windows.Forms.PictureBox();
+			this.groupBoxPicture = new System.Windows.Forms.GroupBox();
 			this.radioPreFx = new System.Windows.Forms.RadioButton();
 			this.radioOriginal = new System.Windows.Forms.RadioButton();
 			this.radioPostFx = new System.Windows.Forms.RadioButton();
 			this.btnOk = new System.Windows.Forms.Button();
 			this.timer1 = new System.Timers.Timer();
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.groupBoxPreviousNext = new System.Windows.Forms.GroupBox();
 			this.btnImgNext = new System.Windows.Forms.Button();
 			this.btnImgPrevious = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-			this.groupBox2.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)(this.picturePreview)).BeginInit();
+			this.groupBoxPicture.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.timer1)).BeginInit();
-			this.groupBox1.SuspendLayout();
+			this.groupBoxPreviousNext.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// pictureBox1
 			// 
-			this.pictureBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+			this.picturePreview.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.pictureBox1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-			this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.pictureBox1.InitialImage = null;
-			this.pictureBox1.Location = new System.Drawing.Point(174, 0);
-			this.pictureBox1.MaximumSize = new System.Drawing.Size(5000, 5000);
-			this.pictureBox1.MinimumSize = new System.Drawing.Size(100, 100);
-			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(390, 343);
-			this.pictureBox1.TabIndex = 0;
-			this.pictureBox1.TabStop = false;
-			this.pictureBox1.Resize += new System.EventHandler(this.pictureBox1_Resize);
+			this.picturePreview.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.picturePreview.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+			this.picturePreview.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.picturePreview.InitialImage = null;
+			this.picturePreview.Location = new System.Drawing.Point(174, 0);
+			this.picturePreview.MaximumSize = new System.Drawing.Size(5000, 5000);
+			this.picturePreview.MinimumSize = new System.Drawing.Size(100, 100);
+			this.picturePreview.Name = "pictureBox1";
+			this.picturePreview.Size = new System.Drawing.Size(390, 343);
+			this.picturePreview.TabIndex = 0;
+			this.picturePreview.TabStop = false;
+			this.picturePreview.Resize += new System.EventHandler(this.picturePreview_Resize);
 			// 
 			// groupBox2
 			// 
-			this.groupBox2.Controls.Add(this.radioPreFx);
-			this.groupBox2.Controls.Add(this.radioOriginal);
-			this.groupBox2.Controls.Add(this.radioPostFx);
-			this.groupBox2.Location = new System.Drawing.Point(10, 28);
-			this.groupBox2.Name = "groupBox2";
-			this.groupBox2.Size = new System.Drawing.Size(153, 125);
-			this.groupBox2.TabIndex = 1;
-			this.groupBox2.TabStop = false;
-			this.groupBox2.Text = "Picture to show";
+			this.groupBoxPicture.Controls.Add(this.radioPreFx);
+			this.groupBoxPicture.Controls.Add(this.radioOriginal);
+			this.groupBoxPicture.Controls.Add(this.radioPostFx);
+			this.groupBoxPicture.Location = new System.Drawing.Point(10, 28);
+			this.groupBoxPicture.Name = "groupBox2";
+			this.groupBoxPicture.Size = new System.Drawing.Size(153, 125);
+			this.groupBoxPicture.TabIndex = 1;
+			this.groupBoxPicture.TabStop = false;
+			this.groupBoxPicture.Text = "Picture to show";
 			// 
 			// radioPreFx
 			// 
@@ -172,14 +172,14 @@ namespace DigitalPhotoFinalizer
 			// 
 			// groupBox1
 			// 
-			this.groupBox1.Controls.Add(this.btnImgNext);
-			this.groupBox1.Controls.Add(this.btnImgPrevious);
-			this.groupBox1.Location = new System.Drawing.Point(10, 174);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new System.Drawing.Size(153, 161);
-			this.groupBox1.TabIndex = 2;
-			this.groupBox1.TabStop = false;
-			this.groupBox1.Text = "Zoom previous/next";
+			this.groupBoxPreviousNext.Controls.Add(this.btnImgNext);
+			this.groupBoxPreviousNext.Controls.Add(this.btnImgPrevious);
+			this.groupBoxPreviousNext.Location = new System.Drawing.Point(10, 174);
+			this.groupBoxPreviousNext.Name = "groupBox1";
+			this.groupBoxPreviousNext.Size = new System.Drawing.Size(153, 161);
+			this.groupBoxPreviousNext.TabIndex = 2;
+			this.groupBoxPreviousNext.TabStop = false;
+			this.groupBoxPreviousNext.Text = "Zoom previous/next";
 			// 
 			// btnImgNext
 			// 
@@ -207,18 +207,18 @@ namespace DigitalPhotoFinalizer
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(6, 15);
 			this.ClientSize = new System.Drawing.Size(568, 350);
-			this.Controls.Add(this.groupBox2);
-			this.Controls.Add(this.groupBox1);
+			this.Controls.Add(this.groupBoxPicture);
+			this.Controls.Add(this.groupBoxPreviousNext);
 			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.pictureBox1);
+			this.Controls.Add(this.picturePreview);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "FormPreViewButtons";
 			this.Text = "Preview";
 			this.WindowState = FormWindowState.Maximized;
-			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-			this.groupBox2.ResumeLayout(false);
+			((System.ComponentModel.ISupportInitialize)(this.picturePreview)).EndInit();
+			this.groupBoxPicture.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.timer1)).EndInit();
-			this.groupBox1.ResumeLayout(false);
+			this.groupBoxPreviousNext.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -247,12 +247,12 @@ namespace DigitalPhotoFinalizer
 
 			// Figure width and height of resized image
 
-			double winRatio = (double)this.pictureBox1.Width / (double)this.pictureBox1.Height;
+			double winRatio = (double)this.picturePreview.Width / (double)this.picturePreview.Height;
 			// Example: a 390x343 box gives winRatio 1.137. A 3000x2000 image gives imgRatio 1.5,
 			// so the width is kept and the height becomes 390 / 1.5 = 260.
 			double imgRatio = (double)bm.Width / (double)bm.Height;
-			int newWidth = this.pictureBox1.Width;
-			int newHeight = this.pictureBox1.Height;
+			int newWidth = this.picturePreview.Width;
+			int newHeight = this.picturePreview.Height;
 
 			// wider than tall?
 			if (winRatio < imgRatio)
@@ -277,8 +277,8 @@ namespace DigitalPhotoFinalizer
 			{
                 bm = SelectiveColorAdjust.imgUtil.getResized24BitBmp(bm, System.Drawing.Drawing2D.InterpolationMode.High, newWidth, newHeight);
 			}
-			Image oldImage = pictureBox1.BackgroundImage;
-			pictureBox1.BackgroundImage = bm;
+			Image oldImage = picturePreview.BackgroundImage;
+			picturePreview.BackgroundImage = bm;
 			// A resized copy made here is released once replaced; the three given bitmaps are not.
 			if (oldImage != null && oldImage != bm && oldImage != bmOriginal && oldImage != bmPreFx && oldImage != bmPostFx) oldImage.Dispose();
 			this.Cursor = Cursors.Default;
@@ -301,9 +301,9 @@ namespace DigitalPhotoFinalizer
 		/// Very small sizes, as when the window is minimized, are skipped so that no resize to a
 		/// near-zero size is attempted.
 		/// </summary>
-		private void pictureBox1_Resize(object sender, System.EventArgs e)
+		private void picturePreview_Resize(object sender, System.EventArgs e)
 		{
-			if (pictureBox1.Width < 5 || pictureBox1.Height < 5)
+			if (picturePreview.Width < 5 || picturePreview.Height < 5)
 			{
 				return;
 			}
