@@ -28,9 +28,9 @@ namespace SelectiveColorAdjust
 			}
 			listRanges.Format += (sender, e) =>
 			{
-				frmImgTest.ColorRangeData r = (frmImgTest.ColorRangeData)e.ListItem;
-				e.Value = string.Format("{0}: RGB {1},{2},{3}  L {4:0.#}-{5:0.#}  C {6:0.#}-{7:0.#}  H {8:0.#} +/-{9:0.#}", listRanges.Items.IndexOf(r) + 1,
-					r.clickedColor.R, r.clickedColor.G, r.clickedColor.B, r.lRange_low, r.lRange_high, r.cRange_low, r.cRange_high, r.hRange_val, r.hRange_plusMinus);
+				frmImgTest.ColorRangeData item = (frmImgTest.ColorRangeData)e.ListItem;
+				e.Value = string.Format("{0}: RGB {1},{2},{3}  L {4:0.#}-{5:0.#}  C {6:0.#}-{7:0.#}  H {8:0.#} +/-{9:0.#}", listRanges.Items.IndexOf(item) + 1,
+					item.clickedColor.R, item.clickedColor.G, item.clickedColor.B, item.lRange_low, item.lRange_high, item.cRange_low, item.cRange_high, item.hRange_val, item.hRange_plusMinus);
 			};
 			Button btnOk = new Button { Text = "OK", Location = new Point(254, 222) };
 			Button btnCancel = new Button { Text = "Cancel", Location = new Point(335, 222), DialogResult = DialogResult.Cancel };

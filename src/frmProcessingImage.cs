@@ -62,8 +62,8 @@ namespace SelectiveColorAdjust
 				Hide();
 				return;
 			}
-			object[] args2 = new object[2] { interp, args };
-			BeginInvoke(new HandleImgProcProgressDelegate(HandleImgProcProgress), args2);
+			object[] invokeArgs = new object[2] { interp, args };
+			BeginInvoke(new HandleImgProcProgressDelegate(HandleImgProcProgress), invokeArgs);
 		}
 
 		private void SaveImage()
@@ -84,7 +84,7 @@ namespace SelectiveColorAdjust
 		/// Subscribes to the display's progress events; the display keeps a reference to this form
 		/// until unsubscribed.
 		/// </summary>
-		public frmProcessingImage(WaitType wait, ImageAdjustDisplay calc)
+		public frmProcessingImage(WaitType wait, ImageAdjustDisplay display)
 		{
 			RuntimeInitializer.Initialize();
 			saveFileName = "";
@@ -100,8 +100,8 @@ namespace SelectiveColorAdjust
 				currentWaitType = WaitType.previewImage;
 				break;
 			}
-			imageAdjustDisplay = calc;
-			calc.OnProgressUpdate += OnImageAdjustProgress;
+			imageAdjustDisplay = display;
+			display.OnProgressUpdate += OnImageAdjustProgress;
 		}
 
 		public frmProcessingImage(string saveFileName, LchSrgbTrilinearInterpolator srgb)
@@ -196,8 +196,7 @@ namespace SelectiveColorAdjust
 
 		public void processImageInBgThread()
 		{
-			ThreadStart start = ProcessImage;
-			processingThread = new Thread(start);
+			processingThread = new Thread(ProcessImage);
 			processingThread.IsBackground = true;
 			progressTimer.Enabled = true;
 			processingThread.Start();
@@ -205,8 +204,7 @@ namespace SelectiveColorAdjust
 
 		public void processImageInBgThreadInterpolator()
 		{
-			ThreadStart start = ProcessImage;
-			processingThread = new Thread(start);
+			processingThread = new Thread(ProcessImage);
 			processingThread.IsBackground = true;
 			progressTimer.Enabled = true;
 			processingThread.Start();
@@ -224,7 +222,7 @@ namespace SelectiveColorAdjust
 		private void InitializeComponent()
 		{
 			components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(frmProcessingImage));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(frmProcessingImage));
 			progressBar = new ProgressBar();
 			lblStatus = new Label();
 			btnCancel = new Button();
@@ -256,7 +254,7 @@ namespace SelectiveColorAdjust
 			Controls.Add(lblStatus);
 			Controls.Add(progressBar);
 			FormBorderStyle = FormBorderStyle.FixedSingle;
-			Icon = (Icon)componentResourceManager.GetObject(y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108537908));
+			Icon = (Icon)resources.GetObject(y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108537908));
 			Name = y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076242770);
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = y431BD1OGewIPBSAJU3.h83t3rhofl(774350 ^ 744348);
