@@ -870,30 +870,24 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		private void SetEdgePresetColor(bool isCustom)
 		{
-			var color = new System.Drawing.Color();
 			if (!isCustom)
 			{
-				color = System.Drawing.Color.Blue;
-				labelEdgePreset.ForeColor = color;
+				labelEdgePreset.ForeColor = System.Drawing.Color.Blue;
 				return;
 			}
 
-			color = System.Drawing.Color.Red;
-			labelEdgePreset.ForeColor = color;
+			labelEdgePreset.ForeColor = System.Drawing.Color.Red;
 		}
 
 		private void SetRangePresetColor(bool isCustom)
 		{
-			var color = new System.Drawing.Color();
 			if (!isCustom)
 			{
-				color = System.Drawing.Color.Blue;
-				labelRangePreset.ForeColor = color;
+				labelRangePreset.ForeColor = System.Drawing.Color.Blue;
 				return;
 			}
 
-			color = System.Drawing.Color.Red;
-			labelRangePreset.ForeColor = color;
+			labelRangePreset.ForeColor = System.Drawing.Color.Red;
 		}
 
 		/// <summary>
@@ -910,41 +904,41 @@ namespace SelectiveColorAdjust
 				int value = newVals[0];
 				// A value below Minimum or above Maximum falls back to the middle preset, not to
 				// the nearest limit.
-				if ((decimal)value < numLEdge.Minimum)
+				if (value < numLEdge.Minimum)
 				{
 					value = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
 				}
 
-				if ((decimal)value > numLEdge.Maximum)
+				if (value > numLEdge.Maximum)
 				{
 					value = GetDefaultValue(ColorComponent.Lightness, PresetKind.Edge);
 				}
 
-				numLEdge.Value = (decimal)value;
+				numLEdge.Value = value;
 				value = newVals[1];
-				if ((decimal)value < numCEdge.Minimum)
+				if (value < numCEdge.Minimum)
 				{
 					value = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
 				}
 
-				if ((decimal)value > numCEdge.Maximum)
+				if (value > numCEdge.Maximum)
 				{
 					value = GetDefaultValue(ColorComponent.Chroma, PresetKind.Edge);
 				}
 
-				numCEdge.Value = (decimal)value;
+				numCEdge.Value = value;
 				value = newVals[2];
-				if ((decimal)value < numHEdge.Minimum)
+				if (value < numHEdge.Minimum)
 				{
 					value = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
 				}
 
-				if ((decimal)value > numHEdge.Maximum)
+				if (value > numHEdge.Maximum)
 				{
 					value = GetDefaultValue(ColorComponent.Hue, PresetKind.Edge);
 				}
 
-				numHEdge.Value = (decimal)value;
+				numHEdge.Value = value;
 			}
 			catch
 			{
@@ -1090,41 +1084,41 @@ namespace SelectiveColorAdjust
 			try
 			{
 				int lValue = newVals[0];
-				if ((decimal)lValue < numLRange.Minimum)
+				if (lValue < numLRange.Minimum)
 				{
 					lValue = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
 				}
 
-				if ((decimal)lValue > numLRange.Maximum)
+				if (lValue > numLRange.Maximum)
 				{
 					lValue = GetDefaultValue(ColorComponent.Lightness, PresetKind.Range);
 				}
 
 				int cValue = newVals[1];
-				if ((decimal)cValue < numCRange.Minimum)
+				if (cValue < numCRange.Minimum)
 				{
 					cValue = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
 				}
 
-				if ((decimal)cValue > numCRange.Maximum)
+				if (cValue > numCRange.Maximum)
 				{
 					cValue = GetDefaultValue(ColorComponent.Chroma, PresetKind.Range);
 				}
 
 				int hValue = newVals[2];
-				if ((decimal)hValue < numHRange.Minimum)
+				if (hValue < numHRange.Minimum)
 				{
 					hValue = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
 				}
 
-				if ((decimal)hValue > numHRange.Maximum)
+				if (hValue > numHRange.Maximum)
 				{
 					hValue = GetDefaultValue(ColorComponent.Hue, PresetKind.Range);
 				}
 
-				numLRange.Value = (decimal)lValue;
-				numCRange.Value = (decimal)cValue;
-				numHRange.Value = (decimal)hValue;
+				numLRange.Value = lValue;
+				numCRange.Value = cValue;
+				numHRange.Value = hValue;
 			}
 			catch
 			{
