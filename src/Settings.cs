@@ -284,7 +284,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-				    int jqval = System.Convert.ToInt32(strLine); ;
+				    int jqval = System.Convert.ToInt32(strLine);
 				    // The range check uses jpegMin/jpegMax from FormPrefs, and the setter still
 				    // clamps the result to 0..3 afterwards.
 				    if (jqval < jpegMin || jqval > jpegMax)
@@ -318,7 +318,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    int ledge = System.Convert.ToInt32(strLine); ;
+                    int ledge = System.Convert.ToInt32(strLine);
                     if (ledge < lEdgeMin || ledge > lEdgeMax)
                     {
                         this.lEdge = defaultEdgeLevels[0];
@@ -335,7 +335,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    int cedge = System.Convert.ToInt32(strLine); ;
+                    int cedge = System.Convert.ToInt32(strLine);
                     if (cedge < cEdgeMin || cedge > cEdgeMax)
                     {
                         this.cEdge = defaultEdgeLevels[1];
@@ -352,7 +352,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    int hedge = System.Convert.ToInt32(strLine); ;
+                    int hedge = System.Convert.ToInt32(strLine);
                     if (hedge < hEdgeMin || hedge > hEdgeMax)
                     {
                         this.hEdge = defaultEdgeLevels[2];
@@ -369,7 +369,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    int ldefpm = System.Convert.ToInt32(strLine); ;
+                    int ldefpm = System.Convert.ToInt32(strLine);
                     if (ldefpm < lPlusMinusMin || ldefpm > lPlusMinusMax)
                     {
                         this.lDefaultPlusMinus = defaultLchLevels[0];
@@ -386,7 +386,7 @@ namespace SelectiveColorAdjust
                 }
                 else
                 {
-                    int cdefpm = System.Convert.ToInt32(strLine); ;
+                    int cdefpm = System.Convert.ToInt32(strLine);
                     if (cdefpm < cPlusMinusMin || cdefpm > cPlusMinusMax)
                     {
                         this.cDefaultPlusMinus = defaultLchLevels[1];
