@@ -62,8 +62,7 @@ namespace SelectiveColorAdjust
 				Hide();
 				return;
 			}
-			object[] invokeArgs = new object[2] { interp, args };
-			BeginInvoke(new HandleImgProcProgressDelegate(HandleImgProcProgress), invokeArgs);
+			BeginInvoke(new HandleImgProcProgressDelegate(HandleImgProcProgress), interp, args);
 		}
 
 		private void SaveImage()
