@@ -129,7 +129,7 @@ namespace SelectiveColorAdjust
 		/// step is one-based. Values outside 1..stepCount throw on the array lookup before the
 		/// clamping below is reached.
 		/// </summary>
-		public void SelectValue(int step)
+		public void ShowStep(int step)
 		{
 			currentStep=step;
 			lbHeader.Text = stepTexts[step-1, 0];
@@ -175,7 +175,7 @@ namespace SelectiveColorAdjust
 		}
 		public void SetStep(int step)
 		{
-			SelectValue(step);
+			ShowStep(step);
 		}
 		#region Windows Form Designer generated code
 		private void InitializeComponent()

@@ -1459,7 +1459,7 @@ namespace SelectiveColorAdjust
 		/// <summary>
 		/// Element 0 is the last list index and element 1 is 0. With four items this gives {3, 0}.
 		/// </summary>
-		public int[] GetJpegMinMax()
+		public int[] GetJpegMaxMin()
 		{
 			int[] limits = new int[2];
 			limits[0] = comboJpegQuality.Items.Count - 1;

@@ -191,7 +191,7 @@ namespace SelectiveColorAdjust
             cPlusMinusMax = lchLimitVal[1, 1];
             hPlusMinusMin = lchLimitVal[2, 0];
             hPlusMinusMax = lchLimitVal[2, 1];
-            int[] jpegLimits = prefs.GetJpegMinMax();
+            int[] jpegLimits = prefs.GetJpegMaxMin();
             jpegMin = jpegLimits[1];
             jpegMax = jpegLimits[0];
         }
