@@ -24,10 +24,10 @@ namespace SelectiveColorAdjust {
         private bool[,] mask;
         private Bitmap adjDispMap;
         private Bitmap adjDispImg;
-        private int CH_L_FULL_START;
-        private int CH_L_FULL_END;
-        private int CH_R_FULL_START;
-        private int CH_R_FULL_END;
+        private int hueFadeStart;
+        private int hueFadeEnd;
+        private int hueFullStart;
+        private int hueFullEnd;
         private bool isFullHRange = false;
         private double[] lLimits;
         private double[] cLimits;
@@ -42,19 +42,19 @@ namespace SelectiveColorAdjust {
 
         public event ProgressUpdateHandler OnProgressUpdate;
 
-        public void updateLchAdjust(int start, int startFull, int endFull, int endall, double shift,
+        public void updateLchAdjust(int fadeStart, int fullStart, int fullEnd, int fadeEnd, double hueShift,
             double[] in_lShiftRange, double[] in_cShiftRange, double in_lStarAdjust, double in_cStarAdjust) {
 
-            CH_L_FULL_START = start;
+            hueFadeStart = fadeStart;
 
-            CH_R_FULL_START = startFull;
+            hueFullStart = fullStart;
 
-            CH_R_FULL_END = endFull;
+            hueFullEnd = fullEnd;
 
-            CH_L_FULL_END = endall;
+            hueFadeEnd = fadeEnd;
 
             // Hue shift
-            HSTAR_ADJ = shift;
+            HSTAR_ADJ = hueShift;
 
             // L* and C* shift ranges
             lLimits = in_lShiftRange;
@@ -74,7 +74,7 @@ namespace SelectiveColorAdjust {
         public void copyAdjustParamToNewObj(ImageAdjustDisplay adjFull) {
             // lLimits and cLimits are passed as array references, so the target shares them with
             // this object.
-            adjFull.updateLchAdjust(CH_L_FULL_START, CH_R_FULL_START, CH_R_FULL_END, CH_L_FULL_END,
+            adjFull.updateLchAdjust(hueFadeStart, hueFullStart, hueFullEnd, hueFadeEnd,
                 HSTAR_ADJ, lLimits, cLimits, LSTAR_ADJ, CSTAR_ADJ);
         }
 
@@ -84,11 +84,11 @@ namespace SelectiveColorAdjust {
         }
 
         public void setSourceImg(string filename) {
-            Bitmap ret_img;
+            Bitmap loadedImg;
 
             // Load image, store in file private variables
             try {
-                ret_img = new Bitmap(filename);
+                loadedImg = new Bitmap(filename);
             } catch (Exception e) {
                 string fname = new FileInfo(filename).Name;
                 MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203700428) + fname
@@ -103,21 +103,21 @@ namespace SelectiveColorAdjust {
             aLayerData = new byte[0, 0];
             // 32bpp ARGB images have their alpha split off into aLayerData, and the rest goes on
             // as an RGB bitmap. Formats other than 24bpp or 32bpp ARGB are rejected.
-            if (ret_img.PixelFormat == PixelFormat.Format32bppArgb) {
-                Bitmap imgAlayer = null;
-                imgUtil.ExtractALayer(ret_img, ref imgAlayer, ref aLayerData);
-                ret_img.Dispose();
-                ret_img = imgAlayer;
+            if (loadedImg.PixelFormat == PixelFormat.Format32bppArgb) {
+                Bitmap rgbImg = null;
+                imgUtil.ExtractALayer(loadedImg, ref rgbImg, ref aLayerData);
+                loadedImg.Dispose();
+                loadedImg = rgbImg;
                 isPng32 = true;
-            } else if (ret_img.PixelFormat != PixelFormat.Format24bppRgb) {
-                ret_img.Dispose();
+            } else if (loadedImg.PixelFormat != PixelFormat.Format24bppRgb) {
+                loadedImg.Dispose();
                 MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371417943), y431BD1OGewIPBSAJU3.h83t3rhofl(-195786647 ^ -1441750121 ^ 1581561292), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw new Exception(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(241758368 - -114720691) ^ 356511285));
             }
 
             // store bmp
             SOURCE_IMG_FILE_NAME = filename;
-            imgSourceOrig = ret_img;
+            imgSourceOrig = loadedImg;
             imgW = imgSourceOrig.Width;
             imgH = imgSourceOrig.Height;
 
@@ -259,10 +259,10 @@ namespace SelectiveColorAdjust {
                 IMG_HSTAR,
                 IMG_LSTAR,
                 IMG_CSTAR,
-                CH_L_FULL_START,
-                CH_R_FULL_START,
-                CH_R_FULL_END,
-                CH_L_FULL_END,
+                hueFadeStart,
+                hueFullStart,
+                hueFullEnd,
+                hueFadeEnd,
                 lLimits,
                 cLimits);
         }
@@ -283,7 +283,7 @@ namespace SelectiveColorAdjust {
             }
             // No hue adjustment is made when the shift is zero or when any two neighbouring band
             // edges are equal.
-            if (CH_L_FULL_END == CH_R_FULL_END || CH_R_FULL_END == CH_R_FULL_START || CH_R_FULL_START == CH_L_FULL_START) {
+            if (hueFadeEnd == hueFullEnd || hueFullEnd == hueFullStart || hueFullStart == hueFadeStart) {
                 return false;
             }
             return true;
@@ -403,27 +403,27 @@ namespace SelectiveColorAdjust {
             return finalBmp24;
         }
 
-        private void get24BitLchVals(Bitmap param_img, out double[,] lvals, out double[,] cvals, out double[,] hvals) {
-            int W = param_img.Width;
-            int H = param_img.Height;
+        private void get24BitLchVals(Bitmap img, out double[,] lvals, out double[,] cvals, out double[,] hvals) {
+            int W = img.Width;
+            int H = img.Height;
 
             lvals = new double[W, H];
             cvals = new double[W, H];
             hvals = new double[W, H];
 
-            if (param_img.PixelFormat != PixelFormat.Format24bppRgb) {
+            if (img.PixelFormat != PixelFormat.Format24bppRgb) {
                 throw new Exception("Yous fucked up on color depth");
             }
 
             // Get width and height
-            int width = param_img.Width;
-            int height = param_img.Height;
+            int width = img.Width;
+            int height = img.Height;
 
             colorConvert colorConv = new colorConvert();
 
             double progMax = 0.5;
 
-            BitmapData bmp24pxData = param_img.LockBits(
+            BitmapData bmp24pxData = img.LockBits(
                 new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             IntPtr bmp24PtrFirstPixel = bmp24pxData.Scan0;
@@ -445,7 +445,7 @@ namespace SelectiveColorAdjust {
                 } // end for row
             }
 
-            param_img.UnlockBits(bmp24pxData);
+            img.UnlockBits(bmp24pxData);
         }
 
         public Bitmap getLchEffectBmp(double[,] hstarVals, double[,] lstarVals, double[,] cstarVals, int startL, int fullL, int fullR, int endR, double[] lLimits, double[] cLimits) {
@@ -472,23 +472,23 @@ namespace SelectiveColorAdjust {
 
             if (!isFullHRange) {
                 // Shift to take care of any angular width option
-                int colL = fullL - startL;
-                int colR = fullR - fullL;
-                int colRend = endR - fullR;
-                colL = colL < 0 ? (colL + 360) * 10 : colL * 10;
-                colR = colR < 0 ? (colR + 360) * 10 : colR * 10;
-                colRend = colRend < 0 ? (colRend + 360) * 10 : colRend * 10;
+                int fadeInWidth = fullL - startL;
+                int fullWidth = fullR - fullL;
+                int fadeOutWidth = endR - fullR;
+                fadeInWidth = fadeInWidth < 0 ? (fadeInWidth + 360) * 10 : fadeInWidth * 10;
+                fullWidth = fullWidth < 0 ? (fullWidth + 360) * 10 : fullWidth * 10;
+                fadeOutWidth = fadeOutWidth < 0 ? (fadeOutWidth + 360) * 10 : fadeOutWidth * 10;
 
                 // Loop variables
                 int valLookup;
                 double newVal = 0d;
 
                 // Left side
-                for (int i = 0; i <= colL; i++) {
+                for (int i = 0; i <= fadeInWidth; i++) {
                     valLookup = (startL * 10) + i;
-                    // This is the rising ramp from 0 at startL to 1 at fullL. A colL of 0 is
+                    // This is the rising ramp from 0 at startL to 1 at fullL. A fadeInWidth of 0 is
                     // divided as 1, so its one bin gets 0 and the middle section overwrites it.
-                    newVal = System.Convert.ToDouble((double)i / (double)Math.Max(colL, 1));
+                    newVal = System.Convert.ToDouble((double)i / (double)Math.Max(fadeInWidth, 1));
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -498,11 +498,11 @@ namespace SelectiveColorAdjust {
                 }
 
                 // Right side
-                for (int i = 0; i <= colRend; i++) {
+                for (int i = 0; i <= fadeOutWidth; i++) {
                     valLookup = (fullR * 10) + i;
-                    // This is the falling ramp from 1 at fullR to 0 at endR. A colRend of 0 is
+                    // This is the falling ramp from 1 at fullR to 0 at endR. A fadeOutWidth of 0 is
                     // divided as 1, so its one bin gets 1.
-                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)Math.Max(colRend, 1));
+                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)Math.Max(fadeOutWidth, 1));
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -512,7 +512,7 @@ namespace SelectiveColorAdjust {
                 }
 
                 // middle section where hue is full effect
-                for (int i = 0; i <= colR; i++) {
+                for (int i = 0; i <= fullWidth; i++) {
                     valLookup = (fullL * 10) + i;
                     newVal = 1.0;
 
@@ -565,9 +565,9 @@ namespace SelectiveColorAdjust {
         private void fireProgUpdateEvent() {
             // Each event carries the completion and cancel flags along with the current progress
             // fraction.
-            ImgAdjDisplayProgArgs ee = new ImgAdjDisplayProgArgs(getImgProcessWasCompleted(), getImgProcessWasCanceled(), imgProgVal);
+            ImgAdjDisplayProgArgs progArgs = new ImgAdjDisplayProgArgs(getImgProcessWasCompleted(), getImgProcessWasCanceled(), imgProgVal);
             if (OnProgressUpdate != null) {
-                OnProgressUpdate(this, ee);
+                OnProgressUpdate(this, progArgs);
             }
         }
 
