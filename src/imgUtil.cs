@@ -333,7 +333,7 @@ namespace SelectiveColorAdjust
             imgUtil iUtil = new imgUtil();
 
             byte[,,] imgBytes = imgUtil.get24BitImgBytes(bmp);
-            byte[,] eBytes = iUtil.getBwImgBytes(bmpEffect);
+            byte[,] effectBytes = iUtil.getBwImgBytes(bmpEffect);
 
             if (bmp.PixelFormat != PixelFormat.Format24bppRgb)
             {
@@ -356,12 +356,12 @@ namespace SelectiveColorAdjust
                     {
                         // Pixels with a zero mask value skip the colour conversion and keep their
                         // original bytes from imgBytes.
-                        if (eBytes[i, j] != 0)
+                        if (effectBytes[i, j] != 0)
                         {
                             cc.calcLch(ptr[j * stride + i * 3 + 2], ptr[j * stride + i * 3 + 1], ptr[j * stride + i * 3]);
                             // Scaling example: with dLstar = 10 and a mask value of 51, the L*
                             // shift is 51 / 255 * 10 = 2.
-                            cc.setLchShift(eBytes[i, j] / 255.0 * dLstar, eBytes[i, j] / 255.0 * dCstar, eBytes[i, j] / 255.0 * dhstar);
+                            cc.setLchShift(effectBytes[i, j] / 255.0 * dLstar, effectBytes[i, j] / 255.0 * dCstar, effectBytes[i, j] / 255.0 * dhstar);
                             cc.calcRgb();
                             // Convert.ToByte throws if calcRgb returns a value outside 0..255.
                             imgBytes[0, i, j] = System.Convert.ToByte(cc.getRout());
@@ -374,10 +374,10 @@ namespace SelectiveColorAdjust
 
             bmp.UnlockBits(data);
 
-            Bitmap b1 = new Bitmap(w, h, PixelFormat.Format24bppRgb);
-            imgUtil.set24ImgPixels(imgBytes, b1);
+            Bitmap bmpOut = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            imgUtil.set24ImgPixels(imgBytes, bmpOut);
 
-            return b1;
+            return bmpOut;
 
         }
 
@@ -404,33 +404,33 @@ namespace SelectiveColorAdjust
             fullR2fadeEnd = fullR2fadeEnd < 0 ? (fullR2fadeEnd + 360) * 10 : (fullR2fadeEnd) * 10;
 
 
-            byte val_d1 = 0;
-            int indexD;
+            byte weight = 0;
+            int lutIndex;
 
             for (int i = 0; i <= fullL2fadeInStart; i++)
             {
-                indexD = startL * 10 + i;
-                val_d1 = Convert.ToByte((i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1))) * 255);
+                lutIndex = startL * 10 + i;
+                weight = Convert.ToByte((i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1))) * 255);
                 // Indexes past 3600 wrap to the start of the circle. Because the table has both
                 // entries 0 and 3600, index 3601 wraps to 1.
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                lut[indexD] = val_d1;
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                lut[lutIndex] = weight;
             }
             for (int i = 0; i <= fullR2fadeEnd; i++)
             {
-                indexD = fullR * 10 + i;
-                val_d1 = Convert.ToByte((1.0 - i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1))) * 255);
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                lut[indexD] = val_d1;
+                lutIndex = fullR * 10 + i;
+                weight = Convert.ToByte((1.0 - i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1))) * 255);
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                lut[lutIndex] = weight;
 
             }
             // The full band is written last, so it overwrites any ramp entries that overlap it.
             for (int i = 0; i <= fullL2fullR; i++)
             {
-                indexD = fullL * 10 + i;
-                val_d1 = 255;
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                lut[indexD] = val_d1;
+                lutIndex = fullL * 10 + i;
+                weight = 255;
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                lut[lutIndex] = weight;
             }
             // Hue 0 and hue 360 are the same colour, so a band that wraps past 3600 marks slot 0 too.
             lut[0] = Math.Max(lut[0], lut[3600]);
@@ -492,32 +492,32 @@ namespace SelectiveColorAdjust
             fullR2fadeEnd = fullR2fadeEnd < 0 ? (fullR2fadeEnd + 360) * 10 : (fullR2fadeEnd) * 10;
 
 
-            double val_d1 = 0;
-            int indexD;
+            double weight = 0;
+            int lutIndex;
 
             for (int i = 0; i <= fullL2fadeInStart; i++)
             {
-                indexD = startL * 10 + i;
-                val_d1 = Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1)));
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                h_Lut[indexD] = val_d1;
+                lutIndex = startL * 10 + i;
+                weight = Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1)));
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                h_Lut[lutIndex] = weight;
             }
             for (int i = 0; i <= fullR2fadeEnd; i++)
             {
                 // The fade-out starts at fullR and falls from 1 toward 0 over the fullR-to-endR
                 // gap.
-                indexD = fullR * 10 + i;
-                val_d1 = 1.00 - Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1)));
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                h_Lut[indexD] = val_d1;
+                lutIndex = fullR * 10 + i;
+                weight = 1.00 - Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1)));
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                h_Lut[lutIndex] = weight;
 
             }
             for (int i = 0; i <= fullL2fullR; i++)
             {
-                indexD = fullL * 10 + i;
-                val_d1 = 1;
-                if (indexD > 3600) { indexD = indexD - 3600; }
-                h_Lut[indexD] = val_d1;
+                lutIndex = fullL * 10 + i;
+                weight = 1;
+                if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
+                h_Lut[lutIndex] = weight;
             }
             h_Lut[0] = Math.Max(h_Lut[0], h_Lut[3600]);
 
@@ -550,34 +550,34 @@ namespace SelectiveColorAdjust
         /// </summary>
         public double[] getLimitsLut(int maxInd, double[] lim)
         {
-            int[] L_pts = new int[4];
-            int[] L_ind = new int[4];
+            int[] rounded = new int[4];
+            int[] corners = new int[4];
 
             int maxIndex = maxInd * 10 + 1;
 
 
             // Breakpoints are rounded to tenths and clamped to 0..maxIndex. For maxInd = 100 the
             // table has 1001 entries, and a limit of 120 becomes index 1001.
-            for (int z = 0; z < 4; z++) { L_pts[z] = Convert.ToInt32(Math.Round(lim[z] * 10.0, 0)); L_ind[z] = (L_pts[z] < 0) ? 0 : L_pts[z]; L_ind[z] = (L_ind[z] > maxIndex) ? maxIndex : L_ind[z]; }
+            for (int z = 0; z < 4; z++) { rounded[z] = Convert.ToInt32(Math.Round(lim[z] * 10.0, 0)); corners[z] = (rounded[z] < 0) ? 0 : rounded[z]; corners[z] = (corners[z] > maxIndex) ? maxIndex : corners[z]; }
 
             double[] lut = new double[maxIndex];
 
-            for (int i = 0; i < L_ind[0]; i++) { lut[i] = 0.0f; }
-            for (int i = L_ind[3]; i < maxIndex; i++) { lut[i] = 0.0f; }
-            for (int i = L_ind[1]; i < L_ind[2]; i++) { lut[i] = 1.0f; }
+            for (int i = 0; i < corners[0]; i++) { lut[i] = 0.0f; }
+            for (int i = corners[3]; i < maxIndex; i++) { lut[i] = 0.0f; }
+            for (int i = corners[1]; i < corners[2]; i++) { lut[i] = 1.0f; }
 
-            double spRange1 = L_ind[1] - L_ind[0];
-            double spRange2 = L_ind[3] - L_ind[2];
-            int end1 = L_ind[0] < 0 ? 0 : L_ind[0];
-            int end2 = (L_ind[3] > (maxIndex - 1)) ? maxIndex : L_ind[3];
+            double riseLength = corners[1] - corners[0];
+            double fallLength = corners[3] - corners[2];
+            int riseStart = corners[0] < 0 ? 0 : corners[0];
+            int fallEnd = (corners[3] > (maxIndex - 1)) ? maxIndex : corners[3];
 
 
             // Rising edge example: with indexes 200 and 300, entry 250 gets 1 - 50 / 100 = 0.5. If
             // the two indexes are equal the loop does not run, so there is no division by zero.
-            for (int i = end1; i < L_ind[1]; i++) { lut[i] = 1.0f - (L_ind[1] - i) / spRange1; }
+            for (int i = riseStart; i < corners[1]; i++) { lut[i] = 1.0f - (corners[1] - i) / riseLength; }
             // The falling edge runs backward from the lim[3] index to the lim[2] index and gets
-            // (L_ind[3] - i) / spRange2.
-            for (int i = end2 - 1; i >= L_ind[2]; i--) { lut[i] = (L_ind[3] - i) / spRange2; }
+            // (corners[3] - i) / fallLength.
+            for (int i = fallEnd - 1; i >= corners[2]; i--) { lut[i] = (corners[3] - i) / fallLength; }
 
             return lut;
 
@@ -635,14 +635,14 @@ namespace SelectiveColorAdjust
 
             byte[,] colors = new byte[3, 27];
 
-            int indD = 0;
+            int colorIndex = 0;
 
             colorConvert cc = new colorConvert();
 
-            double[] L1 = new double[3] { lims[0, 0], (lims[0, 0] + lims[1, 0]) / 2, lims[1, 0] };
-            double[] H1 = new double[3] { lims[0, 1], (lims[0, 1] + lims[1, 1]) / 2, lims[1, 1] };
+            double[] lValues = new double[3] { lims[0, 0], (lims[0, 0] + lims[1, 0]) / 2, lims[1, 0] };
+            double[] hValues = new double[3] { lims[0, 1], (lims[0, 1] + lims[1, 1]) / 2, lims[1, 1] };
 
-            double vD1;
+            double lightness;
 
             for (int i = 0; i < 3; i++)
             {
@@ -653,19 +653,19 @@ namespace SelectiveColorAdjust
                     for (int k = 0; k < 3; k++)
                     {
                         //Chroma
-                        double vC = C1 + k * C2;
+                        double chroma = C1 + k * C2;
                         // Only lightness is clamped to 0..100 before conversion. Hue and chroma
                         // are passed as given.
-                        vD1 = (L1[i] < 0.0) ? 0.0 : L1[i];
-                        vD1 = (vD1 > 100.0) ? 100.0 : vD1;
+                        lightness = (lValues[i] < 0.0) ? 0.0 : lValues[i];
+                        lightness = (lightness > 100.0) ? 100.0 : lightness;
 
-                        cc.setLchRawToGetRgbFrom(vD1, H1[j], vC);
+                        cc.setLchRawToGetRgbFrom(lightness, hValues[j], chroma);
                         cc.calcRgb();
-                        colors[0, indD] = clipToByte(cc.getRout());
-                        colors[1, indD] = clipToByte(cc.getGout());
-                        colors[2, indD] = clipToByte(cc.getBout());
+                        colors[0, colorIndex] = clipToByte(cc.getRout());
+                        colors[1, colorIndex] = clipToByte(cc.getGout());
+                        colors[2, colorIndex] = clipToByte(cc.getBout());
 
-                        indD++;
+                        colorIndex++;
                     }
                 }
             }
@@ -785,9 +785,9 @@ namespace SelectiveColorAdjust
             colorConvert cc = new colorConvert();
 
             Color c;
-            int[] cN;
-            byte[] cB;
-            int vI;
+            int[] channels;
+            byte[] rgb;
+            int channel;
             int xStart, yStart;
             int blockXSize, blockYSize;
 
@@ -796,17 +796,17 @@ namespace SelectiveColorAdjust
                 for (int j = 0; j < rowN; j++)
                 {
                     c = cc.getColorFromLch(lch[i, j, 0], lch[i, j, 1], lch[i, j, 2]);
-                    cN = new int[3] { c.R, c.G, c.B };
+                    channels = new int[3] { c.R, c.G, c.B };
 
-                    cB = new byte[3];
+                    rgb = new byte[3];
 
-                    vI = 0;
+                    channel = 0;
                     for (int k = 0; k < 3; k++)
                     {
-                        vI = cN[k];
-                        if (vI < 0) { vI = 0; }
-                        if (vI > 255) { vI = 255; }
-                        cB[k] = Convert.ToByte(vI);
+                        channel = channels[k];
+                        if (channel < 0) { channel = 0; }
+                        if (channel > 255) { channel = 255; }
+                        rgb[k] = Convert.ToByte(channel);
                     }
 
 
@@ -814,7 +814,7 @@ namespace SelectiveColorAdjust
                     yStart = Convert.ToInt32(j / Convert.ToDouble(rowN) * totalImgH);
                     blockXSize = (wBlock > (totalImgW - xStart)) ? totalImgW - xStart : wBlock;
                     blockYSize = (hBlock > (totalImgH - yStart)) ? totalImgH - yStart : hBlock;
-                    imgUtil.setBmpBlockRgb(bmp, xStart, yStart, blockXSize, blockYSize, cB);
+                    imgUtil.setBmpBlockRgb(bmp, xStart, yStart, blockXSize, blockYSize, rgb);
                 }
             }
 
