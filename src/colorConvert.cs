@@ -316,7 +316,7 @@ namespace SelectiveColorAdjust
         /// </summary>
         private void buildInverseTrc()
         {
-            double f0, fx;
+            double f0, f1;
 
             // Generate an inverse TRC
             int x0, x1;
@@ -333,10 +333,10 @@ namespace SelectiveColorAdjust
 
                 f0 = ((Convert.ToDouble(sb) - 1) / 255);
 
-                fx = Convert.ToDouble(sb) / 255;
+                f1 = Convert.ToDouble(sb) / 255;
                 for (int s = x0; s < x1; s++)
                 {
-                    this.invSrgbTrc[s] = f0 + (((s - x0) / Convert.ToDouble(x1 - x0)) * (fx - f0));
+                    this.invSrgbTrc[s] = f0 + (((s - x0) / Convert.ToDouble(x1 - x0)) * (f1 - f0));
                 }
             }
 
@@ -387,26 +387,26 @@ namespace SelectiveColorAdjust
         {
             // Each branch wraps by 360 at most twice, so hues only down to -720 and up to about
             // 1079.5 come out in range. Values 359.5 and above become slightly negative, near 0.
-            double ttt = newH;
-            if (ttt < 0.0)
+            double hue = newH;
+            if (hue < 0.0)
             {
-                ttt = ttt + 360;
+                hue = hue + 360;
             }
-            if (ttt < 0.0)
+            if (hue < 0.0)
             {
-                ttt = ttt + 360;
+                hue = hue + 360;
             }
-            if (ttt >= 359.5)
+            if (hue >= 359.5)
             {
-                ttt = ttt - 360;
+                hue = hue - 360;
             }
-            if (ttt >= 359.5)
+            if (hue >= 359.5)
             {
-                ttt = ttt - 360;
+                hue = hue - 360;
             }
             this.lStar2 = newL;
             this.cStar2 = newC;
-            this.hStar2 = ttt;
+            this.hStar2 = hue;
         }
 
         /// <summary>
@@ -503,9 +503,9 @@ namespace SelectiveColorAdjust
         {
             // Rounds and clamps each channel, unlike calcRgb's raw doubles, which Convert.ToByte
             // would round on its own.
-            int t = Convert.ToInt32(Math.Round(this.rOut, 0));
-            if (t < 0) { t = 0; }
-            if (t > 255) { t = 255; }
+            int r = Convert.ToInt32(Math.Round(this.rOut, 0));
+            if (r < 0) { r = 0; }
+            if (r > 255) { r = 255; }
             int g = Convert.ToInt32(Math.Round(this.gOut, 0));
             if (g < 0) { g = 0; }
             if (g > 255) { g = 255; }
@@ -513,33 +513,33 @@ namespace SelectiveColorAdjust
             if (b < 0) { b = 0; }
             if (b > 255) { b = 255; }
 
-            return Color.FromArgb(t, g, b);
+            return Color.FromArgb(r, g, b);
         }
 
         public System.Drawing.Color getColorFromDoubles(double[] vals)
         {
-            int t = Convert.ToInt32(Math.Round(vals[0], 0));
-            if (t < 0) { t = 0; }
-            if (t > 255) { t = 255; }
+            int r = Convert.ToInt32(Math.Round(vals[0], 0));
+            if (r < 0) { r = 0; }
+            if (r > 255) { r = 255; }
             int g = Convert.ToInt32(Math.Round(vals[1], 0));
             if (g < 0) { g = 0; }
             if (g > 255) { g = 255; }
             int b = Convert.ToInt32(Math.Round(vals[2], 0));
             if (b < 0) { b = 0; }
             if (b > 255) { b = 255; }
-            return Color.FromArgb(t, g, b);
+            return Color.FromArgb(r, g, b);
         }
 
         public byte[] clipDoubleRgbTriplet(double[] dRgb)
         {
-            double t;
-            byte[] bOut = new byte[3]; for (int i = 0; i < 3; i++)
+            double clamped;
+            byte[] bytes = new byte[3]; for (int i = 0; i < 3; i++)
             {
                 // Convert.ToByte rounds to the nearest value (half to even) after the clamp to
                 // 0-255.
-                t = dRgb[i] > 255.0 ? (double)255.0 : dRgb[i]; t = t < 0.0 ? (double)0.0 : t; bOut[i] = Convert.ToByte(t);
+                clamped = dRgb[i] > 255.0 ? (double)255.0 : dRgb[i]; clamped = clamped < 0.0 ? (double)0.0 : clamped; bytes[i] = Convert.ToByte(clamped);
             }
-            return bOut;
+            return bytes;
         }
 
         // *** ACCESSORS ***
