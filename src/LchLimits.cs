@@ -12,8 +12,8 @@ namespace SelectiveColorAdjust
 	public class LchLimits
 	{
         public LchLimits() {
-            llim = new double[4];
-            climm = new double[4];
+            lLimits = new double[4];
+            cLimits = new double[4];
             lmatrix = new double[1001];
             cmatrix = new double[1281];
             hmatrix = new double[3601];
@@ -63,7 +63,7 @@ namespace SelectiveColorAdjust
         public void setLstarLimitVals(double[] lvals)
         {
             for (int i = 0; i < 4; i++)
-                this.llim[i] = lvals[i];
+                this.lLimits[i] = lvals[i];
 
             deriveLimMatrix();
         }
@@ -71,7 +71,7 @@ namespace SelectiveColorAdjust
         public void setCstarLimitVals(double[] cvals)
         {
             for (int i = 0; i < 4; i++)
-                this.climm[i] = cvals[i];
+                this.cLimits[i] = cvals[i];
             deriveCstarLimMatrix();
         }
 
@@ -89,8 +89,8 @@ namespace SelectiveColorAdjust
         }
 
 
-        public double getLlimVal(int i) { return this.llim[i]; }
-        public double getClimVal(int i) { return this.climm[i]; }
+        public double getLlimVal(int i) { return this.lLimits[i]; }
+        public double getClimVal(int i) { return this.cLimits[i]; }
         public double getHval() { return hstar; }
         public double getHvalPlusMinus() { return hstarPlusMinus; }
         public double getHvalTrans() { return this.hstarTrans; }
@@ -103,45 +103,45 @@ namespace SelectiveColorAdjust
         /// </summary>
         private double[] generateMatrix(int num, double[] vals)
         {
-            int[] val = new int[4];
-            int[] vl ={ 0, 0, 0, 0 };
+            int[] rounded = new int[4];
+            int[] corners ={ 0, 0, 0, 0 };
             int nmax = (10 * num) + 1;
             for (int i = 0; i < 4; i++)
             {
-                val[i] = Convert.ToInt32(Math.Round(vals[i] * 10.0, 0));
-                vl[i] = (val[i] < 0) ? 0 : val[i];
-                vl[i] = (vl[i] > nmax) ? nmax : vl[i];
+                rounded[i] = Convert.ToInt32(Math.Round(vals[i] * 10.0, 0));
+                corners[i] = (rounded[i] < 0) ? 0 : rounded[i];
+                corners[i] = (corners[i] > nmax) ? nmax : corners[i];
             }
             double[] matrix = new double[nmax];
-            for (int i = 0; i < vl[0]; i++) matrix[i] = 0.0;
-            for (int i = vl[3]; i < nmax; i++) matrix[i] = 0.0;
-            for (int i = vl[1]; i < vl[2]; i++) matrix[i] = 1.0;
+            for (int i = 0; i < corners[0]; i++) matrix[i] = 0.0;
+            for (int i = corners[3]; i < nmax; i++) matrix[i] = 0.0;
+            for (int i = corners[1]; i < corners[2]; i++) matrix[i] = 1.0;
 
-            // frange and erange are the lengths of the two ramps in table steps. A zero length is
+            // riseLength and fallLength are the lengths of the two ramps in table steps. A zero length is
             // never divided by, because its ramp loop runs no iterations.
-            double frange = vl[1] - vl[0];
-            double erange = vl[3] - vl[2];
-            int start = (vl[0] < 0) ? 0 : vl[0];
-            int end = ((double)vl[3] > (double)(nmax - 1)) ? nmax : vl[3];
+            double riseLength = corners[1] - corners[0];
+            double fallLength = corners[3] - corners[2];
+            int start = (corners[0] < 0) ? 0 : corners[0];
+            int end = ((double)corners[3] > (double)(nmax - 1)) ? nmax : corners[3];
             
-            // frange is length of first segment in plateau...
-            // erange is length of last segment in plateau...
-            for (int i = start; i < vl[1]; i++)
-                matrix[i] = 1.0 - ((vl[1] - i) / frange);
-            for (int i = end - 1; i >= vl[2]; i--)
-                matrix[i] = (vl[3] - i) / erange;
+            // riseLength is length of first segment in plateau...
+            // fallLength is length of last segment in plateau...
+            for (int i = start; i < corners[1]; i++)
+                matrix[i] = 1.0 - ((corners[1] - i) / riseLength);
+            for (int i = end - 1; i >= corners[2]; i--)
+                matrix[i] = (corners[3] - i) / fallLength;
             
             return matrix;
         }
 
         private void deriveLimMatrix()
         {
-            this.lmatrix = generateMatrix(100, this.llim);
+            this.lmatrix = generateMatrix(100, this.lLimits);
         }
 
         private void deriveCstarLimMatrix()
         {
-            this.cmatrix = generateMatrix(150, this.climm);
+            this.cmatrix = generateMatrix(150, this.cLimits);
         }
 
         /// <summary>
@@ -156,16 +156,16 @@ namespace SelectiveColorAdjust
                 for (int i = 0; i < 3601; i++) hmatrix[i] = 1.0;
                 return;
             }
-            int vstart = Convert.ToInt32(this.hstar - this.hstarPlusMinus - this.hstarTrans);
-            if (vstart < 0) vstart += 360;
+            int fadeStart = Convert.ToInt32(this.hstar - this.hstarPlusMinus - this.hstarTrans);
+            if (fadeStart < 0) fadeStart += 360;
             int firstPlateauStart = Convert.ToInt32(this.hstar - this.hstarPlusMinus);
             if (firstPlateauStart < 0) firstPlateauStart += 360;
             int firstPlateauEnd = Convert.ToInt32(this.hstar + this.hstarPlusMinus);
-            int vend = Convert.ToInt32(firstPlateauEnd + this.hstarTrans);
+            int fadeEnd = Convert.ToInt32(firstPlateauEnd + this.hstarTrans);
             // in units of resolution of 0.1 degrees, so * 10 to convert to ints
-            int preTransition = firstPlateauStart - vstart;
+            int preTransition = firstPlateauStart - fadeStart;
             int plateauRange = firstPlateauEnd - firstPlateauStart;
-            int postTransition = vend - firstPlateauEnd;
+            int postTransition = fadeEnd - firstPlateauEnd;
             // Wrapped spans are scaled to 0.1 degree steps. For example, hstar 10, half-width 20
             // and transition 5 give a start of 345, a plateau start of 350 and an end of 30. That
             // makes pre 50 steps, plateau 400 steps and post 50 steps.
@@ -179,7 +179,7 @@ namespace SelectiveColorAdjust
             // weight of 1 wins.
             for (int i = 0; i <= preTransition; i++)
             {
-                int n = vstart * 10 + i;
+                int n = fadeStart * 10 + i;
                 weight = Convert.ToDouble((double)i / (double)preTransition);
                 // Index 3600 is kept as its own entry and only indices past it wrap. This keeps
                 // hue 360 and hue 0 as separate table slots.
@@ -205,8 +205,8 @@ namespace SelectiveColorAdjust
             return;
         }
 
-        private double[] llim;
-        private double[] climm;
+        private double[] lLimits;
+        private double[] cLimits;
         private double hstar;
         private double hstarPlusMinus;
         private double hstarTrans;
