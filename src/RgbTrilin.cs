@@ -84,7 +84,7 @@ namespace SelectiveColorAdjust
         {
             // The bitmap is kept so CancelProcessing can unlock its bits if processing is
             // abandoned.
-            this.wBmpIn = bmpIn;
+            this.lockedBmp = bmpIn;
             if (!matrixSet) { return null; }
             if (bmpIn == null) return null;
             if (bmpIn.PixelFormat != PixelFormat.Format24bppRgb)
@@ -102,9 +102,9 @@ namespace SelectiveColorAdjust
             byte g;
             byte b;
 
-            this.BmpBDat = bmpIn.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, bmpIn.PixelFormat);
-            IntPtr scan0 = this.BmpBDat.Scan0;
-            stride = this.BmpBDat.Stride;
+            this.lockedBmpData = bmpIn.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, bmpIn.PixelFormat);
+            IntPtr scan0 = this.lockedBmpData.Scan0;
+            stride = this.lockedBmpData.Stride;
 
             unsafe
             {
@@ -149,7 +149,7 @@ namespace SelectiveColorAdjust
                     }
                 }
             }
-            bmpIn.UnlockBits(this.BmpBDat);
+            bmpIn.UnlockBits(this.lockedBmpData);
             Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             GetNewBmp(data, bmp);
             return bmp;
@@ -158,11 +158,11 @@ namespace SelectiveColorAdjust
 
         public void CancelProcessing()
         {
-            if (this.wBmpIn != null && this.BmpBDat != null)
+            if (this.lockedBmp != null && this.lockedBmpData != null)
             {
                 try
                 {
-                    this.wBmpIn.UnlockBits(this.BmpBDat);
+                    this.lockedBmp.UnlockBits(this.lockedBmpData);
                 }
                 catch { }
             }
@@ -202,14 +202,14 @@ namespace SelectiveColorAdjust
         /// cell's eight corners by volume. For example, with period 4, value 6 gives index 1 and
         /// remainder 2, so each neighbour gets half the weight along that axis.
         /// </summary>
-        private void Interpolate(RGB r)
+        private void Interpolate(RGB color)
         {
-            rIndex = r.r / period;
-            gIndex = r.g / period;
-            bIndex = r.b / period;
-            rRemainder = r.r % period;
-            gRemainder = r.g % period;
-            bRemainder = r.b % period;
+            rIndex = color.r / period;
+            gIndex = color.g / period;
+            bIndex = color.b / period;
+            rRemainder = color.r % period;
+            gRemainder = color.g % period;
+            bRemainder = color.b % period;
 
             // If all corners are unchanged, the pixel is returned as is. This avoids the rounding
             // error interpolation would add around the pinned 255 node.
@@ -224,19 +224,19 @@ namespace SelectiveColorAdjust
                 !(this.MatrixIsChanged[rIndex + 1, gIndex + 1, bIndex + 1])
                 )
             {
-                this.interpolatedColor[0] = r.r;
-                this.interpolatedColor[1] = r.g;
-                this.interpolatedColor[2] = r.b;
+                this.interpolatedColor[0] = color.r;
+                this.interpolatedColor[1] = color.g;
+                this.interpolatedColor[2] = color.b;
                 return;
             }
 
 
 
-            long rcomp = 0;
+            long blended = 0;
             for (int c = 0; c < 3; c++)
             {
 
-                rcomp =
+                blended =
                 matrix[rIndex, gIndex, bIndex, c] * (period - rRemainder) * (period - gRemainder) * (period - bRemainder) +
                     matrix[rIndex + 1, gIndex, bIndex, c] * (rRemainder) * (period - gRemainder) * (period - bRemainder) +
                     matrix[rIndex, gIndex + 1, bIndex, c] * (period - rRemainder) * (gRemainder) * (period - bRemainder) +
@@ -247,8 +247,8 @@ namespace SelectiveColorAdjust
                     matrix[rIndex + 1, gIndex + 1, bIndex + 1, c] * (rRemainder) * (gRemainder) * (bRemainder);
                 // The corner weights add up to period cubed, so this division normalises the
                 // blend. Integer division truncates the result.
-                rcomp /= periodCubed;
-                interpolatedColor[c] = Convert.ToByte(rcomp);
+                blended /= periodCubed;
+                interpolatedColor[c] = Convert.ToByte(blended);
             }
 
             return;
@@ -278,7 +278,7 @@ namespace SelectiveColorAdjust
             return;
         }
         public void SetMask(bool[,] maskNew) { this.mask = maskNew; }
-        public delegate void ImageProcessingProgress(object RgbTrilin, ImageProcessProgressEventArgs args);
+        public delegate void ImageProcessingProgress(object sender, ImageProcessProgressEventArgs args);
         public event ImageProcessingProgress OnImageProcessingProgress;
 
         public void SetBmpOrig(Bitmap bmpIn) { this.bmpOrig = bmpIn; }
@@ -301,8 +301,8 @@ namespace SelectiveColorAdjust
         private int gRemainder;
         private int bRemainder;
         private byte[] interpolatedColor;
-        private Bitmap wBmpIn;
-        private BitmapData BmpBDat;
+        private Bitmap lockedBmp;
+        private BitmapData lockedBmpData;
 
         protected struct RGB
         {
