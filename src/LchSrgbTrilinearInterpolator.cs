@@ -19,7 +19,7 @@ namespace SelectiveColorAdjust
         }
 
 
-        public void SetLchLimits(LchLimits newlch) { this.lchLimits = newlch; }
+        public void SetLchLimits(LchLimits newLimits) { this.lchLimits = newLimits; }
         public void SetLchShifts(double l, double c, double h)
         { lshift = l; cshift = c; hshift = h; }
         public void setLshift(double l) { this.lshift = l; }
@@ -33,27 +33,27 @@ namespace SelectiveColorAdjust
             // The last node is pinned to 255 rather than nIndeces*period.
             this.matrix = new byte[nIndeces + 1, nIndeces+1, nIndeces+1, 3];
             this.MatrixIsChanged = new bool[nIndeces + 1, nIndeces + 1, nIndeces+1];
-            int[] szrr = new int[nIndeces + 1];
-            int[] szgr = new int[nIndeces + 1];
-            int[] szbr = new int[nIndeces + 1];
-            for (int szr = 0; szr < nIndeces; szr++) { szrr[szr] = szr * period; szgr[szr] = szr * period; szbr[szr] = szr * period; }
-            szrr[nIndeces] = 255; szgr[nIndeces] = 255; szbr[nIndeces] = 255;
+            int[] rNodes = new int[nIndeces + 1];
+            int[] gNodes = new int[nIndeces + 1];
+            int[] bNodes = new int[nIndeces + 1];
+            for (int node = 0; node < nIndeces; node++) { rNodes[node] = node * period; gNodes[node] = node * period; bNodes[node] = node * period; }
+            rNodes[nIndeces] = 255; gNodes[nIndeces] = 255; bNodes[nIndeces] = 255;
             double weight = 0.0;
 
             for (int rindex = 0; rindex <= nIndeces; rindex++)
                 for (int gindex = 0; gindex <= nIndeces; gindex++)
                     for (int bindex = 0; bindex <= nIndeces; bindex++)
                     {
-                        myColorConvert.calcLch(Convert.ToByte(szrr[rindex]), Convert.ToByte(szgr[gindex]), Convert.ToByte(szbr[bindex]));
+                        myColorConvert.calcLch(Convert.ToByte(rNodes[rindex]), Convert.ToByte(gNodes[gindex]), Convert.ToByte(bNodes[bindex]));
                         weight = this.lchLimits.GetWeight(myColorConvert.getLstar(), myColorConvert.getCstar(), myColorConvert.getHstar());
                         // Nodes with weight zero keep their own colour and are flagged as
                         // unchanged. This lets Interpolate pass pixels through untouched when all
                         // eight surrounding corners are unchanged.
                         if (weight == 0.0)
                         {
-                            this.matrix[rindex, gindex, bindex, 0] = Convert.ToByte(szrr[rindex]);
-                            this.matrix[rindex, gindex, bindex, 1] = Convert.ToByte(szgr[gindex]);
-                            this.matrix[rindex, gindex, bindex, 2] = Convert.ToByte(szbr[bindex]);
+                            this.matrix[rindex, gindex, bindex, 0] = Convert.ToByte(rNodes[rindex]);
+                            this.matrix[rindex, gindex, bindex, 1] = Convert.ToByte(gNodes[gindex]);
+                            this.matrix[rindex, gindex, bindex, 2] = Convert.ToByte(bNodes[bindex]);
                             this.MatrixIsChanged[rindex, gindex, bindex] = false;
                         }
                         else
