@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust
         {
             spacing = 4;
             numEntries = 64;
-            b000 = new long[8];
+            corners = new long[8];
             lch = new long[3];
         }
 
@@ -23,10 +23,10 @@ namespace SelectiveColorAdjust
         private int Glow, Ghigh;
         private int Blow, Bhigh;
         private int M, Rm, Gm, Bm;
-        private long[] b000;
+        private long[] corners;
         private int Rtemp, Gtemp, Btemp;
 
-        private long temp;
+        private long blended;
         private int denom;
         private long[] lch;
 
@@ -51,13 +51,13 @@ namespace SelectiveColorAdjust
             this.lut = new ushort[this.numEntries + 1, this.numEntries + 1, this.numEntries + 1, 3];
             colorConvert c = new colorConvert();
 
-            byte intSpace = System.Convert.ToByte(spacing);
+            byte step = System.Convert.ToByte(spacing);
 
-            for (int r = 0; r <= 256; r += intSpace)
+            for (int r = 0; r <= 256; r += step)
             {
-                for (int g = 0; g <= 256; g += intSpace)
+                for (int g = 0; g <= 256; g += step)
                 {
-                    for (int b = 0; b <= 256; b += intSpace)
+                    for (int b = 0; b <= 256; b += step)
                     {
                         byte r1 = System.Convert.ToByte(System.Math.Min(r, 255));
                         byte g1 = System.Convert.ToByte(System.Math.Min(g, 255));
@@ -84,13 +84,13 @@ namespace SelectiveColorAdjust
             this.pixLut = new ushort[256, 256, 256, 3];
             colorConvert c = new colorConvert();
 
-            byte intSpace = 1 ;
+            byte step = 1 ;
 
-            for (int r = 0; r < 256; r += intSpace)
+            for (int r = 0; r < 256; r += step)
             {
-                for (int g = 0; g < 256; g += intSpace)
+                for (int g = 0; g < 256; g += step)
                 {
-                    for (int b = 0; b < 256; b += intSpace)
+                    for (int b = 0; b < 256; b += step)
                     {
                         byte r1 = System.Convert.ToByte(r);
                         byte g1 = System.Convert.ToByte(g);
@@ -131,38 +131,38 @@ namespace SelectiveColorAdjust
             Rm = rgb[0] % spacing;
             Gm = rgb[1] % spacing;
             Bm = rgb[2] % spacing;
-            temp = 0;
+            blended = 0;
             for (int i = 0; i < 3; ++i)
             {
-                b000[0] = this.lut[Rlow, Glow, Blow, i];
-                b000[1] = this.lut[Rhigh, Glow, Blow, i];
-                b000[2] = this.lut[Rlow, Ghigh, Blow, i];
-                b000[3] = this.lut[Rhigh, Ghigh, Blow, i];
-                b000[4] = this.lut[Rlow, Glow, Bhigh, i];
-                b000[5] = this.lut[Rhigh, Glow, Bhigh, i];
-                b000[6] = this.lut[Rlow, Ghigh, Bhigh, i];
-                b000[7] = this.lut[Rhigh, Ghigh, Bhigh, i];
+                corners[0] = this.lut[Rlow, Glow, Blow, i];
+                corners[1] = this.lut[Rhigh, Glow, Blow, i];
+                corners[2] = this.lut[Rlow, Ghigh, Blow, i];
+                corners[3] = this.lut[Rhigh, Ghigh, Blow, i];
+                corners[4] = this.lut[Rlow, Glow, Bhigh, i];
+                corners[5] = this.lut[Rhigh, Glow, Bhigh, i];
+                corners[6] = this.lut[Rlow, Ghigh, Bhigh, i];
+                corners[7] = this.lut[Rhigh, Ghigh, Bhigh, i];
                 // Hues are blended on the near side of 0/360: a corner more than half a circle
                 // (32760 = 180 * 182) from the first corner is moved by a full circle first.
                 if (i == 2)
                     for (int k = 1; k < 8; ++k)
                     {
-                        if (b000[k] - b000[0] > 32760) b000[k] -= 65520;
-                        if (b000[0] - b000[k] > 32760) b000[k] += 65520;
+                        if (corners[k] - corners[0] > 32760) corners[k] -= 65520;
+                        if (corners[0] - corners[k] > 32760) corners[k] += 65520;
                     }
                 // The eight corners are weighted by products of offsets and then divided by denom,
                 // which is M cubed.
-                temp = b000[0] * ((M - Rm) * (M - Gm) * (M - Bm));
-                temp = temp + ((b000[1]) * (Rm * (M - Gm) * (M - Bm)));
-                temp = temp + ((b000[2]) * ((M - Rm) * Gm * (M - Bm)));
-                temp = temp + ((b000[3]) * (Rm * Gm * (M - Bm)));
-                temp = temp + ((b000[4]) * ((M - Rm) * (M - Gm) * Bm));
-                temp = temp + ((b000[5]) * (Rm * (M - Gm) * Bm));
-                temp = temp + ((b000[6]) * ((M - Rm) * Gm * Bm));
-                temp = temp + ((b000[7]) * (Rm * Gm * Bm));
-                temp = temp / (denom);
-                if (i == 2) temp = (temp + 65520) % 65520;
-                lch[i] = temp;
+                blended = corners[0] * ((M - Rm) * (M - Gm) * (M - Bm));
+                blended = blended + ((corners[1]) * (Rm * (M - Gm) * (M - Bm)));
+                blended = blended + ((corners[2]) * ((M - Rm) * Gm * (M - Bm)));
+                blended = blended + ((corners[3]) * (Rm * Gm * (M - Bm)));
+                blended = blended + ((corners[4]) * ((M - Rm) * (M - Gm) * Bm));
+                blended = blended + ((corners[5]) * (Rm * (M - Gm) * Bm));
+                blended = blended + ((corners[6]) * ((M - Rm) * Gm * Bm));
+                blended = blended + ((corners[7]) * (Rm * Gm * Bm));
+                blended = blended / (denom);
+                if (i == 2) blended = (blended + 65520) % 65520;
+                lch[i] = blended;
             }
             return this.lch;
 
