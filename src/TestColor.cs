@@ -44,19 +44,19 @@ namespace SelectiveColorAdjust
             // writes the limits first, then the original and new RGB for each pixel.
             Bitmap bmpOrig;
             bmpOrig = FillBmpRamp();
-            LchLimits l = new LchLimits();
+            LchLimits limits = new LchLimits();
             double[] Llim = { 0, 0, 100, 100 };
             double[] Clim = { 0, 0, 110, 120 };
             double[] Hlim = { 45, 140, 20 };
-            l.setLstarLimitVals(Llim);
-            l.setCstarLimitVals(Clim);
-            l.setHstarLimitVals(Hlim[0] , Hlim[1], Hlim[2]);
-            LchSrgbTrilinearInterpolator lsti = new LchSrgbTrilinearInterpolator();
-            lsti.SetLchLimits(l);
-            lsti.setCshift(-30);
-            lsti.SetBmpOrig(bmpOrig);
-            lsti.ProcessBitmap();
-            Bitmap bmpNew = lsti.GetBmpNew();
+            limits.setLstarLimitVals(Llim);
+            limits.setCstarLimitVals(Clim);
+            limits.setHstarLimitVals(Hlim[0] , Hlim[1], Hlim[2]);
+            LchSrgbTrilinearInterpolator interpolator = new LchSrgbTrilinearInterpolator();
+            interpolator.SetLchLimits(limits);
+            interpolator.setCshift(-30);
+            interpolator.SetBmpOrig(bmpOrig);
+            interpolator.ProcessBitmap();
+            Bitmap bmpNew = interpolator.GetBmpNew();
             // The folder must already exist, or CreateText throws.
             FileInfo logfile = new FileInfo(@"c:\temp\temp.txt");
             TextWriter tw = logfile.CreateText();
