@@ -360,7 +360,7 @@ namespace SelectiveColorAdjust {
             IntPtr bmp24PtrFirstPixel = bmp24pxData.Scan0;
             int bmp24Stride = bmp24pxData.Stride;
             unsafe {
-                byte* bmp24Ptr_raw = (byte*)(void*)bmp24PtrFirstPixel;
+                byte* bmp24Ptr_raw = (byte*)bmp24PtrFirstPixel;
 
                 for (int row = 0; row < height; row++) {
                     // Write progress to display
@@ -429,7 +429,7 @@ namespace SelectiveColorAdjust {
             IntPtr bmp24PtrFirstPixel = bmp24pxData.Scan0;
             int bmp24Stride = bmp24pxData.Stride;
             unsafe {
-                byte* bmp24Ptr_raw = (byte*)(void*)bmp24PtrFirstPixel;
+                byte* bmp24Ptr_raw = (byte*)bmp24PtrFirstPixel;
 
                 for (int row = 0; row < height; row++) {
                     imgProgVal = progMax * ((double)row) / ((double)height);

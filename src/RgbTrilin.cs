@@ -108,7 +108,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* p = (byte*)(void*)scan0;
+                byte* p = (byte*)scan0;
                 for (int Row = 0; Row < height; Row++)
                 {
                     for (int Col = 0; Col < width; Col++)
@@ -181,7 +181,7 @@ namespace SelectiveColorAdjust
             BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
             IntPtr scan0 = bmpData.Scan0;
             int stride = bmpData.Stride;
-            byte* p = (byte*)(void*)(System.IntPtr)scan0;
+            byte* p = (byte*)scan0;
             for (int iy = 0; iy < height; iy++)
                 for (int ix = 0; ix < width; ix++)
                     for (int i = 0; i < 3; i++)

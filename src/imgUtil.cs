@@ -43,7 +43,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -85,7 +85,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -135,7 +135,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -203,7 +203,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -301,7 +301,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -349,7 +349,7 @@ namespace SelectiveColorAdjust
             int stride = data.Stride;
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -607,7 +607,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
                 for (int j = 0; j < h; j++)
                 {
                     for (int i = 0; i < w; i++)
@@ -751,7 +751,7 @@ namespace SelectiveColorAdjust
             int stride = data.Stride;
             unsafe
             {
-                byte* ptr = (byte*)(void*)data0;
+                byte* ptr = (byte*)data0;
 
                 for (int j = startY; j < (startY + sizeY); j++)
                 {
@@ -898,8 +898,8 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* origPtr = (byte*)(void*)origData0;
-                byte* ptr = (byte*)(void*)data0;
+                byte* origPtr = (byte*)origData0;
+                byte* ptr = (byte*)data0;
 
                 for (int j = 0; j < h; j++)
                 {
@@ -952,8 +952,8 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* origPtr = (byte*)(void*)origData0;
-                byte* ptr = (byte*)(void*)data0;
+                byte* origPtr = (byte*)origData0;
+                byte* ptr = (byte*)data0;
 
                 for (int j = 0; j < h; j++)
                 {
