@@ -364,7 +364,7 @@ namespace SelectiveColorAdjust {
 
                 for (int row = 0; row < height; row++) {
                     // Write progress to display
-                    imgProgVal = 0.75 + 0.24 * ((double)row) / ((double)height);
+                    imgProgVal = 0.75 + 0.24 * row / height;
                     fireProgUpdateEvent();
 
                     for (int col = 0; col < width; col++) {
@@ -378,9 +378,9 @@ namespace SelectiveColorAdjust {
                             colorConv.calcLch(bmp24Ptr_raw[row * bmp24Stride + col * 3 + 2], bmp24Ptr_raw[row * bmp24Stride + col * 3 + 1], bmp24Ptr_raw[row * bmp24Stride + col * 3 + 0]);
 
                             colorConv.setLchShift(
-                                (((double)BwBytes[col, row]) / 255.0) * lstarSlider,
-                                (((double)BwBytes[col, row]) / 255.0) * cstarSlider,
-                                (((double)BwBytes[col, row]) / 255.0) * hstarSlider);
+                                (BwBytes[col, row] / 255.0) * lstarSlider,
+                                (BwBytes[col, row] / 255.0) * cstarSlider,
+                                (BwBytes[col, row] / 255.0) * hstarSlider);
 
                             colorConv.calcRgb();
 
@@ -432,7 +432,7 @@ namespace SelectiveColorAdjust {
                 byte* bmp24Ptr_raw = (byte*)bmp24PtrFirstPixel;
 
                 for (int row = 0; row < height; row++) {
-                    imgProgVal = progMax * ((double)row) / ((double)height);
+                    imgProgVal = progMax * row / height;
                     fireProgUpdateEvent();
 
                     for (int col = 0; col < width; col++) {
@@ -488,7 +488,7 @@ namespace SelectiveColorAdjust {
                     valLookup = (startL * 10) + i;
                     // This is the rising ramp from 0 at startL to 1 at fullL. A fadeInWidth of 0 is
                     // divided as 1, so its one bin gets 0 and the middle section overwrites it.
-                    newVal = System.Convert.ToDouble((double)i / (double)Math.Max(fadeInWidth, 1));
+                    newVal = (double)i / Math.Max(fadeInWidth, 1);
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -502,7 +502,7 @@ namespace SelectiveColorAdjust {
                     valLookup = (fullR * 10) + i;
                     // This is the falling ramp from 1 at fullR to 0 at endR. A fadeOutWidth of 0 is
                     // divided as 1, so its one bin gets 1.
-                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)Math.Max(fadeOutWidth, 1));
+                    newVal = 1.0 - (double)i / Math.Max(fadeOutWidth, 1);
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -535,7 +535,7 @@ namespace SelectiveColorAdjust {
             byte[,] newBytes = new byte[width, height];
 
             for (int col = 0; col < width; col++) {
-                imgProgVal = 0.5 + 0.25 * ((double)col) / ((double)width);
+                imgProgVal = 0.5 + 0.25 * col / width;
                 fireProgUpdateEvent();
 
                 for (int row = 0; row < height; row++) {

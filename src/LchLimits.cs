@@ -122,7 +122,7 @@ namespace SelectiveColorAdjust
             double riseLength = corners[1] - corners[0];
             double fallLength = corners[3] - corners[2];
             int start = (corners[0] < 0) ? 0 : corners[0];
-            int end = ((double)corners[3] > (double)(nmax - 1)) ? nmax : corners[3];
+            int end = (corners[3] > nmax - 1) ? nmax : corners[3];
             
             // riseLength is length of first segment in plateau...
             // fallLength is length of last segment in plateau...
@@ -180,7 +180,7 @@ namespace SelectiveColorAdjust
             for (int i = 0; i <= preTransition; i++)
             {
                 int n = fadeStart * 10 + i;
-                weight = Convert.ToDouble((double)i / (double)preTransition);
+                weight = (double)i / preTransition;
                 // Index 3600 is kept as its own entry and only indices past it wrap. This keeps
                 // hue 360 and hue 0 as separate table slots.
                 if (n > 3600) n -= 3600;
@@ -189,7 +189,7 @@ namespace SelectiveColorAdjust
             for (int i = 0; i <= postTransition; i++)
             {
                 int n = firstPlateauEnd * 10 + i;
-                weight = 1.0 - Convert.ToDouble((double)i / (double)postTransition);
+                weight = 1.0 - (double)i / postTransition;
                 if (n > 3600) n -= 3600;
                 this.hmatrix[n] = weight;
             }

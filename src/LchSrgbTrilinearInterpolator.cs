@@ -60,7 +60,7 @@ namespace SelectiveColorAdjust
                         {
                             // The shift is scaled by the weight, so colours on a ramp get only
                             // part of the adjustment.
-                            myColorConvert.setLchShift((double)weight * this.lshift, (double)weight * this.cshift, (double)weight * this.hshift);
+                            myColorConvert.setLchShift(weight * this.lshift, weight * this.cshift, weight * this.hshift);
                             myColorConvert.calcRgb();
                             this.matrix[rindex, gindex, bindex, 0] = Convert.ToByte(myColorConvert.getRout());
                             this.matrix[rindex, gindex, bindex, 1] = Convert.ToByte(myColorConvert.getGout());

@@ -177,9 +177,9 @@ namespace SelectiveColorAdjust
         public void calcLch(byte r, byte g, byte b)
         {
             //get XYZ 
-            this.linR = ((double) this.SrgbTrc[r]) / 65535.0;
-            this.linG = ((double) this.SrgbTrc[g]) / 65535.0;
-            this.linB = ((double) this.SrgbTrc[b]) / 65535.0;
+            this.linR = this.SrgbTrc[r] / 65535.0;
+            this.linG = this.SrgbTrc[g] / 65535.0;
+            this.linB = this.SrgbTrc[b] / 65535.0;
             this.xVal = (((this.linR * 0.485077) + (this.linG * 0.348892)) + (this.linB * 0.130234));
             this.yVal = (((this.linR * 0.250122) + (this.linG * 0.697784)) + (this.linB * 0.052094));
 
@@ -297,12 +297,12 @@ namespace SelectiveColorAdjust
             this.outLinB = ((this.xOut * 0.07711491667284) + (this.yOut * -0.28270699686125)) + (this.zOut * 1.46483845153145);
 
             //clip to 0-1
-            this.outLinR = this.outLinR < 0.0 ? (double) 0.0 : this.outLinR;
-            this.outLinG = this.outLinG < 0.0 ? (double) 0.0 : this.outLinG;
-            this.outLinB = this.outLinB < 0.0 ? (double) 0.0 : this.outLinB;
-            this.outLinR = this.outLinR > 1.0 ? (double) 1.0 : this.outLinR;
-            this.outLinG = this.outLinG > 1.0 ? (double) 1.0 : this.outLinG;
-            this.outLinB = this.outLinB > 1.0 ? (double) 1.0 : this.outLinB;
+            this.outLinR = this.outLinR < 0.0 ? 0.0 : this.outLinR;
+            this.outLinG = this.outLinG < 0.0 ? 0.0 : this.outLinG;
+            this.outLinB = this.outLinB < 0.0 ? 0.0 : this.outLinB;
+            this.outLinR = this.outLinR > 1.0 ? 1.0 : this.outLinR;
+            this.outLinG = this.outLinG > 1.0 ? 1.0 : this.outLinG;
+            this.outLinB = this.outLinB > 1.0 ? 1.0 : this.outLinB;
 
             // Maximum index is 65535*1 + 0.4999, which rounds to 65535, so the index stays inside
             // the 65536-entry table.
@@ -355,9 +355,9 @@ namespace SelectiveColorAdjust
             // with L clamped to 0-100 and C floored at 0.
             cc.setLchShift(0.0, 0.0, 0.0);
             cc.calcRgb();
-            return Color.FromArgb((int)Convert.ToByte(cc.rOut),
-                                    (int)Convert.ToByte(cc.gOut),
-                                    (int)Convert.ToByte(cc.bOut));
+            return Color.FromArgb(Convert.ToByte(cc.rOut),
+                                    Convert.ToByte(cc.gOut),
+                                    Convert.ToByte(cc.bOut));
         }
 
         /// <summary>Set the L*c*h* Color space coordinates,
@@ -537,7 +537,7 @@ namespace SelectiveColorAdjust
             {
                 // Convert.ToByte rounds to the nearest value (half to even) after the clamp to
                 // 0-255.
-                clamped = dRgb[i] > 255.0 ? (double)255.0 : dRgb[i]; clamped = clamped < 0.0 ? (double)0.0 : clamped; bytes[i] = Convert.ToByte(clamped);
+                clamped = dRgb[i] > 255.0 ? 255.0 : dRgb[i]; clamped = clamped < 0.0 ? 0.0 : clamped; bytes[i] = Convert.ToByte(clamped);
             }
             return bytes;
         }

@@ -498,7 +498,7 @@ namespace SelectiveColorAdjust
             for (int i = 0; i <= fullL2fadeInStart; i++)
             {
                 lutIndex = startL * 10 + i;
-                weight = Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1)));
+                weight = i / Convert.ToDouble(Math.Max(fullL2fadeInStart, 1));
                 if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
                 h_Lut[lutIndex] = weight;
             }
@@ -507,7 +507,7 @@ namespace SelectiveColorAdjust
                 // The fade-out starts at fullR and falls from 1 toward 0 over the fullR-to-endR
                 // gap.
                 lutIndex = fullR * 10 + i;
-                weight = 1.00 - Convert.ToDouble(i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1)));
+                weight = 1.00 - i / Convert.ToDouble(Math.Max(fullR2fadeEnd, 1));
                 if (lutIndex > 3600) { lutIndex = lutIndex - 3600; }
                 h_Lut[lutIndex] = weight;
 
