@@ -12,9 +12,9 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// Holds a fraction of 0 to 1 during processing and 100 in the completion event.
         /// </summary>
-        public void setProgress(double NewProgress)
+        public void setProgress(double newProgress)
         {
-            this.m_ProgressValue = NewProgress;
+            this.m_ProgressValue = newProgress;
         }
         public void SetIsCompleted(Boolean complete) { this.IsCompleted = complete; }
         public Boolean GetIsCompleted() { return this.IsCompleted; }

@@ -79,8 +79,7 @@ namespace SelectiveColorAdjust
             // One pixel per grey level, so x equals the level from 0 to 255.
             for (int pos = 0; pos < 256; ++pos)
             {
-                Color  newColor = Color.FromArgb (pos ,pos , pos);
-                bmp.SetPixel(pos, 0, newColor);
+                bmp.SetPixel(pos, 0, Color.FromArgb(pos, pos, pos));
             }
             return bmp; 
         }

@@ -672,9 +672,7 @@ namespace SelectiveColorAdjust
 
             // The colours were filled chroma-fastest, and the grid fills each column top to
             // bottom, so each of the 3 columns is one lightness value.
-            Bitmap bmpOut = MakeBmpColorGrid(3, 9, bmpW, bmpH, colors);
-
-            return bmpOut;
+            return MakeBmpColorGrid(3, 9, bmpW, bmpH, colors);
         }
 
         /// <summary>
