@@ -9,18 +9,18 @@ using System.Drawing.Drawing2D;
 
 namespace SelectiveColorAdjust {
     public class ImageAdjustDisplay {
-        private int PANEL_W = 0;
-        private int PANEL_H = 0;
+        private int panelW = 0;
+        private int panelH = 0;
         public int imgW = 0;
         public int imgH = 0;
         public int imgDisplayedW = 0;
         public int imgDisplayedH = 0;
-        private string SOURCE_IMG_FILE_NAME;
+        private string sourceImgFileName;
         private Bitmap imgSourceOrig;
         private Bitmap imgSourceDisp;
-        private double[,] IMG_LSTAR;
-        private double[,] IMG_CSTAR;
-        private double[,] IMG_HSTAR;
+        private double[,] imgLstar;
+        private double[,] imgCstar;
+        private double[,] imgHstar;
         private bool[,] mask;
         private Bitmap adjDispMap;
         private Bitmap adjDispImg;
@@ -31,12 +31,12 @@ namespace SelectiveColorAdjust {
         private bool isFullHRange = false;
         private double[] lLimits;
         private double[] cLimits;
-        private double LSTAR_ADJ = 0.0;
-        private double CSTAR_ADJ = 0.0;
-        private double HSTAR_ADJ = 0.0;
+        private double lStarAdj = 0.0;
+        private double cStarAdj = 0.0;
+        private double hStarAdj = 0.0;
         private double imgProgVal = 0.0;
-        private bool Was_Process_Canceled = false;
-        private bool Was_Process_Completed = false;
+        private bool wasProcessCanceled = false;
+        private bool wasProcessCompleted = false;
         public bool isPng32 = false;
         public byte[,] aLayerData;
 
@@ -54,15 +54,15 @@ namespace SelectiveColorAdjust {
             hueFadeEnd = fadeEnd;
 
             // Hue shift
-            HSTAR_ADJ = hueShift;
+            hStarAdj = hueShift;
 
             // L* and C* shift ranges
             lLimits = in_lShiftRange;
             cLimits = in_cShiftRange;
 
             // L* and C* shift amounts
-            LSTAR_ADJ = in_lStarAdjust;
-            CSTAR_ADJ = in_cStarAdjust;
+            lStarAdj = in_lStarAdjust;
+            cStarAdj = in_cStarAdjust;
         }
 
 
@@ -75,7 +75,7 @@ namespace SelectiveColorAdjust {
             // lLimits and cLimits are passed as array references, so the target shares them with
             // this object.
             adjFull.updateLchAdjust(hueFadeStart, hueFullStart, hueFullEnd, hueFadeEnd,
-                HSTAR_ADJ, lLimits, cLimits, LSTAR_ADJ, CSTAR_ADJ);
+                hStarAdj, lLimits, cLimits, lStarAdj, cStarAdj);
         }
 
         // constructor
@@ -116,7 +116,7 @@ namespace SelectiveColorAdjust {
             }
 
             // store bmp
-            SOURCE_IMG_FILE_NAME = filename;
+            sourceImgFileName = filename;
             imgSourceOrig = loadedImg;
             imgW = imgSourceOrig.Width;
             imgH = imgSourceOrig.Height;
@@ -127,7 +127,7 @@ namespace SelectiveColorAdjust {
             // next updateImages call.
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
         }
 
@@ -141,7 +141,7 @@ namespace SelectiveColorAdjust {
             updateDisplaySizeParams();
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
 
             updateImages();
@@ -157,21 +157,21 @@ namespace SelectiveColorAdjust {
 
             // The copy is set up for processing at full resolution: the panel size equals the
             // image size, so no resizing happens.
-            PANEL_W = imgW;
-            PANEL_H = imgH;
+            panelW = imgW;
+            panelH = imgH;
             imgDisplayedW = imgW;
             imgDisplayedH = imgH;
 
             // Reset display images
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
         }
 
         public void setDisplaySize(int w, int h) {
-            PANEL_W = w;
-            PANEL_H = h;
+            panelW = w;
+            panelH = h;
             if (imgSourceOrig != null) {
                 updateDisplaySizeParams();
             }
@@ -186,17 +186,17 @@ namespace SelectiveColorAdjust {
             // 400x200 image in a 300x300 panel keeps a width of 300 and gets a height of 300/2 =
             // 150.
             double aspect_orig_image = ((double)imgW) / ((double)imgH);
-            double aspect_panel = ((double)PANEL_W) / ((double)PANEL_H);
-            imgDisplayedW = PANEL_W;
-            imgDisplayedH = PANEL_H;
+            double aspect_panel = ((double)panelW) / ((double)panelH);
+            imgDisplayedW = panelW;
+            imgDisplayedH = panelH;
 
             // pillar boxed
             if (aspect_orig_image < aspect_panel) {
-                imgDisplayedW = System.Convert.ToInt32(PANEL_H * aspect_orig_image);
+                imgDisplayedW = System.Convert.ToInt32(panelH * aspect_orig_image);
             } else {
-                // A PANEL_H of 0 makes aspect_panel infinite, so this branch runs. A zero-height
+                // A panelH of 0 makes aspect_panel infinite, so this branch runs. A zero-height
                 // image divides by an infinite aspect and gives a height of 0.
-                imgDisplayedH = System.Convert.ToInt32(PANEL_W / aspect_orig_image);
+                imgDisplayedH = System.Convert.ToInt32(panelW / aspect_orig_image);
             }
         }
 
@@ -207,7 +207,7 @@ namespace SelectiveColorAdjust {
 
             updateDisplaySizeParams();
             imgProgVal = 0.0;
-            Was_Process_Completed = false;
+            wasProcessCompleted = false;
 
             // Process the three images
             makeNewDisplayImg();
@@ -216,26 +216,26 @@ namespace SelectiveColorAdjust {
 
             imgProgVal = 1.0;
             // Completion is flagged before the last event, so listeners see the run as done.
-            Was_Process_Completed = true;
+            wasProcessCompleted = true;
             fireProgUpdateEvent();
         }
 
         public void setImgProcessCancel() {
-            Was_Process_Canceled = true;
-            Was_Process_Completed = false;
+            wasProcessCanceled = true;
+            wasProcessCompleted = false;
         }
 
         public void setImgProcessComplete() {
-            Was_Process_Canceled = false;
-            Was_Process_Completed = true;
+            wasProcessCanceled = false;
+            wasProcessCompleted = true;
         }
 
         public bool getImgProcessWasCanceled() {
-            return Was_Process_Canceled;
+            return wasProcessCanceled;
         }
 
         public bool getImgProcessWasCompleted() {
-            return Was_Process_Completed;
+            return wasProcessCompleted;
         }
 
         public void makeNewDisplayImg() {
@@ -253,12 +253,12 @@ namespace SelectiveColorAdjust {
         }
 
         public void calcAdjustments() {
-            get24BitLchVals(imgSourceDisp, out IMG_LSTAR, out IMG_CSTAR, out IMG_HSTAR);
+            get24BitLchVals(imgSourceDisp, out imgLstar, out imgCstar, out imgHstar);
 
             adjDispMap = getLchEffectBmp(
-                IMG_HSTAR,
-                IMG_LSTAR,
-                IMG_CSTAR,
+                imgHstar,
+                imgLstar,
+                imgCstar,
                 hueFadeStart,
                 hueFullStart,
                 hueFullEnd,
@@ -268,7 +268,7 @@ namespace SelectiveColorAdjust {
         }
 
         public void calcFinalDisplayImg() {
-            adjDispImg = getFinalBmp(imgSourceDisp, adjDispMap, LSTAR_ADJ, CSTAR_ADJ, HSTAR_ADJ);
+            adjDispImg = getFinalBmp(imgSourceDisp, adjDispMap, lStarAdj, cStarAdj, hStarAdj);
         }
 
 
@@ -278,7 +278,7 @@ namespace SelectiveColorAdjust {
         }
 
         private bool doHueAdjust() {
-            if (HSTAR_ADJ == 0) {
+            if (hStarAdj == 0) {
                 return false;
             }
             // No hue adjustment is made when the shift is zero or when any two neighbouring band
@@ -290,7 +290,7 @@ namespace SelectiveColorAdjust {
         }
 
         public void makeFinalDisplayImg() {
-            adjDispImg = imgUtil.get24BitAfterLchstarDelta(imgSourceDisp, adjDispMap, LSTAR_ADJ, CSTAR_ADJ, HSTAR_ADJ);
+            adjDispImg = imgUtil.get24BitAfterLchstarDelta(imgSourceDisp, adjDispMap, lStarAdj, cStarAdj, hStarAdj);
         }
 
         public Bitmap getImg(imgType im) {
@@ -317,8 +317,8 @@ namespace SelectiveColorAdjust {
             imgSourceOrig = sourceImg;
             imgW = imgSourceOrig.Width;
             imgH = imgSourceOrig.Height;
-            PANEL_W = imgSourceOrig.Width;
-            PANEL_H = imgSourceOrig.Height;
+            panelW = imgSourceOrig.Width;
+            panelH = imgSourceOrig.Height;
 
             updateImages();
 
@@ -326,8 +326,8 @@ namespace SelectiveColorAdjust {
         }
 
         public void processFullImage() {
-            PANEL_W = imgSourceOrig.Width;
-            PANEL_H = imgSourceOrig.Height;
+            panelW = imgSourceOrig.Width;
+            panelH = imgSourceOrig.Height;
 
             updateImages();
         }
@@ -573,7 +573,7 @@ namespace SelectiveColorAdjust {
 
 
         public void setCancel() {
-            Was_Process_Canceled = true;
+            wasProcessCanceled = true;
         }
 
         public void SetMask(bool[,] mask) {
