@@ -623,15 +623,17 @@ namespace SelectiveColorAdjust
         }
 
         /// <summary>
-        /// Builds a 27-colour swatch image: 3 lightness values by 3 hues by 3 chroma values. Row 0
-        /// of lims holds the low limits and row 1 the high limits for L, H and C, in columns 0..2.
+        /// Builds a 27-colour swatch image: 3 lightness values by 3 chroma values by 3 hues. Row 0
+        /// of lims holds the low limits and row 1 the high limits for L and C, in columns 0 and 1.
+        /// Column 2 holds the hue centre in row 0 and the hue half-width in row 1.
         /// </summary>
         public static Bitmap getLchRangeBmp(double[,] lims, int bmpW, int bmpH)
         {
-            double C1 = lims[0, 2];
-            // The chroma values are C1, C1 + C2 and C1 + 2 * C2, where C2 is half of lims[1, 2].
-            // For lims[0, 2] = 10 and lims[1, 2] = 40, the chroma values are 10, 30 and 50.
-            double C2 = lims[1, 2] / 2;
+            double hueCenter = lims[0, 2];
+            // The hues are hueCenter, hueCenter + hueStep and hueCenter + 2 * hueStep, where
+            // hueStep is half of lims[1, 2]. For lims[0, 2] = 10 and lims[1, 2] = 40, the hues are
+            // 10, 30 and 50.
+            double hueStep = lims[1, 2] / 2;
 
             byte[,] colors = new byte[3, 27];
 
@@ -640,7 +642,7 @@ namespace SelectiveColorAdjust
             colorConvert cc = new colorConvert();
 
             double[] lValues = new double[3] { lims[0, 0], (lims[0, 0] + lims[1, 0]) / 2, lims[1, 0] };
-            double[] hValues = new double[3] { lims[0, 1], (lims[0, 1] + lims[1, 1]) / 2, lims[1, 1] };
+            double[] cValues = new double[3] { lims[0, 1], (lims[0, 1] + lims[1, 1]) / 2, lims[1, 1] };
 
             double lightness;
 
@@ -649,17 +651,17 @@ namespace SelectiveColorAdjust
                 //Lightness
                 for (int j = 0; j < 3; j++)
                 {
-                    //hue    
+                    //Chroma
                     for (int k = 0; k < 3; k++)
                     {
-                        //Chroma
-                        double chroma = C1 + k * C2;
+                        //hue
+                        double hue = hueCenter + k * hueStep;
                         // Only lightness is clamped to 0..100 before conversion. Hue and chroma
                         // are passed as given.
                         lightness = (lValues[i] < 0.0) ? 0.0 : lValues[i];
                         lightness = (lightness > 100.0) ? 100.0 : lightness;
 
-                        cc.setLchRawToGetRgbFrom(lightness, hValues[j], chroma);
+                        cc.setLchRawToGetRgbFrom(lightness, cValues[j], hue);
                         cc.calcRgb();
                         colors[0, colorIndex] = clipToByte(cc.getRout());
                         colors[1, colorIndex] = clipToByte(cc.getGout());
@@ -670,7 +672,7 @@ namespace SelectiveColorAdjust
                 }
             }
 
-            // The colours were filled chroma-fastest, and the grid fills each column top to
+            // The colours were filled hue-fastest, and the grid fills each column top to
             // bottom, so each of the 3 columns is one lightness value.
             return MakeBmpColorGrid(3, 9, bmpW, bmpH, colors);
         }
