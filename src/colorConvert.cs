@@ -410,7 +410,7 @@ namespace SelectiveColorAdjust
         }
 
         /// <summary>
-        /// Searches L 75, 65, 45, 35 and 25 for the largest in-gamut chroma, then leaves the best
+        /// Searches L 75, 65, 55, 45 and 35 for the largest in-gamut chroma, then leaves the best
         /// L/C/h converted in the returned instance. When no step finds any chroma, the result has
         /// L 0 and C 0.
         /// </summary>
