@@ -9,60 +9,60 @@ using System.Drawing.Drawing2D;
 
 namespace SelectiveColorAdjust {
     public class ImageAdjustDisplay {
-        private int PANEL_W = 0;
-        private int PANEL_H = 0;
+        private int panelW = 0;
+        private int panelH = 0;
         public int imgW = 0;
         public int imgH = 0;
         public int imgDisplayedW = 0;
         public int imgDisplayedH = 0;
-        private string SOURCE_IMG_FILE_NAME;
+        private string sourceImgFileName;
         private Bitmap imgSourceOrig;
         private Bitmap imgSourceDisp;
-        private double[,] IMG_LSTAR;
-        private double[,] IMG_CSTAR;
-        private double[,] IMG_HSTAR;
+        private double[,] imgLstar;
+        private double[,] imgCstar;
+        private double[,] imgHstar;
         private bool[,] mask;
         private Bitmap adjDispMap;
         private Bitmap adjDispImg;
-        private int CH_L_FULL_START;
-        private int CH_L_FULL_END;
-        private int CH_R_FULL_START;
-        private int CH_R_FULL_END;
+        private int hueFadeStart;
+        private int hueFadeEnd;
+        private int hueFullStart;
+        private int hueFullEnd;
         private bool isFullHRange = false;
         private double[] lLimits;
         private double[] cLimits;
-        private double LSTAR_ADJ = 0.0;
-        private double CSTAR_ADJ = 0.0;
-        private double HSTAR_ADJ = 0.0;
+        private double lStarAdj = 0.0;
+        private double cStarAdj = 0.0;
+        private double hStarAdj = 0.0;
         private double imgProgVal = 0.0;
-        private bool Was_Process_Canceled = false;
-        private bool Was_Process_Completed = false;
+        private bool wasProcessCanceled = false;
+        private bool wasProcessCompleted = false;
         public bool isPng32 = false;
         public byte[,] aLayerData;
 
         public event ProgressUpdateHandler OnProgressUpdate;
 
-        public void updateLchAdjust(int start, int startFull, int endFull, int endall, double shift,
+        public void updateLchAdjust(int fadeStart, int fullStart, int fullEnd, int fadeEnd, double hueShift,
             double[] in_lShiftRange, double[] in_cShiftRange, double in_lStarAdjust, double in_cStarAdjust) {
 
-            CH_L_FULL_START = start;
+            hueFadeStart = fadeStart;
 
-            CH_R_FULL_START = startFull;
+            hueFullStart = fullStart;
 
-            CH_R_FULL_END = endFull;
+            hueFullEnd = fullEnd;
 
-            CH_L_FULL_END = endall;
+            hueFadeEnd = fadeEnd;
 
             // Hue shift
-            HSTAR_ADJ = shift;
+            hStarAdj = hueShift;
 
             // L* and C* shift ranges
             lLimits = in_lShiftRange;
             cLimits = in_cShiftRange;
 
             // L* and C* shift amounts
-            LSTAR_ADJ = in_lStarAdjust;
-            CSTAR_ADJ = in_cStarAdjust;
+            lStarAdj = in_lStarAdjust;
+            cStarAdj = in_cStarAdjust;
         }
 
 
@@ -74,8 +74,8 @@ namespace SelectiveColorAdjust {
         public void copyAdjustParamToNewObj(ImageAdjustDisplay adjFull) {
             // lLimits and cLimits are passed as array references, so the target shares them with
             // this object.
-            adjFull.updateLchAdjust(CH_L_FULL_START, CH_R_FULL_START, CH_R_FULL_END, CH_L_FULL_END,
-                HSTAR_ADJ, lLimits, cLimits, LSTAR_ADJ, CSTAR_ADJ);
+            adjFull.updateLchAdjust(hueFadeStart, hueFullStart, hueFullEnd, hueFadeEnd,
+                hStarAdj, lLimits, cLimits, lStarAdj, cStarAdj);
         }
 
         // constructor
@@ -84,11 +84,11 @@ namespace SelectiveColorAdjust {
         }
 
         public void setSourceImg(string filename) {
-            Bitmap ret_img;
+            Bitmap loadedImg;
 
             // Load image, store in file private variables
             try {
-                ret_img = new Bitmap(filename);
+                loadedImg = new Bitmap(filename);
             } catch (Exception e) {
                 string fname = new FileInfo(filename).Name;
                 MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203700428) + fname
@@ -103,21 +103,21 @@ namespace SelectiveColorAdjust {
             aLayerData = new byte[0, 0];
             // 32bpp ARGB images have their alpha split off into aLayerData, and the rest goes on
             // as an RGB bitmap. Formats other than 24bpp or 32bpp ARGB are rejected.
-            if (ret_img.PixelFormat == PixelFormat.Format32bppArgb) {
-                Bitmap imgAlayer = null;
-                imgUtil.ExtractALayer(ret_img, ref imgAlayer, ref aLayerData);
-                ret_img.Dispose();
-                ret_img = imgAlayer;
+            if (loadedImg.PixelFormat == PixelFormat.Format32bppArgb) {
+                Bitmap rgbImg = null;
+                imgUtil.ExtractALayer(loadedImg, ref rgbImg, ref aLayerData);
+                loadedImg.Dispose();
+                loadedImg = rgbImg;
                 isPng32 = true;
-            } else if (ret_img.PixelFormat != PixelFormat.Format24bppRgb) {
-                ret_img.Dispose();
+            } else if (loadedImg.PixelFormat != PixelFormat.Format24bppRgb) {
+                loadedImg.Dispose();
                 MessageBox.Show(y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371417943), y431BD1OGewIPBSAJU3.h83t3rhofl(-195786647 ^ -1441750121 ^ 1581561292), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw new Exception(y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(241758368 - -114720691) ^ 356511285));
             }
 
             // store bmp
-            SOURCE_IMG_FILE_NAME = filename;
-            imgSourceOrig = ret_img;
+            sourceImgFileName = filename;
+            imgSourceOrig = loadedImg;
             imgW = imgSourceOrig.Width;
             imgH = imgSourceOrig.Height;
 
@@ -127,7 +127,7 @@ namespace SelectiveColorAdjust {
             // next updateImages call.
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
         }
 
@@ -141,7 +141,7 @@ namespace SelectiveColorAdjust {
             updateDisplaySizeParams();
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
 
             updateImages();
@@ -157,21 +157,21 @@ namespace SelectiveColorAdjust {
 
             // The copy is set up for processing at full resolution: the panel size equals the
             // image size, so no resizing happens.
-            PANEL_W = imgW;
-            PANEL_H = imgH;
+            panelW = imgW;
+            panelH = imgH;
             imgDisplayedW = imgW;
             imgDisplayedH = imgH;
 
             // Reset display images
             imgSourceDisp = null;
             adjDispImg = null;
-            IMG_HSTAR = null;
+            imgHstar = null;
             adjDispMap = null;
         }
 
         public void setDisplaySize(int w, int h) {
-            PANEL_W = w;
-            PANEL_H = h;
+            panelW = w;
+            panelH = h;
             if (imgSourceOrig != null) {
                 updateDisplaySizeParams();
             }
@@ -186,17 +186,17 @@ namespace SelectiveColorAdjust {
             // 400x200 image in a 300x300 panel keeps a width of 300 and gets a height of 300/2 =
             // 150.
             double aspect_orig_image = ((double)imgW) / ((double)imgH);
-            double aspect_panel = ((double)PANEL_W) / ((double)PANEL_H);
-            imgDisplayedW = PANEL_W;
-            imgDisplayedH = PANEL_H;
+            double aspect_panel = ((double)panelW) / ((double)panelH);
+            imgDisplayedW = panelW;
+            imgDisplayedH = panelH;
 
             // pillar boxed
             if (aspect_orig_image < aspect_panel) {
-                imgDisplayedW = System.Convert.ToInt32(PANEL_H * aspect_orig_image);
+                imgDisplayedW = System.Convert.ToInt32(panelH * aspect_orig_image);
             } else {
-                // A PANEL_H of 0 makes aspect_panel infinite, so this branch runs. A zero-height
+                // A panelH of 0 makes aspect_panel infinite, so this branch runs. A zero-height
                 // image divides by an infinite aspect and gives a height of 0.
-                imgDisplayedH = System.Convert.ToInt32(PANEL_W / aspect_orig_image);
+                imgDisplayedH = System.Convert.ToInt32(panelW / aspect_orig_image);
             }
         }
 
@@ -207,7 +207,7 @@ namespace SelectiveColorAdjust {
 
             updateDisplaySizeParams();
             imgProgVal = 0.0;
-            Was_Process_Completed = false;
+            wasProcessCompleted = false;
 
             // Process the three images
             makeNewDisplayImg();
@@ -216,26 +216,26 @@ namespace SelectiveColorAdjust {
 
             imgProgVal = 1.0;
             // Completion is flagged before the last event, so listeners see the run as done.
-            Was_Process_Completed = true;
+            wasProcessCompleted = true;
             fireProgUpdateEvent();
         }
 
         public void setImgProcessCancel() {
-            Was_Process_Canceled = true;
-            Was_Process_Completed = false;
+            wasProcessCanceled = true;
+            wasProcessCompleted = false;
         }
 
         public void setImgProcessComplete() {
-            Was_Process_Canceled = false;
-            Was_Process_Completed = true;
+            wasProcessCanceled = false;
+            wasProcessCompleted = true;
         }
 
         public bool getImgProcessWasCanceled() {
-            return Was_Process_Canceled;
+            return wasProcessCanceled;
         }
 
         public bool getImgProcessWasCompleted() {
-            return Was_Process_Completed;
+            return wasProcessCompleted;
         }
 
         public void makeNewDisplayImg() {
@@ -253,22 +253,22 @@ namespace SelectiveColorAdjust {
         }
 
         public void calcAdjustments() {
-            get24BitLchVals(imgSourceDisp, out IMG_LSTAR, out IMG_CSTAR, out IMG_HSTAR);
+            get24BitLchVals(imgSourceDisp, out imgLstar, out imgCstar, out imgHstar);
 
             adjDispMap = getLchEffectBmp(
-                IMG_HSTAR,
-                IMG_LSTAR,
-                IMG_CSTAR,
-                CH_L_FULL_START,
-                CH_R_FULL_START,
-                CH_R_FULL_END,
-                CH_L_FULL_END,
+                imgHstar,
+                imgLstar,
+                imgCstar,
+                hueFadeStart,
+                hueFullStart,
+                hueFullEnd,
+                hueFadeEnd,
                 lLimits,
                 cLimits);
         }
 
         public void calcFinalDisplayImg() {
-            adjDispImg = getFinalBmp(imgSourceDisp, adjDispMap, LSTAR_ADJ, CSTAR_ADJ, HSTAR_ADJ);
+            adjDispImg = getFinalBmp(imgSourceDisp, adjDispMap, lStarAdj, cStarAdj, hStarAdj);
         }
 
 
@@ -278,19 +278,19 @@ namespace SelectiveColorAdjust {
         }
 
         private bool doHueAdjust() {
-            if (HSTAR_ADJ == 0) {
+            if (hStarAdj == 0) {
                 return false;
             }
             // No hue adjustment is made when the shift is zero or when any two neighbouring band
             // edges are equal.
-            if (CH_L_FULL_END == CH_R_FULL_END || CH_R_FULL_END == CH_R_FULL_START || CH_R_FULL_START == CH_L_FULL_START) {
+            if (hueFadeEnd == hueFullEnd || hueFullEnd == hueFullStart || hueFullStart == hueFadeStart) {
                 return false;
             }
             return true;
         }
 
         public void makeFinalDisplayImg() {
-            adjDispImg = imgUtil.get24BitAfterLchstarDelta(imgSourceDisp, adjDispMap, LSTAR_ADJ, CSTAR_ADJ, HSTAR_ADJ);
+            adjDispImg = imgUtil.get24BitAfterLchstarDelta(imgSourceDisp, adjDispMap, lStarAdj, cStarAdj, hStarAdj);
         }
 
         public Bitmap getImg(imgType im) {
@@ -317,8 +317,8 @@ namespace SelectiveColorAdjust {
             imgSourceOrig = sourceImg;
             imgW = imgSourceOrig.Width;
             imgH = imgSourceOrig.Height;
-            PANEL_W = imgSourceOrig.Width;
-            PANEL_H = imgSourceOrig.Height;
+            panelW = imgSourceOrig.Width;
+            panelH = imgSourceOrig.Height;
 
             updateImages();
 
@@ -326,8 +326,8 @@ namespace SelectiveColorAdjust {
         }
 
         public void processFullImage() {
-            PANEL_W = imgSourceOrig.Width;
-            PANEL_H = imgSourceOrig.Height;
+            panelW = imgSourceOrig.Width;
+            panelH = imgSourceOrig.Height;
 
             updateImages();
         }
@@ -360,11 +360,11 @@ namespace SelectiveColorAdjust {
             IntPtr bmp24PtrFirstPixel = bmp24pxData.Scan0;
             int bmp24Stride = bmp24pxData.Stride;
             unsafe {
-                byte* bmp24Ptr_raw = (byte*)(void*)bmp24PtrFirstPixel;
+                byte* bmp24Ptr_raw = (byte*)bmp24PtrFirstPixel;
 
                 for (int row = 0; row < height; row++) {
                     // Write progress to display
-                    imgProgVal = 0.75 + 0.24 * ((double)row) / ((double)height);
+                    imgProgVal = 0.75 + 0.24 * row / height;
                     fireProgUpdateEvent();
 
                     for (int col = 0; col < width; col++) {
@@ -378,9 +378,9 @@ namespace SelectiveColorAdjust {
                             colorConv.calcLch(bmp24Ptr_raw[row * bmp24Stride + col * 3 + 2], bmp24Ptr_raw[row * bmp24Stride + col * 3 + 1], bmp24Ptr_raw[row * bmp24Stride + col * 3 + 0]);
 
                             colorConv.setLchShift(
-                                (((double)BwBytes[col, row]) / 255.0) * lstarSlider,
-                                (((double)BwBytes[col, row]) / 255.0) * cstarSlider,
-                                (((double)BwBytes[col, row]) / 255.0) * hstarSlider);
+                                (BwBytes[col, row] / 255.0) * lstarSlider,
+                                (BwBytes[col, row] / 255.0) * cstarSlider,
+                                (BwBytes[col, row] / 255.0) * hstarSlider);
 
                             colorConv.calcRgb();
 
@@ -403,36 +403,36 @@ namespace SelectiveColorAdjust {
             return finalBmp24;
         }
 
-        private void get24BitLchVals(Bitmap param_img, out double[,] lvals, out double[,] cvals, out double[,] hvals) {
-            int W = param_img.Width;
-            int H = param_img.Height;
+        private void get24BitLchVals(Bitmap img, out double[,] lvals, out double[,] cvals, out double[,] hvals) {
+            int W = img.Width;
+            int H = img.Height;
 
             lvals = new double[W, H];
             cvals = new double[W, H];
             hvals = new double[W, H];
 
-            if (param_img.PixelFormat != PixelFormat.Format24bppRgb) {
+            if (img.PixelFormat != PixelFormat.Format24bppRgb) {
                 throw new Exception("Yous fucked up on color depth");
             }
 
             // Get width and height
-            int width = param_img.Width;
-            int height = param_img.Height;
+            int width = img.Width;
+            int height = img.Height;
 
             colorConvert colorConv = new colorConvert();
 
             double progMax = 0.5;
 
-            BitmapData bmp24pxData = param_img.LockBits(
+            BitmapData bmp24pxData = img.LockBits(
                 new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
             IntPtr bmp24PtrFirstPixel = bmp24pxData.Scan0;
             int bmp24Stride = bmp24pxData.Stride;
             unsafe {
-                byte* bmp24Ptr_raw = (byte*)(void*)bmp24PtrFirstPixel;
+                byte* bmp24Ptr_raw = (byte*)bmp24PtrFirstPixel;
 
                 for (int row = 0; row < height; row++) {
-                    imgProgVal = progMax * ((double)row) / ((double)height);
+                    imgProgVal = progMax * row / height;
                     fireProgUpdateEvent();
 
                     for (int col = 0; col < width; col++) {
@@ -445,7 +445,7 @@ namespace SelectiveColorAdjust {
                 } // end for row
             }
 
-            param_img.UnlockBits(bmp24pxData);
+            img.UnlockBits(bmp24pxData);
         }
 
         public Bitmap getLchEffectBmp(double[,] hstarVals, double[,] lstarVals, double[,] cstarVals, int startL, int fullL, int fullR, int endR, double[] lLimits, double[] cLimits) {
@@ -472,23 +472,23 @@ namespace SelectiveColorAdjust {
 
             if (!isFullHRange) {
                 // Shift to take care of any angular width option
-                int colL = fullL - startL;
-                int colR = fullR - fullL;
-                int colRend = endR - fullR;
-                colL = colL < 0 ? (colL + 360) * 10 : colL * 10;
-                colR = colR < 0 ? (colR + 360) * 10 : colR * 10;
-                colRend = colRend < 0 ? (colRend + 360) * 10 : colRend * 10;
+                int fadeInWidth = fullL - startL;
+                int fullWidth = fullR - fullL;
+                int fadeOutWidth = endR - fullR;
+                fadeInWidth = fadeInWidth < 0 ? (fadeInWidth + 360) * 10 : fadeInWidth * 10;
+                fullWidth = fullWidth < 0 ? (fullWidth + 360) * 10 : fullWidth * 10;
+                fadeOutWidth = fadeOutWidth < 0 ? (fadeOutWidth + 360) * 10 : fadeOutWidth * 10;
 
                 // Loop variables
                 int valLookup;
                 double newVal = 0d;
 
                 // Left side
-                for (int i = 0; i <= colL; i++) {
+                for (int i = 0; i <= fadeInWidth; i++) {
                     valLookup = (startL * 10) + i;
-                    // This is the rising ramp from 0 at startL to 1 at fullL. A colL of 0 is
+                    // This is the rising ramp from 0 at startL to 1 at fullL. A fadeInWidth of 0 is
                     // divided as 1, so its one bin gets 0 and the middle section overwrites it.
-                    newVal = System.Convert.ToDouble((double)i / (double)Math.Max(colL, 1));
+                    newVal = (double)i / Math.Max(fadeInWidth, 1);
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -498,11 +498,11 @@ namespace SelectiveColorAdjust {
                 }
 
                 // Right side
-                for (int i = 0; i <= colRend; i++) {
+                for (int i = 0; i <= fadeOutWidth; i++) {
                     valLookup = (fullR * 10) + i;
-                    // This is the falling ramp from 1 at fullR to 0 at endR. A colRend of 0 is
+                    // This is the falling ramp from 1 at fullR to 0 at endR. A fadeOutWidth of 0 is
                     // divided as 1, so its one bin gets 1.
-                    newVal = 1.0 - System.Convert.ToDouble((double)i / (double)Math.Max(colRend, 1));
+                    newVal = 1.0 - (double)i / Math.Max(fadeOutWidth, 1);
 
                     if (valLookup > 3600) {
                         valLookup = valLookup - 3600;
@@ -512,7 +512,7 @@ namespace SelectiveColorAdjust {
                 }
 
                 // middle section where hue is full effect
-                for (int i = 0; i <= colR; i++) {
+                for (int i = 0; i <= fullWidth; i++) {
                     valLookup = (fullL * 10) + i;
                     newVal = 1.0;
 
@@ -535,7 +535,7 @@ namespace SelectiveColorAdjust {
             byte[,] newBytes = new byte[width, height];
 
             for (int col = 0; col < width; col++) {
-                imgProgVal = 0.5 + 0.25 * ((double)col) / ((double)width);
+                imgProgVal = 0.5 + 0.25 * col / width;
                 fireProgUpdateEvent();
 
                 for (int row = 0; row < height; row++) {
@@ -565,15 +565,15 @@ namespace SelectiveColorAdjust {
         private void fireProgUpdateEvent() {
             // Each event carries the completion and cancel flags along with the current progress
             // fraction.
-            ImgAdjDisplayProgArgs ee = new ImgAdjDisplayProgArgs(getImgProcessWasCompleted(), getImgProcessWasCanceled(), imgProgVal);
+            ImgAdjDisplayProgArgs progArgs = new ImgAdjDisplayProgArgs(getImgProcessWasCompleted(), getImgProcessWasCanceled(), imgProgVal);
             if (OnProgressUpdate != null) {
-                OnProgressUpdate(this, ee);
+                OnProgressUpdate(this, progArgs);
             }
         }
 
 
         public void setCancel() {
-            Was_Process_Canceled = true;
+            wasProcessCanceled = true;
         }
 
         public void SetMask(bool[,] mask) {
