@@ -9,32 +9,32 @@ namespace SelectiveColorAdjust
 {
     public class FrmMask : Form
     {
-        DoubleBufferPictureBox PictureBox1;
+        DoubleBufferPictureBox pictureMask;
         Button cmdLoad;
         Container components = null;
-        TrackBar TrackBar1;
-        Label Label5;
+        TrackBar trackBrushSize;
+        Label lblBrushSize;
         MaskBrushShape _brushShape = MaskBrushShape.square;
         Button cmdInvertMask;
         Button cmdResetMask;
-        GroupBox Frame1;
+        GroupBox frameBrushSize;
         Label Label2;
         Label Label1;
-        GroupBox Frame2;
-        RadioButton Option1;
-        RadioButton Option0;
+        GroupBox frameBrushShape;
+        RadioButton optSquare;
+        RadioButton optCircle;
         Button cmdCancel;
         Button cmdOk;
         Label Label3;
         Label Label4;
         Button cmdAbout;
-        Panel tL;
-        Panel bL;
-        Panel tRh;
-        Panel tRv;
-        Label Label6;
+        Panel lineTop;
+        Panel lineBottom;
+        Panel lineLeft;
+        Panel lineRight;
+        Label lblInvert;
         Button cmdInvert;
-        Label Label7;
+        Label lblReset;
         Button cmdReset;
         Panel invertHighlight;
         Panel resetHighlight;
@@ -77,7 +77,7 @@ namespace SelectiveColorAdjust
             PlaceHighlightPanels();
             Labels2Tips();
             UpdateBrushSize();
-            PictureBox1.SetBitmap(BmpArea);
+            pictureMask.SetBitmap(BmpArea);
         }
 
         protected override void Dispose(bool disposing)
@@ -110,20 +110,20 @@ namespace SelectiveColorAdjust
             int cutY = 0;
 
             double rslt = (double)rawImgW / (double)rawImgH;
-            int w_new = PictureBox1.Width;
-            int h_new = PictureBox1.Height;
+            int w_new = pictureMask.Width;
+            int h_new = pictureMask.Height;
 
             // adapt the width of the image to the size of the picture box
-            double rslt2 = ((double)PictureBox1.Width) / ((double)PictureBox1.Height);
+            double rslt2 = ((double)pictureMask.Width) / ((double)pictureMask.Height);
             if (rslt < rslt2)
             {                                                               // slim raw image --> higher then the picture box
                 w_new = Convert.ToInt32(h_new * rslt);                          // make the available picture part slimmer to avoid having not shown parts
-                cutX = (PictureBox1.Width - w_new) / 2;                           // --> shift the image to the middle
+                cutX = (pictureMask.Width - w_new) / 2;                           // --> shift the image to the middle
             }
             else
             {                                                               // flat raw image --> broader then the picture box
                 h_new = Convert.ToInt32(w_new / rslt);                          // make the available picture part flatter to avoid having not shown parts                                              
-                cutY = (PictureBox1.Height - h_new) / 2;                          // --> shift the image to the middle
+                cutY = (pictureMask.Height - h_new) / 2;                          // --> shift the image to the middle
             }
 
             BmpScaled = new Bitmap(rawBmp, w_new, h_new);                   // scaled copy of the raw image
@@ -156,7 +156,7 @@ namespace SelectiveColorAdjust
 
             // show the image
             ImgRect = new Rectangle(0, 0, W, H);
-            PictureBox1.BackgroundImage = (Image)BmpScaled;
+            pictureMask.BackgroundImage = (Image)BmpScaled;
         }
 
         /// <summary>
@@ -290,11 +290,11 @@ namespace SelectiveColorAdjust
         {
             if(shape == MaskBrushShape.circle)
             {
-                Option0.Checked = true;
+                optCircle.Checked = true;
             }
             else
             {
-                Option1.Checked = true;
+                optSquare.Checked = true;
             }
 
             UpdateBrushShape();
@@ -314,7 +314,7 @@ namespace SelectiveColorAdjust
             {
                 size = 100;
             }
-            TrackBar1.Value = size;
+            trackBrushSize.Value = size;
             UpdateBrushSize();
         }
 
@@ -325,7 +325,7 @@ namespace SelectiveColorAdjust
 
         public int GetBrushSize()
         {
-            return TrackBar1.Value;
+            return trackBrushSize.Value;
         }
 
         /// <summary>
@@ -403,30 +403,30 @@ namespace SelectiveColorAdjust
             int f = 1;
             Color formColor = Color.Black;
 
-            tL.Top = PictureBox1.Top - f;
-            tL.Left = PictureBox1.Left - f;
-            tL.Width = PictureBox1.Width + (2 * f);
-            tL.Height = f;
+            lineTop.Top = pictureMask.Top - f;
+            lineTop.Left = pictureMask.Left - f;
+            lineTop.Width = pictureMask.Width + (2 * f);
+            lineTop.Height = f;
 
-            bL.Top = PictureBox1.Top + PictureBox1.Height;
-            bL.Left = PictureBox1.Left - f;
-            bL.Width = PictureBox1.Width + (2 * f);
-            bL.Height = f;
+            lineBottom.Top = pictureMask.Top + pictureMask.Height;
+            lineBottom.Left = pictureMask.Left - f;
+            lineBottom.Width = pictureMask.Width + (2 * f);
+            lineBottom.Height = f;
 
-            tRh.Top = PictureBox1.Top - f;
-            tRh.Left = PictureBox1.Left - f;
-            tRh.Width = f;
-            tRh.Height = PictureBox1.Height + (2 * f);
+            lineLeft.Top = pictureMask.Top - f;
+            lineLeft.Left = pictureMask.Left - f;
+            lineLeft.Width = f;
+            lineLeft.Height = pictureMask.Height + (2 * f);
 
-            tRv.Top = PictureBox1.Top - f;
-            tRv.Left = PictureBox1.Left + PictureBox1.Width;
-            tRv.Width = f;
-            tRv.Height = PictureBox1.Height + (2 * f);
+            lineRight.Top = pictureMask.Top - f;
+            lineRight.Left = pictureMask.Left + pictureMask.Width;
+            lineRight.Width = f;
+            lineRight.Height = pictureMask.Height + (2 * f);
 
-            tL.BackColor = formColor;
-            bL.BackColor = formColor;
-            tRh.BackColor = formColor;
-            tRv.BackColor = formColor;
+            lineTop.BackColor = formColor;
+            lineBottom.BackColor = formColor;
+            lineLeft.BackColor = formColor;
+            lineRight.BackColor = formColor;
         }
         /// <summary>
         /// Moves the picture box by the offset in ImgRect and gives it the image size. The variable
@@ -435,12 +435,12 @@ namespace SelectiveColorAdjust
         /// </summary>
         void ShiftPictureBox()
         {
-            int shiftX = PictureBox1.Top + ImgRect.Top;
-            int shiftY = PictureBox1.Left + ImgRect.Left;
-            PictureBox1.Top = shiftX;    // shift
-            PictureBox1.Left = shiftY; // shift
-            PictureBox1.Width = W;                          // resize
-            PictureBox1.Height = H;                         // resize
+            int shiftX = pictureMask.Top + ImgRect.Top;
+            int shiftY = pictureMask.Left + ImgRect.Left;
+            pictureMask.Top = shiftX;    // shift
+            pictureMask.Left = shiftY; // shift
+            pictureMask.Width = W;                          // resize
+            pictureMask.Height = H;                         // resize
         }
         /// <summary>
         /// Rebuilds BmpArea from BmpScaled and MaskBool in full. Both bitmaps have the same size
@@ -483,8 +483,8 @@ namespace SelectiveColorAdjust
             // After a redraw the current MaskBool counts as the source, so the next resize works
             // from it and not from an earlier mask.
             MaskBoolOld = null;
-            PictureBox1.SetBitmap(BmpArea);
-            PictureBox1.Invalidate();
+            pictureMask.SetBitmap(BmpArea);
+            pictureMask.Invalidate();
         }
 
         void Labels2Tips()
@@ -492,18 +492,18 @@ namespace SelectiveColorAdjust
             string tip = "";
 
             tip = "select the brush shape";
-            tToolTip(Frame2, tip);
+            tToolTip(frameBrushShape, tip);
 
             tip = "brush  size";
-            tToolTip(Frame1, tip);
+            tToolTip(frameBrushSize, tip);
 
             tip = "invert selection";
             tToolTip(cmdInvert, tip);
-            tToolTip(Label6, tip);
+            tToolTip(lblInvert, tip);
 
             tip = "delete selection";
             tToolTip(cmdReset, tip);
-            tToolTip(Label7, tip);
+            tToolTip(lblReset, tip);
 
             tip = "recover everything";
             tToolTip(cmdCancel, tip);
@@ -580,7 +580,7 @@ namespace SelectiveColorAdjust
 
         void UpdateBrushShape()
         {
-            if (Option0.Checked)
+            if (optCircle.Checked)
             {
                 _brushShape = MaskBrushShape.circle;
             }
@@ -595,9 +595,9 @@ namespace SelectiveColorAdjust
         {
             if (BmpScaled == null) return;
 
-            int w = PictureBox1.ClientRectangle.Width;
-            int h = PictureBox1.ClientRectangle.Height;
-            Color bgCol = PictureBox1.BackColor;
+            int w = pictureMask.ClientRectangle.Width;
+            int h = pictureMask.ClientRectangle.Height;
+            Color bgCol = pictureMask.BackColor;
             Bitmap base01 = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
             base01.SetPixel(0, 0, bgCol);
 
@@ -606,7 +606,7 @@ namespace SelectiveColorAdjust
             Graphics graphicsByBmp = Graphics.FromImage(bmp);
             graphicsByBmp.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
             graphicsByBmp.Dispose();
-            PictureBox1.BackgroundImage = bmp;
+            pictureMask.BackgroundImage = bmp;
 
         }
         /// <summary>
@@ -651,15 +651,15 @@ namespace SelectiveColorAdjust
         {
             // Brush shape is read again here, so UpdateLineSizes below uses the current radio
             // button even when no shape event has run.
-            _brushShape = Option0.Checked ? MaskBrushShape.circle : MaskBrushShape.square;
+            _brushShape = optCircle.Checked ? MaskBrushShape.circle : MaskBrushShape.square;
 
-            double val = Convert.ToDouble(TrackBar1.Value);
-            double max = Convert.ToDouble(TrackBar1.Maximum);
+            double val = Convert.ToDouble(trackBrushSize.Value);
+            double max = Convert.ToDouble(trackBrushSize.Maximum);
 
             double currRate = val / max;                        // this describes how big the brush is relative to its valid maximum
                                                                 // relative to the image size
-            double w = (double)PictureBox1.Width;
-            double h = (double)PictureBox1.Height;
+            double w = (double)pictureMask.Width;
+            double h = (double)pictureMask.Height;
             double rstr = Math.Min(w, h);
 
             if (BmpScaled != null)
@@ -679,7 +679,7 @@ namespace SelectiveColorAdjust
             UpdateLineSizes();
 
             // String number at the right of the slider
-            Label5.Text = string.Format("{0}", TrackBar1.Value);
+            lblBrushSize.Text = string.Format("{0}", trackBrushSize.Value);
         }
         /// <summary>
         /// Marks every pixel under the brush centred at (x_mouse, y_mouse) in image coordinates,
@@ -831,8 +831,8 @@ namespace SelectiveColorAdjust
         {
             Size maxFormSize = this.MaximumSize;
 
-            int maxImgW = maxFormSize.Width - PictureBox1.Left - (this.Width - (PictureBox1.Left + PictureBox1.Width));
-            int maxImgH = maxFormSize.Height - PictureBox1.Top - (this.Height - (PictureBox1.Top + PictureBox1.Height));
+            int maxImgW = maxFormSize.Width - pictureMask.Left - (this.Width - (pictureMask.Left + pictureMask.Width));
+            int maxImgH = maxFormSize.Height - pictureMask.Top - (this.Height - (pictureMask.Top + pictureMask.Height));
             int[] maxImgMetaTriangle = { maxImgW, maxImgH };
 
             if (w == 0 || h == 0)
@@ -866,10 +866,10 @@ namespace SelectiveColorAdjust
         /// </summary>
         void SaveFormVariablesForResize()
         {
-            formBorderX = PictureBox1.Left;
-            formBorderY = PictureBox1.Top;
-            borderX2 = this.Width - formBorderX - PictureBox1.Width;
-            borderY2 = this.Height - formBorderY - PictureBox1.Height;
+            formBorderX = pictureMask.Left;
+            formBorderY = pictureMask.Top;
+            borderX2 = this.Width - formBorderX - pictureMask.Width;
+            borderY2 = this.Height - formBorderY - pictureMask.Height;
         }
         /// <summary>
         /// Fits the image into the space the form now leaves between the saved borders, with a
@@ -948,8 +948,8 @@ namespace SelectiveColorAdjust
             {
                 fontstyle |= FontStyle.Underline;
             }
-            var font = new Font(Label6.Font.FontFamily, Label6.Font.Size, fontstyle);
-            Label6.Font = font;
+            var font = new Font(lblInvert.Font.FontFamily, lblInvert.Font.Size, fontstyle);
+            lblInvert.Font = font;
             invertHighlight.Visible = usingShift;
         }
         void SetText2Button(bool usingShift)                              // this function is the same as above for the reset label
@@ -959,8 +959,8 @@ namespace SelectiveColorAdjust
             {
                 fontstyle |= FontStyle.Underline;
             }
-            Font newFont = new Font(Label7.Font.FontFamily, Label7.Font.Size, fontstyle);
-            Label7.Font = newFont;
+            Font newFont = new Font(lblReset.Font.FontFamily, lblReset.Font.Size, fontstyle);
+            lblReset.Font = newFont;
             resetHighlight.Visible = usingShift;
         }
         /// <summary>
@@ -1071,51 +1071,51 @@ namespace SelectiveColorAdjust
         void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmMask));
-            PictureBox1 = new DoubleBufferPictureBox();
+            pictureMask = new DoubleBufferPictureBox();
             cmdLoad = new Button();
-            TrackBar1 = new TrackBar();
-            Label5 = new Label();
+            trackBrushSize = new TrackBar();
+            lblBrushSize = new Label();
             cmdAbout = new Button();
             cmdInvertMask = new Button();
             cmdResetMask = new Button();
-            Frame1 = new GroupBox();
+            frameBrushSize = new GroupBox();
             Label1 = new Label();
             Label2 = new Label();
-            Frame2 = new GroupBox();
-            Option1 = new RadioButton();
-            Option0 = new RadioButton();
+            frameBrushShape = new GroupBox();
+            optSquare = new RadioButton();
+            optCircle = new RadioButton();
             cmdCancel = new Button();
             cmdOk = new Button();
             Label3 = new Label();
             Label4 = new Label();
-            tL = new Panel();
-            bL = new Panel();
-            tRh = new Panel();
-            tRv = new Panel();
-            Label6 = new Label();
+            lineTop = new Panel();
+            lineBottom = new Panel();
+            lineLeft = new Panel();
+            lineRight = new Panel();
+            lblInvert = new Label();
             cmdInvert = new Button();
             invertHighlight = new Panel();
-            Label7 = new Label();
+            lblReset = new Label();
             cmdReset = new Button();
             resetHighlight = new Panel();
-            ((ISupportInitialize)TrackBar1).BeginInit();
-            Frame1.SuspendLayout();
-            Frame2.SuspendLayout();
+            ((ISupportInitialize)trackBrushSize).BeginInit();
+            frameBrushSize.SuspendLayout();
+            frameBrushShape.SuspendLayout();
             this.SuspendLayout();
             // 
             // PictureBox1
             // 
-            PictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            PictureBox1.BackColor = SystemColors.Control;
-            PictureBox1.Location = new Point(176, 56);
-            PictureBox1.Name = "PictureBox1";
-            PictureBox1.Size = new Size(394, 314);
-            PictureBox1.TabIndex = 0;
-            PictureBox1.MouseLeave += new EventHandler(PictureBox1_MouseLeave);
-            PictureBox1.Paint += new PaintEventHandler(PictureBox1_Paint);
-            PictureBox1.MouseMove += new MouseEventHandler(PictureBox1_MouseMove);
-            PictureBox1.MouseDown += new MouseEventHandler(PictureBox1_MouseDown);
-            PictureBox1.MouseUp += new MouseEventHandler(PictureBox1_MouseUp);
+            pictureMask.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pictureMask.BackColor = SystemColors.Control;
+            pictureMask.Location = new Point(176, 56);
+            pictureMask.Name = "PictureBox1";
+            pictureMask.Size = new Size(394, 314);
+            pictureMask.TabIndex = 0;
+            pictureMask.MouseLeave += new EventHandler(pictureMask_MouseLeave);
+            pictureMask.Paint += new PaintEventHandler(pictureMask_Paint);
+            pictureMask.MouseMove += new MouseEventHandler(pictureMask_MouseMove);
+            pictureMask.MouseDown += new MouseEventHandler(pictureMask_MouseDown);
+            pictureMask.MouseUp += new MouseEventHandler(pictureMask_MouseUp);
             // 
             // cmdLoad
             // 
@@ -1130,27 +1130,27 @@ namespace SelectiveColorAdjust
             // 
             // TrackBar1
             // 
-            TrackBar1.LargeChange = 25;
-            TrackBar1.Location = new Point(8, 24);
-            TrackBar1.Maximum = 100;
-            TrackBar1.Minimum = 1;
-            TrackBar1.Name = "TrackBar1";
-            TrackBar1.Size = new Size(96, 45);
-            TrackBar1.SmallChange = 5;
-            TrackBar1.TabIndex = 0;
-            TrackBar1.TickFrequency = 25;
-            TrackBar1.Value = 25;
-            TrackBar1.Scroll += new EventHandler(TrackBar1_Scroll);
+            trackBrushSize.LargeChange = 25;
+            trackBrushSize.Location = new Point(8, 24);
+            trackBrushSize.Maximum = 100;
+            trackBrushSize.Minimum = 1;
+            trackBrushSize.Name = "TrackBar1";
+            trackBrushSize.Size = new Size(96, 45);
+            trackBrushSize.SmallChange = 5;
+            trackBrushSize.TabIndex = 0;
+            trackBrushSize.TickFrequency = 25;
+            trackBrushSize.Value = 25;
+            trackBrushSize.Scroll += new EventHandler(trackBrushSize_Scroll);
             // 
             // Label5
             // 
-            Label5.BorderStyle = BorderStyle.Fixed3D;
-            Label5.ForeColor = Color.Blue;
-            Label5.Location = new Point(104, 29);
-            Label5.Name = "Label5";
-            Label5.Size = new Size(40, 16);
-            Label5.TabIndex = 3;
-            Label5.TextAlign = ContentAlignment.MiddleCenter;
+            lblBrushSize.BorderStyle = BorderStyle.Fixed3D;
+            lblBrushSize.ForeColor = Color.Blue;
+            lblBrushSize.Location = new Point(104, 29);
+            lblBrushSize.Name = "Label5";
+            lblBrushSize.Size = new Size(40, 16);
+            lblBrushSize.TabIndex = 3;
+            lblBrushSize.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // cmdAbout
             // 
@@ -1187,16 +1187,16 @@ namespace SelectiveColorAdjust
             // 
             // Frame1
             // 
-            Frame1.Controls.Add(Label1);
-            Frame1.Controls.Add(Label2);
-            Frame1.Controls.Add(TrackBar1);
-            Frame1.Controls.Add(Label5);
-            Frame1.Location = new Point(16, 144);
-            Frame1.Name = "Frame1";
-            Frame1.Size = new Size(152, 80);
-            Frame1.TabIndex = 1;
-            Frame1.TabStop = false;
-            Frame1.Text = "";
+            frameBrushSize.Controls.Add(Label1);
+            frameBrushSize.Controls.Add(Label2);
+            frameBrushSize.Controls.Add(trackBrushSize);
+            frameBrushSize.Controls.Add(lblBrushSize);
+            frameBrushSize.Location = new Point(16, 144);
+            frameBrushSize.Name = "Frame1";
+            frameBrushSize.Size = new Size(152, 80);
+            frameBrushSize.TabIndex = 1;
+            frameBrushSize.TabStop = false;
+            frameBrushSize.Text = "";
             // 
             // Label1
             // 
@@ -1218,33 +1218,33 @@ namespace SelectiveColorAdjust
             // 
             // Frame2
             // 
-            Frame2.Controls.Add(Option1);
-            Frame2.Controls.Add(Option0);
-            Frame2.Location = new Point(16, 56);
-            Frame2.Name = "Frame2";
-            Frame2.Size = new Size(152, 80);
-            Frame2.TabIndex = 0;
-            Frame2.TabStop = false;
-            Frame2.Text = "";
+            frameBrushShape.Controls.Add(optSquare);
+            frameBrushShape.Controls.Add(optCircle);
+            frameBrushShape.Location = new Point(16, 56);
+            frameBrushShape.Name = "Frame2";
+            frameBrushShape.Size = new Size(152, 80);
+            frameBrushShape.TabIndex = 0;
+            frameBrushShape.TabStop = false;
+            frameBrushShape.Text = "";
             // 
             // Option1
             // 
-            Option1.Location = new Point(16, 48);
-            Option1.Name = "Option1";
-            Option1.Size = new Size(72, 24);
-            Option1.TabIndex = 1;
-            Option1.Text = "";
+            optSquare.Location = new Point(16, 48);
+            optSquare.Name = "Option1";
+            optSquare.Size = new Size(72, 24);
+            optSquare.TabIndex = 1;
+            optSquare.Text = "";
             // 
             // Option0
             // 
-            Option0.Checked = true;
-            Option0.Location = new Point(16, 24);
-            Option0.Name = "Option0";
-            Option0.Size = new Size(72, 24);
-            Option0.TabIndex = 0;
-            Option0.TabStop = true;
-            Option0.Text = "";
-            Option0.CheckedChanged += new EventHandler(Option0_CheckedChanged);
+            optCircle.Checked = true;
+            optCircle.Location = new Point(16, 24);
+            optCircle.Name = "Option0";
+            optCircle.Size = new Size(72, 24);
+            optCircle.TabIndex = 0;
+            optCircle.TabStop = true;
+            optCircle.Text = "";
+            optCircle.CheckedChanged += new EventHandler(optCircle_CheckedChanged);
             // 
             // cmdCancel
             // 
@@ -1297,45 +1297,45 @@ namespace SelectiveColorAdjust
             // 
             // tL
             // 
-            tL.Location = new Point(352, 240);
-            tL.Name = "tL";
-            tL.Size = new Size(16, 8);
-            tL.TabIndex = 19;
+            lineTop.Location = new Point(352, 240);
+            lineTop.Name = "tL";
+            lineTop.Size = new Size(16, 8);
+            lineTop.TabIndex = 19;
             // 
             // bL
             // 
-            bL.Location = new Point(384, 240);
-            bL.Name = "bL";
-            bL.Size = new Size(32, 8);
-            bL.TabIndex = 20;
+            lineBottom.Location = new Point(384, 240);
+            lineBottom.Name = "bL";
+            lineBottom.Size = new Size(32, 8);
+            lineBottom.TabIndex = 20;
             // 
             // tRh
             // 
-            tRh.Location = new Point(352, 256);
-            tRh.Name = "tRh";
-            tRh.Size = new Size(24, 8);
-            tRh.TabIndex = 21;
+            lineLeft.Location = new Point(352, 256);
+            lineLeft.Name = "tRh";
+            lineLeft.Size = new Size(24, 8);
+            lineLeft.TabIndex = 21;
             // 
             // tRv
             // 
-            tRv.Location = new Point(392, 256);
-            tRv.Name = "tRv";
-            tRv.Size = new Size(24, 16);
-            tRv.TabIndex = 22;
+            lineRight.Location = new Point(392, 256);
+            lineRight.Name = "tRv";
+            lineRight.Size = new Size(24, 16);
+            lineRight.TabIndex = 22;
             // 
             // Label6
             // 
-            Label6.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            Label6.ForeColor = Color.Navy;
-            Label6.Location = new Point(64, 248);
-            Label6.Name = "Label6";
-            Label6.Size = new Size(80, 24);
-            Label6.TabIndex = 167;
-            Label6.Text = "";
-            Label6.TextAlign = ContentAlignment.MiddleLeft;
-            Label6.MouseLeave += new EventHandler(Label6_MouseLeave);
-            Label6.Click += new EventHandler(Label6_Click);
-            Label6.MouseEnter += new EventHandler(Label6_MouseEnter);
+            lblInvert.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            lblInvert.ForeColor = Color.Navy;
+            lblInvert.Location = new Point(64, 248);
+            lblInvert.Name = "Label6";
+            lblInvert.Size = new Size(80, 24);
+            lblInvert.TabIndex = 167;
+            lblInvert.Text = "";
+            lblInvert.TextAlign = ContentAlignment.MiddleLeft;
+            lblInvert.MouseLeave += new EventHandler(lblInvert_MouseLeave);
+            lblInvert.Click += new EventHandler(lblInvert_Click);
+            lblInvert.MouseEnter += new EventHandler(lblInvert_MouseEnter);
             // 
             // cmdInvert
             // 
@@ -1362,17 +1362,17 @@ namespace SelectiveColorAdjust
             // 
             // Label7
             // 
-            Label7.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            Label7.ForeColor = Color.Maroon;
-            Label7.Location = new Point(64, 296);
-            Label7.Name = "Label7";
-            Label7.Size = new Size(80, 24);
-            Label7.TabIndex = 170;
-            Label7.Text = "";
-            Label7.TextAlign = ContentAlignment.MiddleLeft;
-            Label7.MouseLeave += new EventHandler(Label7_MouseLeave);
-            Label7.Click += new EventHandler(Label7_Click);
-            Label7.MouseEnter += new EventHandler(Label7_MouseEnter);
+            lblReset.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            lblReset.ForeColor = Color.Maroon;
+            lblReset.Location = new Point(64, 296);
+            lblReset.Name = "Label7";
+            lblReset.Size = new Size(80, 24);
+            lblReset.TabIndex = 170;
+            lblReset.Text = "";
+            lblReset.TextAlign = ContentAlignment.MiddleLeft;
+            lblReset.MouseLeave += new EventHandler(lblReset_MouseLeave);
+            lblReset.Click += new EventHandler(lblReset_Click);
+            lblReset.MouseEnter += new EventHandler(lblReset_MouseEnter);
             // 
             // cmdReset
             // 
@@ -1403,26 +1403,26 @@ namespace SelectiveColorAdjust
             // 
             this.AutoScaleBaseSize = new Size(5, 13);
             this.ClientSize = new Size(586, 392);
-            this.Controls.Add(Label7);
+            this.Controls.Add(lblReset);
             this.Controls.Add(cmdReset);
             this.Controls.Add(resetHighlight);
-            this.Controls.Add(Label6);
+            this.Controls.Add(lblInvert);
             this.Controls.Add(cmdInvert);
             this.Controls.Add(invertHighlight);
-            this.Controls.Add(tRv);
-            this.Controls.Add(tRh);
-            this.Controls.Add(bL);
-            this.Controls.Add(tL);
+            this.Controls.Add(lineRight);
+            this.Controls.Add(lineLeft);
+            this.Controls.Add(lineBottom);
+            this.Controls.Add(lineTop);
             this.Controls.Add(Label4);
             this.Controls.Add(Label3);
             this.Controls.Add(cmdOk);
             this.Controls.Add(cmdCancel);
-            this.Controls.Add(Frame2);
-            this.Controls.Add(Frame1);
+            this.Controls.Add(frameBrushShape);
+            this.Controls.Add(frameBrushSize);
             this.Controls.Add(cmdInvertMask);
             this.Controls.Add(cmdAbout);
             this.Controls.Add(cmdLoad);
-            this.Controls.Add(PictureBox1);
+            this.Controls.Add(pictureMask);
             this.Controls.Add(cmdResetMask);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon)resources.GetObject("$this.Icon");
@@ -1432,10 +1432,10 @@ namespace SelectiveColorAdjust
             this.Text = "";
             this.WindowState = FormWindowState.Maximized;
             this.Resize += new EventHandler(FrmMask_Resize);
-            ((ISupportInitialize)TrackBar1).EndInit();
-            Frame1.ResumeLayout(false);
-            Frame1.PerformLayout();
-            Frame2.ResumeLayout(false);
+            ((ISupportInitialize)trackBrushSize).EndInit();
+            frameBrushSize.ResumeLayout(false);
+            frameBrushSize.PerformLayout();
+            frameBrushShape.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -1445,11 +1445,11 @@ namespace SelectiveColorAdjust
             // designer.
             Bitmap bmp = new Bitmap("test.bmp");
             SetBmp(bmp);
-            PictureBox1.Invalidate();
-            PictureBox1.Refresh();
+            pictureMask.Invalidate();
+            pictureMask.Refresh();
         }
 
-        void PictureBox1_Paint(object sender, PaintEventArgs e)
+        void pictureMask_Paint(object sender, PaintEventArgs e)
         {
             // Painting before an image and masks exist would read null arrays, so it draws
             // nothing.
@@ -1463,7 +1463,7 @@ namespace SelectiveColorAdjust
             // A clip rectangle smaller than the box means a partial invalidate from painting; the
             // source rectangle equals the destination there, which holds because ImgRect starts at
             // the origin after sizing.
-            if (e.ClipRectangle.Width != PictureBox1.Width || e.ClipRectangle.Height != PictureBox1.Height)
+            if (e.ClipRectangle.Width != pictureMask.Width || e.ClipRectangle.Height != pictureMask.Height)
             {                                                               // only a part has to be redrawn
                 destRect = e.ClipRectangle;
                 destRect.Intersect(ImgRect);
@@ -1484,12 +1484,12 @@ namespace SelectiveColorAdjust
             e.Graphics.DrawImage(BmpArea, destRect, srcRect, GraphicsUnit.Pixel);
         }
 
-        void TrackBar1_Scroll(object sender, EventArgs e)
+        void trackBrushSize_Scroll(object sender, EventArgs e)
         {
             UpdateBrushSize();
         }
 
-        void PictureBox1_MouseDown(object sender, MouseEventArgs e)
+        void pictureMask_MouseDown(object sender, MouseEventArgs e)
         {
             // Clicks outside the image are ignored, so PaintBrush only gets coordinates inside
             // 0..W-1 and 0..H-1.
@@ -1511,18 +1511,18 @@ namespace SelectiveColorAdjust
             brushRect.Intersect(ImgRect);
             if (modifiedArea)
             {
-                PictureBox1.Invalidate(modifedArea);
-                PictureBox1.Update();
+                pictureMask.Invalidate(modifedArea);
+                pictureMask.Update();
             }
             else
             {
-                PictureBox1.Invalidate(brushRect);
-                PictureBox1.Update();
+                pictureMask.Invalidate(brushRect);
+                pictureMask.Update();
             }
-            PictureBox1.Update();
+            pictureMask.Update();
         }
 
-        void PictureBox1_MouseMove(object sender, MouseEventArgs e)
+        void pictureMask_MouseMove(object sender, MouseEventArgs e)
         {
             if (BmpScaled == null || !clicked)
             {
@@ -1541,24 +1541,24 @@ namespace SelectiveColorAdjust
             PaintBrush(x, y);
             if (modifiedArea)
             {
-                PictureBox1.Invalidate(modifedArea);
-                PictureBox1.Update();
+                pictureMask.Invalidate(modifedArea);
+                pictureMask.Update();
             }
             else
             {
-                PictureBox1.Invalidate(brushRect);
-                PictureBox1.Update();
+                pictureMask.Invalidate(brushRect);
+                pictureMask.Update();
             }
             // Once painting has happened, later resizes start again from the current MaskBool.
             MaskBoolOld = null;
         }
 
-        void PictureBox1_MouseLeave(object sender, EventArgs e)
+        void pictureMask_MouseLeave(object sender, EventArgs e)
         {
             clicked = false;
         }
 
-        void PictureBox1_MouseUp(object sender, MouseEventArgs e)
+        void pictureMask_MouseUp(object sender, MouseEventArgs e)
         {
             clicked = false;
         }
@@ -1577,7 +1577,7 @@ namespace SelectiveColorAdjust
             FreshNegFromOrigBmp();
         }
 
-        void Option0_CheckedChanged(object sender, EventArgs e)
+        void optCircle_CheckedChanged(object sender, EventArgs e)
         {
             UpdateBrushShape();
         }
@@ -1673,12 +1673,12 @@ namespace SelectiveColorAdjust
             SetText2Button(false);
         }
 
-        void Label6_Click(object sender, EventArgs e)
+        void lblInvert_Click(object sender, EventArgs e)
         {
             FreshNegFromOrigBmp();
         }
 
-        void Label7_Click(object sender, EventArgs e)
+        void lblReset_Click(object sender, EventArgs e)
         {
             FreshFromOrigBmp();
         }
@@ -1688,22 +1688,22 @@ namespace SelectiveColorAdjust
             FreshFromOrigBmp();
         }
 
-        void Label6_MouseEnter(object sender, EventArgs e)
+        void lblInvert_MouseEnter(object sender, EventArgs e)
         {
             SetText2Label(true);
         }
 
-        void Label6_MouseLeave(object sender, EventArgs e)
+        void lblInvert_MouseLeave(object sender, EventArgs e)
         {
             SetText2Label(false);
         }
 
-        void Label7_MouseEnter(object sender, EventArgs e)
+        void lblReset_MouseEnter(object sender, EventArgs e)
         {
             SetText2Button(true);
         }
 
-        void Label7_MouseLeave(object sender, EventArgs e)
+        void lblReset_MouseLeave(object sender, EventArgs e)
         {
             SetText2Button(false);
         }

@@ -75,8 +75,8 @@ namespace SelectiveColorAdjust.Tests
         static readonly Action<Form> PaintCornerAndOk = f =>
         {
             Rectangle r = Gui.Get<Rectangle>(f, "ImgRect");
-            Gui.Call(f, "PictureBox1_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
-            Gui.Call(f, "PictureBox1_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
+            Gui.Call(f, "pictureMask_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, r.Left + 2, r.Top + 2, 0));
+            Gui.Call(f, "pictureMask_MouseUp", f, new MouseEventArgs(MouseButtons.Left, 0, r.Left + 2, r.Top + 2, 0));
             Gui.Click(f, "cmdOk_Click");
         };
 
