@@ -41,11 +41,11 @@ namespace SelectiveColorAdjust
         Bitmap BmpRaw;
         Bitmap BmpScaled;
         Bitmap BmpArea;
-        byte[,,] cleanValues;
+        byte[,,] hatchValues;
         byte[,,] MaskValues;
         bool[,] MaskBool;
         bool[,] MaskBoolOld;
-        int _defaultBrush = 10;
+        int _brushRadius = 10;
         int[] sizesOfLines;
         int W;
         int H;
@@ -58,11 +58,11 @@ namespace SelectiveColorAdjust
         int formBorderX = 10;
 
         byte Alpha = 150;
-        Color CleanColor = Color.Red;
+        Color HatchColor = Color.Red;
         Rectangle ImgRect;
         bool clicked;
-        Rectangle modifedArea;
-        bool modifiedArea;
+        Rectangle modifiedRect;
+        bool hasModifiedRect;
         bool _ok = false;
         bool _maskIsEmpty = true;
 
@@ -130,8 +130,8 @@ namespace SelectiveColorAdjust
             BmpArea = new Bitmap(BmpScaled, w_new, h_new);
             W = w_new;                                                           // this is the width definition off all masks (masks have the image-size and not the shown part)
             H = h_new;                                                           // this is the height definition off all masks (masks have the image-size and not the shown part)
-            // cleanValues has to be built at the new W and H before UpdateMixMask reads it.
-            MakecleanValues();
+            // hatchValues has to be built at the new W and H before UpdateMixMask reads it.
+            MakeHatchValues();
             oldImgMaxW = W;
             oldImgMaxH = H;
             ImgRect = new Rectangle(cutX, cutY, BmpScaled.Width, BmpScaled.Height);           // locate the image where it is on the form
@@ -329,23 +329,23 @@ namespace SelectiveColorAdjust
         }
 
         /// <summary>
-        /// Renders a red and white diagonal cross hatch at W by H and copies it into cleanValues in
+        /// Renders a red and white diagonal cross hatch at W by H and copies it into hatchValues in
         /// R, G, B order; it has to be rebuilt whenever W or H changes, because UpdateMixMask
         /// indexes it with W and H.
         /// </summary>
-        void MakecleanValues()                                     // update cleanValues (hatch pattern in the mask colour)
+        void MakeHatchValues()                                     // update hatchValues (hatch pattern in the mask colour)
         {
             // make array
             Bitmap XYZ1 = new Bitmap(W, H, PixelFormat.Format24bppRgb);
             Graphics g = Graphics.FromImage(XYZ1);
 
-            HatchBrush obj1 = new HatchBrush(HatchStyle.DiagonalCross, CleanColor, Color.White);
+            HatchBrush obj1 = new HatchBrush(HatchStyle.DiagonalCross, HatchColor, Color.White);
             g.FillRectangle(obj1, 0, 0, W, H);
 
             obj1.Dispose();
             g.Dispose();
 
-            cleanValues = new byte[W, H, 3];
+            hatchValues = new byte[W, H, 3];
 
             BitmapData xyz2 = XYZ1.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
@@ -360,9 +360,9 @@ namespace SelectiveColorAdjust
                     for (int i = 0; i < W; i++)
                     {
                         // (BGR)
-                        cleanValues[i, j, 2] = PixelPtr2[((j * stride2) + ((i * 3) + 0)) + 0];
-                        cleanValues[i, j, 1] = PixelPtr2[((j * stride2) + ((i * 3) + 1)) + 0];
-                        cleanValues[i, j, 0] = PixelPtr2[((j * stride2) + ((i * 3) + 2)) + 0];
+                        hatchValues[i, j, 2] = PixelPtr2[((j * stride2) + ((i * 3) + 0)) + 0];
+                        hatchValues[i, j, 1] = PixelPtr2[((j * stride2) + ((i * 3) + 1)) + 0];
+                        hatchValues[i, j, 0] = PixelPtr2[((j * stride2) + ((i * 3) + 2)) + 0];
                     }
                 }
             }
@@ -374,9 +374,9 @@ namespace SelectiveColorAdjust
         /// </summary>
         void UpdateMixMask()                                       // MaskValues = image mixed with the hatch pattern
         {
-            if(cleanValues == null)
+            if(hatchValues == null)
             {
-                MakecleanValues();
+                MakeHatchValues();
             }
             // This allocation is replaced by the array from Bmp2Values on the next line.
             byte[,,] currentValues = new byte[W, H, 3];
@@ -392,7 +392,7 @@ namespace SelectiveColorAdjust
                         // Blend with weight Alpha / 255 for the hatch pattern: (image * (255 - a)
                         // + hatch * a) / 255. For a = 150, image 200 and hatch 0 the result is 82.
                         // The sum stays at or below 255 * 255, so division keeps it within a byte.
-                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (((int)cleanValues[i, j, k]) * a)) / 255);
+                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (((int)hatchValues[i, j, k]) * a)) / 255);
                     }
                 }
             }
@@ -492,26 +492,26 @@ namespace SelectiveColorAdjust
             string tip = "";
 
             tip = "select the brush shape";
-            tToolTip(frameBrushShape, tip);
+            AddToolTip(frameBrushShape, tip);
 
             tip = "brush  size";
-            tToolTip(frameBrushSize, tip);
+            AddToolTip(frameBrushSize, tip);
 
             tip = "invert selection";
-            tToolTip(cmdInvert, tip);
-            tToolTip(lblInvert, tip);
+            AddToolTip(cmdInvert, tip);
+            AddToolTip(lblInvert, tip);
 
             tip = "delete selection";
-            tToolTip(cmdReset, tip);
-            tToolTip(lblReset, tip);
+            AddToolTip(cmdReset, tip);
+            AddToolTip(lblReset, tip);
 
             tip = "recover everything";
-            tToolTip(cmdCancel, tip);
+            AddToolTip(cmdCancel, tip);
 
             tip = "accept";
-            tToolTip(cmdOk, tip);
+            AddToolTip(cmdOk, tip);
         }
-        void FreshFromOrigBmp()
+        void ClearSelection()
         {
             if(BmpScaled == null)
             {
@@ -531,7 +531,7 @@ namespace SelectiveColorAdjust
             // old value.
             _maskIsEmpty = true;
         }
-        void FreshNegFromOrigBmp()
+        void InvertSelection()
         {
             if (BmpScaled == null)
             {
@@ -610,14 +610,14 @@ namespace SelectiveColorAdjust
 
         }
         /// <summary>
-        /// Builds the half height of each brush column for the current _defaultBrush and shape.
-        /// Index _defaultBrush is the centre column, and the array has 2 * _defaultBrush + 1
+        /// Builds the half height of each brush column for the current _brushRadius and shape.
+        /// Index _brushRadius is the centre column, and the array has 2 * _brushRadius + 1
         /// entries.
         /// </summary>
         void UpdateLineSizes()                                       // update sizeOfLines[]
         {
-            int num = _defaultBrush;             // the given brush size as radius ( Double )
-            int lineCount = 2 * _defaultBrush + 1;      // number of lines of the brush
+            int num = _brushRadius;             // the given brush size as radius ( Double )
+            int lineCount = 2 * _brushRadius + 1;      // number of lines of the brush
             sizesOfLines = new int[lineCount];                  // store size of lines
 
             double n = (double)num;                             // brush size as double
@@ -647,7 +647,7 @@ namespace SelectiveColorAdjust
         /// 25 of 100 and a 400 by 300 image the radius is 0.25 * 300 / 2, which rounds to 38. The
         /// radius is never below 1.
         /// </summary>
-        void UpdateBrushSize()                                       // update _defaultBrush                  
+        void UpdateBrushSize()                                       // update _brushRadius                  
         {
             // Brush shape is read again here, so UpdateLineSizes below uses the current radio
             // button even when no shape event has run.
@@ -674,7 +674,7 @@ namespace SelectiveColorAdjust
             {
                 defaultBrush_new = 1;
             }
-            _defaultBrush = defaultBrush_new;
+            _brushRadius = defaultBrush_new;
 
             UpdateLineSizes();
 
@@ -684,8 +684,8 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// Marks every pixel under the brush centred at (x_mouse, y_mouse) in image coordinates,
         /// writes the mixed mask colour straight into BmpArea, and records the bounding box of
-        /// changed pixels in modifedArea. Expects MaskValues, MaskBool and sizesOfLines to match W,
-        /// H and _defaultBrush.
+        /// changed pixels in modifiedRect. Expects MaskValues, MaskBool and sizesOfLines to match W,
+        /// H and _brushRadius.
         /// </summary>
         void PaintBrush(int x_mouse, int y_mouse)
         {
@@ -694,8 +694,8 @@ namespace SelectiveColorAdjust
             _maskIsEmpty = false;
 
             // get two lines with Mask is activated to mark an area for tinting
-            int from = x_mouse - _defaultBrush;
-            int to = x_mouse + _defaultBrush;
+            int from = x_mouse - _brushRadius;
+            int to = x_mouse + _brushRadius;
 
             int iFrom = (from < 0) ? 0 : from;
             int iTo = (to >= W) ? (W - 1) : to;
@@ -707,7 +707,7 @@ namespace SelectiveColorAdjust
             int c1 = 0;
             int c2 = 0;
             // shift_i is the number of brush columns cut off at the left edge, so sizesOfLines
-            // stays aligned with the brush centre; with x_mouse = 3 and _defaultBrush = 10, from =
+            // stays aligned with the brush centre; with x_mouse = 3 and _brushRadius = 10, from =
             // -7, iFrom = 0 and shift_i = 7.
             int shift_i = iFrom - from;
             BitmapData BData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -729,7 +729,7 @@ namespace SelectiveColorAdjust
 
                 for (int i = iFrom; i < iTo+1; i++)
                 {
-                    // Half height of this brush column; sizesOfLines has 2 * _defaultBrush + 1
+                    // Half height of this brush column; sizesOfLines has 2 * _brushRadius + 1
                     // entries, so the index stays within range while iTo - iFrom is at most that
                     // count minus one.
                     c1 = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
@@ -781,15 +781,15 @@ namespace SelectiveColorAdjust
             // square instead.
             if (drawRec_w < 1 || drawRec_h < 1)                  // default for no drawing
             {
-                modifedArea = new Rectangle(x_mouse, y_mouse, 0, 0);
+                modifiedRect = new Rectangle(x_mouse, y_mouse, 0, 0);
             }
             else
             {
-                modifedArea = new Rectangle(drawLoc_x_min, drawLoc_y_min, (drawLoc_x_max - drawLoc_x_min + 1), (drawLoc_y_max - drawLoc_y_min + 1));      // is used to get a clearly defined redraw area
+                modifiedRect = new Rectangle(drawLoc_x_min, drawLoc_y_min, (drawLoc_x_max - drawLoc_x_min + 1), (drawLoc_y_max - drawLoc_y_min + 1));      // is used to get a clearly defined redraw area
             }
             // The paint handler clears this flag after the first partial repaint, so the rectangle
             // limits only the next redraw.
-            modifiedArea = drawRec_w >= 1 && drawRec_h >= 1;
+            hasModifiedRect = drawRec_w >= 1 && drawRec_h >= 1;
         }
         void PlaceHighlightPanels()
         {
@@ -911,7 +911,7 @@ namespace SelectiveColorAdjust
             ImgRect = new Rectangle(0, 0, W, H);
         }
         /// <summary>
-        /// cleanValues is only rebuilt when W or H grows beyond the largest size seen so far; a
+        /// hatchValues is only rebuilt when W or H grows beyond the largest size seen so far; a
         /// smaller size keeps the larger array, which still covers every index below W and H.
         /// </summary>
         void UpdateOldMaxWH()                                      // updates oldImgMaxW and oldImgMaxH if the current value is higher
@@ -924,15 +924,15 @@ namespace SelectiveColorAdjust
             oldImgMaxW = W;
             oldImgMaxH = H;
 
-            // rebuild the cleanValues with new size !!!
-            MakecleanValues();                                         // update cleanValues with new size        
+            // rebuild the hatchValues with new size !!!
+            MakeHatchValues();                                         // update hatchValues with new size        
         }
         /// <summary>
         /// Resizes from MaskBoolOld while it exists, so repeated resizes always start from one
         /// fixed source and do not lose more detail with each step. MaskBoolOld is cleared on paint
         /// or on a redraw outside a resize.
         /// </summary>
-        void SetValues2new_W_H()                                   // does resize MaskBool to W and H
+        void ResizeMaskToWH()                                   // does resize MaskBool to W and H
         {
             if (MaskBoolOld == null)
             {
@@ -941,32 +941,32 @@ namespace SelectiveColorAdjust
             MaskBool = ResizeBoolArray2d(MaskBoolOld, W, H);
         }
 
-        void SetText2Label(bool usingShift)
+        void HighlightInvert(bool highlight)
         {                                                                   // the text is printed in bold, underlined while the mouse is over it
             FontStyle fontstyle = FontStyle.Bold;
-            if(usingShift)
+            if(highlight)
             {
                 fontstyle |= FontStyle.Underline;
             }
             var font = new Font(lblInvert.Font.FontFamily, lblInvert.Font.Size, fontstyle);
             lblInvert.Font = font;
-            invertHighlight.Visible = usingShift;
+            invertHighlight.Visible = highlight;
         }
-        void SetText2Button(bool usingShift)                              // this function is the same as above for the reset label
+        void HighlightReset(bool highlight)                              // this function is the same as above for the reset label
         {
             FontStyle fontstyle = FontStyle.Bold;
-            if(usingShift)
+            if(highlight)
             {
                 fontstyle |= FontStyle.Underline;
             }
             Font newFont = new Font(lblReset.Font.FontFamily, lblReset.Font.Size, fontstyle);
             lblReset.Font = newFont;
-            resetHighlight.Visible = usingShift;
+            resetHighlight.Visible = highlight;
         }
         /// <summary>
         /// A new ToolTip component is created for every call and never disposed.
         /// </summary>
-        void tToolTip(Control controt_, string txt_)
+        void AddToolTip(Control controt_, string txt_)
         {
             ToolTip tToolTip_ = new ToolTip();
             tToolTip_.SetToolTip(controt_, txt_);
@@ -1453,7 +1453,7 @@ namespace SelectiveColorAdjust
         {
             // Painting before an image and masks exist would read null arrays, so it draws
             // nothing.
-            if (BmpScaled == null || MaskBool == null || cleanValues == null)
+            if (BmpScaled == null || MaskBool == null || hatchValues == null)
             {
                 return;
             }
@@ -1467,12 +1467,12 @@ namespace SelectiveColorAdjust
             {                                                               // only a part has to be redrawn
                 destRect = e.ClipRectangle;
                 destRect.Intersect(ImgRect);
-                if (modifiedArea)
+                if (hasModifiedRect)
                 {
-                    destRect.Intersect(modifedArea);
+                    destRect.Intersect(modifiedRect);
                     // Cleared here so the next partial repaint from another cause, such as an
                     // overlapping window, is not clipped to an old brush stroke.
-                    modifiedArea = false;
+                    hasModifiedRect = false;
                 }
                 srcRect = destRect;
             }
@@ -1504,14 +1504,14 @@ namespace SelectiveColorAdjust
             PaintBrush(x, y);
             MaskBoolOld = null;
 
-            // Rectangle spanning the whole brush square (2 * _defaultBrush + 1 on each side) in
+            // Rectangle spanning the whole brush square (2 * _brushRadius + 1 on each side) in
             // picture box coordinates, clipped to the image; it is invalidated only when
             // PaintBrush reports no modified area.
-            Rectangle brushRect = new Rectangle(ImgRect.Left + x - _defaultBrush, ImgRect.Top + y - _defaultBrush, 2 * _defaultBrush + 1, 2 * _defaultBrush + 1);
+            Rectangle brushRect = new Rectangle(ImgRect.Left + x - _brushRadius, ImgRect.Top + y - _brushRadius, 2 * _brushRadius + 1, 2 * _brushRadius + 1);
             brushRect.Intersect(ImgRect);
-            if (modifiedArea)
+            if (hasModifiedRect)
             {
-                pictureMask.Invalidate(modifedArea);
+                pictureMask.Invalidate(modifiedRect);
                 pictureMask.Update();
             }
             else
@@ -1536,12 +1536,12 @@ namespace SelectiveColorAdjust
             int x = e.X - ImgRect.Left;
             int y = e.Y - ImgRect.Top;
 
-            Rectangle brushRect = new Rectangle(e.X - _defaultBrush, e.Y - _defaultBrush, _defaultBrush * 2 + 1, _defaultBrush * 2 + 1);
+            Rectangle brushRect = new Rectangle(e.X - _brushRadius, e.Y - _brushRadius, _brushRadius * 2 + 1, _brushRadius * 2 + 1);
             brushRect.Intersect(ImgRect);
             PaintBrush(x, y);
-            if (modifiedArea)
+            if (hasModifiedRect)
             {
-                pictureMask.Invalidate(modifedArea);
+                pictureMask.Invalidate(modifiedRect);
                 pictureMask.Update();
             }
             else
@@ -1569,12 +1569,12 @@ namespace SelectiveColorAdjust
 
         void cmdResetMask_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
         void cmdInvertMask_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
         void optCircle_CheckedChanged(object sender, EventArgs e)
@@ -1627,13 +1627,13 @@ namespace SelectiveColorAdjust
             }
 
             UpdateVariablesForResize_WH();
-            // Has to run before UpdateMixMask, which reads cleanValues for every pixel of the new
+            // Has to run before UpdateMixMask, which reads hatchValues for every pixel of the new
             // size.
             UpdateOldMaxWH();
             BmpScaled = new Bitmap(BmpRaw, W, H);
             BmpArea = new Bitmap(BmpRaw, W, H);
             UpdateMixMask();
-            SetValues2new_W_H();
+            ResizeMaskToWH();
             ShiftPictureBox();
             PlaceFormElements();
             // The redraw drops the fixed source, which the next resize still needs.
@@ -1646,17 +1646,17 @@ namespace SelectiveColorAdjust
 
         void cmdInvert_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
         void cmdInvert_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Label(true);
+            HighlightInvert(true);
         }
 
         void cmdInvert_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Label(false);
+            HighlightInvert(false);
         }
 
         void cmdReset_MouseDown(object sender, MouseEventArgs e)
@@ -1665,47 +1665,47 @@ namespace SelectiveColorAdjust
 
         void cmdReset_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Button(true);
+            HighlightReset(true);
         }
 
         void cmdReset_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Button(false);
+            HighlightReset(false);
         }
 
         void lblInvert_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
         void lblReset_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
         void cmdReset_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
         void lblInvert_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Label(true);
+            HighlightInvert(true);
         }
 
         void lblInvert_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Label(false);
+            HighlightInvert(false);
         }
 
         void lblReset_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Button(true);
+            HighlightReset(true);
         }
 
         void lblReset_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Button(false);
+            HighlightReset(false);
         }
 
         public enum MaskBrushShape
