@@ -109,20 +109,20 @@ namespace SelectiveColorAdjust
             int cutX = 0;
             int cutY = 0;
 
-            double rslt = (double)rawImgW / (double)rawImgH;
+            double imgRatio = (double)rawImgW / (double)rawImgH;
             int w_new = pictureMask.Width;
             int h_new = pictureMask.Height;
 
             // adapt the width of the image to the size of the picture box
-            double rslt2 = ((double)pictureMask.Width) / ((double)pictureMask.Height);
-            if (rslt < rslt2)
+            double boxRatio = ((double)pictureMask.Width) / ((double)pictureMask.Height);
+            if (imgRatio < boxRatio)
             {                                                               // slim raw image --> higher then the picture box
-                w_new = Convert.ToInt32(h_new * rslt);                          // make the available picture part slimmer to avoid having not shown parts
+                w_new = Convert.ToInt32(h_new * imgRatio);                          // make the available picture part slimmer to avoid having not shown parts
                 cutX = (pictureMask.Width - w_new) / 2;                           // --> shift the image to the middle
             }
             else
             {                                                               // flat raw image --> broader then the picture box
-                h_new = Convert.ToInt32(w_new / rslt);                          // make the available picture part flatter to avoid having not shown parts                                              
+                h_new = Convert.ToInt32(w_new / imgRatio);                          // make the available picture part flatter to avoid having not shown parts                                              
                 cutY = (pictureMask.Height - h_new) / 2;                          // --> shift the image to the middle
             }
 
@@ -223,39 +223,39 @@ namespace SelectiveColorAdjust
             int wOld = orig.GetLength(0);
             int hOld = orig.GetLength(1);
 
-            bool[,] rslt = new bool[wNew, hNew];
+            bool[,] resized = new bool[wNew, hNew];
 
             double wFactor = ((double)wNew - 1) / ((double)wOld - 1);
             double hFactor = ((double)hNew - 1) / ((double)hOld - 1);
 
-            double rslt1;
-            double rslt2;
+            double oldColumn;
+            double oldRow;
 
             int[] relatedIndices_w = new int[wNew];                        // decide for every new index to which old index it corresponds (stretching problem)
             int[] relatedIndices_h = new int[hNew];
 
             for(int i = 0; i < wNew; i++)
             {
-                rslt1 = ((double)i) / wFactor;
+                oldColumn = ((double)i) / wFactor;
                 // Convert.ToInt32 rounds halves to even, so a value of 2.5 picks column 2 and 3.5
                 // picks column 4.
-                relatedIndices_w[i] = Convert.ToInt32(rslt1);
+                relatedIndices_w[i] = Convert.ToInt32(oldColumn);
             }
             for (int i = 0; i < hNew; i++)
             {
-                rslt2 = ((double)i) / hFactor;
-                relatedIndices_h[i] = Convert.ToInt32(rslt2);
+                oldRow = ((double)i) / hFactor;
+                relatedIndices_h[i] = Convert.ToInt32(oldRow);
             }
 
             for (int iW = 0; iW < wNew; iW++)
             {
                 for (int iH = 0; iH < hNew; iH++)
                 {
-                    rslt[iW, iH] = orig[relatedIndices_w[iW], relatedIndices_h[iH]];
+                    resized[iW, iH] = orig[relatedIndices_w[iW], relatedIndices_h[iH]];
                 }
             }
 
-            return rslt;
+            return resized;
         }
 
         public bool IsClear()
@@ -336,37 +336,37 @@ namespace SelectiveColorAdjust
         void MakeHatchValues()                                     // update hatchValues (hatch pattern in the mask colour)
         {
             // make array
-            Bitmap XYZ1 = new Bitmap(W, H, PixelFormat.Format24bppRgb);
-            Graphics g = Graphics.FromImage(XYZ1);
+            Bitmap hatchBmp = new Bitmap(W, H, PixelFormat.Format24bppRgb);
+            Graphics g = Graphics.FromImage(hatchBmp);
 
-            HatchBrush obj1 = new HatchBrush(HatchStyle.DiagonalCross, HatchColor, Color.White);
-            g.FillRectangle(obj1, 0, 0, W, H);
+            HatchBrush hatchBrush = new HatchBrush(HatchStyle.DiagonalCross, HatchColor, Color.White);
+            g.FillRectangle(hatchBrush, 0, 0, W, H);
 
-            obj1.Dispose();
+            hatchBrush.Dispose();
             g.Dispose();
 
             hatchValues = new byte[W, H, 3];
 
-            BitmapData xyz2 = XYZ1.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData hatchData = hatchBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-            IntPtr Scan02 = xyz2.Scan0;
-            int stride2 = xyz2.Stride;
+            IntPtr scan0 = hatchData.Scan0;
+            int stride = hatchData.Stride;
 
             unsafe
             {
-                byte* PixelPtr2 = (byte*)(void*)Scan02;
+                byte* pixelPtr = (byte*)(void*)scan0;
                 for (int j = 0; j < H; j++)
                 {
                     for (int i = 0; i < W; i++)
                     {
                         // (BGR)
-                        hatchValues[i, j, 2] = PixelPtr2[((j * stride2) + ((i * 3) + 0)) + 0];
-                        hatchValues[i, j, 1] = PixelPtr2[((j * stride2) + ((i * 3) + 1)) + 0];
-                        hatchValues[i, j, 0] = PixelPtr2[((j * stride2) + ((i * 3) + 2)) + 0];
+                        hatchValues[i, j, 2] = pixelPtr[((j * stride) + ((i * 3) + 0)) + 0];
+                        hatchValues[i, j, 1] = pixelPtr[((j * stride) + ((i * 3) + 1)) + 0];
+                        hatchValues[i, j, 0] = pixelPtr[((j * stride) + ((i * 3) + 2)) + 0];
                     }
                 }
             }
-            XYZ1.UnlockBits(xyz2);
+            hatchBmp.UnlockBits(hatchData);
         }
         /// <summary>
         /// Needs BmpScaled to be exactly W by H, because Bmp2Values locks that area using the
@@ -400,45 +400,43 @@ namespace SelectiveColorAdjust
         }
         void PlaceFormElements()                                   // draws a one pixel frame around the picture box
         {
-            int f = 1;
-            Color formColor = Color.Black;
+            int thickness = 1;
+            Color frameColor = Color.Black;
 
-            lineTop.Top = pictureMask.Top - f;
-            lineTop.Left = pictureMask.Left - f;
-            lineTop.Width = pictureMask.Width + (2 * f);
-            lineTop.Height = f;
+            lineTop.Top = pictureMask.Top - thickness;
+            lineTop.Left = pictureMask.Left - thickness;
+            lineTop.Width = pictureMask.Width + (2 * thickness);
+            lineTop.Height = thickness;
 
             lineBottom.Top = pictureMask.Top + pictureMask.Height;
-            lineBottom.Left = pictureMask.Left - f;
-            lineBottom.Width = pictureMask.Width + (2 * f);
-            lineBottom.Height = f;
+            lineBottom.Left = pictureMask.Left - thickness;
+            lineBottom.Width = pictureMask.Width + (2 * thickness);
+            lineBottom.Height = thickness;
 
-            lineLeft.Top = pictureMask.Top - f;
-            lineLeft.Left = pictureMask.Left - f;
-            lineLeft.Width = f;
-            lineLeft.Height = pictureMask.Height + (2 * f);
+            lineLeft.Top = pictureMask.Top - thickness;
+            lineLeft.Left = pictureMask.Left - thickness;
+            lineLeft.Width = thickness;
+            lineLeft.Height = pictureMask.Height + (2 * thickness);
 
-            lineRight.Top = pictureMask.Top - f;
+            lineRight.Top = pictureMask.Top - thickness;
             lineRight.Left = pictureMask.Left + pictureMask.Width;
-            lineRight.Width = f;
-            lineRight.Height = pictureMask.Height + (2 * f);
+            lineRight.Width = thickness;
+            lineRight.Height = pictureMask.Height + (2 * thickness);
 
-            lineTop.BackColor = formColor;
-            lineBottom.BackColor = formColor;
-            lineLeft.BackColor = formColor;
-            lineRight.BackColor = formColor;
+            lineTop.BackColor = frameColor;
+            lineBottom.BackColor = frameColor;
+            lineLeft.BackColor = frameColor;
+            lineRight.BackColor = frameColor;
         }
         /// <summary>
-        /// Moves the picture box by the offset in ImgRect and gives it the image size. The variable
-        /// names shiftX and shiftY are swapped relative to their use, but the Top and Left values
-        /// come out right.
+        /// Moves the picture box by the offset in ImgRect and gives it the image size.
         /// </summary>
         void ShiftPictureBox()
         {
-            int shiftX = pictureMask.Top + ImgRect.Top;
-            int shiftY = pictureMask.Left + ImgRect.Left;
-            pictureMask.Top = shiftX;    // shift
-            pictureMask.Left = shiftY; // shift
+            int newTop = pictureMask.Top + ImgRect.Top;
+            int newLeft = pictureMask.Left + ImgRect.Left;
+            pictureMask.Top = newTop;    // shift
+            pictureMask.Left = newLeft; // shift
             pictureMask.Width = W;                          // resize
             pictureMask.Height = H;                         // resize
         }
@@ -450,7 +448,7 @@ namespace SelectiveColorAdjust
         {
             BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             BitmapData scaledData = BmpScaled.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            int Stride = areaData.Stride;
+            int stride = areaData.Stride;
 
             byte* areaPtr = (byte*)((void*)areaData.Scan0);
             byte* scaledPtr = (byte*)((void*)scaledData.Scan0);
@@ -465,14 +463,14 @@ namespace SelectiveColorAdjust
                         {
                             // MaskValues is stored as R, G, B, while 24 bpp memory is B, G, R, so
                             // channel k goes to byte offset 2 - k.
-                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = MaskValues[i, j, k];
+                            areaPtr[(j * stride) + ((i * 3) + (2 - k))] = MaskValues[i, j, k];
                         }
                     }
                     else
                     {
                         for (int k = 0; k < 3; k++)
                         {
-                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = scaledPtr[(j * Stride) + ((i * 3) + (2 - k))];
+                            areaPtr[(j * stride) + ((i * 3) + (2 - k))] = scaledPtr[(j * stride) + ((i * 3) + (2 - k))];
                         }
                     }
                 }
@@ -598,14 +596,14 @@ namespace SelectiveColorAdjust
             int w = pictureMask.ClientRectangle.Width;
             int h = pictureMask.ClientRectangle.Height;
             Color bgCol = pictureMask.BackColor;
-            Bitmap base01 = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
-            base01.SetPixel(0, 0, bgCol);
+            Bitmap bgPixel = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
+            bgPixel.SetPixel(0, 0, bgCol);
 
-            Bitmap bmp = new Bitmap(base01, w, h);
+            Bitmap bmp = new Bitmap(bgPixel, w, h);
 
-            Graphics graphicsByBmp = Graphics.FromImage(bmp);
-            graphicsByBmp.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
-            graphicsByBmp.Dispose();
+            Graphics graphics = Graphics.FromImage(bmp);
+            graphics.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
+            graphics.Dispose();
             pictureMask.BackgroundImage = bmp;
 
         }
@@ -616,30 +614,30 @@ namespace SelectiveColorAdjust
         /// </summary>
         void UpdateLineSizes()                                       // update sizeOfLines[]
         {
-            int num = _brushRadius;             // the given brush size as radius ( Double )
+            int radius = _brushRadius;             // the given brush size as radius ( Double )
             int lineCount = 2 * _brushRadius + 1;      // number of lines of the brush
             sizesOfLines = new int[lineCount];                  // store size of lines
 
-            double n = (double)num;                             // brush size as double
+            double r = (double)radius;                             // brush size as double
             double lineSize = 0;                                // size of single line
 
-            for (int i = 0; i <= num; i++)
+            for (int i = 0; i <= radius; i++)
             {                                                   // go from the center to the noncentral lines --> fill all lines together 
                 switch (_brushShape)
                 {
                     case MaskBrushShape.circle:
                         // Circle column half height is sqrt(r² - i²); for r = 10 and i = 6 it is
                         // 8.
-                        lineSize = Math.Sqrt(Math.Pow(n, 2.0) - (Math.Pow(((double)i), 2.0)));
+                        lineSize = Math.Sqrt(Math.Pow(r, 2.0) - (Math.Pow(((double)i), 2.0)));
                         break;
 
                     case MaskBrushShape.square:
-                        lineSize = n;
+                        lineSize = r;
                         break;
                 }
 
-                sizesOfLines[num - i] = (int)Convert.ToInt32(lineSize);
-                sizesOfLines[num + i] = sizesOfLines[num - i];
+                sizesOfLines[radius - i] = (int)Convert.ToInt32(lineSize);
+                sizesOfLines[radius + i] = sizesOfLines[radius - i];
             }
         }
         /// <summary>
@@ -660,21 +658,21 @@ namespace SelectiveColorAdjust
                                                                 // relative to the image size
             double w = (double)pictureMask.Width;
             double h = (double)pictureMask.Height;
-            double rstr = Math.Min(w, h);
+            double shorterSide = Math.Min(w, h);
 
             if (BmpScaled != null)
             {
                 // Once an image is set, the mask size takes the place of the picture box size,
                 // because painting is indexed by W and H.
-                rstr = Math.Min(W, H);
+                shorterSide = Math.Min(W, H);
             }
 
-            int defaultBrush_new = Convert.ToInt32((currRate * rstr) / 2.0);
-            if (defaultBrush_new < 1)
+            int newRadius = Convert.ToInt32((currRate * shorterSide) / 2.0);
+            if (newRadius < 1)
             {
-                defaultBrush_new = 1;
+                newRadius = 1;
             }
-            _brushRadius = defaultBrush_new;
+            _brushRadius = newRadius;
 
             UpdateLineSizes();
 
@@ -702,17 +700,17 @@ namespace SelectiveColorAdjust
 
             // One row per covered column: index 0 holds the clipped top row and index 1 the
             // clipped bottom row of the brush in that column.
-            int[,] len = new int[iTo - iFrom + 1, 2];
+            int[,] rowRange = new int[iTo - iFrom + 1, 2];
 
-            int c1 = 0;
-            int c2 = 0;
+            int top = 0;
+            int bottom = 0;
             // shift_i is the number of brush columns cut off at the left edge, so sizesOfLines
             // stays aligned with the brush centre; with x_mouse = 3 and _brushRadius = 10, from =
             // -7, iFrom = 0 and shift_i = 7.
             int shift_i = iFrom - from;
-            BitmapData BData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr scan0 = areaData.Scan0;
+            int stride = areaData.Stride;
 
             // Start values that any real pixel index replaces; if nothing changes, max stays -1
             // and the width and height come out below one.
@@ -725,19 +723,19 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* PixelPtr = (byte*)((void*)Scan0);
+                byte* areaPtr = (byte*)((void*)scan0);
 
                 for (int i = iFrom; i < iTo+1; i++)
                 {
                     // Half height of this brush column; sizesOfLines has 2 * _brushRadius + 1
                     // entries, so the index stays within range while iTo - iFrom is at most that
                     // count minus one.
-                    c1 = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
-                    len[i - iFrom, 0] = (c1 < 0) ? 0 : c1;
-                    c2 = y_mouse + sizesOfLines[shift_i + (i - iFrom)];
-                    len[i - iFrom, 1] = (c2 >= H) ? (H - 1) : c2;
+                    top = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
+                    rowRange[i - iFrom, 0] = (top < 0) ? 0 : top;
+                    bottom = y_mouse + sizesOfLines[shift_i + (i - iFrom)];
+                    rowRange[i - iFrom, 1] = (bottom >= H) ? (H - 1) : bottom;
 
-                    for (int j = len[i - iFrom, 0]; j < len[i - iFrom, 1] + 1; j++)
+                    for (int j = rowRange[i - iFrom, 0]; j < rowRange[i - iFrom, 1] + 1; j++)
                     {
                         // Already selected pixels are skipped, so the redraw rectangle only grows
                         // over pixels that change on this call.
@@ -762,9 +760,9 @@ namespace SelectiveColorAdjust
                             }
                             // end draw rect
 
-                            for (int row = 0; row < 3; row++)
+                            for (int channel = 0; channel < 3; channel++)
                             {
-                                PixelPtr[(j * Stride) + ((i * 3) + (2 - row))] = MaskValues[i, j, row];
+                                areaPtr[(j * stride) + ((i * 3) + (2 - channel))] = MaskValues[i, j, channel];
                             }
                             MaskBool[i, j] = true;                          // update selection array
                         }
@@ -772,7 +770,7 @@ namespace SelectiveColorAdjust
                 }                
             }
 
-            BmpArea.UnlockBits(BData);
+            BmpArea.UnlockBits(areaData);
 
             drawRec_w = drawLoc_x_max - drawLoc_x_min + 1;
             drawRec_h = drawLoc_y_max - drawLoc_y_min + 1;
@@ -833,11 +831,11 @@ namespace SelectiveColorAdjust
 
             int maxImgW = maxFormSize.Width - pictureMask.Left - (this.Width - (pictureMask.Left + pictureMask.Width));
             int maxImgH = maxFormSize.Height - pictureMask.Top - (this.Height - (pictureMask.Top + pictureMask.Height));
-            int[] maxImgMetaTriangle = { maxImgW, maxImgH };
+            int[] maxImgWH = { maxImgW, maxImgH };
 
             if (w == 0 || h == 0)
             {
-                return new Size(maxImgMetaTriangle[0], maxImgMetaTriangle[1]);
+                return new Size(maxImgWH[0], maxImgWH[1]);
             }
 
             // else get the maximized Image size in realtion to the img-raw-ratio
@@ -883,14 +881,14 @@ namespace SelectiveColorAdjust
 
             int w = formW;                                              // init sizes for updating
             int h = formH;
-            int minWidth = 120;
-            if (w < minWidth)
+            int minSide = 120;
+            if (w < minSide)
             {
-                w = minWidth;
+                w = minSide;
             }
-            if (h < minWidth)
+            if (h < minSide)
             {
-                h = minWidth;
+                h = minSide;
             }
 
             double rate = ((double)w) / ((double)h);
@@ -966,10 +964,10 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// A new ToolTip component is created for every call and never disposed.
         /// </summary>
-        void AddToolTip(Control controt_, string txt_)
+        void AddToolTip(Control control, string text)
         {
-            ToolTip tToolTip_ = new ToolTip();
-            tToolTip_.SetToolTip(controt_, txt_);
+            ToolTip toolTip = new ToolTip();
+            toolTip.SetToolTip(control, text);
         }
         /// <summary>
         /// Expects b to be at least W by H. Only the area from 0, 0 to W, H is locked and read,
@@ -979,13 +977,13 @@ namespace SelectiveColorAdjust
         {
             int w = b.Width;
             int h = b.Height;
-            byte[,,] rslt = new byte[w, h, 3];                      // 0 --> rgb
+            byte[,,] values = new byte[w, h, 3];                      // 0 --> rgb
 
-            BitmapData BData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            BitmapData bmpData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr scan0 = bmpData.Scan0;
+            int stride = bmpData.Stride;
 
-            byte* PixelPtr = (byte*)((void*)Scan0);
+            byte* pixelPtr = (byte*)((void*)scan0);
 
             for (int i = 0; i < H; i++)
             {
@@ -993,12 +991,12 @@ namespace SelectiveColorAdjust
                 {
                     for (int k = 0; k < 3; k++)
                     {
-                        rslt[j, i, (2 - k)] = PixelPtr[(i * Stride) + ((j * 3) + k)];
+                        values[j, i, (2 - k)] = pixelPtr[(i * stride) + ((j * 3) + k)];
                     }
                 }
             }
-            b.UnlockBits(BData);
-            return rslt;
+            b.UnlockBits(bmpData);
+            return values;
         }
         /// <summary>
         /// Writes only W by H pixels, so b has to be at least that large.
@@ -1008,12 +1006,12 @@ namespace SelectiveColorAdjust
             int w = b.GetLength(0);
             int h = b.GetLength(1);
 
-            Bitmap rawBmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
-            BitmapData BData = rawBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            IntPtr scan0 = bmpData.Scan0;
+            int stride = bmpData.Stride;
 
-            byte* PixelPtr = (byte*)((void*)Scan0);
+            byte* pixelPtr = (byte*)((void*)scan0);
 
             for (int j = 0; j < H; j++)
             {
@@ -1021,13 +1019,13 @@ namespace SelectiveColorAdjust
                 {
                     for (int k = 0; k < 3; k++)
                     {
-                        PixelPtr[(j * Stride) + ((i * 3) + k)] = b[i, j, (2 - k)];
+                        pixelPtr[(j * stride) + ((i * 3) + k)] = b[i, j, (2 - k)];
                     }
                 }
             }
-            rawBmp.UnlockBits(BData);
+            bmp.UnlockBits(bmpData);
 
-            return rawBmp;
+            return bmp;
         }
 
         /// <summary>
@@ -1040,32 +1038,32 @@ namespace SelectiveColorAdjust
 
             int h = source.Height;
 
-            BitmapData BData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            BitmapData BData2 = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            BitmapData sourceData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData targetData = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            IntPtr Scan0 = BData.Scan0;
-            IntPtr Scan02 = BData2.Scan0;
+            IntPtr sourceScan0 = sourceData.Scan0;
+            IntPtr targetScan0 = targetData.Scan0;
 
-            int Stride = BData.Stride;
-            int stride2 = BData2.Stride;
+            int sourceStride = sourceData.Stride;
+            int targetStride = targetData.Stride;
 
-            byte* PixelPtr = (byte*)((void*)Scan0);         // source
-            byte* PixelPtr2 = (byte*)((void*)Scan02);       // target
+            byte* sourcePtr = (byte*)((void*)sourceScan0);         // source
+            byte* targetPtr = (byte*)((void*)targetScan0);       // target
 
             for (int j = 0; j < h; j++)
             {
                 for (int i = 0; i < w; i++)
                 {
-                    PixelPtr2[(j * stride2) + ((i * 4) + 2)] = PixelPtr[(j * Stride) + ((i * 3) + 2)];       // R
-                    PixelPtr2[(j * stride2) + ((i * 4) + 1)] = PixelPtr[(j * Stride) + ((i * 3) + 1)];       // G
-                    PixelPtr2[(j * stride2) + ((i * 4) + 0)] = PixelPtr[(j * Stride) + ((i * 3) + 0)];       // B
+                    targetPtr[(j * targetStride) + ((i * 4) + 2)] = sourcePtr[(j * sourceStride) + ((i * 3) + 2)];       // R
+                    targetPtr[(j * targetStride) + ((i * 4) + 1)] = sourcePtr[(j * sourceStride) + ((i * 3) + 1)];       // G
+                    targetPtr[(j * targetStride) + ((i * 4) + 0)] = sourcePtr[(j * sourceStride) + ((i * 3) + 0)];       // B
 
-                    PixelPtr2[(j * stride2) + ((i * 4) + 3)] = 0;                       // A --> transparent
+                    targetPtr[(j * targetStride) + ((i * 4) + 3)] = 0;                       // A --> transparent
                 }
             }
 
-            source.UnlockBits(BData);
-            target.UnlockBits(BData2);
+            source.UnlockBits(sourceData);
+            target.UnlockBits(targetData);
         }
 
         void InitializeComponent()
