@@ -156,7 +156,7 @@ namespace SelectiveColorAdjust
 
             // show the image
             ImgRect = new Rectangle(0, 0, W, H);
-            pictureMask.BackgroundImage = (Image)BmpScaled;
+            pictureMask.BackgroundImage = BmpScaled;
         }
 
         /// <summary>
@@ -228,23 +228,18 @@ namespace SelectiveColorAdjust
             double wFactor = ((double)wNew - 1) / ((double)wOld - 1);
             double hFactor = ((double)hNew - 1) / ((double)hOld - 1);
 
-            double oldColumn;
-            double oldRow;
-
             int[] relatedIndices_w = new int[wNew];                        // decide for every new index to which old index it corresponds (stretching problem)
             int[] relatedIndices_h = new int[hNew];
 
             for(int i = 0; i < wNew; i++)
             {
-                oldColumn = ((double)i) / wFactor;
                 // Convert.ToInt32 rounds halves to even, so a value of 2.5 picks column 2 and 3.5
                 // picks column 4.
-                relatedIndices_w[i] = Convert.ToInt32(oldColumn);
+                relatedIndices_w[i] = Convert.ToInt32(i / wFactor);
             }
             for (int i = 0; i < hNew; i++)
             {
-                oldRow = ((double)i) / hFactor;
-                relatedIndices_h[i] = Convert.ToInt32(oldRow);
+                relatedIndices_h[i] = Convert.ToInt32(i / hFactor);
             }
 
             for (int iW = 0; iW < wNew; iW++)
@@ -349,20 +344,19 @@ namespace SelectiveColorAdjust
 
             BitmapData hatchData = hatchBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-            IntPtr scan0 = hatchData.Scan0;
             int stride = hatchData.Stride;
 
             unsafe
             {
-                byte* pixelPtr = (byte*)(void*)scan0;
+                byte* pixelPtr = (byte*)hatchData.Scan0;
                 for (int j = 0; j < H; j++)
                 {
                     for (int i = 0; i < W; i++)
                     {
                         // (BGR)
-                        hatchValues[i, j, 2] = pixelPtr[((j * stride) + ((i * 3) + 0)) + 0];
-                        hatchValues[i, j, 1] = pixelPtr[((j * stride) + ((i * 3) + 1)) + 0];
-                        hatchValues[i, j, 0] = pixelPtr[((j * stride) + ((i * 3) + 2)) + 0];
+                        hatchValues[i, j, 2] = pixelPtr[(j * stride) + (i * 3)];
+                        hatchValues[i, j, 1] = pixelPtr[(j * stride) + (i * 3) + 1];
+                        hatchValues[i, j, 0] = pixelPtr[(j * stride) + (i * 3) + 2];
                     }
                 }
             }
@@ -378,9 +372,7 @@ namespace SelectiveColorAdjust
             {
                 MakeHatchValues();
             }
-            // This allocation is replaced by the array from Bmp2Values on the next line.
-            byte[,,] currentValues = new byte[W, H, 3];
-            currentValues = Bmp2Values(BmpScaled);
+            byte[,,] currentValues = Bmp2Values(BmpScaled);
             byte[,,] MixMaskValues = new byte[W, H, 3];
             byte a = Alpha;
             for(int i = 0; i < W; i++)
@@ -392,7 +384,7 @@ namespace SelectiveColorAdjust
                         // Blend with weight Alpha / 255 for the hatch pattern: (image * (255 - a)
                         // + hatch * a) / 255. For a = 150, image 200 and hatch 0 the result is 82.
                         // The sum stays at or below 255 * 255, so division keeps it within a byte.
-                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (((int)hatchValues[i, j, k]) * a)) / 255);
+                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (hatchValues[i, j, k] * a)) / 255);
                     }
                 }
             }
@@ -450,8 +442,8 @@ namespace SelectiveColorAdjust
             BitmapData scaledData = BmpScaled.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             int stride = areaData.Stride;
 
-            byte* areaPtr = (byte*)((void*)areaData.Scan0);
-            byte* scaledPtr = (byte*)((void*)scaledData.Scan0);
+            byte* areaPtr = (byte*)areaData.Scan0;
+            byte* scaledPtr = (byte*)scaledData.Scan0;
 
             for (int i = 0; i < W; i++)
             {
@@ -618,7 +610,7 @@ namespace SelectiveColorAdjust
             int lineCount = 2 * _brushRadius + 1;      // number of lines of the brush
             sizesOfLines = new int[lineCount];                  // store size of lines
 
-            double r = (double)radius;                             // brush size as double
+            double r = radius;                             // brush size as double
             double lineSize = 0;                                // size of single line
 
             for (int i = 0; i <= radius; i++)
@@ -628,7 +620,7 @@ namespace SelectiveColorAdjust
                     case MaskBrushShape.circle:
                         // Circle column half height is sqrt(r² - i²); for r = 10 and i = 6 it is
                         // 8.
-                        lineSize = Math.Sqrt(Math.Pow(r, 2.0) - (Math.Pow(((double)i), 2.0)));
+                        lineSize = Math.Sqrt(Math.Pow(r, 2.0) - (Math.Pow(i, 2.0)));
                         break;
 
                     case MaskBrushShape.square:
@@ -636,7 +628,7 @@ namespace SelectiveColorAdjust
                         break;
                 }
 
-                sizesOfLines[radius - i] = (int)Convert.ToInt32(lineSize);
+                sizesOfLines[radius - i] = Convert.ToInt32(lineSize);
                 sizesOfLines[radius + i] = sizesOfLines[radius - i];
             }
         }
@@ -656,8 +648,8 @@ namespace SelectiveColorAdjust
 
             double currRate = val / max;                        // this describes how big the brush is relative to its valid maximum
                                                                 // relative to the image size
-            double w = (double)pictureMask.Width;
-            double h = (double)pictureMask.Height;
+            double w = pictureMask.Width;
+            double h = pictureMask.Height;
             double shorterSide = Math.Min(w, h);
 
             if (BmpScaled != null)
@@ -709,7 +701,6 @@ namespace SelectiveColorAdjust
             // -7, iFrom = 0 and shift_i = 7.
             int shift_i = iFrom - from;
             BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr scan0 = areaData.Scan0;
             int stride = areaData.Stride;
 
             // Start values that any real pixel index replaces; if nothing changes, max stays -1
@@ -723,7 +714,7 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* areaPtr = (byte*)((void*)scan0);
+                byte* areaPtr = (byte*)areaData.Scan0;
 
                 for (int i = iFrom; i < iTo+1; i++)
                 {
@@ -831,11 +822,10 @@ namespace SelectiveColorAdjust
 
             int maxImgW = maxFormSize.Width - pictureMask.Left - (this.Width - (pictureMask.Left + pictureMask.Width));
             int maxImgH = maxFormSize.Height - pictureMask.Top - (this.Height - (pictureMask.Top + pictureMask.Height));
-            int[] maxImgWH = { maxImgW, maxImgH };
 
             if (w == 0 || h == 0)
             {
-                return new Size(maxImgWH[0], maxImgWH[1]);
+                return new Size(maxImgW, maxImgH);
             }
 
             // else get the maximized Image size in realtion to the img-raw-ratio
@@ -846,14 +836,12 @@ namespace SelectiveColorAdjust
             if (quotientRaw < quotientForm)
             {
                 // raw img is slimmer then form img --> limit the height
-                double calcW = (maxFormSize.Height * quotientRaw);
-                maxImgSize.Width = Convert.ToInt32(calcW);
+                maxImgSize.Width = Convert.ToInt32(maxFormSize.Height * quotientRaw);
             }
             else
             {
                 // raw img is flatter then form img --> limit the width         
-                double calcH = (maxFormSize.Width / quotientRaw);
-                maxImgSize.Height = Convert.ToInt32(calcH);
+                maxImgSize.Height = Convert.ToInt32(maxFormSize.Width / quotientRaw);
             }
 
             return maxImgSize;
@@ -980,10 +968,9 @@ namespace SelectiveColorAdjust
             byte[,,] values = new byte[w, h, 3];                      // 0 --> rgb
 
             BitmapData bmpData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr scan0 = bmpData.Scan0;
             int stride = bmpData.Stride;
 
-            byte* pixelPtr = (byte*)((void*)scan0);
+            byte* pixelPtr = (byte*)bmpData.Scan0;
 
             for (int i = 0; i < H; i++)
             {
@@ -1008,10 +995,9 @@ namespace SelectiveColorAdjust
 
             Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
             BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr scan0 = bmpData.Scan0;
             int stride = bmpData.Stride;
 
-            byte* pixelPtr = (byte*)((void*)scan0);
+            byte* pixelPtr = (byte*)bmpData.Scan0;
 
             for (int j = 0; j < H; j++)
             {
@@ -1041,14 +1027,11 @@ namespace SelectiveColorAdjust
             BitmapData sourceData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             BitmapData targetData = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            IntPtr sourceScan0 = sourceData.Scan0;
-            IntPtr targetScan0 = targetData.Scan0;
-
             int sourceStride = sourceData.Stride;
             int targetStride = targetData.Stride;
 
-            byte* sourcePtr = (byte*)((void*)sourceScan0);         // source
-            byte* targetPtr = (byte*)((void*)targetScan0);       // target
+            byte* sourcePtr = (byte*)sourceData.Scan0;         // source
+            byte* targetPtr = (byte*)targetData.Scan0;       // target
 
             for (int j = 0; j < h; j++)
             {
