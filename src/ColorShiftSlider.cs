@@ -13,11 +13,11 @@ namespace SelectiveColorAdjust
 	/// </summary>
 	public class ColorShiftSlider : UserControl
 	{
-		public delegate void ValueChangeHandler(object cslider, ColorSliderEventArgs args);
+		public delegate void ValueChangeHandler(object sender, ColorSliderEventArgs args);
 
-		private Panel lblShadow;
+		private Panel shadowSwatch;
 
-		private Panel lblHilite;
+		private Panel hiliteSwatch;
 
 		private NumericUpDown updnVal;
 
@@ -45,7 +45,7 @@ namespace SelectiveColorAdjust
 
 		private double trimCoeff = 0.1;
 
-		private bool pan = false;
+		private bool dragging = false;
 
 		private int HANDLEWIDTH = 3;
 
@@ -55,11 +55,11 @@ namespace SelectiveColorAdjust
 
 		private int handleRange;
 
-		private Bitmap gradBmp;
+		private Bitmap trackBmp;
 
 		private double shiftVal;
 
-		private double oldVal;
+		private double dragStartVal;
 
 		// The value listeners last heard of, so that leaving the box notifies only a typed change.
 		private double notifiedVal;
@@ -80,16 +80,16 @@ namespace SelectiveColorAdjust
 			trimCoeff = 0.1;
 			HANDLEWIDTH = 3;
 			InitializeComponent();
-			x0 = lblShadow.Left + lblShadow.Width;
-			x1 = lblHilite.Left;
-			yc = lblShadow.Top + lblShadow.Height / 2;
+			x0 = shadowSwatch.Left + shadowSwatch.Width;
+			x1 = hiliteSwatch.Left;
+			yc = shadowSwatch.Top + shadowSwatch.Height / 2;
 			// Inset of the track from each swatch; with the designer layout x0 is 24, x1 is 176,
 			// so the inset is 15 and the handle runs from 39 to 161 (handleRange 122).
-			int num = Convert.ToInt32((double)(x1 - x0) * trimCoeff);
-			hx0 = x0 + num;
-			hx1 = hx0 + (x1 - x0) - 2 * num;
+			int inset = Convert.ToInt32((x1 - x0) * trimCoeff);
+			hx0 = x0 + inset;
+			hx1 = hx0 + (x1 - x0) - 2 * inset;
 			handleRange = hx1 - hx0;
-			makeGradientImage();
+			makeTrackImage();
 		}
 
 		public double GetShiftValue()
@@ -103,8 +103,8 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public void setControlVals(double[] newLims, Color[] newCols)
 		{
-			lblShadow.BackColor = newCols[0];
-			lblHilite.BackColor = newCols[1];
+			shadowSwatch.BackColor = newCols[0];
+			hiliteSwatch.BackColor = newCols[1];
 			shadowColor = newCols[0];
 			hiliteColor = newCols[1];
 			minVal = newLims[0];
@@ -117,9 +117,9 @@ namespace SelectiveColorAdjust
 
 		public void setControlColors(Color[] newCols)
 		{
-			lblShadow.BackColor = newCols[0];
-			lblHilite.BackColor = newCols[1];
-			lblShadow.Visible = true;
+			shadowSwatch.BackColor = newCols[0];
+			hiliteSwatch.BackColor = newCols[1];
+			shadowSwatch.Visible = true;
 			Invalidate();
 			shadowColor = newCols[0];
 			hiliteColor = newCols[1];
@@ -127,52 +127,52 @@ namespace SelectiveColorAdjust
 
 		public void setControlBmps(Bitmap[] bgBmp)
 		{
-			lblShadow.BackgroundImage = bgBmp[0];
-			lblHilite.BackgroundImage = bgBmp[1];
+			shadowSwatch.BackgroundImage = bgBmp[0];
+			hiliteSwatch.BackgroundImage = bgBmp[1];
 		}
 
-		private void makeGradientImage()
+		private void makeTrackImage()
 		{
-			if (gradBmp == null)
+			if (trackBmp == null)
 			{
 				// Same inset as the constructor, recomputed so the arrows end exactly at the
 				// handle track limits.
-				int num = Convert.ToInt32((double)(x1 - x0) * trimCoeff);
+				int inset = Convert.ToInt32((x1 - x0) * trimCoeff);
 				// Built only once at the current control size, so later resizing does not redraw
 				// the track.
-				gradBmp = new Bitmap(Width, base.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-				Graphics graphics = Graphics.FromImage(gradBmp);
+				trackBmp = new Bitmap(Width, base.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+				Graphics graphics = Graphics.FromImage(trackBmp);
 				graphics.Clear(BackColor);
 				graphics.Dispose();
-				Graphics graphics2 = Graphics.FromImage(gradBmp);
+				Graphics graphics2 = Graphics.FromImage(trackBmp);
 				Pen pen = new Pen(Color.DarkGray, 1f);
-				int x = x0 + num;
-				int x2 = x + (x1 - x0) - 2 * num;
-				int num2 = yc;
-				int y = num2;
-				graphics2.DrawLine(pen, x, num2, x2, y);
-				x = x0 + (x1 - x0) / 2;
-				x2 = x;
-				num2 = yc - arrowLen / 2;
-				y = num2 + arrowLen;
-				graphics2.DrawLine(pen, x, num2, x2, y);
-				x = x0 + num;
-				x2 = x0;
-				y = (num2 = yc);
+				int fromX = x0 + inset;
+				int toX = fromX + (x1 - x0) - 2 * inset;
+				int fromY = yc;
+				int toY = fromY;
+				graphics2.DrawLine(pen, fromX, fromY, toX, toY);
+				fromX = x0 + (x1 - x0) / 2;
+				toX = fromX;
+				fromY = yc - arrowLen / 2;
+				toY = fromY + arrowLen;
+				graphics2.DrawLine(pen, fromX, fromY, toX, toY);
+				fromX = x0 + inset;
+				toX = x0;
+				toY = (fromY = yc);
 				Pen pen2 = new Pen(Color.DarkGray, 5f);
 				pen2.EndCap = LineCap.ArrowAnchor;
 				pen2.DashStyle = DashStyle.Solid;
-				graphics2.DrawLine(pen2, x, num2, x2, y);
+				graphics2.DrawLine(pen2, fromX, fromY, toX, toY);
 				pen2.Dispose();
 				pen2 = null;
-				x = x1 - num;
-				x2 = x1;
-				num2 = yc;
-				y = num2;
+				fromX = x1 - inset;
+				toX = x1;
+				fromY = yc;
+				toY = fromY;
 				Pen pen3 = new Pen(Color.DarkGray, 5f);
 				pen3.EndCap = LineCap.ArrowAnchor;
 				pen3.DashStyle = DashStyle.Solid;
-				graphics2.DrawLine(pen3, x, num2, x2, y);
+				graphics2.DrawLine(pen3, fromX, fromY, toX, toY);
 				pen3.Dispose();
 				pen3 = null;
 				pen.Dispose();
@@ -194,9 +194,9 @@ namespace SelectiveColorAdjust
 
 		private Rectangle getHandleRectangle()
 		{
-			int num = 6;
-			int num2 = Convert.ToInt32((double)arrowLen * 0.6);
-			return new Rectangle(getHandlePos() - num / 2, yc - num2 / 2, num, num2);
+			int width = 6;
+			int height = Convert.ToInt32(arrowLen * 0.6);
+			return new Rectangle(getHandlePos() - width / 2, yc - height / 2, width, height);
 		}
 
 		/// <summary>
@@ -205,20 +205,20 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		private int getHandlePos()
 		{
-			double num = x1 - x0;
-			double num2 = num * trimCoeff;
-			double num3 = num - 2.0 * num2;
+			double trackLen = x1 - x0;
+			double inset = trackLen * trimCoeff;
+			double span = trackLen - 2.0 * inset;
 			// A zero arrow range divides by zero here.
-			double num4 = (shiftVal - minArrowVal) / (maxArrowVal - minArrowVal);
-			if (num4 < 0.0)
+			double fraction = (shiftVal - minArrowVal) / (maxArrowVal - minArrowVal);
+			if (fraction < 0.0)
 			{
-				num4 = 0.0;
+				fraction = 0.0;
 			}
-			if (num4 > 1.0)
+			if (fraction > 1.0)
 			{
-				num4 = 1.0;
+				fraction = 1.0;
 			}
-			return Convert.ToInt32((double)x0 + num2 + num3 * num4);
+			return Convert.ToInt32(x0 + inset + span * fraction);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -229,9 +229,9 @@ namespace SelectiveColorAdjust
 				{
 					components.Dispose();
 				}
-				if (gradBmp != null)
+				if (trackBmp != null)
 				{
-					gradBmp.Dispose();
+					trackBmp.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -239,19 +239,19 @@ namespace SelectiveColorAdjust
 
 		private void InitializeComponent()
 		{
-			lblShadow = new Panel();
-			lblHilite = new Panel();
+			shadowSwatch = new Panel();
+			hiliteSwatch = new Panel();
 			updnVal = new NumericUpDown();
 			updnVal.BeginInit();
 			SuspendLayout();
-			lblShadow.Location = new Point(8, 8);
-			lblShadow.Name = "lblShadow";
-			lblShadow.Size = new Size(16, 16);
-			lblShadow.TabIndex = 0;
-			lblHilite.Location = new Point(176, 8);
-			lblHilite.Name = "lblHilite";
-			lblHilite.Size = new Size(16, 16);
-			lblHilite.TabIndex = 1;
+			shadowSwatch.Location = new Point(8, 8);
+			shadowSwatch.Name = "lblShadow";
+			shadowSwatch.Size = new Size(16, 16);
+			shadowSwatch.TabIndex = 0;
+			hiliteSwatch.Location = new Point(176, 8);
+			hiliteSwatch.Name = "lblHilite";
+			hiliteSwatch.Size = new Size(16, 16);
+			hiliteSwatch.TabIndex = 1;
 			updnVal.Location = new Point(200, 8);
 			updnVal.Maximum = new decimal(new int[4] { 50, 0, 0, 0 });
 			updnVal.Minimum = new decimal(new int[4] { 50, 0, 0, int.MinValue });
@@ -266,8 +266,8 @@ namespace SelectiveColorAdjust
 			updnVal.Leave += updnVal_Leave;
 			BackColor = SystemColors.Control;
 			base.Controls.Add(updnVal);
-			base.Controls.Add(lblHilite);
-			base.Controls.Add(lblShadow);
+			base.Controls.Add(hiliteSwatch);
+			base.Controls.Add(shadowSwatch);
 			base.Name = "ColorShiftSlider";
 			base.Size = new Size(250, 32);
 			MouseUp += ColorShiftSlider_MouseUp;
@@ -283,41 +283,41 @@ namespace SelectiveColorAdjust
 		/// Draws through CreateGraphics rather than e.Graphics and then pushes shiftVal into the
 		/// spin box, so every repaint also redraws the handle.
 		/// </summary>
-		private void ColorShiftSlider_Paint(object Sender, PaintEventArgs e)
+		private void ColorShiftSlider_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics graphics = CreateGraphics();
-			graphics.DrawImage(gradBmp, 0, 0);
+			graphics.DrawImage(trackBmp, 0, 0);
 			if (BackgroundImage == null)
 			{
-				BackgroundImage = gradBmp;
+				BackgroundImage = trackBmp;
 			}
 			graphics.Dispose();
-			hackShiftValue();
+			showShiftValue();
 		}
 
-		private void ColorShiftSlider_MouseDown(object Sender, MouseEventArgs e)
+		private void ColorShiftSlider_MouseDown(object sender, MouseEventArgs e)
 		{
-			pan = isOverHandle(e.X, e.Y);
-			if (pan)
+			dragging = isOverHandle(e.X, e.Y);
+			if (dragging)
 			{
 				// Remembers the value at drag start so MouseUp only notifies when the drag
 				// actually changed it.
-				oldVal = Convert.ToDouble(updnVal.Value);
+				dragStartVal = Convert.ToDouble(updnVal.Value);
 			}
 			updateCursor(e.X, e.Y);
 		}
 
-		private bool isOverHandle(int num, int num2)
+		private bool isOverHandle(int x, int y)
 		{
 			Rectangle handleRectangle = getHandleRectangle();
 			// Widens the hit area by HANDLEWIDTH / 2 (1 pixel) on each side.
-			int num3 = handleRectangle.X - HANDLEWIDTH / 2;
-			int num4 = handleRectangle.X + handleRectangle.Width + HANDLEWIDTH / 2;
-			int num5 = getHandleRectangle().Top;
-			int num6 = num5 + getHandleRectangle().Height;
-			if (num <= num4 && num >= num3 && num2 <= num6)
+			int left = handleRectangle.X - HANDLEWIDTH / 2;
+			int right = handleRectangle.X + handleRectangle.Width + HANDLEWIDTH / 2;
+			int top = getHandleRectangle().Top;
+			int bottom = top + getHandleRectangle().Height;
+			if (x <= right && x >= left && y <= bottom)
 			{
-				return num2 >= num5;
+				return y >= top;
 			}
 			return false;
 		}
@@ -334,24 +334,24 @@ namespace SelectiveColorAdjust
 			}
 		}
 
-		private void ColorShiftSlider_Leave(object Sender, EventArgs e)
+		private void ColorShiftSlider_Leave(object sender, EventArgs e)
 		{
-			pan = false;
+			dragging = false;
 			Cursor = Cursors.Default;
 			Invalidate();
 			Update();
 		}
 
-		private void ColorShiftSlider_MouseUp(object Sender, MouseEventArgs e)
+		private void ColorShiftSlider_MouseUp(object sender, MouseEventArgs e)
 		{
-			pan = false;
+			dragging = false;
 			Cursor = Cursors.Default;
 			checkValueChange();
 		}
 
-		private void ColorShiftSlider_MouseMove(object Sender, MouseEventArgs e)
+		private void ColorShiftSlider_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (pan)
+			if (dragging)
 			{
 				// Past either track end the value pins to the arrow limit, though the branch below
 				// recomputes and clamps it again when the pointer stays in the vertical band.
@@ -365,13 +365,13 @@ namespace SelectiveColorAdjust
 				}
 				Rectangle handleRectangle = getHandleRectangle();
 				int height = handleRectangle.Height;
-				int num = handleRectangle.Top - height / 2;
-				int num2 = handleRectangle.Top + height + height / 2;
+				int top = handleRectangle.Top - height / 2;
+				int bottom = handleRectangle.Top + height + height / 2;
 				// Moving more than half a handle height above or below the handle ends the drag
 				// and notifies as if the button were released.
-				if (e.Y < num || e.Y > num2)
+				if (e.Y < top || e.Y > bottom)
 				{
-					pan = false;
+					dragging = false;
 					Invalidate();
 					checkValueChange();
 				}
@@ -379,8 +379,8 @@ namespace SelectiveColorAdjust
 				{
 					// Inverse of getHandlePos, rounded to whole steps; e.g. e.X = 161 gives
 					// minArrowVal + range * 1 = maxArrowVal.
-					double num3 = minArrowVal + (maxArrowVal - minArrowVal) * ((double)(e.X - hx0) / (double)handleRange);
-					shiftVal = Math.Round(num3, 0);
+					double newVal = minArrowVal + (maxArrowVal - minArrowVal) * ((double)(e.X - hx0) / (double)handleRange);
+					shiftVal = Math.Round(newVal, 0);
 					if (shiftVal > maxArrowVal)
 					{
 						shiftVal = maxArrowVal;
@@ -389,7 +389,7 @@ namespace SelectiveColorAdjust
 					{
 						shiftVal = minArrowVal;
 					}
-					hackShiftValue();
+					showShiftValue();
 					Invalidate();
 					Refresh();
 				}
@@ -404,13 +404,13 @@ namespace SelectiveColorAdjust
 		/// Setting the spin box value while it lacks focus is ignored by updnVal_ValueChanged,
 		/// which prevents a feedback loop.
 		/// </summary>
-		private void hackShiftValue()
+		private void showShiftValue()
 		{
 			updnVal.Value = Convert.ToDecimal(Math.Round(shiftVal, 0));
 			drawHandle();
 		}
 
-		private void updnVal_ValueChanged(object Sender, EventArgs e)
+		private void updnVal_ValueChanged(object sender, EventArgs e)
 		{
 			// Only typing or spinning in the focused box moves shiftVal; programmatic updates from
 			// a drag are skipped.
@@ -436,27 +436,27 @@ namespace SelectiveColorAdjust
 		/// Text that fails to parse falls back to the box's current value, and the result is
 		/// clamped to its limits before being applied.
 		/// </summary>
-		private void updnVal_Leave(object Sender, EventArgs e)
+		private void updnVal_Leave(object sender, EventArgs e)
 		{
-			int num;
-			if (!int.TryParse(updnVal.Text, out num))
+			int entered;
+			if (!int.TryParse(updnVal.Text, out entered))
 			{
-				num = Convert.ToInt32(updnVal.Value);
+				entered = Convert.ToInt32(updnVal.Value);
 			}
-			int num2 = Convert.ToInt32(updnVal.Minimum);
-			int num3 = Convert.ToInt32(updnVal.Maximum);
-			num = ((num >= num2) ? num : num2);
-			num = ((num <= num3) ? num : num3);
-			bool typed = num != notifiedVal;
-			SetValue(num);
-			updnVal.Value = Convert.ToDecimal(num);
+			int min = Convert.ToInt32(updnVal.Minimum);
+			int max = Convert.ToInt32(updnVal.Maximum);
+			entered = ((entered >= min) ? entered : min);
+			entered = ((entered <= max) ? entered : max);
+			bool typed = entered != notifiedVal;
+			SetValue(entered);
+			updnVal.Value = Convert.ToDecimal(entered);
 			if (typed)
 			{
 				doValueChange();
 			}
 		}
 
-		private void updnVal_MouseUp(object Sender, MouseEventArgs e)
+		private void updnVal_MouseUp(object sender, MouseEventArgs e)
 		{
 			doValueChange();
 		}
@@ -465,7 +465,7 @@ namespace SelectiveColorAdjust
 		{
 			// Compared against the value stored at drag start; a release without a preceding drag
 			// compares against the last drag's value.
-			if (oldVal - Convert.ToDouble(updnVal.Value) != 0.0)
+			if (dragStartVal - Convert.ToDouble(updnVal.Value) != 0.0)
 			{
 				doValueChange();
 			}
@@ -488,15 +488,15 @@ namespace SelectiveColorAdjust
 			}
 			// Both grids share hue 30/120/210/300 and lightness 50 and differ only in chroma, 35
 			// for the shadow and 128 for the hilite swatch.
-			Bitmap lchGridBmp = imgUtil.GetLchGridBmp(lblShadow.Width, lblHilite.Height, lch);
-			lblShadow.BackgroundImage = lchGridBmp;
+			Bitmap lchGridBmp = imgUtil.GetLchGridBmp(shadowSwatch.Width, hiliteSwatch.Height, lch);
+			shadowSwatch.BackgroundImage = lchGridBmp;
 			double[,,] lch2 = lch.Clone() as double[,,];
 			for (int j = 0; j < 4; j++)
 			{
 				lch2[0, j, 1] = highChroma;
 			}
-			Bitmap lchGridBmp2 = imgUtil.GetLchGridBmp(lblShadow.Width, lblHilite.Height, lch2);
-			lblHilite.BackgroundImage = lchGridBmp2;
+			Bitmap lchGridBmp2 = imgUtil.GetLchGridBmp(shadowSwatch.Width, hiliteSwatch.Height, lch2);
+			hiliteSwatch.BackgroundImage = lchGridBmp2;
 		}
 
 		public void SetMaxMinArrowValues(int minArrowVal, int maxArrowVal)
@@ -517,21 +517,21 @@ namespace SelectiveColorAdjust
 		/// Rounds to a whole number and clamps to the spin box limits, not to the arrow limits, and
 		/// does not raise OnValueChange.
 		/// </summary>
-		public void SetValue(double inval)
+		public void SetValue(double newValue)
 		{
-			double num = Math.Round(inval, 0);
-			double num2 = Convert.ToDouble(updnVal.Maximum);
-			double num3 = Convert.ToDouble(updnVal.Minimum);
-			if (num < num3)
+			double val = Math.Round(newValue, 0);
+			double max = Convert.ToDouble(updnVal.Maximum);
+			double min = Convert.ToDouble(updnVal.Minimum);
+			if (val < min)
 			{
-				num = num3;
+				val = min;
 			}
-			if (num > num2)
+			if (val > max)
 			{
-				num = num2;
+				val = max;
 			}
-			shiftVal = num;
-			notifiedVal = num;
+			shiftVal = val;
+			notifiedVal = val;
 			Invalidate();
 			Update();
 		}
