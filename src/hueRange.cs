@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 namespace SelectiveColorAdjust {
     /// <summary>
     /// Renders a strip w by h pixels wide and high whose horizontal axis spans 360 degrees of hue,
-    /// with the current hue h1 at the centre column.
+    /// with the current hue, centreHue, at the centre column.
     /// </summary>
     public class hueRange {
 
@@ -14,10 +14,10 @@ namespace SelectiveColorAdjust {
         int h;
 
         byte[,] colWheel;
-        double h1, range1, trans1;
+        double centreHue, range, transition;
 
         Bitmap colRangeBmp;
-        Bitmap remarkBmp;
+        Bitmap markedBmp;
 
         double lineToShow;
         Color lineColor;
@@ -31,7 +31,7 @@ namespace SelectiveColorAdjust {
             w = newW;
             h = newH;
             // The strip bitmap must exist before calcColRange writes into it. The first strip is
-            // built with h1 at its default of 0.
+            // built with centreHue at its default of 0.
             colRangeBmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
             ensureColWheel();
             calcColRange();
@@ -54,38 +54,39 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Column x shows hue h1 - 180 + 360 * x / w, wrapped back into 0..360. Example: h1 = 90
-        /// and w = 360 give -90, wrapped to 270, at x = 0, and give 90, the centre, at x = 180.
+        /// Column x shows hue centreHue - 180 + 360 * x / w, wrapped back into 0..360. Example:
+        /// centreHue = 90 and w = 360 give -90, wrapped to 270, at x = 0, and give 90, the centre,
+        /// at x = 180.
         /// </summary>
         private void calcColRange() {
-            double root = h1 - 180;
-            byte[,,] arr = new byte[3, w, h];
+            double firstHue = centreHue - 180;
+            byte[,,] pixels = new byte[3, w, h];
 
             for (int x = 0; x < w; x++) {
-                double pos = root + 360 * ((double)x / (double)w);
+                double hue = firstHue + 360 * ((double)x / (double)w);
 
-                if (pos < 0) {
-                    pos = pos + 360;
+                if (hue < 0) {
+                    hue = hue + 360;
                 }
 
-                if (pos > 360) {
-                    pos = pos - 360;
+                if (hue > 360) {
+                    hue = hue - 360;
                 }
 
                 for (int ch = 0; ch < 3; ch++) {
                     // The hue is rounded to the nearest whole degree to index the table.
-                    arr[ch, x, 0] = colWheel[ch, Convert.ToInt32(pos)];
+                    pixels[ch, x, 0] = colWheel[ch, Convert.ToInt32(hue)];
                 }
 
                 // Every row repeats the colour of row 0, so the strip varies only horizontally.
                 for (int y = 0; y < h; y++) {
                     for (int ch = 0; ch < 3; ch++) {
-                        arr[ch, x, y] = arr[ch, x, 0];
+                        pixels[ch, x, y] = pixels[ch, x, 0];
                     }
                 }
             }
 
-            imgUtil.set24ImgPixels(arr, this.colRangeBmp);
+            imgUtil.set24ImgPixels(pixels, this.colRangeBmp);
         }
 
         /// <summary>
@@ -93,12 +94,12 @@ namespace SelectiveColorAdjust {
         /// markings. The comparisons are exact, so any difference in a double counts as a change.
         /// </summary>
         public void setRangeVals(double newHue, double newRange, double newTrans) {
-            bool hueChg = !(newHue == h1);
-            bool otherChg = (!(newRange == range1) || !(newTrans == trans1));
+            bool hueChg = !(newHue == centreHue);
+            bool otherChg = (!(newRange == range) || !(newTrans == transition));
 
-            h1 = newHue;
-            range1 = newRange;
-            trans1 = newTrans;
+            centreHue = newHue;
+            range = newRange;
+            transition = newTrans;
 
             if (hueChg) {
                 this.calcColRange();
@@ -109,14 +110,14 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Markers are placed relative to 180 because the strip is always centred on h1. The inner
-        /// pair at 180 ± range1 bounds the fully affected band; the outer pair at 180 ± (range1 +
-        /// trans1) bounds the fading edges. Example: range1 = 30, trans1 = 20 and w = 360 give x =
-        /// 130, 150, 210 and 230.
+        /// Markers are placed relative to 180 because the strip is always centred on centreHue. The
+        /// inner pair at 180 ± range bounds the fully affected band; the outer pair at 180 ± (range
+        /// + transition) bounds the fading edges. Example: range = 30, transition = 20 and w = 360
+        /// give x = 130, 150, 210 and 230.
         /// </summary>
         private void OverlayMarkingShapes() {
-            double range = 360;
-            double[] lines = new double[] { 180 - range1 - trans1, 180 - range1, 180 + range1, 180 + range1 + trans1 };
+            double fullTurn = 360;
+            double[] lines = new double[] { 180 - range - transition, 180 - range, 180 + range, 180 + range + transition };
 
             int posX;
             double widthF = Convert.ToDouble(w);
@@ -128,68 +129,68 @@ namespace SelectiveColorAdjust {
             int offset = lineWidth / 2;
             int bottom = h - offset;
 
-            posX = Convert.ToInt32(lines[0] / range * widthF);
-            Point p1 = new Point(posX, bottom);
+            posX = Convert.ToInt32(lines[0] / fullTurn * widthF);
+            Point outerLeft = new Point(posX, bottom);
 
-            posX = Convert.ToInt32(lines[3] / range * widthF);
-            Point p2 = new Point(posX, bottom);
+            posX = Convert.ToInt32(lines[3] / fullTurn * widthF);
+            Point outerRight = new Point(posX, bottom);
 
-            posX = Convert.ToInt32(lines[1] / range * widthF);
-            Point p3 = new Point(posX, offset);
-            Point p3_ = new Point(posX, bottom);
+            posX = Convert.ToInt32(lines[1] / fullTurn * widthF);
+            Point innerLeftTop = new Point(posX, offset);
+            Point innerLeftBottom = new Point(posX, bottom);
 
-            posX = Convert.ToInt32(lines[2] / range * widthF);
-            Point p4 = new Point(posX, offset);
-            Point p4_ = new Point(posX, bottom);
+            posX = Convert.ToInt32(lines[2] / fullTurn * widthF);
+            Point innerRightTop = new Point(posX, offset);
+            Point innerRightBottom = new Point(posX, bottom);
 
-            Pen myPen = new Pen(lineColor, lineWidth);
+            Pen pen = new Pen(lineColor, lineWidth);
             // Markings go onto a clone so colRangeBmp stays unmarked and can be marked again when
             // the values change.
             // A 32-bpp copy: Mono's PictureBox does not paint a 24-bpp image that exactly fills it.
-            remarkBmp = new Bitmap(colRangeBmp);
-            Graphics newGra = Graphics.FromImage(remarkBmp);
+            markedBmp = new Bitmap(colRangeBmp);
+            Graphics graphics = Graphics.FromImage(markedBmp);
             // These two lines run along the bottom edge from each outer marker to its inner
             // marker.
-            newGra.DrawLine(myPen, p1, p3_);
-            newGra.DrawLine(myPen, p2, p4_);
+            graphics.DrawLine(pen, outerLeft, innerLeftBottom);
+            graphics.DrawLine(pen, outerRight, innerRightBottom);
             // These two lines slant from each outer bottom point up to the top of the inner band,
             // so the four lines outline a trapezoid.
-            newGra.DrawLine(myPen, p2, p4);
-            newGra.DrawLine(myPen, p1, p3);
+            graphics.DrawLine(pen, outerRight, innerRightTop);
+            graphics.DrawLine(pen, outerLeft, innerLeftTop);
 
-            Rectangle rect = new Rectangle(p3.X, p4.Y, p4.X - p3.X, h - lineWidth);
-            newGra.DrawRectangle(myPen, rect.X, rect.Y, rect.Width, rect.Height);
+            Rectangle rect = new Rectangle(innerLeftTop.X, innerRightTop.Y, innerRightTop.X - innerLeftTop.X, h - lineWidth);
+            graphics.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
 
             // The transparent background lets the strip colours show through the hatched
             // trapezoid.
             Brush hatchBrush = new HatchBrush(HatchStyle.DottedDiamond, lineColor, Color.Transparent);
             GraphicsPath path = new GraphicsPath();
-            path.AddLine(p1.X, p1.Y, p2.X, p2.Y);
-            path.AddLine(p2.X, p2.Y, p4.X, p4.Y);
-            path.AddLine(p4.X, p4.Y, p3.X, p3.Y);
-            path.AddLine(p3.X, p3.Y, p1.X, p1.Y);
-            newGra.FillPath(hatchBrush, path);
+            path.AddLine(outerLeft.X, outerLeft.Y, outerRight.X, outerRight.Y);
+            path.AddLine(outerRight.X, outerRight.Y, innerRightTop.X, innerRightTop.Y);
+            path.AddLine(innerRightTop.X, innerRightTop.Y, innerLeftTop.X, innerLeftTop.Y);
+            path.AddLine(innerLeftTop.X, innerLeftTop.Y, outerLeft.X, outerLeft.Y);
+            graphics.FillPath(hatchBrush, path);
 
-            newGra.Dispose();
-            myPen.Dispose();
+            graphics.Dispose();
+            pen.Dispose();
             hatchBrush.Dispose();
             path.Dispose();
         }
 
         /// <summary>
-        /// With no highlight line this returns remarkBmp itself, shared with this object; otherwise
+        /// With no highlight line this returns markedBmp itself, shared with this object; otherwise
         /// a new bitmap.
         /// </summary>
         public Bitmap getFinalBmp() {
             if (lineToShow >= 0) {
-                Bitmap fin = remarkBmp.Clone() as Bitmap;
-                Graphics newGra = Graphics.FromImage(fin);
-                Pen wlP = new Pen(Color.Red, 3);
+                Bitmap finalBmp = markedBmp.Clone() as Bitmap;
+                Graphics graphics = Graphics.FromImage(finalBmp);
+                Pen pen = new Pen(Color.Red, 3);
 
-                // Converts an absolute hue to a fraction of the strip width with h1 at 0.5.
-                // Example: lineToShow = 300 and h1 = 90 give 390 / 360, about 1.083, wrapped to
+                // Converts an absolute hue to a fraction of the strip width with centreHue at 0.5.
+                // Example: lineToShow = 300 and centreHue = 90 give 390 / 360, about 1.083, wrapped to
                 // 0.083, which is x = 30 when w = 360.
-                double pos = lineToShow + 180 - h1;
+                double pos = lineToShow + 180 - centreHue;
                 pos = pos / 360.0;
                 if (pos > 1) {
                     pos--;
@@ -198,18 +199,18 @@ namespace SelectiveColorAdjust {
                     pos++;
                 }
                 int posInt = Convert.ToInt32(pos * w);
-                int yMax = remarkBmp.Height - 1;
+                int yMax = markedBmp.Height - 1;
 
                 Point start = new Point(posInt, 0);
                 Point end = new Point(posInt, yMax);
 
-                newGra.DrawLine(wlP, start, end);
-                newGra.Dispose();
-                wlP.Dispose();
+                graphics.DrawLine(pen, start, end);
+                graphics.Dispose();
+                pen.Dispose();
 
-                return fin;
+                return finalBmp;
             } else {
-                return remarkBmp;
+                return markedBmp;
             }
         }
 
