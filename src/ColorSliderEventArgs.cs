@@ -13,9 +13,9 @@ namespace SelectiveColorAdjust
 		/// </summary>
 		public readonly double ShiftValue;
 
-		public ColorSliderEventArgs(double newVal)
+		public ColorSliderEventArgs(double shiftValue)
 		{
-			ShiftValue = newVal;
+			ShiftValue = shiftValue;
 		}
 	}
 }

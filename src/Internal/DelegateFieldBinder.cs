@@ -14,17 +14,17 @@ namespace SelectiveColorAdjust.Internal
     {
         internal static Module manifestModule;
 
-        internal static void BindDelegateFields(int typemdt)
+        internal static void BindDelegateFields(int typeRow)
         {
-            // 0x02000000 is the TypeDef token prefix, so typemdt is a row number in the manifest
+            // 0x02000000 is the TypeDef token prefix, so typeRow is a row number in the manifest
             // module.
-            Type implementationHiddenType = manifestModule.ResolveType(0x2000000 + typemdt);
-            foreach (FieldInfo info in implementationHiddenType.GetFields())
+            Type delegateType = manifestModule.ResolveType(0x2000000 + typeRow);
+            foreach (FieldInfo field in delegateType.GetFields())
             {
                 // The method token is computed from the field's own token. Each field then
                 // receives a delegate of the containing type, bound to that static method.
-                MethodInfo methodInfo = (MethodInfo)manifestModule.ResolveMethod(info.MetadataToken + 0x6000000);
-                info.SetValue(null, Delegate.CreateDelegate(implementationHiddenType, methodInfo));
+                MethodInfo methodInfo = (MethodInfo)manifestModule.ResolveMethod(field.MetadataToken + 0x6000000);
+                field.SetValue(null, Delegate.CreateDelegate(delegateType, methodInfo));
             }
         }
 

@@ -10,9 +10,9 @@ namespace SelectiveColorAdjust.Logging
     class SimpleCsvFileLogger : INotifyPropertyChanged
     {
         /// <summary>
-        /// Locker lock object.
+        /// File name lock object.
         /// </summary>
-        private readonly object locker1 = new object();
+        private readonly object fileLocker = new object();
         /// <summary>
         /// Levels lock object.
         /// </summary>
@@ -36,9 +36,9 @@ namespace SelectiveColorAdjust.Logging
                 // updates the field nor raises PropertyChanged.
                 if (string .Compare (_sLogFileName ,value ,StringComparison.InvariantCultureIgnoreCase)!= 0)
                 {
-                    // The name is set under locker1 so it cannot change while doLogging is
+                    // The name is set under fileLocker so it cannot change while doLogging is
                     // appending.
-                    lock (locker1)
+                    lock (fileLocker)
                     {
                         _sLogFileName = value;
                         OnPropertyChanged("Filename");
@@ -129,7 +129,7 @@ namespace SelectiveColorAdjust.Logging
             if (IsEnabled.HasValue && (IsEnabled == false || string.IsNullOrWhiteSpace(Filename)))
                 return true; // logging disabled or setup is not yet complete
 
-            lock (locker1)
+            lock (fileLocker)
             {
                 // The name is checked again inside the lock, because Filename may have changed
                 // since the first check.
