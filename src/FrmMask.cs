@@ -52,15 +52,15 @@ namespace SelectiveColorAdjust
         int oldImgMaxW = 0;
         int oldImgMaxH = 0;
 
-        int formBorderY = 10;
-        int borderX2 = 10;
-        int borderY2 = 10;
-        int formBorderX = 10;
+        int marginTop = 10;
+        int marginRight = 10;
+        int marginBottom = 10;
+        int marginLeft = 10;
 
         byte Alpha = 150;
         Color HatchColor = Color.Red;
         Rectangle ImgRect;
-        bool clicked;
+        bool painting;
         Rectangle modifiedRect;
         bool hasModifiedRect;
         bool _ok = false;
@@ -75,7 +75,7 @@ namespace SelectiveColorAdjust
             // A mask handed in is kept when OK is pressed without painting.
             _maskIsEmpty = (inMask == null);
             PlaceHighlightPanels();
-            Labels2Tips();
+            AddToolTips();
             UpdateBrushSize();
             pictureMask.SetBitmap(BmpArea);
         }
@@ -477,7 +477,7 @@ namespace SelectiveColorAdjust
             pictureMask.Invalidate();
         }
 
-        void Labels2Tips()
+        void AddToolTips()
         {
             string tip = "";
 
@@ -850,12 +850,12 @@ namespace SelectiveColorAdjust
         /// Stores the margins around the picture box, so that later resizes only give the space
         /// between them to the image.
         /// </summary>
-        void SaveFormVariablesForResize()
+        void SaveMarginsForResize()
         {
-            formBorderX = pictureMask.Left;
-            formBorderY = pictureMask.Top;
-            borderX2 = this.Width - formBorderX - pictureMask.Width;
-            borderY2 = this.Height - formBorderY - pictureMask.Height;
+            marginLeft = pictureMask.Left;
+            marginTop = pictureMask.Top;
+            marginRight = this.Width - marginLeft - pictureMask.Width;
+            marginBottom = this.Height - marginTop - pictureMask.Height;
         }
         /// <summary>
         /// Fits the image into the space the form now leaves between the saved borders, with a
@@ -864,8 +864,8 @@ namespace SelectiveColorAdjust
         /// </summary>
         void UpdateVariablesForResize_WH()
         {
-            int formW = this.Width - formBorderX - borderX2;            // calculate actual dims
-            int formH = this.Height - formBorderY - borderY2;
+            int formW = this.Width - marginLeft - marginRight;            // calculate actual dims
+            int formH = this.Height - marginTop - marginBottom;
 
             int w = formW;                                              // init sizes for updating
             int h = formH;
@@ -1481,7 +1481,7 @@ namespace SelectiveColorAdjust
 
             int x = e.X - ImgRect.Left;
             int y = e.Y - ImgRect.Top;
-            clicked = true;
+            painting = true;
             PaintBrush(x, y);
             MaskBoolOld = null;
 
@@ -1505,7 +1505,7 @@ namespace SelectiveColorAdjust
 
         void pictureMask_MouseMove(object sender, MouseEventArgs e)
         {
-            if (BmpScaled == null || !clicked)
+            if (BmpScaled == null || !painting)
             {
                 return;
             }
@@ -1536,12 +1536,12 @@ namespace SelectiveColorAdjust
 
         void pictureMask_MouseLeave(object sender, EventArgs e)
         {
-            clicked = false;
+            painting = false;
         }
 
         void pictureMask_MouseUp(object sender, MouseEventArgs e)
         {
-            clicked = false;
+            painting = false;
         }
 
         void cmdAbout_Click(object sender, EventArgs e)
@@ -1585,7 +1585,7 @@ namespace SelectiveColorAdjust
         {
             if (BmpScaled == null)
             {                                                               // first sizing of the form
-                SaveFormVariablesForResize();
+                SaveMarginsForResize();
                 UpdateVariablesForResize_WH();
                 BmpScaled = new Bitmap(BmpRaw, W, H);
                 BmpArea = new Bitmap(BmpRaw, W, H);
