@@ -379,7 +379,7 @@ namespace SelectiveColorAdjust
 				{
 					// Inverse of getHandlePos, rounded to whole steps; e.g. e.X = 161 gives
 					// minArrowVal + range * 1 = maxArrowVal.
-					double newVal = minArrowVal + (maxArrowVal - minArrowVal) * ((double)(e.X - hx0) / (double)handleRange);
+					double newVal = minArrowVal + (maxArrowVal - minArrowVal) * ((double)(e.X - hx0) / handleRange);
 					shiftVal = Math.Round(newVal, 0);
 					if (shiftVal > maxArrowVal)
 					{

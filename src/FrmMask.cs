@@ -109,12 +109,12 @@ namespace SelectiveColorAdjust
             int cutX = 0;
             int cutY = 0;
 
-            double imgRatio = (double)rawImgW / (double)rawImgH;
+            double imgRatio = (double)rawImgW / rawImgH;
             int w_new = pictureMask.Width;
             int h_new = pictureMask.Height;
 
             // adapt the width of the image to the size of the picture box
-            double boxRatio = ((double)pictureMask.Width) / ((double)pictureMask.Height);
+            double boxRatio = (double)pictureMask.Width / pictureMask.Height;
             if (imgRatio < boxRatio)
             {                                                               // slim raw image --> higher then the picture box
                 w_new = Convert.ToInt32(h_new * imgRatio);                          // make the available picture part slimmer to avoid having not shown parts
@@ -225,8 +225,8 @@ namespace SelectiveColorAdjust
 
             bool[,] resized = new bool[wNew, hNew];
 
-            double wFactor = ((double)wNew - 1) / ((double)wOld - 1);
-            double hFactor = ((double)hNew - 1) / ((double)hOld - 1);
+            double wFactor = ((double)wNew - 1) / (wOld - 1);
+            double hFactor = ((double)hNew - 1) / (hOld - 1);
 
             int[] relatedIndices_w = new int[wNew];                        // decide for every new index to which old index it corresponds (stretching problem)
             int[] relatedIndices_h = new int[hNew];
@@ -565,7 +565,7 @@ namespace SelectiveColorAdjust
                     }
                 }
             }
-            return count / ((double)W * (double)H);
+            return count / ((double)W * H);
         }
 
         void UpdateBrushShape()
@@ -829,8 +829,8 @@ namespace SelectiveColorAdjust
             }
 
             // else get the maximized Image size in realtion to the img-raw-ratio
-            double quotientRaw = ((double)w) / ((double)h);
-            double quotientForm = ((double)maxFormSize.Width) / ((double)maxFormSize.Height);
+            double quotientRaw = (double)w / h;
+            double quotientForm = (double)maxFormSize.Width / maxFormSize.Height;
             Size maxImgSize = new Size(maxFormSize.Width, maxFormSize.Height);
 
             if (quotientRaw < quotientForm)
@@ -879,8 +879,8 @@ namespace SelectiveColorAdjust
                 h = minSide;
             }
 
-            double rate = ((double)w) / ((double)h);
-            double rawRate = ((double)BmpRaw.Width) / ((double)BmpRaw.Height);
+            double rate = (double)w / h;
+            double rawRate = (double)BmpRaw.Width / BmpRaw.Height;
 
             W = w;
             H = h;

@@ -63,7 +63,7 @@ namespace SelectiveColorAdjust {
             byte[,,] pixels = new byte[3, w, h];
 
             for (int x = 0; x < w; x++) {
-                double hue = firstHue + 360 * ((double)x / (double)w);
+                double hue = firstHue + 360 * ((double)x / w);
 
                 if (hue < 0) {
                     hue = hue + 360;
