@@ -18,7 +18,7 @@ namespace SelectiveColorAdjust
         /// <summary>
         /// The scale used for pixel positions: 100 for L* and maxChroma for C*.
         /// </summary>
-        private double maxVal;     // max C
+        private double maxVal;
         private double maxChroma;    // richer C for variable lightness shots
         private System.Drawing.Bitmap baseBmp;
         private System.Drawing.Bitmap rangeBmp;
@@ -29,7 +29,7 @@ namespace SelectiveColorAdjust
         /// </summary>
         private double[] rangeVals; // l, c, l, c only!
         private double lineVal;    // line set to -100.0 for not showing the marker
-        public static Color rangeCol;
+        public static Color rangeColor;
 
         public ColorRange(rangeType newRangeType, int newW, int newH)
         {
@@ -161,7 +161,7 @@ namespace SelectiveColorAdjust
             x = Convert.ToInt32(this.rangeVals[2] / this.maxVal * w);
             Point top2 = new Point(x, halfWidth);
             Point bottom2 = new Point(x, y);
-            Pen pen = new Pen(rangeCol, 2f);
+            Pen pen = new Pen(rangeColor, 2f);
             // The overlay is drawn on a copy so baseBmp stays clean for the next call.
             // A 32-bpp copy: Mono's PictureBox does not paint a 24-bpp image that exactly fills it.
             this.rangeBmp = new Bitmap(this.baseBmp);
@@ -173,7 +173,7 @@ namespace SelectiveColorAdjust
             // Assumes rangeVals[2] >= rangeVals[1]. Otherwise the width is negative.
             Rectangle rectangle = new Rectangle(top1.X, top2.Y, top2.X - top1.X, this.height - lineWidth);
             graphics.DrawRectangle(pen, rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
-            Brush brush = new HatchBrush(HatchStyle.DottedDiamond, rangeCol, Color.Transparent);
+            Brush brush = new HatchBrush(HatchStyle.DottedDiamond, rangeColor, Color.Transparent);
             GraphicsPath path = new GraphicsPath();
             path.AddLine(bottom0.X, bottom0.Y, bottom3.X, bottom3.Y);
             path.AddLine(bottom3.X, bottom3.Y, top2.X, top2.Y);
@@ -219,7 +219,7 @@ namespace SelectiveColorAdjust
 
         static ColorRange()
         {
-            rangeCol = Color.FromArgb(0, 228, 0);
+            rangeColor = Color.FromArgb(0, 228, 0);
         }
     }
 }

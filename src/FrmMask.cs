@@ -579,7 +579,7 @@ namespace SelectiveColorAdjust
                 _brushShape = MaskBrushShape.square;
             }
 
-            UpdateLineSizes();                 // gets sizeOfLines[]
+            UpdateLineSizes();                 // gets sizesOfLines[]
         }
         void ShowScaledImage()                                    // draws the scaled image on a background-coloured Bitmap
         {
@@ -604,7 +604,7 @@ namespace SelectiveColorAdjust
         /// Index _brushRadius is the centre column, and the array has 2 * _brushRadius + 1
         /// entries.
         /// </summary>
-        void UpdateLineSizes()                                       // update sizeOfLines[]
+        void UpdateLineSizes()                                       // update sizesOfLines[]
         {
             int radius = _brushRadius;             // the given brush size as radius ( Double )
             int lineCount = 2 * _brushRadius + 1;      // number of lines of the brush
