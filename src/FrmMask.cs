@@ -9,60 +9,60 @@ namespace SelectiveColorAdjust
 {
     public class FrmMask : Form
     {
-        DoubleBufferPictureBox PictureBox1;
+        DoubleBufferPictureBox pictureMask;
         Button cmdLoad;
         Container components = null;
-        TrackBar TrackBar1;
-        Label Label5;
+        TrackBar trackBrushSize;
+        Label lblBrushSize;
         MaskBrushShape _brushShape = MaskBrushShape.square;
         Button cmdInvertMask;
         Button cmdResetMask;
-        GroupBox Frame1;
+        GroupBox frameBrushSize;
         Label Label2;
         Label Label1;
-        GroupBox Frame2;
-        RadioButton Option1;
-        RadioButton Option0;
+        GroupBox frameBrushShape;
+        RadioButton optSquare;
+        RadioButton optCircle;
         Button cmdCancel;
         Button cmdOk;
         Label Label3;
         Label Label4;
         Button cmdAbout;
-        Panel tL;
-        Panel bL;
-        Panel tRh;
-        Panel tRv;
-        Label Label6;
+        Panel lineTop;
+        Panel lineBottom;
+        Panel lineLeft;
+        Panel lineRight;
+        Label lblInvert;
         Button cmdInvert;
-        Label Label7;
+        Label lblReset;
         Button cmdReset;
         Panel invertHighlight;
         Panel resetHighlight;
         Bitmap BmpRaw;
         Bitmap BmpScaled;
         Bitmap BmpArea;
-        byte[,,] cleanValues;
+        byte[,,] hatchValues;
         byte[,,] MaskValues;
         bool[,] MaskBool;
         bool[,] MaskBoolOld;
-        int _defaultBrush = 10;
+        int _brushRadius = 10;
         int[] sizesOfLines;
         int W;
         int H;
         int oldImgMaxW = 0;
         int oldImgMaxH = 0;
 
-        int formBorderY = 10;
-        int borderX2 = 10;
-        int borderY2 = 10;
-        int formBorderX = 10;
+        int marginTop = 10;
+        int marginRight = 10;
+        int marginBottom = 10;
+        int marginLeft = 10;
 
         byte Alpha = 150;
-        Color CleanColor = Color.Red;
+        Color HatchColor = Color.Red;
         Rectangle ImgRect;
-        bool clicked;
-        Rectangle modifedArea;
-        bool modifiedArea;
+        bool painting;
+        Rectangle modifiedRect;
+        bool hasModifiedRect;
         bool _ok = false;
         bool _maskIsEmpty = true;
 
@@ -75,9 +75,9 @@ namespace SelectiveColorAdjust
             // A mask handed in is kept when OK is pressed without painting.
             _maskIsEmpty = (inMask == null);
             PlaceHighlightPanels();
-            Labels2Tips();
+            AddToolTips();
             UpdateBrushSize();
-            PictureBox1.SetBitmap(BmpArea);
+            pictureMask.SetBitmap(BmpArea);
         }
 
         protected override void Dispose(bool disposing)
@@ -109,29 +109,29 @@ namespace SelectiveColorAdjust
             int cutX = 0;
             int cutY = 0;
 
-            double rslt = (double)rawImgW / (double)rawImgH;
-            int w_new = PictureBox1.Width;
-            int h_new = PictureBox1.Height;
+            double imgRatio = (double)rawImgW / rawImgH;
+            int w_new = pictureMask.Width;
+            int h_new = pictureMask.Height;
 
             // adapt the width of the image to the size of the picture box
-            double rslt2 = ((double)PictureBox1.Width) / ((double)PictureBox1.Height);
-            if (rslt < rslt2)
+            double boxRatio = (double)pictureMask.Width / pictureMask.Height;
+            if (imgRatio < boxRatio)
             {                                                               // slim raw image --> higher then the picture box
-                w_new = Convert.ToInt32(h_new * rslt);                          // make the available picture part slimmer to avoid having not shown parts
-                cutX = (PictureBox1.Width - w_new) / 2;                           // --> shift the image to the middle
+                w_new = Convert.ToInt32(h_new * imgRatio);                          // make the available picture part slimmer to avoid having not shown parts
+                cutX = (pictureMask.Width - w_new) / 2;                           // --> shift the image to the middle
             }
             else
             {                                                               // flat raw image --> broader then the picture box
-                h_new = Convert.ToInt32(w_new / rslt);                          // make the available picture part flatter to avoid having not shown parts                                              
-                cutY = (PictureBox1.Height - h_new) / 2;                          // --> shift the image to the middle
+                h_new = Convert.ToInt32(w_new / imgRatio);                          // make the available picture part flatter to avoid having not shown parts                                              
+                cutY = (pictureMask.Height - h_new) / 2;                          // --> shift the image to the middle
             }
 
             BmpScaled = new Bitmap(rawBmp, w_new, h_new);                   // scaled copy of the raw image
             BmpArea = new Bitmap(BmpScaled, w_new, h_new);
             W = w_new;                                                           // this is the width definition off all masks (masks have the image-size and not the shown part)
             H = h_new;                                                           // this is the height definition off all masks (masks have the image-size and not the shown part)
-            // cleanValues has to be built at the new W and H before UpdateMixMask reads it.
-            MakecleanValues();
+            // hatchValues has to be built at the new W and H before UpdateMixMask reads it.
+            MakeHatchValues();
             oldImgMaxW = W;
             oldImgMaxH = H;
             ImgRect = new Rectangle(cutX, cutY, BmpScaled.Width, BmpScaled.Height);           // locate the image where it is on the form
@@ -156,7 +156,7 @@ namespace SelectiveColorAdjust
 
             // show the image
             ImgRect = new Rectangle(0, 0, W, H);
-            PictureBox1.BackgroundImage = (Image)BmpScaled;
+            pictureMask.BackgroundImage = BmpScaled;
         }
 
         /// <summary>
@@ -223,39 +223,34 @@ namespace SelectiveColorAdjust
             int wOld = orig.GetLength(0);
             int hOld = orig.GetLength(1);
 
-            bool[,] rslt = new bool[wNew, hNew];
+            bool[,] resized = new bool[wNew, hNew];
 
-            double wFactor = ((double)wNew - 1) / ((double)wOld - 1);
-            double hFactor = ((double)hNew - 1) / ((double)hOld - 1);
-
-            double rslt1;
-            double rslt2;
+            double wFactor = ((double)wNew - 1) / (wOld - 1);
+            double hFactor = ((double)hNew - 1) / (hOld - 1);
 
             int[] relatedIndices_w = new int[wNew];                        // decide for every new index to which old index it corresponds (stretching problem)
             int[] relatedIndices_h = new int[hNew];
 
             for(int i = 0; i < wNew; i++)
             {
-                rslt1 = ((double)i) / wFactor;
                 // Convert.ToInt32 rounds halves to even, so a value of 2.5 picks column 2 and 3.5
                 // picks column 4.
-                relatedIndices_w[i] = Convert.ToInt32(rslt1);
+                relatedIndices_w[i] = Convert.ToInt32(i / wFactor);
             }
             for (int i = 0; i < hNew; i++)
             {
-                rslt2 = ((double)i) / hFactor;
-                relatedIndices_h[i] = Convert.ToInt32(rslt2);
+                relatedIndices_h[i] = Convert.ToInt32(i / hFactor);
             }
 
             for (int iW = 0; iW < wNew; iW++)
             {
                 for (int iH = 0; iH < hNew; iH++)
                 {
-                    rslt[iW, iH] = orig[relatedIndices_w[iW], relatedIndices_h[iH]];
+                    resized[iW, iH] = orig[relatedIndices_w[iW], relatedIndices_h[iH]];
                 }
             }
 
-            return rslt;
+            return resized;
         }
 
         public bool IsClear()
@@ -290,11 +285,11 @@ namespace SelectiveColorAdjust
         {
             if(shape == MaskBrushShape.circle)
             {
-                Option0.Checked = true;
+                optCircle.Checked = true;
             }
             else
             {
-                Option1.Checked = true;
+                optSquare.Checked = true;
             }
 
             UpdateBrushShape();
@@ -314,7 +309,7 @@ namespace SelectiveColorAdjust
             {
                 size = 100;
             }
-            TrackBar1.Value = size;
+            trackBrushSize.Value = size;
             UpdateBrushSize();
         }
 
@@ -325,48 +320,47 @@ namespace SelectiveColorAdjust
 
         public int GetBrushSize()
         {
-            return TrackBar1.Value;
+            return trackBrushSize.Value;
         }
 
         /// <summary>
-        /// Renders a red and white diagonal cross hatch at W by H and copies it into cleanValues in
+        /// Renders a red and white diagonal cross hatch at W by H and copies it into hatchValues in
         /// R, G, B order; it has to be rebuilt whenever W or H changes, because UpdateMixMask
         /// indexes it with W and H.
         /// </summary>
-        void MakecleanValues()                                     // update cleanValues (hatch pattern in the mask colour)
+        void MakeHatchValues()                                     // update hatchValues (hatch pattern in the mask colour)
         {
             // make array
-            Bitmap XYZ1 = new Bitmap(W, H, PixelFormat.Format24bppRgb);
-            Graphics g = Graphics.FromImage(XYZ1);
+            Bitmap hatchBmp = new Bitmap(W, H, PixelFormat.Format24bppRgb);
+            Graphics g = Graphics.FromImage(hatchBmp);
 
-            HatchBrush obj1 = new HatchBrush(HatchStyle.DiagonalCross, CleanColor, Color.White);
-            g.FillRectangle(obj1, 0, 0, W, H);
+            HatchBrush hatchBrush = new HatchBrush(HatchStyle.DiagonalCross, HatchColor, Color.White);
+            g.FillRectangle(hatchBrush, 0, 0, W, H);
 
-            obj1.Dispose();
+            hatchBrush.Dispose();
             g.Dispose();
 
-            cleanValues = new byte[W, H, 3];
+            hatchValues = new byte[W, H, 3];
 
-            BitmapData xyz2 = XYZ1.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData hatchData = hatchBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
-            IntPtr Scan02 = xyz2.Scan0;
-            int stride2 = xyz2.Stride;
+            int stride = hatchData.Stride;
 
             unsafe
             {
-                byte* PixelPtr2 = (byte*)(void*)Scan02;
+                byte* pixelPtr = (byte*)hatchData.Scan0;
                 for (int j = 0; j < H; j++)
                 {
                     for (int i = 0; i < W; i++)
                     {
                         // (BGR)
-                        cleanValues[i, j, 2] = PixelPtr2[((j * stride2) + ((i * 3) + 0)) + 0];
-                        cleanValues[i, j, 1] = PixelPtr2[((j * stride2) + ((i * 3) + 1)) + 0];
-                        cleanValues[i, j, 0] = PixelPtr2[((j * stride2) + ((i * 3) + 2)) + 0];
+                        hatchValues[i, j, 2] = pixelPtr[(j * stride) + (i * 3)];
+                        hatchValues[i, j, 1] = pixelPtr[(j * stride) + (i * 3) + 1];
+                        hatchValues[i, j, 0] = pixelPtr[(j * stride) + (i * 3) + 2];
                     }
                 }
             }
-            XYZ1.UnlockBits(xyz2);
+            hatchBmp.UnlockBits(hatchData);
         }
         /// <summary>
         /// Needs BmpScaled to be exactly W by H, because Bmp2Values locks that area using the
@@ -374,13 +368,11 @@ namespace SelectiveColorAdjust
         /// </summary>
         void UpdateMixMask()                                       // MaskValues = image mixed with the hatch pattern
         {
-            if(cleanValues == null)
+            if(hatchValues == null)
             {
-                MakecleanValues();
+                MakeHatchValues();
             }
-            // This allocation is replaced by the array from Bmp2Values on the next line.
-            byte[,,] currentValues = new byte[W, H, 3];
-            currentValues = Bmp2Values(BmpScaled);
+            byte[,,] currentValues = Bmp2Values(BmpScaled);
             byte[,,] MixMaskValues = new byte[W, H, 3];
             byte a = Alpha;
             for(int i = 0; i < W; i++)
@@ -392,7 +384,7 @@ namespace SelectiveColorAdjust
                         // Blend with weight Alpha / 255 for the hatch pattern: (image * (255 - a)
                         // + hatch * a) / 255. For a = 150, image 200 and hatch 0 the result is 82.
                         // The sum stays at or below 255 * 255, so division keeps it within a byte.
-                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (((int)cleanValues[i, j, k]) * a)) / 255);
+                        MixMaskValues[i, j, k] = Convert.ToByte(((currentValues[i, j, k] * (255 - a)) + (hatchValues[i, j, k] * a)) / 255);
                     }
                 }
             }
@@ -400,47 +392,45 @@ namespace SelectiveColorAdjust
         }
         void PlaceFormElements()                                   // draws a one pixel frame around the picture box
         {
-            int f = 1;
-            Color formColor = Color.Black;
+            int thickness = 1;
+            Color frameColor = Color.Black;
 
-            tL.Top = PictureBox1.Top - f;
-            tL.Left = PictureBox1.Left - f;
-            tL.Width = PictureBox1.Width + (2 * f);
-            tL.Height = f;
+            lineTop.Top = pictureMask.Top - thickness;
+            lineTop.Left = pictureMask.Left - thickness;
+            lineTop.Width = pictureMask.Width + (2 * thickness);
+            lineTop.Height = thickness;
 
-            bL.Top = PictureBox1.Top + PictureBox1.Height;
-            bL.Left = PictureBox1.Left - f;
-            bL.Width = PictureBox1.Width + (2 * f);
-            bL.Height = f;
+            lineBottom.Top = pictureMask.Top + pictureMask.Height;
+            lineBottom.Left = pictureMask.Left - thickness;
+            lineBottom.Width = pictureMask.Width + (2 * thickness);
+            lineBottom.Height = thickness;
 
-            tRh.Top = PictureBox1.Top - f;
-            tRh.Left = PictureBox1.Left - f;
-            tRh.Width = f;
-            tRh.Height = PictureBox1.Height + (2 * f);
+            lineLeft.Top = pictureMask.Top - thickness;
+            lineLeft.Left = pictureMask.Left - thickness;
+            lineLeft.Width = thickness;
+            lineLeft.Height = pictureMask.Height + (2 * thickness);
 
-            tRv.Top = PictureBox1.Top - f;
-            tRv.Left = PictureBox1.Left + PictureBox1.Width;
-            tRv.Width = f;
-            tRv.Height = PictureBox1.Height + (2 * f);
+            lineRight.Top = pictureMask.Top - thickness;
+            lineRight.Left = pictureMask.Left + pictureMask.Width;
+            lineRight.Width = thickness;
+            lineRight.Height = pictureMask.Height + (2 * thickness);
 
-            tL.BackColor = formColor;
-            bL.BackColor = formColor;
-            tRh.BackColor = formColor;
-            tRv.BackColor = formColor;
+            lineTop.BackColor = frameColor;
+            lineBottom.BackColor = frameColor;
+            lineLeft.BackColor = frameColor;
+            lineRight.BackColor = frameColor;
         }
         /// <summary>
-        /// Moves the picture box by the offset in ImgRect and gives it the image size. The variable
-        /// names shiftX and shiftY are swapped relative to their use, but the Top and Left values
-        /// come out right.
+        /// Moves the picture box by the offset in ImgRect and gives it the image size.
         /// </summary>
         void ShiftPictureBox()
         {
-            int shiftX = PictureBox1.Top + ImgRect.Top;
-            int shiftY = PictureBox1.Left + ImgRect.Left;
-            PictureBox1.Top = shiftX;    // shift
-            PictureBox1.Left = shiftY; // shift
-            PictureBox1.Width = W;                          // resize
-            PictureBox1.Height = H;                         // resize
+            int newTop = pictureMask.Top + ImgRect.Top;
+            int newLeft = pictureMask.Left + ImgRect.Left;
+            pictureMask.Top = newTop;    // shift
+            pictureMask.Left = newLeft; // shift
+            pictureMask.Width = W;                          // resize
+            pictureMask.Height = H;                         // resize
         }
         /// <summary>
         /// Rebuilds BmpArea from BmpScaled and MaskBool in full. Both bitmaps have the same size
@@ -450,10 +440,10 @@ namespace SelectiveColorAdjust
         {
             BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             BitmapData scaledData = BmpScaled.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            int Stride = areaData.Stride;
+            int stride = areaData.Stride;
 
-            byte* areaPtr = (byte*)((void*)areaData.Scan0);
-            byte* scaledPtr = (byte*)((void*)scaledData.Scan0);
+            byte* areaPtr = (byte*)areaData.Scan0;
+            byte* scaledPtr = (byte*)scaledData.Scan0;
 
             for (int i = 0; i < W; i++)
             {
@@ -465,14 +455,14 @@ namespace SelectiveColorAdjust
                         {
                             // MaskValues is stored as R, G, B, while 24 bpp memory is B, G, R, so
                             // channel k goes to byte offset 2 - k.
-                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = MaskValues[i, j, k];
+                            areaPtr[(j * stride) + ((i * 3) + (2 - k))] = MaskValues[i, j, k];
                         }
                     }
                     else
                     {
                         for (int k = 0; k < 3; k++)
                         {
-                            areaPtr[(j * Stride) + ((i * 3) + (2 - k))] = scaledPtr[(j * Stride) + ((i * 3) + (2 - k))];
+                            areaPtr[(j * stride) + ((i * 3) + (2 - k))] = scaledPtr[(j * stride) + ((i * 3) + (2 - k))];
                         }
                     }
                 }
@@ -483,35 +473,35 @@ namespace SelectiveColorAdjust
             // After a redraw the current MaskBool counts as the source, so the next resize works
             // from it and not from an earlier mask.
             MaskBoolOld = null;
-            PictureBox1.SetBitmap(BmpArea);
-            PictureBox1.Invalidate();
+            pictureMask.SetBitmap(BmpArea);
+            pictureMask.Invalidate();
         }
 
-        void Labels2Tips()
+        void AddToolTips()
         {
             string tip = "";
 
             tip = "select the brush shape";
-            tToolTip(Frame2, tip);
+            AddToolTip(frameBrushShape, tip);
 
             tip = "brush  size";
-            tToolTip(Frame1, tip);
+            AddToolTip(frameBrushSize, tip);
 
             tip = "invert selection";
-            tToolTip(cmdInvert, tip);
-            tToolTip(Label6, tip);
+            AddToolTip(cmdInvert, tip);
+            AddToolTip(lblInvert, tip);
 
             tip = "delete selection";
-            tToolTip(cmdReset, tip);
-            tToolTip(Label7, tip);
+            AddToolTip(cmdReset, tip);
+            AddToolTip(lblReset, tip);
 
             tip = "recover everything";
-            tToolTip(cmdCancel, tip);
+            AddToolTip(cmdCancel, tip);
 
             tip = "accept";
-            tToolTip(cmdOk, tip);
+            AddToolTip(cmdOk, tip);
         }
-        void FreshFromOrigBmp()
+        void ClearSelection()
         {
             if(BmpScaled == null)
             {
@@ -531,7 +521,7 @@ namespace SelectiveColorAdjust
             // old value.
             _maskIsEmpty = true;
         }
-        void FreshNegFromOrigBmp()
+        void InvertSelection()
         {
             if (BmpScaled == null)
             {
@@ -575,12 +565,12 @@ namespace SelectiveColorAdjust
                     }
                 }
             }
-            return count / ((double)W * (double)H);
+            return count / ((double)W * H);
         }
 
         void UpdateBrushShape()
         {
-            if (Option0.Checked)
+            if (optCircle.Checked)
             {
                 _brushShape = MaskBrushShape.circle;
             }
@@ -589,57 +579,57 @@ namespace SelectiveColorAdjust
                 _brushShape = MaskBrushShape.square;
             }
 
-            UpdateLineSizes();                 // gets sizeOfLines[]
+            UpdateLineSizes();                 // gets sizesOfLines[]
         }
         void ShowScaledImage()                                    // draws the scaled image on a background-coloured Bitmap
         {
             if (BmpScaled == null) return;
 
-            int w = PictureBox1.ClientRectangle.Width;
-            int h = PictureBox1.ClientRectangle.Height;
-            Color bgCol = PictureBox1.BackColor;
-            Bitmap base01 = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
-            base01.SetPixel(0, 0, bgCol);
+            int w = pictureMask.ClientRectangle.Width;
+            int h = pictureMask.ClientRectangle.Height;
+            Color bgCol = pictureMask.BackColor;
+            Bitmap bgPixel = new Bitmap(1, 1, PixelFormat.Format24bppRgb);
+            bgPixel.SetPixel(0, 0, bgCol);
 
-            Bitmap bmp = new Bitmap(base01, w, h);
+            Bitmap bmp = new Bitmap(bgPixel, w, h);
 
-            Graphics graphicsByBmp = Graphics.FromImage(bmp);
-            graphicsByBmp.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
-            graphicsByBmp.Dispose();
-            PictureBox1.BackgroundImage = bmp;
+            Graphics graphics = Graphics.FromImage(bmp);
+            graphics.DrawImage(BmpScaled, ImgRect, new Rectangle(0, 0, W, H), GraphicsUnit.Pixel);
+            graphics.Dispose();
+            pictureMask.BackgroundImage = bmp;
 
         }
         /// <summary>
-        /// Builds the half height of each brush column for the current _defaultBrush and shape.
-        /// Index _defaultBrush is the centre column, and the array has 2 * _defaultBrush + 1
+        /// Builds the half height of each brush column for the current _brushRadius and shape.
+        /// Index _brushRadius is the centre column, and the array has 2 * _brushRadius + 1
         /// entries.
         /// </summary>
-        void UpdateLineSizes()                                       // update sizeOfLines[]
+        void UpdateLineSizes()                                       // update sizesOfLines[]
         {
-            int num = _defaultBrush;             // the given brush size as radius ( Double )
-            int lineCount = 2 * _defaultBrush + 1;      // number of lines of the brush
+            int radius = _brushRadius;             // the given brush size as radius ( Double )
+            int lineCount = 2 * _brushRadius + 1;      // number of lines of the brush
             sizesOfLines = new int[lineCount];                  // store size of lines
 
-            double n = (double)num;                             // brush size as double
+            double r = radius;                             // brush size as double
             double lineSize = 0;                                // size of single line
 
-            for (int i = 0; i <= num; i++)
+            for (int i = 0; i <= radius; i++)
             {                                                   // go from the center to the noncentral lines --> fill all lines together 
                 switch (_brushShape)
                 {
                     case MaskBrushShape.circle:
                         // Circle column half height is sqrt(r² - i²); for r = 10 and i = 6 it is
                         // 8.
-                        lineSize = Math.Sqrt(Math.Pow(n, 2.0) - (Math.Pow(((double)i), 2.0)));
+                        lineSize = Math.Sqrt(Math.Pow(r, 2.0) - (Math.Pow(i, 2.0)));
                         break;
 
                     case MaskBrushShape.square:
-                        lineSize = n;
+                        lineSize = r;
                         break;
                 }
 
-                sizesOfLines[num - i] = (int)Convert.ToInt32(lineSize);
-                sizesOfLines[num + i] = sizesOfLines[num - i];
+                sizesOfLines[radius - i] = Convert.ToInt32(lineSize);
+                sizesOfLines[radius + i] = sizesOfLines[radius - i];
             }
         }
         /// <summary>
@@ -647,45 +637,45 @@ namespace SelectiveColorAdjust
         /// 25 of 100 and a 400 by 300 image the radius is 0.25 * 300 / 2, which rounds to 38. The
         /// radius is never below 1.
         /// </summary>
-        void UpdateBrushSize()                                       // update _defaultBrush                  
+        void UpdateBrushSize()                                       // update _brushRadius                  
         {
             // Brush shape is read again here, so UpdateLineSizes below uses the current radio
             // button even when no shape event has run.
-            _brushShape = Option0.Checked ? MaskBrushShape.circle : MaskBrushShape.square;
+            _brushShape = optCircle.Checked ? MaskBrushShape.circle : MaskBrushShape.square;
 
-            double val = Convert.ToDouble(TrackBar1.Value);
-            double max = Convert.ToDouble(TrackBar1.Maximum);
+            double val = Convert.ToDouble(trackBrushSize.Value);
+            double max = Convert.ToDouble(trackBrushSize.Maximum);
 
             double currRate = val / max;                        // this describes how big the brush is relative to its valid maximum
                                                                 // relative to the image size
-            double w = (double)PictureBox1.Width;
-            double h = (double)PictureBox1.Height;
-            double rstr = Math.Min(w, h);
+            double w = pictureMask.Width;
+            double h = pictureMask.Height;
+            double shorterSide = Math.Min(w, h);
 
             if (BmpScaled != null)
             {
                 // Once an image is set, the mask size takes the place of the picture box size,
                 // because painting is indexed by W and H.
-                rstr = Math.Min(W, H);
+                shorterSide = Math.Min(W, H);
             }
 
-            int defaultBrush_new = Convert.ToInt32((currRate * rstr) / 2.0);
-            if (defaultBrush_new < 1)
+            int newRadius = Convert.ToInt32((currRate * shorterSide) / 2.0);
+            if (newRadius < 1)
             {
-                defaultBrush_new = 1;
+                newRadius = 1;
             }
-            _defaultBrush = defaultBrush_new;
+            _brushRadius = newRadius;
 
             UpdateLineSizes();
 
             // String number at the right of the slider
-            Label5.Text = string.Format("{0}", TrackBar1.Value);
+            lblBrushSize.Text = string.Format("{0}", trackBrushSize.Value);
         }
         /// <summary>
         /// Marks every pixel under the brush centred at (x_mouse, y_mouse) in image coordinates,
         /// writes the mixed mask colour straight into BmpArea, and records the bounding box of
-        /// changed pixels in modifedArea. Expects MaskValues, MaskBool and sizesOfLines to match W,
-        /// H and _defaultBrush.
+        /// changed pixels in modifiedRect. Expects MaskValues, MaskBool and sizesOfLines to match W,
+        /// H and _brushRadius.
         /// </summary>
         void PaintBrush(int x_mouse, int y_mouse)
         {
@@ -694,25 +684,24 @@ namespace SelectiveColorAdjust
             _maskIsEmpty = false;
 
             // get two lines with Mask is activated to mark an area for tinting
-            int from = x_mouse - _defaultBrush;
-            int to = x_mouse + _defaultBrush;
+            int from = x_mouse - _brushRadius;
+            int to = x_mouse + _brushRadius;
 
             int iFrom = (from < 0) ? 0 : from;
             int iTo = (to >= W) ? (W - 1) : to;
 
             // One row per covered column: index 0 holds the clipped top row and index 1 the
             // clipped bottom row of the brush in that column.
-            int[,] len = new int[iTo - iFrom + 1, 2];
+            int[,] rowRange = new int[iTo - iFrom + 1, 2];
 
-            int c1 = 0;
-            int c2 = 0;
+            int top = 0;
+            int bottom = 0;
             // shift_i is the number of brush columns cut off at the left edge, so sizesOfLines
-            // stays aligned with the brush centre; with x_mouse = 3 and _defaultBrush = 10, from =
+            // stays aligned with the brush centre; with x_mouse = 3 and _brushRadius = 10, from =
             // -7, iFrom = 0 and shift_i = 7.
             int shift_i = iFrom - from;
-            BitmapData BData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            BitmapData areaData = BmpArea.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            int stride = areaData.Stride;
 
             // Start values that any real pixel index replaces; if nothing changes, max stays -1
             // and the width and height come out below one.
@@ -725,19 +714,19 @@ namespace SelectiveColorAdjust
 
             unsafe
             {
-                byte* PixelPtr = (byte*)((void*)Scan0);
+                byte* areaPtr = (byte*)areaData.Scan0;
 
                 for (int i = iFrom; i < iTo+1; i++)
                 {
-                    // Half height of this brush column; sizesOfLines has 2 * _defaultBrush + 1
+                    // Half height of this brush column; sizesOfLines has 2 * _brushRadius + 1
                     // entries, so the index stays within range while iTo - iFrom is at most that
                     // count minus one.
-                    c1 = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
-                    len[i - iFrom, 0] = (c1 < 0) ? 0 : c1;
-                    c2 = y_mouse + sizesOfLines[shift_i + (i - iFrom)];
-                    len[i - iFrom, 1] = (c2 >= H) ? (H - 1) : c2;
+                    top = y_mouse - sizesOfLines[shift_i + (i - iFrom)];
+                    rowRange[i - iFrom, 0] = (top < 0) ? 0 : top;
+                    bottom = y_mouse + sizesOfLines[shift_i + (i - iFrom)];
+                    rowRange[i - iFrom, 1] = (bottom >= H) ? (H - 1) : bottom;
 
-                    for (int j = len[i - iFrom, 0]; j < len[i - iFrom, 1] + 1; j++)
+                    for (int j = rowRange[i - iFrom, 0]; j < rowRange[i - iFrom, 1] + 1; j++)
                     {
                         // Already selected pixels are skipped, so the redraw rectangle only grows
                         // over pixels that change on this call.
@@ -762,9 +751,9 @@ namespace SelectiveColorAdjust
                             }
                             // end draw rect
 
-                            for (int row = 0; row < 3; row++)
+                            for (int channel = 0; channel < 3; channel++)
                             {
-                                PixelPtr[(j * Stride) + ((i * 3) + (2 - row))] = MaskValues[i, j, row];
+                                areaPtr[(j * stride) + ((i * 3) + (2 - channel))] = MaskValues[i, j, channel];
                             }
                             MaskBool[i, j] = true;                          // update selection array
                         }
@@ -772,7 +761,7 @@ namespace SelectiveColorAdjust
                 }                
             }
 
-            BmpArea.UnlockBits(BData);
+            BmpArea.UnlockBits(areaData);
 
             drawRec_w = drawLoc_x_max - drawLoc_x_min + 1;
             drawRec_h = drawLoc_y_max - drawLoc_y_min + 1;
@@ -781,15 +770,15 @@ namespace SelectiveColorAdjust
             // square instead.
             if (drawRec_w < 1 || drawRec_h < 1)                  // default for no drawing
             {
-                modifedArea = new Rectangle(x_mouse, y_mouse, 0, 0);
+                modifiedRect = new Rectangle(x_mouse, y_mouse, 0, 0);
             }
             else
             {
-                modifedArea = new Rectangle(drawLoc_x_min, drawLoc_y_min, (drawLoc_x_max - drawLoc_x_min + 1), (drawLoc_y_max - drawLoc_y_min + 1));      // is used to get a clearly defined redraw area
+                modifiedRect = new Rectangle(drawLoc_x_min, drawLoc_y_min, (drawLoc_x_max - drawLoc_x_min + 1), (drawLoc_y_max - drawLoc_y_min + 1));      // is used to get a clearly defined redraw area
             }
             // The paint handler clears this flag after the first partial repaint, so the rectangle
             // limits only the next redraw.
-            modifiedArea = drawRec_w >= 1 && drawRec_h >= 1;
+            hasModifiedRect = drawRec_w >= 1 && drawRec_h >= 1;
         }
         void PlaceHighlightPanels()
         {
@@ -831,31 +820,28 @@ namespace SelectiveColorAdjust
         {
             Size maxFormSize = this.MaximumSize;
 
-            int maxImgW = maxFormSize.Width - PictureBox1.Left - (this.Width - (PictureBox1.Left + PictureBox1.Width));
-            int maxImgH = maxFormSize.Height - PictureBox1.Top - (this.Height - (PictureBox1.Top + PictureBox1.Height));
-            int[] maxImgMetaTriangle = { maxImgW, maxImgH };
+            int maxImgW = maxFormSize.Width - pictureMask.Left - (this.Width - (pictureMask.Left + pictureMask.Width));
+            int maxImgH = maxFormSize.Height - pictureMask.Top - (this.Height - (pictureMask.Top + pictureMask.Height));
 
             if (w == 0 || h == 0)
             {
-                return new Size(maxImgMetaTriangle[0], maxImgMetaTriangle[1]);
+                return new Size(maxImgW, maxImgH);
             }
 
             // else get the maximized Image size in realtion to the img-raw-ratio
-            double quotientRaw = ((double)w) / ((double)h);
-            double quotientForm = ((double)maxFormSize.Width) / ((double)maxFormSize.Height);
+            double quotientRaw = (double)w / h;
+            double quotientForm = (double)maxFormSize.Width / maxFormSize.Height;
             Size maxImgSize = new Size(maxFormSize.Width, maxFormSize.Height);
 
             if (quotientRaw < quotientForm)
             {
                 // raw img is slimmer then form img --> limit the height
-                double calcW = (maxFormSize.Height * quotientRaw);
-                maxImgSize.Width = Convert.ToInt32(calcW);
+                maxImgSize.Width = Convert.ToInt32(maxFormSize.Height * quotientRaw);
             }
             else
             {
                 // raw img is flatter then form img --> limit the width         
-                double calcH = (maxFormSize.Width / quotientRaw);
-                maxImgSize.Height = Convert.ToInt32(calcH);
+                maxImgSize.Height = Convert.ToInt32(maxFormSize.Width / quotientRaw);
             }
 
             return maxImgSize;
@@ -864,12 +850,12 @@ namespace SelectiveColorAdjust
         /// Stores the margins around the picture box, so that later resizes only give the space
         /// between them to the image.
         /// </summary>
-        void SaveFormVariablesForResize()
+        void SaveMarginsForResize()
         {
-            formBorderX = PictureBox1.Left;
-            formBorderY = PictureBox1.Top;
-            borderX2 = this.Width - formBorderX - PictureBox1.Width;
-            borderY2 = this.Height - formBorderY - PictureBox1.Height;
+            marginLeft = pictureMask.Left;
+            marginTop = pictureMask.Top;
+            marginRight = this.Width - marginLeft - pictureMask.Width;
+            marginBottom = this.Height - marginTop - pictureMask.Height;
         }
         /// <summary>
         /// Fits the image into the space the form now leaves between the saved borders, with a
@@ -878,23 +864,23 @@ namespace SelectiveColorAdjust
         /// </summary>
         void UpdateVariablesForResize_WH()
         {
-            int formW = this.Width - formBorderX - borderX2;            // calculate actual dims
-            int formH = this.Height - formBorderY - borderY2;
+            int formW = this.Width - marginLeft - marginRight;            // calculate actual dims
+            int formH = this.Height - marginTop - marginBottom;
 
             int w = formW;                                              // init sizes for updating
             int h = formH;
-            int minWidth = 120;
-            if (w < minWidth)
+            int minSide = 120;
+            if (w < minSide)
             {
-                w = minWidth;
+                w = minSide;
             }
-            if (h < minWidth)
+            if (h < minSide)
             {
-                h = minWidth;
+                h = minSide;
             }
 
-            double rate = ((double)w) / ((double)h);
-            double rawRate = ((double)BmpRaw.Width) / ((double)BmpRaw.Height);
+            double rate = (double)w / h;
+            double rawRate = (double)BmpRaw.Width / BmpRaw.Height;
 
             W = w;
             H = h;
@@ -911,7 +897,7 @@ namespace SelectiveColorAdjust
             ImgRect = new Rectangle(0, 0, W, H);
         }
         /// <summary>
-        /// cleanValues is only rebuilt when W or H grows beyond the largest size seen so far; a
+        /// hatchValues is only rebuilt when W or H grows beyond the largest size seen so far; a
         /// smaller size keeps the larger array, which still covers every index below W and H.
         /// </summary>
         void UpdateOldMaxWH()                                      // updates oldImgMaxW and oldImgMaxH if the current value is higher
@@ -924,15 +910,15 @@ namespace SelectiveColorAdjust
             oldImgMaxW = W;
             oldImgMaxH = H;
 
-            // rebuild the cleanValues with new size !!!
-            MakecleanValues();                                         // update cleanValues with new size        
+            // rebuild the hatchValues with new size !!!
+            MakeHatchValues();                                         // update hatchValues with new size        
         }
         /// <summary>
         /// Resizes from MaskBoolOld while it exists, so repeated resizes always start from one
         /// fixed source and do not lose more detail with each step. MaskBoolOld is cleared on paint
         /// or on a redraw outside a resize.
         /// </summary>
-        void SetValues2new_W_H()                                   // does resize MaskBool to W and H
+        void ResizeMaskToWH()                                   // does resize MaskBool to W and H
         {
             if (MaskBoolOld == null)
             {
@@ -941,35 +927,35 @@ namespace SelectiveColorAdjust
             MaskBool = ResizeBoolArray2d(MaskBoolOld, W, H);
         }
 
-        void SetText2Label(bool usingShift)
+        void HighlightInvert(bool highlight)
         {                                                                   // the text is printed in bold, underlined while the mouse is over it
             FontStyle fontstyle = FontStyle.Bold;
-            if(usingShift)
+            if(highlight)
             {
                 fontstyle |= FontStyle.Underline;
             }
-            var font = new Font(Label6.Font.FontFamily, Label6.Font.Size, fontstyle);
-            Label6.Font = font;
-            invertHighlight.Visible = usingShift;
+            var font = new Font(lblInvert.Font.FontFamily, lblInvert.Font.Size, fontstyle);
+            lblInvert.Font = font;
+            invertHighlight.Visible = highlight;
         }
-        void SetText2Button(bool usingShift)                              // this function is the same as above for the reset label
+        void HighlightReset(bool highlight)                              // this function is the same as above for the reset label
         {
             FontStyle fontstyle = FontStyle.Bold;
-            if(usingShift)
+            if(highlight)
             {
                 fontstyle |= FontStyle.Underline;
             }
-            Font newFont = new Font(Label7.Font.FontFamily, Label7.Font.Size, fontstyle);
-            Label7.Font = newFont;
-            resetHighlight.Visible = usingShift;
+            Font newFont = new Font(lblReset.Font.FontFamily, lblReset.Font.Size, fontstyle);
+            lblReset.Font = newFont;
+            resetHighlight.Visible = highlight;
         }
         /// <summary>
         /// A new ToolTip component is created for every call and never disposed.
         /// </summary>
-        void tToolTip(Control controt_, string txt_)
+        void AddToolTip(Control control, string text)
         {
-            ToolTip tToolTip_ = new ToolTip();
-            tToolTip_.SetToolTip(controt_, txt_);
+            ToolTip toolTip = new ToolTip();
+            toolTip.SetToolTip(control, text);
         }
         /// <summary>
         /// Expects b to be at least W by H. Only the area from 0, 0 to W, H is locked and read,
@@ -979,13 +965,12 @@ namespace SelectiveColorAdjust
         {
             int w = b.Width;
             int h = b.Height;
-            byte[,,] rslt = new byte[w, h, 3];                      // 0 --> rgb
+            byte[,,] values = new byte[w, h, 3];                      // 0 --> rgb
 
-            BitmapData BData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            BitmapData bmpData = b.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            int stride = bmpData.Stride;
 
-            byte* PixelPtr = (byte*)((void*)Scan0);
+            byte* pixelPtr = (byte*)bmpData.Scan0;
 
             for (int i = 0; i < H; i++)
             {
@@ -993,12 +978,12 @@ namespace SelectiveColorAdjust
                 {
                     for (int k = 0; k < 3; k++)
                     {
-                        rslt[j, i, (2 - k)] = PixelPtr[(i * Stride) + ((j * 3) + k)];
+                        values[j, i, (2 - k)] = pixelPtr[(i * stride) + ((j * 3) + k)];
                     }
                 }
             }
-            b.UnlockBits(BData);
-            return rslt;
+            b.UnlockBits(bmpData);
+            return values;
         }
         /// <summary>
         /// Writes only W by H pixels, so b has to be at least that large.
@@ -1008,12 +993,11 @@ namespace SelectiveColorAdjust
             int w = b.GetLength(0);
             int h = b.GetLength(1);
 
-            Bitmap rawBmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
-            BitmapData BData = rawBmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            IntPtr Scan0 = BData.Scan0;
-            int Stride = BData.Stride;
+            Bitmap bmp = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            BitmapData bmpData = bmp.LockBits(new Rectangle(0, 0, W, H), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            int stride = bmpData.Stride;
 
-            byte* PixelPtr = (byte*)((void*)Scan0);
+            byte* pixelPtr = (byte*)bmpData.Scan0;
 
             for (int j = 0; j < H; j++)
             {
@@ -1021,13 +1005,13 @@ namespace SelectiveColorAdjust
                 {
                     for (int k = 0; k < 3; k++)
                     {
-                        PixelPtr[(j * Stride) + ((i * 3) + k)] = b[i, j, (2 - k)];
+                        pixelPtr[(j * stride) + ((i * 3) + k)] = b[i, j, (2 - k)];
                     }
                 }
             }
-            rawBmp.UnlockBits(BData);
+            bmp.UnlockBits(bmpData);
 
-            return rawBmp;
+            return bmp;
         }
 
         /// <summary>
@@ -1040,82 +1024,79 @@ namespace SelectiveColorAdjust
 
             int h = source.Height;
 
-            BitmapData BData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            BitmapData BData2 = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            BitmapData sourceData = source.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            BitmapData targetData = target.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            IntPtr Scan0 = BData.Scan0;
-            IntPtr Scan02 = BData2.Scan0;
+            int sourceStride = sourceData.Stride;
+            int targetStride = targetData.Stride;
 
-            int Stride = BData.Stride;
-            int stride2 = BData2.Stride;
-
-            byte* PixelPtr = (byte*)((void*)Scan0);         // source
-            byte* PixelPtr2 = (byte*)((void*)Scan02);       // target
+            byte* sourcePtr = (byte*)sourceData.Scan0;         // source
+            byte* targetPtr = (byte*)targetData.Scan0;       // target
 
             for (int j = 0; j < h; j++)
             {
                 for (int i = 0; i < w; i++)
                 {
-                    PixelPtr2[(j * stride2) + ((i * 4) + 2)] = PixelPtr[(j * Stride) + ((i * 3) + 2)];       // R
-                    PixelPtr2[(j * stride2) + ((i * 4) + 1)] = PixelPtr[(j * Stride) + ((i * 3) + 1)];       // G
-                    PixelPtr2[(j * stride2) + ((i * 4) + 0)] = PixelPtr[(j * Stride) + ((i * 3) + 0)];       // B
+                    targetPtr[(j * targetStride) + ((i * 4) + 2)] = sourcePtr[(j * sourceStride) + ((i * 3) + 2)];       // R
+                    targetPtr[(j * targetStride) + ((i * 4) + 1)] = sourcePtr[(j * sourceStride) + ((i * 3) + 1)];       // G
+                    targetPtr[(j * targetStride) + ((i * 4) + 0)] = sourcePtr[(j * sourceStride) + ((i * 3) + 0)];       // B
 
-                    PixelPtr2[(j * stride2) + ((i * 4) + 3)] = 0;                       // A --> transparent
+                    targetPtr[(j * targetStride) + ((i * 4) + 3)] = 0;                       // A --> transparent
                 }
             }
 
-            source.UnlockBits(BData);
-            target.UnlockBits(BData2);
+            source.UnlockBits(sourceData);
+            target.UnlockBits(targetData);
         }
 
         void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmMask));
-            PictureBox1 = new DoubleBufferPictureBox();
+            pictureMask = new DoubleBufferPictureBox();
             cmdLoad = new Button();
-            TrackBar1 = new TrackBar();
-            Label5 = new Label();
+            trackBrushSize = new TrackBar();
+            lblBrushSize = new Label();
             cmdAbout = new Button();
             cmdInvertMask = new Button();
             cmdResetMask = new Button();
-            Frame1 = new GroupBox();
+            frameBrushSize = new GroupBox();
             Label1 = new Label();
             Label2 = new Label();
-            Frame2 = new GroupBox();
-            Option1 = new RadioButton();
-            Option0 = new RadioButton();
+            frameBrushShape = new GroupBox();
+            optSquare = new RadioButton();
+            optCircle = new RadioButton();
             cmdCancel = new Button();
             cmdOk = new Button();
             Label3 = new Label();
             Label4 = new Label();
-            tL = new Panel();
-            bL = new Panel();
-            tRh = new Panel();
-            tRv = new Panel();
-            Label6 = new Label();
+            lineTop = new Panel();
+            lineBottom = new Panel();
+            lineLeft = new Panel();
+            lineRight = new Panel();
+            lblInvert = new Label();
             cmdInvert = new Button();
             invertHighlight = new Panel();
-            Label7 = new Label();
+            lblReset = new Label();
             cmdReset = new Button();
             resetHighlight = new Panel();
-            ((ISupportInitialize)TrackBar1).BeginInit();
-            Frame1.SuspendLayout();
-            Frame2.SuspendLayout();
+            ((ISupportInitialize)trackBrushSize).BeginInit();
+            frameBrushSize.SuspendLayout();
+            frameBrushShape.SuspendLayout();
             this.SuspendLayout();
             // 
             // PictureBox1
             // 
-            PictureBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            PictureBox1.BackColor = SystemColors.Control;
-            PictureBox1.Location = new Point(176, 56);
-            PictureBox1.Name = "PictureBox1";
-            PictureBox1.Size = new Size(394, 314);
-            PictureBox1.TabIndex = 0;
-            PictureBox1.MouseLeave += new EventHandler(PictureBox1_MouseLeave);
-            PictureBox1.Paint += new PaintEventHandler(PictureBox1_Paint);
-            PictureBox1.MouseMove += new MouseEventHandler(PictureBox1_MouseMove);
-            PictureBox1.MouseDown += new MouseEventHandler(PictureBox1_MouseDown);
-            PictureBox1.MouseUp += new MouseEventHandler(PictureBox1_MouseUp);
+            pictureMask.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pictureMask.BackColor = SystemColors.Control;
+            pictureMask.Location = new Point(176, 56);
+            pictureMask.Name = "PictureBox1";
+            pictureMask.Size = new Size(394, 314);
+            pictureMask.TabIndex = 0;
+            pictureMask.MouseLeave += new EventHandler(pictureMask_MouseLeave);
+            pictureMask.Paint += new PaintEventHandler(pictureMask_Paint);
+            pictureMask.MouseMove += new MouseEventHandler(pictureMask_MouseMove);
+            pictureMask.MouseDown += new MouseEventHandler(pictureMask_MouseDown);
+            pictureMask.MouseUp += new MouseEventHandler(pictureMask_MouseUp);
             // 
             // cmdLoad
             // 
@@ -1130,27 +1111,27 @@ namespace SelectiveColorAdjust
             // 
             // TrackBar1
             // 
-            TrackBar1.LargeChange = 25;
-            TrackBar1.Location = new Point(8, 24);
-            TrackBar1.Maximum = 100;
-            TrackBar1.Minimum = 1;
-            TrackBar1.Name = "TrackBar1";
-            TrackBar1.Size = new Size(96, 45);
-            TrackBar1.SmallChange = 5;
-            TrackBar1.TabIndex = 0;
-            TrackBar1.TickFrequency = 25;
-            TrackBar1.Value = 25;
-            TrackBar1.Scroll += new EventHandler(TrackBar1_Scroll);
+            trackBrushSize.LargeChange = 25;
+            trackBrushSize.Location = new Point(8, 24);
+            trackBrushSize.Maximum = 100;
+            trackBrushSize.Minimum = 1;
+            trackBrushSize.Name = "TrackBar1";
+            trackBrushSize.Size = new Size(96, 45);
+            trackBrushSize.SmallChange = 5;
+            trackBrushSize.TabIndex = 0;
+            trackBrushSize.TickFrequency = 25;
+            trackBrushSize.Value = 25;
+            trackBrushSize.Scroll += new EventHandler(trackBrushSize_Scroll);
             // 
             // Label5
             // 
-            Label5.BorderStyle = BorderStyle.Fixed3D;
-            Label5.ForeColor = Color.Blue;
-            Label5.Location = new Point(104, 29);
-            Label5.Name = "Label5";
-            Label5.Size = new Size(40, 16);
-            Label5.TabIndex = 3;
-            Label5.TextAlign = ContentAlignment.MiddleCenter;
+            lblBrushSize.BorderStyle = BorderStyle.Fixed3D;
+            lblBrushSize.ForeColor = Color.Blue;
+            lblBrushSize.Location = new Point(104, 29);
+            lblBrushSize.Name = "Label5";
+            lblBrushSize.Size = new Size(40, 16);
+            lblBrushSize.TabIndex = 3;
+            lblBrushSize.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // cmdAbout
             // 
@@ -1187,16 +1168,16 @@ namespace SelectiveColorAdjust
             // 
             // Frame1
             // 
-            Frame1.Controls.Add(Label1);
-            Frame1.Controls.Add(Label2);
-            Frame1.Controls.Add(TrackBar1);
-            Frame1.Controls.Add(Label5);
-            Frame1.Location = new Point(16, 144);
-            Frame1.Name = "Frame1";
-            Frame1.Size = new Size(152, 80);
-            Frame1.TabIndex = 1;
-            Frame1.TabStop = false;
-            Frame1.Text = "";
+            frameBrushSize.Controls.Add(Label1);
+            frameBrushSize.Controls.Add(Label2);
+            frameBrushSize.Controls.Add(trackBrushSize);
+            frameBrushSize.Controls.Add(lblBrushSize);
+            frameBrushSize.Location = new Point(16, 144);
+            frameBrushSize.Name = "Frame1";
+            frameBrushSize.Size = new Size(152, 80);
+            frameBrushSize.TabIndex = 1;
+            frameBrushSize.TabStop = false;
+            frameBrushSize.Text = "";
             // 
             // Label1
             // 
@@ -1218,33 +1199,33 @@ namespace SelectiveColorAdjust
             // 
             // Frame2
             // 
-            Frame2.Controls.Add(Option1);
-            Frame2.Controls.Add(Option0);
-            Frame2.Location = new Point(16, 56);
-            Frame2.Name = "Frame2";
-            Frame2.Size = new Size(152, 80);
-            Frame2.TabIndex = 0;
-            Frame2.TabStop = false;
-            Frame2.Text = "";
+            frameBrushShape.Controls.Add(optSquare);
+            frameBrushShape.Controls.Add(optCircle);
+            frameBrushShape.Location = new Point(16, 56);
+            frameBrushShape.Name = "Frame2";
+            frameBrushShape.Size = new Size(152, 80);
+            frameBrushShape.TabIndex = 0;
+            frameBrushShape.TabStop = false;
+            frameBrushShape.Text = "";
             // 
             // Option1
             // 
-            Option1.Location = new Point(16, 48);
-            Option1.Name = "Option1";
-            Option1.Size = new Size(72, 24);
-            Option1.TabIndex = 1;
-            Option1.Text = "";
+            optSquare.Location = new Point(16, 48);
+            optSquare.Name = "Option1";
+            optSquare.Size = new Size(72, 24);
+            optSquare.TabIndex = 1;
+            optSquare.Text = "";
             // 
             // Option0
             // 
-            Option0.Checked = true;
-            Option0.Location = new Point(16, 24);
-            Option0.Name = "Option0";
-            Option0.Size = new Size(72, 24);
-            Option0.TabIndex = 0;
-            Option0.TabStop = true;
-            Option0.Text = "";
-            Option0.CheckedChanged += new EventHandler(Option0_CheckedChanged);
+            optCircle.Checked = true;
+            optCircle.Location = new Point(16, 24);
+            optCircle.Name = "Option0";
+            optCircle.Size = new Size(72, 24);
+            optCircle.TabIndex = 0;
+            optCircle.TabStop = true;
+            optCircle.Text = "";
+            optCircle.CheckedChanged += new EventHandler(optCircle_CheckedChanged);
             // 
             // cmdCancel
             // 
@@ -1297,45 +1278,45 @@ namespace SelectiveColorAdjust
             // 
             // tL
             // 
-            tL.Location = new Point(352, 240);
-            tL.Name = "tL";
-            tL.Size = new Size(16, 8);
-            tL.TabIndex = 19;
+            lineTop.Location = new Point(352, 240);
+            lineTop.Name = "tL";
+            lineTop.Size = new Size(16, 8);
+            lineTop.TabIndex = 19;
             // 
             // bL
             // 
-            bL.Location = new Point(384, 240);
-            bL.Name = "bL";
-            bL.Size = new Size(32, 8);
-            bL.TabIndex = 20;
+            lineBottom.Location = new Point(384, 240);
+            lineBottom.Name = "bL";
+            lineBottom.Size = new Size(32, 8);
+            lineBottom.TabIndex = 20;
             // 
             // tRh
             // 
-            tRh.Location = new Point(352, 256);
-            tRh.Name = "tRh";
-            tRh.Size = new Size(24, 8);
-            tRh.TabIndex = 21;
+            lineLeft.Location = new Point(352, 256);
+            lineLeft.Name = "tRh";
+            lineLeft.Size = new Size(24, 8);
+            lineLeft.TabIndex = 21;
             // 
             // tRv
             // 
-            tRv.Location = new Point(392, 256);
-            tRv.Name = "tRv";
-            tRv.Size = new Size(24, 16);
-            tRv.TabIndex = 22;
+            lineRight.Location = new Point(392, 256);
+            lineRight.Name = "tRv";
+            lineRight.Size = new Size(24, 16);
+            lineRight.TabIndex = 22;
             // 
             // Label6
             // 
-            Label6.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            Label6.ForeColor = Color.Navy;
-            Label6.Location = new Point(64, 248);
-            Label6.Name = "Label6";
-            Label6.Size = new Size(80, 24);
-            Label6.TabIndex = 167;
-            Label6.Text = "";
-            Label6.TextAlign = ContentAlignment.MiddleLeft;
-            Label6.MouseLeave += new EventHandler(Label6_MouseLeave);
-            Label6.Click += new EventHandler(Label6_Click);
-            Label6.MouseEnter += new EventHandler(Label6_MouseEnter);
+            lblInvert.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            lblInvert.ForeColor = Color.Navy;
+            lblInvert.Location = new Point(64, 248);
+            lblInvert.Name = "Label6";
+            lblInvert.Size = new Size(80, 24);
+            lblInvert.TabIndex = 167;
+            lblInvert.Text = "";
+            lblInvert.TextAlign = ContentAlignment.MiddleLeft;
+            lblInvert.MouseLeave += new EventHandler(lblInvert_MouseLeave);
+            lblInvert.Click += new EventHandler(lblInvert_Click);
+            lblInvert.MouseEnter += new EventHandler(lblInvert_MouseEnter);
             // 
             // cmdInvert
             // 
@@ -1362,17 +1343,17 @@ namespace SelectiveColorAdjust
             // 
             // Label7
             // 
-            Label7.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            Label7.ForeColor = Color.Maroon;
-            Label7.Location = new Point(64, 296);
-            Label7.Name = "Label7";
-            Label7.Size = new Size(80, 24);
-            Label7.TabIndex = 170;
-            Label7.Text = "";
-            Label7.TextAlign = ContentAlignment.MiddleLeft;
-            Label7.MouseLeave += new EventHandler(Label7_MouseLeave);
-            Label7.Click += new EventHandler(Label7_Click);
-            Label7.MouseEnter += new EventHandler(Label7_MouseEnter);
+            lblReset.Font = new Font(FontFamily.GenericSansSerif, 8.25f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            lblReset.ForeColor = Color.Maroon;
+            lblReset.Location = new Point(64, 296);
+            lblReset.Name = "Label7";
+            lblReset.Size = new Size(80, 24);
+            lblReset.TabIndex = 170;
+            lblReset.Text = "";
+            lblReset.TextAlign = ContentAlignment.MiddleLeft;
+            lblReset.MouseLeave += new EventHandler(lblReset_MouseLeave);
+            lblReset.Click += new EventHandler(lblReset_Click);
+            lblReset.MouseEnter += new EventHandler(lblReset_MouseEnter);
             // 
             // cmdReset
             // 
@@ -1403,26 +1384,26 @@ namespace SelectiveColorAdjust
             // 
             this.AutoScaleBaseSize = new Size(5, 13);
             this.ClientSize = new Size(586, 392);
-            this.Controls.Add(Label7);
+            this.Controls.Add(lblReset);
             this.Controls.Add(cmdReset);
             this.Controls.Add(resetHighlight);
-            this.Controls.Add(Label6);
+            this.Controls.Add(lblInvert);
             this.Controls.Add(cmdInvert);
             this.Controls.Add(invertHighlight);
-            this.Controls.Add(tRv);
-            this.Controls.Add(tRh);
-            this.Controls.Add(bL);
-            this.Controls.Add(tL);
+            this.Controls.Add(lineRight);
+            this.Controls.Add(lineLeft);
+            this.Controls.Add(lineBottom);
+            this.Controls.Add(lineTop);
             this.Controls.Add(Label4);
             this.Controls.Add(Label3);
             this.Controls.Add(cmdOk);
             this.Controls.Add(cmdCancel);
-            this.Controls.Add(Frame2);
-            this.Controls.Add(Frame1);
+            this.Controls.Add(frameBrushShape);
+            this.Controls.Add(frameBrushSize);
             this.Controls.Add(cmdInvertMask);
             this.Controls.Add(cmdAbout);
             this.Controls.Add(cmdLoad);
-            this.Controls.Add(PictureBox1);
+            this.Controls.Add(pictureMask);
             this.Controls.Add(cmdResetMask);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.Icon = (Icon)resources.GetObject("$this.Icon");
@@ -1432,10 +1413,10 @@ namespace SelectiveColorAdjust
             this.Text = "";
             this.WindowState = FormWindowState.Maximized;
             this.Resize += new EventHandler(FrmMask_Resize);
-            ((ISupportInitialize)TrackBar1).EndInit();
-            Frame1.ResumeLayout(false);
-            Frame1.PerformLayout();
-            Frame2.ResumeLayout(false);
+            ((ISupportInitialize)trackBrushSize).EndInit();
+            frameBrushSize.ResumeLayout(false);
+            frameBrushSize.PerformLayout();
+            frameBrushShape.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
@@ -1445,15 +1426,15 @@ namespace SelectiveColorAdjust
             // designer.
             Bitmap bmp = new Bitmap("test.bmp");
             SetBmp(bmp);
-            PictureBox1.Invalidate();
-            PictureBox1.Refresh();
+            pictureMask.Invalidate();
+            pictureMask.Refresh();
         }
 
-        void PictureBox1_Paint(object sender, PaintEventArgs e)
+        void pictureMask_Paint(object sender, PaintEventArgs e)
         {
             // Painting before an image and masks exist would read null arrays, so it draws
             // nothing.
-            if (BmpScaled == null || MaskBool == null || cleanValues == null)
+            if (BmpScaled == null || MaskBool == null || hatchValues == null)
             {
                 return;
             }
@@ -1463,16 +1444,16 @@ namespace SelectiveColorAdjust
             // A clip rectangle smaller than the box means a partial invalidate from painting; the
             // source rectangle equals the destination there, which holds because ImgRect starts at
             // the origin after sizing.
-            if (e.ClipRectangle.Width != PictureBox1.Width || e.ClipRectangle.Height != PictureBox1.Height)
+            if (e.ClipRectangle.Width != pictureMask.Width || e.ClipRectangle.Height != pictureMask.Height)
             {                                                               // only a part has to be redrawn
                 destRect = e.ClipRectangle;
                 destRect.Intersect(ImgRect);
-                if (modifiedArea)
+                if (hasModifiedRect)
                 {
-                    destRect.Intersect(modifedArea);
+                    destRect.Intersect(modifiedRect);
                     // Cleared here so the next partial repaint from another cause, such as an
                     // overlapping window, is not clipped to an old brush stroke.
-                    modifiedArea = false;
+                    hasModifiedRect = false;
                 }
                 srcRect = destRect;
             }
@@ -1484,12 +1465,12 @@ namespace SelectiveColorAdjust
             e.Graphics.DrawImage(BmpArea, destRect, srcRect, GraphicsUnit.Pixel);
         }
 
-        void TrackBar1_Scroll(object sender, EventArgs e)
+        void trackBrushSize_Scroll(object sender, EventArgs e)
         {
             UpdateBrushSize();
         }
 
-        void PictureBox1_MouseDown(object sender, MouseEventArgs e)
+        void pictureMask_MouseDown(object sender, MouseEventArgs e)
         {
             // Clicks outside the image are ignored, so PaintBrush only gets coordinates inside
             // 0..W-1 and 0..H-1.
@@ -1500,31 +1481,31 @@ namespace SelectiveColorAdjust
 
             int x = e.X - ImgRect.Left;
             int y = e.Y - ImgRect.Top;
-            clicked = true;
+            painting = true;
             PaintBrush(x, y);
             MaskBoolOld = null;
 
-            // Rectangle spanning the whole brush square (2 * _defaultBrush + 1 on each side) in
+            // Rectangle spanning the whole brush square (2 * _brushRadius + 1 on each side) in
             // picture box coordinates, clipped to the image; it is invalidated only when
             // PaintBrush reports no modified area.
-            Rectangle brushRect = new Rectangle(ImgRect.Left + x - _defaultBrush, ImgRect.Top + y - _defaultBrush, 2 * _defaultBrush + 1, 2 * _defaultBrush + 1);
+            Rectangle brushRect = new Rectangle(ImgRect.Left + x - _brushRadius, ImgRect.Top + y - _brushRadius, 2 * _brushRadius + 1, 2 * _brushRadius + 1);
             brushRect.Intersect(ImgRect);
-            if (modifiedArea)
+            if (hasModifiedRect)
             {
-                PictureBox1.Invalidate(modifedArea);
-                PictureBox1.Update();
+                pictureMask.Invalidate(modifiedRect);
+                pictureMask.Update();
             }
             else
             {
-                PictureBox1.Invalidate(brushRect);
-                PictureBox1.Update();
+                pictureMask.Invalidate(brushRect);
+                pictureMask.Update();
             }
-            PictureBox1.Update();
+            pictureMask.Update();
         }
 
-        void PictureBox1_MouseMove(object sender, MouseEventArgs e)
+        void pictureMask_MouseMove(object sender, MouseEventArgs e)
         {
-            if (BmpScaled == null || !clicked)
+            if (BmpScaled == null || !painting)
             {
                 return;
             }
@@ -1536,31 +1517,31 @@ namespace SelectiveColorAdjust
             int x = e.X - ImgRect.Left;
             int y = e.Y - ImgRect.Top;
 
-            Rectangle brushRect = new Rectangle(e.X - _defaultBrush, e.Y - _defaultBrush, _defaultBrush * 2 + 1, _defaultBrush * 2 + 1);
+            Rectangle brushRect = new Rectangle(e.X - _brushRadius, e.Y - _brushRadius, _brushRadius * 2 + 1, _brushRadius * 2 + 1);
             brushRect.Intersect(ImgRect);
             PaintBrush(x, y);
-            if (modifiedArea)
+            if (hasModifiedRect)
             {
-                PictureBox1.Invalidate(modifedArea);
-                PictureBox1.Update();
+                pictureMask.Invalidate(modifiedRect);
+                pictureMask.Update();
             }
             else
             {
-                PictureBox1.Invalidate(brushRect);
-                PictureBox1.Update();
+                pictureMask.Invalidate(brushRect);
+                pictureMask.Update();
             }
             // Once painting has happened, later resizes start again from the current MaskBool.
             MaskBoolOld = null;
         }
 
-        void PictureBox1_MouseLeave(object sender, EventArgs e)
+        void pictureMask_MouseLeave(object sender, EventArgs e)
         {
-            clicked = false;
+            painting = false;
         }
 
-        void PictureBox1_MouseUp(object sender, MouseEventArgs e)
+        void pictureMask_MouseUp(object sender, MouseEventArgs e)
         {
-            clicked = false;
+            painting = false;
         }
 
         void cmdAbout_Click(object sender, EventArgs e)
@@ -1569,15 +1550,15 @@ namespace SelectiveColorAdjust
 
         void cmdResetMask_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
         void cmdInvertMask_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
-        void Option0_CheckedChanged(object sender, EventArgs e)
+        void optCircle_CheckedChanged(object sender, EventArgs e)
         {
             UpdateBrushShape();
         }
@@ -1604,7 +1585,7 @@ namespace SelectiveColorAdjust
         {
             if (BmpScaled == null)
             {                                                               // first sizing of the form
-                SaveFormVariablesForResize();
+                SaveMarginsForResize();
                 UpdateVariablesForResize_WH();
                 BmpScaled = new Bitmap(BmpRaw, W, H);
                 BmpArea = new Bitmap(BmpRaw, W, H);
@@ -1627,13 +1608,13 @@ namespace SelectiveColorAdjust
             }
 
             UpdateVariablesForResize_WH();
-            // Has to run before UpdateMixMask, which reads cleanValues for every pixel of the new
+            // Has to run before UpdateMixMask, which reads hatchValues for every pixel of the new
             // size.
             UpdateOldMaxWH();
             BmpScaled = new Bitmap(BmpRaw, W, H);
             BmpArea = new Bitmap(BmpRaw, W, H);
             UpdateMixMask();
-            SetValues2new_W_H();
+            ResizeMaskToWH();
             ShiftPictureBox();
             PlaceFormElements();
             // The redraw drops the fixed source, which the next resize still needs.
@@ -1646,17 +1627,17 @@ namespace SelectiveColorAdjust
 
         void cmdInvert_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
         void cmdInvert_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Label(true);
+            HighlightInvert(true);
         }
 
         void cmdInvert_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Label(false);
+            HighlightInvert(false);
         }
 
         void cmdReset_MouseDown(object sender, MouseEventArgs e)
@@ -1665,47 +1646,47 @@ namespace SelectiveColorAdjust
 
         void cmdReset_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Button(true);
+            HighlightReset(true);
         }
 
         void cmdReset_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Button(false);
+            HighlightReset(false);
         }
 
-        void Label6_Click(object sender, EventArgs e)
+        void lblInvert_Click(object sender, EventArgs e)
         {
-            FreshNegFromOrigBmp();
+            InvertSelection();
         }
 
-        void Label7_Click(object sender, EventArgs e)
+        void lblReset_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
         void cmdReset_Click(object sender, EventArgs e)
         {
-            FreshFromOrigBmp();
+            ClearSelection();
         }
 
-        void Label6_MouseEnter(object sender, EventArgs e)
+        void lblInvert_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Label(true);
+            HighlightInvert(true);
         }
 
-        void Label6_MouseLeave(object sender, EventArgs e)
+        void lblInvert_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Label(false);
+            HighlightInvert(false);
         }
 
-        void Label7_MouseEnter(object sender, EventArgs e)
+        void lblReset_MouseEnter(object sender, EventArgs e)
         {
-            SetText2Button(true);
+            HighlightReset(true);
         }
 
-        void Label7_MouseLeave(object sender, EventArgs e)
+        void lblReset_MouseLeave(object sender, EventArgs e)
         {
-            SetText2Button(false);
+            HighlightReset(false);
         }
 
         public enum MaskBrushShape
