@@ -218,24 +218,24 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            decimal left;
+            decimal edge;
             decimal width;
 
-            left = 0;
+            edge = 0;
 
             // The width is taken from the current edges. Each edge is then placed around the
             // center and clamped to 0..maxChroma on its own. For example, center 140 and width 30
             // give left 125 and right 155, which is clamped to 150. The band shrinks at the ends.
             width = nudB4.Value - nudB2.Value;
-            left = (nudB3.Value - width / 2);
-            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
-            left = left < 0 ? 0 : left;
-            nudB2.Value = left;
+            edge = (nudB3.Value - width / 2);
+            edge = edge > (decimal)thresholdValue ? (decimal)thresholdValue : edge;
+            edge = edge < 0 ? 0 : edge;
+            nudB2.Value = edge;
 
-            left = nudB3.Value + width / 2;
-            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
-            left = left < 0 ? 0 : left;
-            nudB4.Value = left;
+            edge = nudB3.Value + width / 2;
+            edge = edge > (decimal)thresholdValue ? (decimal)thresholdValue : edge;
+            edge = edge < 0 ? 0 : edge;
+            nudB4.Value = edge;
 
 
             nudSpare2.Value = nudB2.Value - nudB1.Value;
@@ -529,7 +529,7 @@ namespace SelectiveColorAdjust {
         }
         #endregion events - hue
 
-        #region events - selection submenuSnapPreviewDeviceIndependent overview
+        #region events - selection and overview
 
         /// <summary>
         /// The bar images are reassigned after the marker lines are removed, because the pictures
@@ -627,8 +627,7 @@ namespace SelectiveColorAdjust {
 
             ranges[1, 2] = Convert.ToDouble(nudC2.Value);
 
-            Bitmap bmp = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
-            panel1.BackgroundImage = bmp;
+            panel1.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
         }
 
         private void pnl_range_overview_Paint(object sender, PaintEventArgs e) {
@@ -641,7 +640,7 @@ namespace SelectiveColorAdjust {
         private void cmdRefresh_Click(object sender, EventArgs e) {
             RefreshAll();
         }
-        #endregion events - selection submenuSnapPreviewDeviceIndependent overview
+        #endregion events - selection and overview
 
         #region events - Main input
         private void main_input_changed(object sender, EventArgs e) {
@@ -719,36 +718,36 @@ namespace SelectiveColorAdjust {
             saveDlg.Filter = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791287254);
 
             string[] extensions = { B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062180974), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30369316), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149653711), B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139355501) };
-            string p = "";
+            string initialDir = "";
 
             if (outputDirectory == null) {
-                p = currentDirectory.ToString();
+                initialDir = currentDirectory.ToString();
             } else {
-                p = outputDirectory.ToString();
+                initialDir = outputDirectory.ToString();
             }
 
-            saveDlg.InitialDirectory = p;
+            saveDlg.InitialDirectory = initialDir;
             saveDlg.AddExtension = true;
 
-            FileInfo fi = new FileInfo(lblColorName.Text);
-            string s = fi.Extension;
+            FileInfo outFile = new FileInfo(lblColorName.Text);
+            string outExt = outFile.Extension;
 
             // FileInfo.Extension includes its leading separator. It is dropped only when more text
             // follows.
-            if (s.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768248877)) && s.Length > 1) {
-                s = s.Substring(1, s.Length - 1);
+            if (outExt.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768248877)) && outExt.Length > 1) {
+                outExt = outExt.Substring(1, outExt.Length - 1);
             }
-            s = s.ToLower();
+            outExt = outExt.ToLower();
 
             // FilterIndex stays at the dialog's default unless one of these checks matches. A
             // later match overrides an earlier one.
-            if (s == B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054129169)) {
+            if (outExt == B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054129169)) {
                 saveDlg.FilterIndex = 2;
             }
-            if (s.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1700447523 >> 5 ^ -53129822))) {
+            if (outExt.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1700447523 >> 5 ^ -53129822))) {
                 saveDlg.FilterIndex = 3;
             }
-            if (s.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-305313892 ^ -305323038))) {
+            if (outExt.StartsWith(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-305313892 ^ -305323038))) {
                 saveDlg.FilterIndex = 4;
             }
 
@@ -757,20 +756,20 @@ namespace SelectiveColorAdjust {
             saveDlg.FileName = filename;
 
             if (saveDlg.ShowDialog() == DialogResult.OK) {
-                string fileNameTmp;
-                string filenameExt;
+                string chosenPath;
+                string chosenExt;
 
-                fileNameTmp = saveDlg.FileName;
-                filenameExt = extensions[saveDlg.FilterIndex - 1].ToLower();
+                chosenPath = saveDlg.FileName;
+                chosenExt = extensions[saveDlg.FilterIndex - 1].ToLower();
 
                 // The chosen filter's extension is appended unless the name already ends with it,
                 // compared case-insensitively.
-                if (!fileNameTmp.ToLower().EndsWith(filenameExt)) {
-                    fileNameTmp = fileNameTmp + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205487114) + filenameExt;
+                if (!chosenPath.ToLower().EndsWith(chosenExt)) {
+                    chosenPath = chosenPath + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205487114) + chosenExt;
                 }
 
                 saveDlg.Dispose();
-                return fileNameTmp;
+                return chosenPath;
             } else {
                 saveDlg.Dispose();
                 return null;
@@ -778,7 +777,7 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Counts up from 1 until no file with the numbered name exists in InitialInFileFolderPath.
+        /// Counts up from 1 until no file with the numbered name exists in the current folder.
         /// Returns the file name only, without a folder.
         /// </summary>
         private string GetFreeOutFileName() {
@@ -795,24 +794,24 @@ namespace SelectiveColorAdjust {
         /// 0..9 get a fixed prefix, and 10..99 are returned unchanged. Negatives, values above 99
         /// and any other length return fixed strings.
         /// </summary>
-        private string ToTwoDigits(int i) {
-            string ss;
-            ss = i.ToString();
+        private string ToTwoDigits(int number) {
+            string digits;
+            digits = number.ToString();
 
-            if (i < 0) {
+            if (number < 0) {
                 return B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212368688);
             }
 
-            if (i > 99) {
+            if (number > 99) {
                 return B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1604478596 << 4 ^ 98169680);
             }
 
-            if (ss.Length == 1) {
-                return B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30369494) + ss;
+            if (digits.Length == 1) {
+                return B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30369494) + digits;
             }
 
-            if (ss.Length == 2) {
-                return ss;
+            if (digits.Length == 2) {
+                return digits;
             }
 
             return B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146709172);
@@ -823,27 +822,27 @@ namespace SelectiveColorAdjust {
         /// Numbers 0..9 are prefixed and 10..99 are used as they are. Any other number keeps the
         /// default text.
         /// </summary>
-        private string GetNumberedFileName(int num, FileInfo fi) {
-            string sNum = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037171621);
+        private string GetNumberedFileName(int num, FileInfo file) {
+            string numberText = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1037147957 ^ -1037171621);
             if ((num > -1 && num < 10)) {
-                sNum = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1604478596 << 4 ^ 98169688) + num.ToString();
+                numberText = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1604478596 << 4 ^ 98169688) + num.ToString();
             }
 
             if (((num > 9) && (num < 100))) {
-                sNum = num.ToString();
+                numberText = num.ToString();
             }
 
-            string s = fi.Name.Substring(0, (fi.Name.Length - fi.Extension.Length));
-            int sLen = s.Length;
+            string baseName = file.Name.Substring(0, (file.Name.Length - file.Extension.Length));
+            int baseLength = baseName.Length;
 
             // If the base name already ends with the marker and two digits, that suffix is removed
-            // first, so renumbering replaces it instead of stacking a second one. The sLen > 2
+            // first, so renumbering replaces it instead of stacking a second one. The baseLength > 2
             // check keeps the Substring calls in range.
-            if (sLen > 2 && s.Substring(sLen - 3, 1) == B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267684012) && IsDigit(s.Substring(sLen - 2, 1)) && IsDigit(s.Substring(sLen - 1, 1))) {
-                s = s.Substring(0, sLen - 3);
+            if (baseLength > 2 && baseName.Substring(baseLength - 3, 1) == B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267684012) && IsDigit(baseName.Substring(baseLength - 2, 1)) && IsDigit(baseName.Substring(baseLength - 1, 1))) {
+                baseName = baseName.Substring(0, baseLength - 3);
             }
 
-            return s + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111916155 >> 1 ^ 555965347) + sNum + fi.Extension;
+            return baseName + B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111916155 >> 1 ^ 555965347) + numberText + file.Extension;
         }
 
         private bool IsDigit(string s) {
