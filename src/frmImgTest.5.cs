@@ -11,15 +11,15 @@ namespace SelectiveColorAdjust
     {
 
         //-----------------------------------------------------
-        private void setLightRngs(double IN_L, RangeFromPoint modif)
+        private void setLightRngs(double pickedL, RangeFromPoint mode)
         {
-            decimal L = (decimal)IN_L;
-            decimal mod_Llow = 0;
+            decimal L = (decimal)pickedL;
+            decimal transLow = 0;
             decimal Llow = 0;
             decimal Lhigh = 0;
-            decimal mod_Lhigh = 0;
-            decimal mod_ctrL = 0;
-            if (modif == RangeFromPoint.equal)
+            decimal transHigh = 0;
+            decimal ctrL = 0;
+            if (mode == RangeFromPoint.equal)
             {
                 // Equal mode centres a fixed-width window on the picked lightness and clamps it to
                 // the 0..100 L* scale. Example: L 95 with lightModRange 10 gives 85..100 and
@@ -28,15 +28,15 @@ namespace SelectiveColorAdjust
                 Llow = inBoundsDecimal(Llow, 0, 100);
                 Lhigh = L + initialValue1;
                 Lhigh = inBoundsDecimal(Lhigh, 0, 100);
-                mod_ctrL = (Llow + Lhigh) / 2;
+                ctrL = (Llow + Lhigh) / 2;
 
                 // The transition edges sit outside the clamped range and are not clamped
                 // themselves, so they can fall below 0 or above 100.
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
+                transLow = Llow - nudA1.Value;
+                transHigh = Lhigh + nudA5.Value;
             }
 
-            if (modif == RangeFromPoint.add)
+            if (mode == RangeFromPoint.add)
             {
                 Lhigh = nudA4.Value;
                 // Add mode widens only the side the picked value comes within lightModRadius of; a
@@ -52,17 +52,17 @@ namespace SelectiveColorAdjust
                     Llow = L - initialValue5;
                     Llow = inBoundsDecimal(Llow, 0, 100);
                 }
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
-                mod_ctrL = (Llow + Lhigh) / 2;
+                transLow = Llow - nudA1.Value;
+                transHigh = Lhigh + nudA5.Value;
+                ctrL = (Llow + Lhigh) / 2;
             }
 
-            if (modif == RangeFromPoint.remove)
+            if (mode == RangeFromPoint.remove)
             {
-                mod_Llow = nudSpare4.Value;
+                transLow = nudSpare4.Value;
                 Llow = nudA2.Value;
                 Lhigh = nudA4.Value;
-                mod_Lhigh = nudSpare3.Value;
+                transHigh = nudSpare3.Value;
                 if ((L < nudSpare4.Value) || (L > nudSpare3.Value))
                 {
                     return; // can not remove Light here
@@ -70,17 +70,17 @@ namespace SelectiveColorAdjust
 
                 // Midpoints of the low and high transition bands decide which side of the range
                 // the picked lightness is closer to; that side is the one pulled in.
-                decimal mod_LMidLow = (mod_Llow + Llow) / 2;
-                decimal mod_LMidHigh = (Lhigh + mod_Lhigh) / 2;
+                decimal transMidLow = (transLow + Llow) / 2;
+                decimal transMidHigh = (Lhigh + transHigh) / 2;
 
-                decimal difLow = L - mod_LMidLow;
-                decimal difHigh = mod_LMidHigh - L;
+                decimal difLow = L - transMidLow;
+                decimal difHigh = transMidHigh - L;
                 // Nearer the low side: the lower edge moves up to the picked value plus the old
                 // low band width, so the band now ends near the picked value. Example: transLow
-                // 20, rangeLow 30, L 25 gives Llow 35. Ties go to the high side.
+                // 20, Llow 30, L 25 gives Llow 35. Ties go to the high side.
                 if (difLow < difHigh)
                 {
-                    Llow = L + (Llow - mod_Llow);
+                    Llow = L + (Llow - transLow);
                     // Llow is capped at Lhigh so the range never turns inside out; a zero-width
                     // range is allowed.
                     if (Llow > Lhigh) { Llow = Lhigh; }
@@ -89,51 +89,51 @@ namespace SelectiveColorAdjust
                 {
                     // Nearer the high side: the upper edge moves down by the old high band width
                     // below the picked value, and is then kept at or above Llow.
-                    Lhigh = L - (mod_Lhigh - Lhigh);
+                    Lhigh = L - (transHigh - Lhigh);
                     if (Lhigh < Llow) { Lhigh = Llow; }
                 }
 
                 // Transition edges are rebuilt from the current band-size controls rather than
                 // kept, so every mode leaves band widths equal to those settings.
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
-                mod_ctrL = (Llow + Lhigh) / 2;
+                transLow = Llow - nudA1.Value;
+                transHigh = Lhigh + nudA5.Value;
+                ctrL = (Llow + Lhigh) / 2;
             }
 
             // All five controls are written together, even on no change, so the drawn range
             // matches the computed values. The early return in remove mode skips this.
-            nudSpare4.Value = mod_Llow;
+            nudSpare4.Value = transLow;
             nudA2.Value = Llow;
             nudA4.Value = Lhigh;
-            nudSpare3.Value = mod_Lhigh;
-            nudA3.Value = mod_ctrL;
+            nudSpare3.Value = transHigh;
+            nudA3.Value = ctrL;
 
             SetInputRangeSliderValues();
         }
 
         //-----------------------------------------------------
-        private void setCstarRngs(double IN_C, RangeFromPoint modif)
+        private void setCstarRngs(double pickedC, RangeFromPoint mode)
         {
             // Same rules as setLightRngs, but chroma is clamped to 0..maxCstar instead of 0..100.
-            decimal C = (decimal)IN_C;
-            decimal mod_Clow = 0;
+            decimal C = (decimal)pickedC;
+            decimal transLow = 0;
             decimal Clow = 0;
             decimal Chigh = 0;
-            decimal mod_Chigh = 0;
-            decimal mod_ctrC = 0;
-            if (modif == RangeFromPoint.equal)
+            decimal transHigh = 0;
+            decimal ctrC = 0;
+            if (mode == RangeFromPoint.equal)
             {
                 Clow = C - initialValue2;
                 Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
                 Chigh = C + initialValue2;
                 Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
-                mod_ctrC = (Clow + Chigh) / 2;
+                ctrC = (Clow + Chigh) / 2;
 
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
+                transLow = Clow - nudB1.Value;
+                transHigh = Chigh + nudB5.Value;
             }
 
-            if (modif == RangeFromPoint.add)
+            if (mode == RangeFromPoint.add)
             {
                 Chigh = nudB4.Value;
                 if (C > (nudB4.Value - initialValue6))
@@ -147,66 +147,66 @@ namespace SelectiveColorAdjust
                     Clow = C - initialValue6;
                     Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
                 }
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
-                mod_ctrC = (Clow + Chigh) / 2;
+                transLow = Clow - nudB1.Value;
+                transHigh = Chigh + nudB5.Value;
+                ctrC = (Clow + Chigh) / 2;
             }
 
-            if (modif == RangeFromPoint.remove)
+            if (mode == RangeFromPoint.remove)
             {
-                mod_Clow = nudSpare2.Value;
+                transLow = nudSpare2.Value;
                 Clow = nudB2.Value;
                 Chigh = nudB4.Value;
-                mod_Chigh = nudSpare1.Value;
+                transHigh = nudSpare1.Value;
                 if ((C < nudSpare2.Value) || (C > nudSpare1.Value))
                 {
                     return; // can not remove cstar here
                 }
 
-                decimal mod_CMidLow = (mod_Clow + Clow) / 2;
-                decimal mod_CMidHigh = (Chigh + mod_Chigh) / 2;
+                decimal transMidLow = (transLow + Clow) / 2;
+                decimal transMidHigh = (Chigh + transHigh) / 2;
 
-                decimal difLow = C - mod_CMidLow;
-                decimal difHigh = mod_CMidHigh - C;
+                decimal difLow = C - transMidLow;
+                decimal difHigh = transMidHigh - C;
                 // Nearer the low band the lower chroma edge moves up past the picked value;
                 // otherwise the upper edge moves down. The capped edge keeps Clow at or below
                 // Chigh.
                 if (difLow < difHigh)
                 {
-                    Clow = C + (Clow - mod_Clow);
+                    Clow = C + (Clow - transLow);
                     if (Clow > Chigh) { Clow = Chigh; }
                 }
                 else
                 {
-                    Chigh = C - (mod_Chigh - Chigh);
+                    Chigh = C - (transHigh - Chigh);
                     if (Chigh < Clow) { Chigh = Clow; }
                 }
 
                 // Band edges are rebuilt from the size controls, as in the lightness case.
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
+                transLow = Clow - nudB1.Value;
+                transHigh = Chigh + nudB5.Value;
 
-                mod_ctrC = (Clow + Chigh) / 2;
+                ctrC = (Clow + Chigh) / 2;
             }
 
-            nudSpare2.Value = mod_Clow;
+            nudSpare2.Value = transLow;
             nudB2.Value = Clow;
             nudB4.Value = Chigh;
-            nudSpare1.Value = mod_Chigh;
-            nudB3.Value = mod_ctrC;
+            nudSpare1.Value = transHigh;
+            nudB3.Value = ctrC;
 
             SetOutputRangeSliderValues();
         }
 
         //-----------------------------------------------------
-        private void setHueRngs(double IN_H, RangeFromPoint modif)
+        private void setHueRngs(double pickedH, RangeFromPoint mode)
         {
             // Hue is kept as a centre plus a half-width, not as low and high edges, because the
             // range may wrap through 0/360.
-            decimal H = (decimal)IN_H;
+            decimal H = (decimal)pickedH;
             decimal ctrH = H;
             decimal rngH = nudC2.Value;
-            if (modif == RangeFromPoint.equal)
+            if (mode == RangeFromPoint.equal)
             {
                 // Equal mode sets the centre to the picked hue with the fixed half-width
                 // hueModRange and draws at once; the shared tail below then writes the same values
@@ -218,14 +218,14 @@ namespace SelectiveColorAdjust
                 UpdateHueDisplay();
             }
 
-            if (modif == RangeFromPoint.add)
+            if (mode == RangeFromPoint.add)
             {
                 ctrH = nudC1.Value;
                 rngH = nudC2.Value;
                 expandHueRngs(ref ctrH, ref rngH, H);
             }
 
-            if (modif == RangeFromPoint.remove)
+            if (mode == RangeFromPoint.remove)
             {
                 // Remove mode goes through HueRangeVals, which also knows the transition width,
                 // and returns early so the wrap and clamp code below is not applied to its result.
@@ -277,7 +277,7 @@ namespace SelectiveColorAdjust
         private void modifySelectedColor(int x, int y)
         {
             //----- safety check
-            colorConvert CC = new colorConvert();
+            colorConvert converter = new colorConvert();
             // With no image loaded, the image chooser is opened instead and the pick is dropped.
             if (pictureColorLow.Image == null)
             {
@@ -285,84 +285,82 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            int X = x;
-            int Y = y;
             Color pix = new Color();
             pix = Color.Black;
             // Coordinates outside the displayed image end the pick with no dialog, so pointColor
             // is only replaced by an in-bounds pixel.
-            if ((X >= 0) && (Y >= 0) && (X < imageDisplay.imgDisplayedW) && (Y < imageDisplay.imgDisplayedH))
+            if ((x >= 0) && (y >= 0) && (x < imageDisplay.imgDisplayedW) && (y < imageDisplay.imgDisplayedH))
             {
                 pointColor = new byte[3];
                 // Sampling is done on the displayed-size bitmap, matching the mouse coordinates of
                 // the picture box.
-                pix = imageDisplay.getImg(imgType.origDisplayBmp).GetPixel(X, Y);
+                pix = imageDisplay.getImg(imgType.origDisplayBmp).GetPixel(x, y);
                 pointColor[0] = pix.R; //- set clicked color
                 pointColor[1] = pix.G;
                 pointColor[2] = pix.B;
-                CC.calcLch(pix.R, pix.G, pix.B);
+                converter.calcLch(pix.R, pix.G, pix.B);
             }
             else
             {
                 return;
             }
-            double pickedL = CC.getLstar();
-            double pickedC = CC.getCstar();
-            double pickedH = CC.getHstar();
+            double pickedL = converter.getLstar();
+            double pickedC = converter.getCstar();
+            double pickedH = converter.getHstar();
 
             //-------------set colors of pickedL, pickedC, pickedH
-            FormSelectColor frm = new FormSelectColor();
+            FormSelectColor colorDlg = new FormSelectColor();
             // The dialog opens with the mode and L/C/H choices of the last accepted pick.
-            frm.SetSelectedRange(rangeFromPoint);
-            frm.SetColorsToChanges(channelEnabled);
-            frm.setNewColor(pickedL, pickedC, pickedH);
+            colorDlg.SetSelectedRange(rangeFromPoint);
+            colorDlg.SetColorsToChanges(channelEnabled);
+            colorDlg.setNewColor(pickedL, pickedC, pickedH);
 
 
-            frm.ShowDialog();
+            colorDlg.ShowDialog();
             // Cancelling leaves ranges, history and undo state untouched.
-            if (frm.getIsOk() == false) { return; }
+            if (colorDlg.getIsOk() == false) { return; }
 
             undoAvailable = true;
             // A history entry is stored before the change, holding the current ranges and a copy
             // of the indicator image, so the prior state can be restored.
-            ColorRangeData curColHist = new ColorRangeData();
-            curColHist.GetColorRangeFromForm(this);
-            curColHist.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
-            FrmMask.SetColorPalette(curColHist.selectedRangeImage, false);
-            curColHist.rangeType = frm.getModifType();
-            curColHist.clickedColor = pix;
-            colorRangeHistory.Add(curColHist);
+            ColorRangeData historyBefore = new ColorRangeData();
+            historyBefore.GetColorRangeFromForm(this);
+            historyBefore.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            FrmMask.SetColorPalette(historyBefore.selectedRangeImage, false);
+            historyBefore.rangeType = colorDlg.getModifType();
+            historyBefore.clickedColor = pix;
+            colorRangeHistory.Add(historyBefore);
 
             //------------------------------------
-            bool[] mvals = frm.getModifyLch();
-            // inSelectedColor stays true while ranges are set and their change handlers run, and
-            // is cleared before the preview refresh.
+            bool[] channels = colorDlg.getModifyLch();
+            // suppressPreviewUpdate stays true while ranges are set and their change handlers run,
+            // and is cleared before the preview refresh.
             suppressPreviewUpdate = true;
 
             // All range values are set first and the change handlers are called afterwards, so
             // each handler sees the full new set.
-            if (mvals[0] == true) { setLightRngs(pickedL, frm.getModifType()); }
-            if (mvals[1] == true) { setCstarRngs(pickedC, frm.getModifType()); }
-            if (mvals[2] == true) { setHueRngs(pickedH, frm.getModifType()); }
+            if (channels[0] == true) { setLightRngs(pickedL, colorDlg.getModifType()); }
+            if (channels[1] == true) { setCstarRngs(pickedC, colorDlg.getModifType()); }
+            if (channels[2] == true) { setHueRngs(pickedH, colorDlg.getModifType()); }
 
-            if (mvals[0] == true) { lightRangeChanged(false); }
-            if (mvals[1] == true) { cstarRangeChanged(false); }
-            if (mvals[2] == true) { hueRangeChanged(false); }
+            if (channels[0] == true) { lightRangeChanged(false); }
+            if (channels[1] == true) { cstarRangeChanged(false); }
+            if (channels[2] == true) { hueRangeChanged(false); }
 
             // The accepted choices are remembered as the defaults for the next pick.
-            channelEnabled = mvals;
-            rangeFromPoint = frm.getModifType();
+            channelEnabled = channels;
+            rangeFromPoint = colorDlg.getModifType();
             suppressPreviewUpdate = false;
             refreshAfterRangeChange();
             // A second entry records the state after the change, so each accepted pick adds two
             // entries to colorRangeHistory.
-            ColorRangeData curColHist1 = new ColorRangeData();
-            curColHist1.GetColorRangeFromForm(this);
-            curColHist1.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
-            FrmMask.SetColorPalette(curColHist1.selectedRangeImage, false);
-            curColHist1.rangeType = frm.getModifType();
-            curColHist1.clickedColor = pix;
-            colorRangeHistory.Add(curColHist1);
+            ColorRangeData historyAfter = new ColorRangeData();
+            historyAfter.GetColorRangeFromForm(this);
+            historyAfter.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            FrmMask.SetColorPalette(historyAfter.selectedRangeImage, false);
+            historyAfter.rangeType = colorDlg.getModifType();
+            historyAfter.clickedColor = pix;
+            colorRangeHistory.Add(historyAfter);
             SetEffectMapMenuState(true);
         }
 
@@ -378,92 +376,90 @@ namespace SelectiveColorAdjust
         }
 
         //---------------------------------------
-        private void expandHueRngs(ref decimal ctrH, ref decimal rngH, decimal mk_H)
+        private void expandHueRngs(ref decimal ctrH, ref decimal rngH, decimal pickedH)
         {
             // Picked hue counts as already inside if it, or it shifted by ±360, lies strictly
             // between the range edges; then nothing is widened.
             decimal userHRangeLow = ctrH - rngH;
             decimal userHRangeHigh = ctrH + rngH;
-            if ((mk_H < userHRangeHigh) && (mk_H > userHRangeLow) ||
-             ((mk_H - 360) < userHRangeHigh) && ((mk_H - 360) > userHRangeLow) ||
-             ((mk_H + 360) < userHRangeHigh) && ((mk_H + 360) > userHRangeLow))
+            if ((pickedH < userHRangeHigh) && (pickedH > userHRangeLow) ||
+             ((pickedH - 360) < userHRangeHigh) && ((pickedH - 360) > userHRangeLow) ||
+             ((pickedH + 360) < userHRangeHigh) && ((pickedH + 360) > userHRangeLow))
             {
                 return;
             }
 
             // Distances are measured on the hue circle, so negative differences are moved up by
             // 360 before comparing.
-            decimal diffLeft = mk_H - initialValue7;
-            if (diffLeft < 0) { diffLeft += 360; }
+            decimal pickLow = pickedH - initialValue7;
+            if (pickLow < 0) { pickLow += 360; }
 
-            decimal diffLowH = ctrH - rngH;
-            if (diffLowH < 0) { diffLowH += 360; }
+            decimal rangeLow = ctrH - rngH;
+            if (rangeLow < 0) { rangeLow += 360; }
 
             // getHueRange gives the signed shortest arc; its sign shows on which side of the lower
             // edge the picked hue lies, and the amount to widen is taken from that.
-            decimal maxloH = getHueRange(diffLowH, diffLeft);
-            if (maxloH > 0)
+            decimal lowGrowth = getHueRange(rangeLow, pickLow);
+            if (lowGrowth > 0)
             {
-                maxloH = getHueRange(diffLowH, mk_H + initialValue7);
-                if (maxloH > 0)
+                lowGrowth = getHueRange(rangeLow, pickedH + initialValue7);
+                if (lowGrowth > 0)
                 {
-                    maxloH = 0;
+                    lowGrowth = 0;
                 }
                 else
                 {
-                    maxloH = 180;
+                    lowGrowth = 180;
                 }
             }
-            if (maxloH < 0) { maxloH = -maxloH; }
+            if (lowGrowth < 0) { lowGrowth = -lowGrowth; }
 
-            decimal orig_upH = mk_H + initialValue7;
-            if (orig_upH > 360) { orig_upH -= 360; }
-            decimal userHmaskRangeHigh = ctrH + rngH;
-            if (userHmaskRangeHigh > 360) { userHmaskRangeHigh -= 360; }
+            decimal pickHigh = pickedH + initialValue7;
+            if (pickHigh > 360) { pickHigh -= 360; }
+            decimal rangeHigh = ctrH + rngH;
+            if (rangeHigh > 360) { rangeHigh -= 360; }
 
 
-            decimal maxloH_2 = getHueRange(userHmaskRangeHigh, orig_upH);
-            if (maxloH_2 < 0)
+            decimal highGrowth = getHueRange(rangeHigh, pickHigh);
+            if (highGrowth < 0)
             {
-                maxloH_2 = getHueRange(userHmaskRangeHigh, mk_H + initialValue7);
-                if (maxloH_2 < 0)
+                highGrowth = getHueRange(rangeHigh, pickedH + initialValue7);
+                if (highGrowth < 0)
                 {
-                    maxloH_2 = 0;
+                    highGrowth = 0;
                 }
                 else
                 {
-                    maxloH_2 = 180;
+                    highGrowth = 180;
                 }
             }
-            // Widening by maxloH on the low side and maxloH_2 on the high side moves the centre by
-            // half their difference and grows the half-width by half their sum. Example: centre 100,
-            // half-width 20, low growth 10, high 0 gives centre 95, half-width 25.
-            decimal tmpctrH = ctrH - (maxloH / 2) + (maxloH_2 / 2);
-            decimal tmprngH = rngH + (maxloH / 2) + (maxloH_2 / 2);
+            // Widening by lowGrowth on the low side and highGrowth on the high side moves the centre
+            // by half their difference and grows the half-width by half their sum. Example: centre
+            // 100, half-width 20, low growth 10, high 0 gives centre 95, half-width 25.
+            ctrH = ctrH - (lowGrowth / 2) + (highGrowth / 2);
+            rngH = rngH + (lowGrowth / 2) + (highGrowth / 2);
 
-            ctrH = tmpctrH;
             if (ctrH < 360) { ctrH += 360; }
             if (ctrH > 360) { ctrH -= 360; }
-            rngH = tmprngH;
         }
 
         //---------------------------------------
-        private void shrinkHueRngs(ref decimal ctrH, ref decimal rngH, decimal mk_H)
+        private void shrinkHueRngs(ref decimal ctrH, ref decimal rngH, decimal pickedH)
         {
             // The removal test uses the full extent including transition bands on both sides.
             decimal loH = ctrH - rngH - nudC3.Value;
             decimal upH = ctrH + rngH + nudC3.Value;
-            if (!isHueInRange(loH, upH, mk_H)) { return; }
+            if (!isHueInRange(loH, upH, pickedH)) { return; }
 
-            decimal difLow = getHueRange(loH, mk_H);
-            decimal difHigh = getHueRange(upH, mk_H);
+            decimal difLow = getHueRange(loH, pickedH);
+            decimal difHigh = getHueRange(upH, pickedH);
             // The side whose outer edge is closer to the picked hue is the one trimmed; ties trim
             // the high side.
             if (Math.Abs(difLow) < Math.Abs(difHigh))
             {
                 // New lower edge starts one transition width above the picked hue so the picked
                 // colour falls outside the band.
-                decimal newLoH = mk_H + nudC3.Value;
+                decimal newLoH = pickedH + nudC3.Value;
                 decimal difNewLow = getHueRange(newLoH, ctrH - rngH);
                 // A negative arc means the new lower edge still lies below the current upper edge,
                 // so a range of half that arc remains; otherwise the range collapses to zero at
@@ -479,7 +475,7 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            decimal newUpH = mk_H - nudC3.Value;
+            decimal newUpH = pickedH - nudC3.Value;
             // Mirror case for the upper side: negative arc leaves a narrowed range, otherwise it
             // collapses to zero at the lower edge.
             decimal difNewHigh = getHueRange(ctrH + rngH, newUpH);
@@ -550,8 +546,7 @@ namespace SelectiveColorAdjust
 
             Color cLow = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(loHue));
             Color cHigh = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(upHue));
-            Color[] clns = new Color[2] { cLow, cHigh };
-            colorShiftSlider3.setControlColors(clns);
+            colorShiftSlider3.setControlColors(new Color[2] { cLow, cHigh });
         }
         #endregion
         //---------------------------------------
@@ -559,31 +554,30 @@ namespace SelectiveColorAdjust
         {
             string persistenceFilesFolder = Application.UserAppDataPath;
 
-            OpenFileDialog ofelec = new OpenFileDialog();
-            ofelec.Filter = "Prameter files (*.p3m)|*.p3m";
-            ofelec.InitialDirectory = persistenceFilesFolder;
-            string fn = "";
-            DialogResult r = ofelec.ShowDialog();
-            if (r == DialogResult.OK)
+            OpenFileDialog openDlg = new OpenFileDialog();
+            openDlg.Filter = "Prameter files (*.p3m)|*.p3m";
+            openDlg.InitialDirectory = persistenceFilesFolder;
+            string fileName = "";
+            if (openDlg.ShowDialog() == DialogResult.OK)
             {
-                fn = ofelec.FileName;
+                fileName = openDlg.FileName;
             }
             else { return; }
 
             // The parameter file holds three lines in order: lightness shift, chroma shift, hue
             // shift. Any read or parse failure shows an error and applies none of them.
-            double v_1 = 0;
-            double v_2 = 0;
-            double v_3 = 0;
+            double lumShift = 0;
+            double chromaShift = 0;
+            double hueShift = 0;
             try
             {
-                FileInfo fi = new FileInfo(fn);
-                using (StreamReader fr = File.OpenText(fi.ToString()))
+                FileInfo fi = new FileInfo(fileName);
+                using (StreamReader reader = File.OpenText(fi.ToString()))
                 {
-                    v_1 = Convert.ToDouble(fr.ReadLine());
-                    v_2 = Convert.ToDouble(fr.ReadLine());
-                    v_3 = Convert.ToDouble(fr.ReadLine());
-                    fr.Close();
+                    lumShift = Convert.ToDouble(reader.ReadLine());
+                    chromaShift = Convert.ToDouble(reader.ReadLine());
+                    hueShift = Convert.ToDouble(reader.ReadLine());
+                    reader.Close();
                 }
             }
             catch
@@ -591,9 +585,9 @@ namespace SelectiveColorAdjust
                 MessageBox.Show("Error reading data file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            colorShiftSlider1.SetValue(v_1);
-            colorShiftSlider2.SetValue(v_2);
-            colorShiftSlider3.SetValue(v_3);
+            colorShiftSlider1.SetValue(lumShift);
+            colorShiftSlider2.SetValue(chromaShift);
+            colorShiftSlider3.SetValue(hueShift);
 
             refreshAfterRangeChange();
         }
@@ -603,18 +597,17 @@ namespace SelectiveColorAdjust
         {
             string persistenceFilesFolder = Application.UserAppDataPath;
 
-            SaveFileDialog ofelec = new SaveFileDialog();
-            ofelec.Filter = "Prameter files (*.p3m)|*.p3m";
-            ofelec.InitialDirectory = persistenceFilesFolder;
+            SaveFileDialog saveDlg = new SaveFileDialog();
+            saveDlg.Filter = "Prameter files (*.p3m)|*.p3m";
+            saveDlg.InitialDirectory = persistenceFilesFolder;
             // The dialog's own overwrite prompt is off and the question is asked below, so
             // declining keeps the existing file.
-            ofelec.OverwritePrompt = false;
-            string fn = "";
-            DialogResult r = ofelec.ShowDialog();
-            if (r == DialogResult.OK)
+            saveDlg.OverwritePrompt = false;
+            string fileName = "";
+            if (saveDlg.ShowDialog() == DialogResult.OK)
             {
-                fn = ofelec.FileName;
-                if (File.Exists(fn) == true)
+                fileName = saveDlg.FileName;
+                if (File.Exists(fileName) == true)
                 {
                     if (MessageBox.Show("File exists. Overwrite?", "File exists",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question)
@@ -624,20 +617,20 @@ namespace SelectiveColorAdjust
             }
             else { return; }
 
-            string v_1 = colorShiftSlider1.GetShiftValue().ToString();
-            string v_2 = colorShiftSlider2.GetShiftValue().ToString();
-            string v_3 = colorShiftSlider3.GetShiftValue().ToString();
+            string lumShift = colorShiftSlider1.GetShiftValue().ToString();
+            string chromaShift = colorShiftSlider2.GetShiftValue().ToString();
+            string hueShift = colorShiftSlider3.GetShiftValue().ToString();
 
             try
             {
-                new FileInfo(fn);
+                new FileInfo(fileName);
                 // The file is opened for overwrite, not append.
-                StreamWriter bkw = new StreamWriter(fn, false);
+                StreamWriter writer = new StreamWriter(fileName, false);
 
-                bkw.WriteLine(v_1);
-                bkw.WriteLine(v_2);
-                bkw.WriteLine(v_3);
-                bkw.Close();
+                writer.WriteLine(lumShift);
+                writer.WriteLine(chromaShift);
+                writer.WriteLine(hueShift);
+                writer.Close();
             }
             catch
             {
@@ -647,75 +640,75 @@ namespace SelectiveColorAdjust
 
 
         //-------------------------------------------------------
-        private LchSrgbTrilinearInterpolator getCtrlDataToInterpolator(bool pre)
+        private LchSrgbTrilinearInterpolator getCtrlDataToInterpolator(bool forPreview)
         {
             // Builds an interpolator from the current L and C edges, the hue centre, half-width
             // and transition, and the three shift values.
-            LchSrgbTrilinearInterpolator lchInter = new LchSrgbTrilinearInterpolator();
-            LchLimits lchlims = new LchLimits();
-            double[] lumvals = new double[4];
+            LchSrgbTrilinearInterpolator interpolator = new LchSrgbTrilinearInterpolator();
+            LchLimits limits = new LchLimits();
+            double[] lumVals = new double[4];
             // Edge order is outer low, inner low, inner high, outer high, in the same order as the
             // range controls.
-            lumvals[0] = (double)nudSpare4.Value;
-            lumvals[1] = (double)nudA2.Value;
-            lumvals[2] = (double)nudA4.Value;
-            lumvals[3] = (double)nudSpare3.Value;
-            double[] cvals = new double[4];
-            cvals[0] = (double)nudSpare2.Value;
-            cvals[1] = (double)nudB2.Value;
-            cvals[2] = (double)nudB4.Value;
-            cvals[3] = (double)nudSpare1.Value;
+            lumVals[0] = (double)nudSpare4.Value;
+            lumVals[1] = (double)nudA2.Value;
+            lumVals[2] = (double)nudA4.Value;
+            lumVals[3] = (double)nudSpare3.Value;
+            double[] chromaVals = new double[4];
+            chromaVals[0] = (double)nudSpare2.Value;
+            chromaVals[1] = (double)nudB2.Value;
+            chromaVals[2] = (double)nudB4.Value;
+            chromaVals[3] = (double)nudSpare1.Value;
 
 
-            lchlims.setLstarLimitVals(lumvals);
-            lchlims.setCstarLimitVals(cvals);
+            limits.setLstarLimitVals(lumVals);
+            limits.setCstarLimitVals(chromaVals);
 
-            lchlims.setHstarLimitVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
-            lchInter.SetLchLimits(lchlims);
+            limits.setHstarLimitVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
+            interpolator.SetLchLimits(limits);
 
-            lchInter.setLshift(colorShiftSlider1.GetShiftValue());
-            lchInter.setCshift(colorShiftSlider2.GetShiftValue());
-            lchInter.setHshift(colorShiftSlider3.GetShiftValue());
+            interpolator.setLshift(colorShiftSlider1.GetShiftValue());
+            interpolator.setCshift(colorShiftSlider2.GetShiftValue());
+            interpolator.setHshift(colorShiftSlider3.GetShiftValue());
             int w = 0;
             int h = 0;
             // false works on the full-size image; true works on the screen-fitted preview copy.
-            if (pre == false)
+            if (forPreview == false)
             {
-                Bitmap b = imageDisplay.getImg(imgType.origBmp);
-                w = b.Width;
-                h = b.Height;
-                lchInter.SetBmpOrig(b);
+                Bitmap bmp = imageDisplay.getImg(imgType.origBmp);
+                w = bmp.Width;
+                h = bmp.Height;
+                interpolator.SetBmpOrig(bmp);
             }
             else
             {
-                Bitmap b = getPreviewBmpForApe();
-                w = b.Width;
-                h = b.Height;
-                lchInter.SetBmpOrig(b);
+                Bitmap bmp = getPreviewBmpForApe();
+                w = bmp.Width;
+                h = bmp.Height;
+                interpolator.SetBmpOrig(bmp);
             }
 
             // The mask is rescaled to the chosen bitmap's size so it lines up pixel for pixel;
             // null means the whole image is used.
             if (mask2 == null)
             {
-                lchInter.SetMask(null);
+                interpolator.SetMask(null);
             }
             else
             {
-                lchInter.SetMask(FrmMask.ResizeBoolArray2d(mask2, w, h));
+                interpolator.SetMask(FrmMask.ResizeBoolArray2d(mask2, w, h));
             }
 
 
-            return lchInter;
+            return interpolator;
         }
 
 
         //--------------------------------
         private Bitmap getPreviewBmpForApe()
         {
-            FormPreview f_d = new FormPreview();
-            int slackW = f_d.getPicSlackW();
-            int slackH = f_d.getPicSlackH();
+            FormPreview emptyPreview = new FormPreview();
+            int slackW = emptyPreview.getPicSlackW();
+            int slackH = emptyPreview.getPicSlackH();
             // The preview area is the primary screen minus the preview form's frame slack, and is
             // never larger than the image, so images are only scaled down.
             int previewImgW_to_fit = Screen.PrimaryScreen.Bounds.Width - slackW;
@@ -728,18 +721,18 @@ namespace SelectiveColorAdjust
 
             // The limiting side is kept and the other follows the image aspect. Example: area
             // 1000x800 and image 2000x1000 give 1000x500.
-            double widrat = (double)previewImgW_to_fit / (double)previewImgH_to_fit;
-            double ratDif = (double)rzImg.Width / (double)rzImg.Height;
+            double areaAspect = (double)previewImgW_to_fit / (double)previewImgH_to_fit;
+            double imageAspect = (double)rzImg.Width / (double)rzImg.Height;
 
             int newWid = previewImgW_to_fit;
             int newHei = previewImgH_to_fit;
-            if (widrat < ratDif)
+            if (areaAspect < imageAspect)
             {
-                newHei = Convert.ToInt32(newWid / ratDif);
+                newHei = Convert.ToInt32(newWid / imageAspect);
             }
             else
             {
-                newWid = Convert.ToInt32(newHei * ratDif);
+                newWid = Convert.ToInt32(newHei * imageAspect);
             }
 
             // Resampling happens only when the size changed; otherwise the clone is returned as
@@ -755,9 +748,9 @@ namespace SelectiveColorAdjust
         //--------------------------------
         private Bitmap getPreviewBmpForBmp(Bitmap img)
         {
-            FormPreview f_d = new FormPreview();
-            int slackW = f_d.getPicSlackW();
-            int slackH = f_d.getPicSlackH();
+            FormPreview emptyPreview = new FormPreview();
+            int slackW = emptyPreview.getPicSlackW();
+            int slackH = emptyPreview.getPicSlackH();
             int previewImgW_to_fit = Screen.PrimaryScreen.Bounds.Width - slackW;
             int previewImgH_to_fit = Screen.PrimaryScreen.Bounds.Height - slackH;
 
@@ -766,18 +759,18 @@ namespace SelectiveColorAdjust
             if (previewImgW_to_fit > rzImg.Width) { previewImgW_to_fit = rzImg.Width; }
             if (previewImgH_to_fit > rzImg.Height) { previewImgH_to_fit = rzImg.Height; }
 
-            double widrat = (double)previewImgW_to_fit / (double)previewImgH_to_fit;
-            double ratDif = (double)rzImg.Width / (double)rzImg.Height;
+            double areaAspect = (double)previewImgW_to_fit / (double)previewImgH_to_fit;
+            double imageAspect = (double)rzImg.Width / (double)rzImg.Height;
 
             int newWid = previewImgW_to_fit;
             int newHei = previewImgH_to_fit;
-            if (widrat < ratDif)
+            if (areaAspect < imageAspect)
             {
-                newHei = Convert.ToInt32(newWid / ratDif);
+                newHei = Convert.ToInt32(newWid / imageAspect);
             }
             else
             {
-                newWid = Convert.ToInt32(newHei * ratDif);
+                newWid = Convert.ToInt32(newHei * imageAspect);
             }
 
             if ((newWid != rzImg.Width) || (newHei != rzImg.Height))
@@ -824,17 +817,17 @@ namespace SelectiveColorAdjust
         //This method saves the image as a Jpeg with
         // the given quality setting
         public void SaveJPGWithCompressionSetting(System.Drawing.Image img, string filename,
-        long compression)
+        long quality)
         {
             //Set the correct Quality Encoder
             System.Drawing.Imaging.EncoderParameters encoderParameters = new System.Drawing.Imaging.EncoderParameters(1);
             // The JPEG quality encoder parameter takes a long value from 0 to 100.
-            encoderParameters.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, compression);
+            encoderParameters.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
 
             //Get the Correct Codec
             System.Drawing.Imaging.ImageCodecInfo imageCodecInfo = GetEncoderInfo(System.Drawing.Imaging.ImageFormat.Jpeg);
 
-            //Save the bitmap as a JPG file with given compression setting
+            //Save the bitmap as a JPG file with given quality setting
             img.Save(filename, imageCodecInfo, encoderParameters);
         }//--------------------------------
 
@@ -843,10 +836,10 @@ namespace SelectiveColorAdjust
             // The stored jpegQuality setting is an index into these four quality steps, not a
             // quality value itself.
             int[] jpgQualityValues = new int[] { 30, 60, 80, 100 };
-            settings appSettings = new settings();
-            appSettings.read();
-            int curJpgQuality = appSettings.jpegQuality;
-            return jpgQualityValues[curJpgQuality];
+            settings savedSettings = new settings();
+            savedSettings.read();
+            int qualityIndex = savedSettings.jpegQuality;
+            return jpgQualityValues[qualityIndex];
         }
 
         //Returns the image Codec Info for the given Image Foramt
@@ -919,8 +912,8 @@ namespace SelectiveColorAdjust
         //-----------------------
         void openHelpBook()
         {
-            frmAbout h = new frmAbout();
-            h.ShowDialog();
+            frmAbout aboutForm = new frmAbout();
+            aboutForm.ShowDialog();
         }
 
         private void ShowHelp_Click(object sender, EventArgs e)
@@ -986,9 +979,9 @@ namespace SelectiveColorAdjust
         {
             // Each tick raises the form opacity by 0.1 and keeps the quick-start form at the same
             // opacity, until 0.9, when both are shown fully opaque.
-            double maxopp = this.Opacity;
+            double startOpacity = this.Opacity;
             stepTips.Opacity = Opacity;
-            if (maxopp < 0.9)
+            if (startOpacity < 0.9)
             {
                 Opacity += 0.1;
                 stepTips.Opacity = Opacity;
