@@ -18,14 +18,14 @@ namespace SelectiveColorAdjust {
         {
             // The preferences are re-read after the dialog closes, because the dialog may have
             // written changes that the form's copy does not yet hold.
-            FormPrefs frm = new FormPrefs();
-            frm.ShowDialog();
+            FormPrefs prefsForm = new FormPrefs();
+            prefsForm.ShowDialog();
             appSettings.read();     // refresh userPrefs if it has been changed thru frmPrefs
             stepTips.SetDontShowCheckBox(appSettings.doNotShowStepByStepHelp);
             ShowEditUpdateImg();
             // The user is offered a re-apply only when edge values changed and the dialog was
             // closed with OK. Cancelling the dialog never reapplies.
-            if ((frm.WereEdgeValsChanged() == true) && (frm.WasOkClicked() == true))
+            if ((prefsForm.WereEdgeValsChanged() == true) && (prefsForm.WasOkClicked() == true))
             {
                 string displStr = "edit settings were changed in \"Cumulative Edits\"  form.\n\ndo you want to apply the changes ?";
                 string caption = "Apply or Cancel ?";
@@ -34,8 +34,8 @@ namespace SelectiveColorAdjust {
                     ResetEdges(true, true, true);
                 }
             }
-            frm.Dispose();
-            frm = null;
+            prefsForm.Dispose();
+            prefsForm = null;
         }
 
         private void cmdCumulativeEdits_Click(object sender, EventArgs e)
@@ -99,7 +99,7 @@ namespace SelectiveColorAdjust {
 
         #endregion
 
-        #region draw graphs submenuSnapPreviewDeviceIndependent default settings
+        #region draw graphs and default settings
 
         /// <summary>
         /// false shows the "ok" graphic and true shows the histogram header graphic. The image is
@@ -157,16 +157,16 @@ namespace SelectiveColorAdjust {
 
         private void PerformPrimarySelectiveColorAdjustAndUpdateImage()
         {
-            Bitmap bmpold;
+            Bitmap previousBmp;
             LchSrgbTrilinearInterpolator rgbTrillProcessor;
 
             // keep copy of existing bmp for undo
-            bmpold = imageDisplay.getImg(imgType.origBmp);
+            previousBmp = imageDisplay.getImg(imgType.origBmp);
 
             // create RgbTrill object
             rgbTrillProcessor = getCtrlDataToInterpolator(false);
-            frmProcessingImage frmTxt = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
-            rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(frmTxt.HandleImgProcProgress);
+            frmProcessingImage waitDlg = new frmProcessingImage(frmProcessingImage.WaitType.finalImage);
+            rgbTrillProcessor.OnImageProcessingProgress += new RgbTrilin.ImageProcessingProgress(waitDlg.HandleImgProcProgress);
             // Processing runs on a worker thread while the modal progress dialog pumps messages.
             // ShowDialog returns when the dialog closes, either on completion or on cancel.
             Thread processImageThread = new Thread(new ThreadStart(rgbTrillProcessor.ProcessBitmap));
@@ -174,32 +174,32 @@ namespace SelectiveColorAdjust {
             // cannot stop the application from exiting.
             processImageThread.IsBackground = true;  // since user can cancel we need this to avoid a "hang"
             processImageThread.Start();
-            frmTxt.ShowDialog();
+            waitDlg.ShowDialog();
             // On cancel, the processor is asked to stop, then the thread is aborted, and nothing
             // is changed. The image, undo data and controls stay as they were.
-            if (frmTxt.GetIsCancelled() == true)
+            if (waitDlg.GetIsCancelled() == true)
             {
                 rgbTrillProcessor.CancelProcessing();
                 processImageThread.Abort();
-                frmTxt.Dispose();
+                waitDlg.Dispose();
                 return;
             }
-            frmTxt.Dispose();
+            waitDlg.Dispose();
 
             // Update actual orig image to be used by operatations that occur later. Update graphics next.
             imageDisplay.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
             // Only one bitmap is kept, so undo can step back at most one apply. undoLevels still
             // counts every apply.
-            workBitmap = bmpold;    // so user can drop processing
+            workBitmap = previousBmp;    // so user can drop processing
             // This must run before the shift controls are zeroed below. Otherwise the undo record
             // would store zero shifts instead of the ones used for this edit.
             SaveColorRangeForUndo();
 
             // Shifts are cleared after an apply so the next edit starts from the new image with no
             // shift.
-            colorShiftSlider1.SetValue((double)0d);
-            colorShiftSlider2.SetValue((double)0d);
-            colorShiftSlider3.SetValue((double)0d);
+            colorShiftSlider1.SetValue(0d);
+            colorShiftSlider2.SetValue(0d);
+            colorShiftSlider3.SetValue(0d);
 
             intValue4++;        // keep record of how many undo levels should be available. 
             // The header graphic changes only on the first apply. Later applies leave it as it is.
@@ -216,8 +216,8 @@ namespace SelectiveColorAdjust {
             EditApply_HueSensitivity();
             EditResetSelectiveColorLightSensitivity();
 
-            FormFlashMessage frm = new FormFlashMessage("applying edit.", true);
-            frm.ShowFlash(1.5);
+            FormFlashMessage flash = new FormFlashMessage("applying edit.", true);
+            flash.ShowFlash(1.5);
         }
 
         /// <summary>
@@ -344,13 +344,13 @@ namespace SelectiveColorAdjust {
             {
                 showFancyTextNotHiding = false;
             }
-            int ctmp = 0;
+            System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
             if (showFancyTextNotHiding)
             {
-                ctmp = 4;
+                underline = System.Drawing.FontStyle.Underline;
             }
-            // FontStyle is a flags enum, so 1 is Bold and 1 + 4 is Bold with Underline.
-            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            // The label is always bold, and also underlined while it is emphasised.
+            System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             // Font objects cannot be changed in place, so a new Font with the same family and size
             // is built for each toggle.
             System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
@@ -368,12 +368,12 @@ namespace SelectiveColorAdjust {
             {
                 showFancyTextNotHiding = false;
             }
-            int ctmp = 0;
+            System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
             if (showFancyTextNotHiding)
             {
-                ctmp = 4;
+                underline = System.Drawing.FontStyle.Underline;
             }
-            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
             lblAction2.Font = f;
             label1.Visible = showFancyTextNotHiding;
@@ -389,12 +389,12 @@ namespace SelectiveColorAdjust {
             {
                 showFancyTextNotHiding = false;
             }
-            int ctmp = 0;
+            System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
             if (showFancyTextNotHiding)
             {
-                ctmp = 4;
+                underline = System.Drawing.FontStyle.Underline;
             }
-            System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
+            System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
             lblAction3.Font = f;
             lblAux2.Visible = showFancyTextNotHiding;
@@ -638,28 +638,28 @@ namespace SelectiveColorAdjust {
 
         private void loadColorRangeHistoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormColorRangeClickHistory frmClkHist = new FormColorRangeClickHistory(colorRangeHistory);
+            FormColorRangeClickHistory historyDlg = new FormColorRangeClickHistory(colorRangeHistory);
             string msg = "No color range history data. Use the \"color range history\" button to collect color range data for this image.";
             string caption = appInfo.appName;
             if ((colorRangeHistory.Count == 0) && (MessageBox.Show(msg, caption, MessageBoxButtons.OK, MessageBoxIcon.Information) != DialogResult.Yes))
             {
-                frmClkHist.Dispose();
+                historyDlg.Dispose();
                 return;
             }
-            frmClkHist.ShowDialog();
+            historyDlg.ShowDialog();
             // A null result means nothing was chosen. In that case the form's ranges are left
             // unchanged.
-            ColorRangeData crData = frmClkHist.GetSelectedColorRangeData();
-            if (crData != null)
+            ColorRangeData chosenRange = historyDlg.GetSelectedColorRangeData();
+            if (chosenRange != null)
             {
                 // After the values are copied into the form, each of the three range displays is
                 // refreshed to match.
-                crData.SetColorRangeToForm(this);
+                chosenRange.SetColorRangeToForm(this);
                 SetInputRangeSliderValues();
                 SetOutputRangeSliderValues();
                 UpdateHueDisplay();
             }
-            frmClkHist.Dispose();
+            historyDlg.Dispose();
 
         }
 
@@ -709,25 +709,25 @@ namespace SelectiveColorAdjust {
 
         private void RemovePixelMarker()
         {
-            String s = "";
+            String info = "";
             pointColor = null;
             pointValues = null;
             if (pointColor != null)
             {
-                s = "RGB: " + pointColor[0].ToString() + " " + pointColor[1].ToString() + " " + pointColor[2].ToString();
-                s = s + " HSL: " +
+                info = "RGB: " + pointColor[0].ToString() + " " + pointColor[1].ToString() + " " + pointColor[2].ToString();
+                info = info + " HSL: " +
                     pointValues[0].ToString("###.0") + " " +
                     pointValues[1].ToString("###.0") + " " +
                     pointValues[2].ToString("###.0");
-                lightnessRange.setLineToShow(s[0]);    // setLineToShow() is defined in rangeTestHistogram class
-                chromaRange.setLineToShow(s[1]);
-                panelAux.BackColor = Color.FromArgb((int)pointColor[0], (int)pointColor[1], (int)pointColor[2]);
+                lightnessRange.setLineToShow(info[0]);    // setLineToShow() is defined in rangeTestHistogram class
+                chromaRange.setLineToShow(info[1]);
+                panelAux.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);
                 panelAux.Visible = true;
                 UpdateScreenIfRequired();
             }
             else
             {
-                s = "";
+                info = "";
                 lightnessRange.setLineToShowNone();
                 chromaRange.setLineToShowNone();
                 hueRangeInfo.setLineToShowNone();
@@ -735,7 +735,7 @@ namespace SelectiveColorAdjust {
                 panelAux.Visible = false;
                 UpdateScreenIfRequired();
             }
-            label5.Text = s;
+            label5.Text = info;
             thumbnail1.Image = lightnessRange.getFinalBmp();
             pictureColorHueUp.Image = chromaRange.getFinalBmp();
             pictureColorRange.Image = hueRangeInfo.getFinalBmp();
@@ -777,9 +777,9 @@ namespace SelectiveColorAdjust {
             // throw.
             Stream input = myAssembly.GetManifestResourceStream(myAssembly.GetName().Name + ".resource." + appInfo.helpFileName);
             string strResourceNames = "";
-            foreach (string s in myAssembly.GetManifestResourceNames())
+            foreach (string resourceName in myAssembly.GetManifestResourceNames())
             {
-                strResourceNames = strResourceNames + s + " :: ";
+                strResourceNames = strResourceNames + resourceName + " :: ";
             }
             try
             {
@@ -810,15 +810,15 @@ namespace SelectiveColorAdjust {
         {
             // user's local appdata directory - generally c:\Users\user name\AppData\Local\AppName -
             // Directory for storing application-local data.
-            string hfnwp = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+            string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
             string sep;
             sep = System.IO.Path.DirectorySeparatorChar.ToString();
-            if (hfnwp.EndsWith(sep) == false)
+            if (path.EndsWith(sep) == false)
             {
-                hfnwp = hfnwp + sep;
+                path = path + sep;
             }
-            hfnwp = hfnwp + "sCAhelp" + sep + appInfo.helpFileName;
-            return hfnwp;
+            path = path + "sCAhelp" + sep + appInfo.helpFileName;
+            return path;
         }
 
         private void toolStripMenu_Help_Click(object sender, EventArgs e)
@@ -855,8 +855,7 @@ namespace SelectiveColorAdjust {
             string helpFileNameWithPath = HelpFile_GetUserHelpFileNameWithPath();
             if (File.Exists(helpFileNameWithPath) == true)
             {
-                DateTime hfCreateDate = File.GetCreationTime(helpFileNameWithPath);
-                long hfCreateTicks = hfCreateDate.Ticks;
+                long helpCreateTicks = File.GetCreationTime(helpFileNameWithPath).Ticks;
                 long appCreateTicks = File.GetCreationTime(Application.ExecutablePath).Ticks;
                 // The later of the executable's creation and last-write times is used. A help copy
                 // older than that is deleted so it gets extracted again from the current build.
@@ -864,7 +863,7 @@ namespace SelectiveColorAdjust {
                 {
                     appCreateTicks = File.GetLastWriteTime(Application.ExecutablePath).Ticks;
                 }
-                if (hfCreateTicks < appCreateTicks)
+                if (helpCreateTicks < appCreateTicks)
                 {
                     File.Delete(helpFileNameWithPath);
                 }
@@ -911,10 +910,10 @@ namespace SelectiveColorAdjust {
         /// <summary>
         /// A new ToolTip component is made for each control.
         /// </summary>
-        private void tooltip_SetTooltipText(Control ctrl, string ttt)
+        private void tooltip_SetTooltipText(Control ctrl, string text)
         {
-            ToolTip tt = new ToolTip();
-            tt.SetToolTip(ctrl, ttt);
+            ToolTip toolTip = new ToolTip();
+            toolTip.SetToolTip(ctrl, text);
         }
 
         private void tooltip_wrap_SetTooltipText()
