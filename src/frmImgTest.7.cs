@@ -148,32 +148,30 @@ public partial class frmImgTest : Form
 			// stays as it was.
 			return;
 		}
-		int W = imageDisplay.imgDisplayedW;
-		int H = imageDisplay.imgDisplayedH;
-		mask1 = new bool[W, H];
+		mask1 = new bool[imageDisplay.imgDisplayedW, imageDisplay.imgDisplayedH];
 		mask2 = null;
 	}
 
 	private void EditMask()
 	{
-		FrmMask frmMask1 = new FrmMask(this.sourceBitmap, this.mask2);
-		frmMask1.SetNewBrushShape(this.maskBrushShape);
-		frmMask1.SetNewBrushSize(this.maskBrushSize);
+		FrmMask maskEditor = new FrmMask(this.sourceBitmap, this.mask2);
+		maskEditor.SetNewBrushShape(this.maskBrushShape);
+		maskEditor.SetNewBrushSize(this.maskBrushSize);
 		// The window is modal, so everything below runs only after the editor closes.
-		frmMask1.ShowDialog();
+		maskEditor.ShowDialog();
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
-		if (!frmMask1.isOk())
+		if (!maskEditor.isOk())
 		{
 			// On cancel the brush settings and the mask are left unchanged.
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
 		else
 		{
-			this.maskBrushShape = frmMask1.GetBrushShape();
-			this.maskBrushSize = frmMask1.GetBrushSize();
+			this.maskBrushShape = maskEditor.GetBrushShape();
+			this.maskBrushSize = maskEditor.GetBrushSize();
 			// A cleared mask is treated the same as having no mask: both copies are dropped and
 			// the mask commands are turned off.
-			if (frmMask1.IsClear())
+			if (maskEditor.IsClear())
 			{
 				this.imageDisplay.SetMask(null);
 				this.mask1 = null;
@@ -186,9 +184,9 @@ public partial class frmImgTest : Form
 			{
 				// Two copies are kept: a grid sized to the displayed image for the preview, and
 				// the editor's own mask, which is passed back to it the next time it opens.
-				this.mask1 = frmMask1.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
+				this.mask1 = maskEditor.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
 				this.imageDisplay.SetMask(this.mask1);
-				this.mask2 = frmMask1.GetMask();
+				this.mask2 = maskEditor.GetMask();
 				this.btnOk.Enabled = true;
 				this.submenuSnapPreviewDeviceIndependent.Enabled = true;
 				this.SetMaskContextMenus(true);
@@ -197,7 +195,7 @@ public partial class frmImgTest : Form
 			this.UpdateAdjustments();
 			this.Cursor = System.Windows.Forms.Cursors.Default;
 		}
-		frmMask1.Dispose();
+		maskEditor.Dispose();
 	}
 
 	private void ClearMask()
@@ -272,16 +270,16 @@ public partial class frmImgTest : Form
 		this.initialValue1 = (decimal)this.appSettings.lDefaultPlusMinus;
 		this.initialValue2 = (decimal)this.appSettings.cDefaultPlusMinus;
 		this.initialValue3 = (decimal)this.appSettings.hDefaultPlusMinus;
-		// Widths are scaled by NmjKswmFou and rounded to whole numbers. Convert.ToInt32 rounds
+		// Widths are scaled by the shared factor and rounded to whole numbers. Convert.ToInt32 rounds
 		// halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
-		this.initialValue5 = (decimal)System.Convert.ToInt32((object)(this.initialValue1 * this.initialValue4));
-		this.initialValue6 = (decimal)System.Convert.ToInt32((object)(this.initialValue2 * this.initialValue4));
-		this.initialValue7 = (decimal)System.Convert.ToInt32((object)(this.initialValue3 * this.initialValue4));
-		this.nudA1.Value = (decimal)this.appSettings.lEdge;
-		this.nudA5.Value = (decimal)this.appSettings.lEdge;
-		this.nudB1.Value = (decimal)this.appSettings.cEdge;
-		this.nudB5.Value = (decimal)this.appSettings.cEdge;
-		this.nudC3.Value = (decimal)this.appSettings.hEdge;
+		this.initialValue5 = System.Convert.ToInt32(this.initialValue1 * this.initialValue4);
+		this.initialValue6 = System.Convert.ToInt32(this.initialValue2 * this.initialValue4);
+		this.initialValue7 = System.Convert.ToInt32(this.initialValue3 * this.initialValue4);
+		this.nudA1.Value = this.appSettings.lEdge;
+		this.nudA5.Value = this.appSettings.lEdge;
+		this.nudB1.Value = this.appSettings.cEdge;
+		this.nudB5.Value = this.appSettings.cEdge;
+		this.nudC3.Value = this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
 		this.chl_hue_featherChange();
@@ -323,26 +321,26 @@ public partial class frmImgTest : Form
 	{
 		checked
 		{
-			FormPrefs formPrefs1 = new FormPrefs();
+			FormPrefs prefsForm = new FormPrefs();
 			// The code reads indexes 0, 1 and 2, so the array needs at least three entries. Index
 			// 0 is lightness, 1 is colour strength and 2 is hue. A shorter array throws while the
 			// edges are half applied.
-			int[] EdgeVals = formPrefs1.GetEdgeVals();
+			int[] edgeVals = prefsForm.GetEdgeVals();
 			if (lum)
 			{
 				// Both sides of the lightness edge get the same saved width, so any uneven edge
 				// set by hand is lost.
-				this.nudA1.Value = (decimal)EdgeVals[0];
-				this.nudA5.Value = (decimal)EdgeVals[0];
+				this.nudA1.Value = edgeVals[0];
+				this.nudA5.Value = edgeVals[0];
 			}
 			if (chroma)
 			{
-				this.nudB1.Value = (decimal)EdgeVals[1];
-				this.nudB5.Value = (decimal)EdgeVals[1];
+				this.nudB1.Value = edgeVals[1];
+				this.nudB5.Value = edgeVals[1];
 			}
 			if (hue)
 			{
-				this.nudC3.Value = (decimal)EdgeVals[2];
+				this.nudC3.Value = edgeVals[2];
 			}
 			// Shared refresh after the new edge values are in place. After it, only the views for
 			// the reset groups are redrawn.
@@ -402,8 +400,8 @@ public partial class frmImgTest : Form
 	{
 		checked
 		{
-			string[,] array;
-			array = new string[3, 2]
+			string[,] captions;
+			captions = new string[3, 2]
 			{
 				{
 					"Show lower s<= range",
@@ -420,27 +418,27 @@ public partial class frmImgTest : Form
 			};
 			if (!this.channelFlags[0])
 			{
-				menuColorPalette2.Text = array[0,0];
+				menuColorPalette2.Text = captions[0,0];
 			}
 			else
 			{
-				menuColorPalette2.Text = array[0,1];
+				menuColorPalette2.Text = captions[0,1];
 			}
 			if (!this.channelFlags[1])
 			{
-				menuPreset1.Text = array[1,0];
+				menuPreset1.Text = captions[1,0];
 			}
 			else
 			{
-				menuPreset1.Text = array[1,1];
+				menuPreset1.Text = captions[1,1];
 			}
 			if (!this.channelFlags[2])
 			{
-				menuColorPalette4.Text = array[2,0];
+				menuColorPalette4.Text = captions[2,0];
 			}
 			else
 			{
-				menuColorPalette4.Text = array[2,1];
+				menuColorPalette4.Text = captions[2,1];
 			}
 			// The hide-all command is available only while at least one range is shown at full
 			// width.
@@ -712,34 +710,34 @@ public partial class frmImgTest : Form
 		{
 			if (rangeIndex == 0 || rangeIndex == 3)
 			{
-				int num4 = showFull ? 1 : 0;
-				this.menuColorPalette2.Text = this.rangeCaptions[0, num4];
+				int captionIndex = showFull ? 1 : 0;
+				this.menuColorPalette2.Text = this.rangeCaptions[0, captionIndex];
 				this.menuItem19.Enabled = !showFull;
 				this.menuItem20.Enabled = showFull;
 			}
 			if (rangeIndex == 1 || rangeIndex == 3)
 			{
-				int num2 = showFull ? 1 : 0;
-				this.menuPreset1.Text = this.rangeCaptions[1, num2];
+				int captionIndex = showFull ? 1 : 0;
+				this.menuPreset1.Text = this.rangeCaptions[1, captionIndex];
 				this.menuItem24.Enabled = !showFull;
 				this.menuItem25.Enabled = showFull;
 			}
 			if (rangeIndex == 2 || rangeIndex == 3)
 			{
-				int num3 = showFull ? 1 : 0;
-				this.menuColorPalette4.Text = this.rangeCaptions[2, num3];
+				int captionIndex = showFull ? 1 : 0;
+				this.menuColorPalette4.Text = this.rangeCaptions[2, captionIndex];
 				this.menuItem29.Enabled = !showFull;
 				this.menuItem30.Enabled = showFull;
 			}
 			// The flags are updated only after the controls and menu texts have been changed.
-			int num1 = 0;
-			while (num1 < 3)
+			int channel = 0;
+			while (channel < 3)
 			{
-				if (num1 == rangeIndex || rangeIndex == 3)
+				if (channel == rangeIndex || rangeIndex == 3)
 				{
-					this.channelFlags[num1] = showFull;
+					this.channelFlags[channel] = showFull;
 				}
-				num1++;
+				channel++;
 			}
 			this.menuColorPalette5.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
 		}
@@ -789,13 +787,13 @@ public partial class frmImgTest : Form
 			return;
 		}
 
-		PictureBox[] targObjs = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
-		for (int i = 0; i < targObjs.Length; i++)
+		PictureBox[] pictures = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
+		for (int i = 0; i < pictures.Length; i++)
 		{
-			intArray1[i] = targObjs[i].Left;
-			intArray2[i] = targObjs[i].Top;
-			intArray3[i] = targObjs[i].Width;
-			intArray4[i] = targObjs[i].Height;
+			intArray1[i] = pictures[i].Left;
+			intArray2[i] = pictures[i].Top;
+			intArray3[i] = pictures[i].Width;
+			intArray4[i] = pictures[i].Height;
 		}
 		s4P88YdBwL = true;
 	}
@@ -813,11 +811,11 @@ public partial class frmImgTest : Form
 		{
 			return;
 		}
-		int labelBackgroundImg1hTop = intArray1[0];
-		int form_w = intValue6;
-		int labelBackgroundImg2hLeft = intArray1[2];
-		int labelBackgroundImg2hWidth = intArray3[2];
-		double wFactor = (double)w_after / (double)form_w;
+		int firstLeft = intArray1[0];
+		int storedWidth = intValue6;
+		int thirdLeft = intArray1[2];
+		int thirdWidth = intArray3[2];
+		double wFactor = (double)w_after / (double)storedWidth;
 		double hFactor = (double)h_after / (double)intValue7;
 	}
 
@@ -831,17 +829,17 @@ public partial class frmImgTest : Form
 		{
 			return;
 		}
-		List<PictureBox> BackgroundImgs = new List<PictureBox>();
-		BackgroundImgs.Add(pictureColorLow);
-		BackgroundImgs.Add(pictureColorValueUp);
-		BackgroundImgs.Add(pictureColorSatuationUp);
+		List<PictureBox> pictures = new List<PictureBox>();
+		pictures.Add(pictureColorLow);
+		pictures.Add(pictureColorValueUp);
+		pictures.Add(pictureColorSatuationUp);
 
-		for (int i = 0; i < BackgroundImgs.Count; i++)
+		for (int i = 0; i < pictures.Count; i++)
 		{
-			intArray3[i] = BackgroundImgs[i].Width;
-			intArray4[i] = BackgroundImgs[i].Height;
-			intArray1[i] = BackgroundImgs[i].Left;
-			intArray2[i] = BackgroundImgs[i].Top;
+			intArray3[i] = pictures[i].Width;
+			intArray4[i] = pictures[i].Height;
+			intArray1[i] = pictures[i].Left;
+			intArray2[i] = pictures[i].Top;
 		}
 		// The form size is stored together with the picture bounds so later resize factors compare
 		// against the same moment. Example: a form stored at 800 wide and now 1000 wide gives a
@@ -870,14 +868,14 @@ public partial class frmImgTest : Form
 		}
 	}
 
-	private Image LoadEmbeddedImage(string last)
+	private Image LoadEmbeddedImage(string namePart)
 	{
 		var assembly = System.Reflection.Assembly.GetExecutingAssembly();
 
 		// Matches on a substring and takes the first resource found. Two resources that both
 		// contain the text can return the wrong one.
 		var resourceName = assembly.GetManifestResourceNames()
-			.FirstOrDefault(x => x.Contains(last));
+			.FirstOrDefault(x => x.Contains(namePart));
 
 		if (resourceName != null)
 		{
