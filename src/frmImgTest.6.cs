@@ -334,18 +334,18 @@ namespace SelectiveColorAdjust {
         /// Emphasises the label and shows its hint while the mouse is over an enabled button. A
         /// disabled button ignores mouse-enter but still gets reset to plain on leave.
         /// </summary>
-        private void OnOffSwitches_ToggleColorSensitivitySwitch(bool showFancyTextNotHiding)
+        private void OnOffSwitches_ToggleColorSensitivitySwitch(bool emphasize)
         {
-            if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnAction1.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnAction1.Enabled == false) && (emphasize == false))
             {
-                showFancyTextNotHiding = false;
+                emphasize = false;
             }
             System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
-            if (showFancyTextNotHiding)
+            if (emphasize)
             {
                 underline = System.Drawing.FontStyle.Underline;
             }
@@ -355,49 +355,49 @@ namespace SelectiveColorAdjust {
             // is built for each toggle.
             System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
             lblAction1.Font = f;
-            label4.Visible = showFancyTextNotHiding;
+            label4.Visible = emphasize;
         }
 
-        private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
+        private void OnOffSwitches_ToggleHueSensitivitySwitch(bool emphasize)
         {
-            if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnAction2.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnAction2.Enabled == false) && (emphasize == false))
             {
-                showFancyTextNotHiding = false;
+                emphasize = false;
             }
             System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
-            if (showFancyTextNotHiding)
+            if (emphasize)
             {
                 underline = System.Drawing.FontStyle.Underline;
             }
             System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
             lblAction2.Font = f;
-            label1.Visible = showFancyTextNotHiding;
+            label1.Visible = emphasize;
         }
 
-        private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
+        private void OnOffSwitches_TogglePrimaryColorSwitch(bool emphasize)
         {
-            if ((btnApply.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnApply.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnApply.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnApply.Enabled == false) && (emphasize == false))
             {
-                showFancyTextNotHiding = false;
+                emphasize = false;
             }
             System.Drawing.FontStyle underline = System.Drawing.FontStyle.Regular;
-            if (showFancyTextNotHiding)
+            if (emphasize)
             {
                 underline = System.Drawing.FontStyle.Underline;
             }
             System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
             lblAction3.Font = f;
-            lblAux2.Visible = showFancyTextNotHiding;
+            lblAux2.Visible = emphasize;
         }
 
         private void lblColorSens_MouseEnter(object sender, EventArgs e)
