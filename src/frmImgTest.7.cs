@@ -632,8 +632,7 @@ public partial class frmImgTest : Form
 
 	private void RefreshPanel()
 	{
-		Rectangle rc = new Rectangle(pnlPreviewBefore.Location, pnlPreviewBefore.Size);
-		Invalidate(rc);
+		Invalidate(new Rectangle(pnlPreviewBefore.Location, pnlPreviewBefore.Size));
 		Update();
 	}
 
@@ -911,10 +910,7 @@ public partial class frmImgTest : Form
 	{
 		if (appSettings.doNotShowStepByStepHelp)
 		{
-			StringBuilder stringBuilder = new StringBuilder();
-			stringBuilder.Append("Happy editing!");
-
-			MessageBox.Show(stringBuilder.ToString(), appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show("Happy editing!", appInfo.appName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 	}
 }
