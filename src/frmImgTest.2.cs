@@ -21,9 +21,9 @@ namespace SelectiveColorAdjust
                 // Display the images to the form.
                 if (origDisplayBmp != null && displayEffectBmp != null && finalDisplayBmp != null)
                 {
-                    pictureColorLow.Image = origDisplayBmp;
-                    pictureColorValueUp.Image = displayEffectBmp;
-                    pictureColorSatuationUp.Image = finalDisplayBmp;
+                    pictureOriginal.Image = origDisplayBmp;
+                    pictureEffectMap.Image = displayEffectBmp;
+                    pictureResult.Image = finalDisplayBmp;
                 }
             }
         }
@@ -49,7 +49,7 @@ namespace SelectiveColorAdjust
         private void loadImageToViewWindow()
         {
             // Set the display size.
-            imageDisplay.setDisplaySize(pictureColorLow.Width, pictureColorLow.Height);
+            imageDisplay.setDisplaySize(pictureOriginal.Width, pictureOriginal.Height);
             imageDisplay.updateImages();
         }
 

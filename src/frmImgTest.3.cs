@@ -80,33 +80,33 @@ namespace SelectiveColorAdjust
             imageDisplay.calcFinalDisplayImg();
 
             
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
-            pictureColorValueUp.Image = imageDisplay.getImg(imgType.displayEffectMap);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureEffectMap.Image = imageDisplay.getImg(imgType.displayEffectMap);
 
-            pictureColorSatuationUp.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
+            pictureResult.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
 
             // The cursor is restored before the refreshes, so the repaint of the three boxes is
             // not done under the wait cursor.
             this.Cursor = Cursors.Arrow;
-            pictureColorLow.Refresh();
-            pictureColorValueUp.Refresh();
-            pictureColorSatuationUp.Refresh();
+            pictureOriginal.Refresh();
+            pictureEffectMap.Refresh();
+            pictureResult.Refresh();
         }        
                
 
         private void menuItem8_Click(object sender, System.EventArgs e)
         {
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
         }
 
         private void menuItem9_Click(object sender, System.EventArgs e)
         {
-            pictureColorLow.Image = imageDisplay.getImg(imgType.displayEffectMap);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.displayEffectMap);
         }
 
         private void menuItem11_Click(object sender, System.EventArgs e)
         {
-            pictureColorLow.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
         }
 
         private void SetValues()
@@ -243,7 +243,7 @@ namespace SelectiveColorAdjust
             EnableMaskMode(false);
             SetCheckeredBackground(false);
             imageDisplay.updateImages();
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
 
             this.UpdateAdjustments();
 
@@ -340,7 +340,7 @@ namespace SelectiveColorAdjust
             SetValues();
             imageDisplay.updateImages();
 
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
             UpdateAdjustments();
         }
 
@@ -410,8 +410,8 @@ namespace SelectiveColorAdjust
 
                 debugLog.DebugLog(String.Format("Width={0},Height={1},PictureBoxTransformed Left={2},Top={3},Width={4},Height={5}",
                                              Width, Height,
-                                             pictureColorSatuationUp.Left, pictureColorSatuationUp.Top, 
-                                             pictureColorSatuationUp.Width, pictureColorSatuationUp.Height)
+                                             pictureResult.Left, pictureResult.Top, 
+                                             pictureResult.Width, pictureResult.Height)
                                             );
 
             }
@@ -472,7 +472,7 @@ namespace SelectiveColorAdjust
             }
 
             // The display size must be set before ToggleFeature and Show_Histograms run.
-            imageDisplay.setDisplaySize(pictureColorLow.Width, pictureColorLow.Height);
+            imageDisplay.setDisplaySize(pictureOriginal.Width, pictureOriginal.Height);
              
             SetCheckeredBackground(true);
             histogram_Display_or_Hide_with_OK_message(true);   
@@ -522,7 +522,7 @@ namespace SelectiveColorAdjust
         
         private void pictureBoxTransformed_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (pictureColorLow.Image == null)
+            if (pictureOriginal.Image == null)
             {
                 return;
             }
@@ -540,7 +540,7 @@ namespace SelectiveColorAdjust
                     pointColor = new byte[3];
                     // The pixel is read from the main picture box, whatever the main box is
                     // showing at the moment, not from the transformed box that raised the event.
-                    Color tempColor = ((Bitmap)pictureColorLow.Image).GetPixel(xUser, yUser);
+                    Color tempColor = ((Bitmap)pictureOriginal.Image).GetPixel(xUser, yUser);
                     pointColor[0] = tempColor.R;
                     pointColor[1] = tempColor.G;
                     pointColor[2] = tempColor.B;
@@ -602,9 +602,9 @@ namespace SelectiveColorAdjust
             }
             this.label5.Text = mytext;
 
-            thumbnail1.Image = lightnessRange.getFinalBmp();
-            pictureColorHueUp.Image = chromaRange.getFinalBmp();
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
+            pictureLightBar.Image = lightnessRange.getFinalBmp();
+            pictureChromaBar.Image = chromaRange.getFinalBmp();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
         }
         
         private void SetInputRangeSliderValues()
@@ -617,7 +617,7 @@ namespace SelectiveColorAdjust
             vals[3] = Convert.ToDouble(nudSpare3.Value);
             
             lightnessRange.setRangeVals(vals);
-            this.thumbnail1.Image = lightnessRange.getFinalBmp();
+            this.pictureLightBar.Image = lightnessRange.getFinalBmp();
             // While ignoreUIEvents is set, the timers are left running and the graph is redrawn
             // only.
             if (flag3 == false)
@@ -638,7 +638,7 @@ namespace SelectiveColorAdjust
             vals[3] = Convert.ToDouble(nudSpare1.Value);
             
             chromaRange.setRangeVals(vals);
-            this.pictureColorHueUp.Image = chromaRange.getFinalBmp();
+            this.pictureChromaBar.Image = chromaRange.getFinalBmp();
             if (flag3 == false)
             {
                 ResetTimers();
@@ -760,7 +760,7 @@ namespace SelectiveColorAdjust
             vals[3] = Convert.ToDouble(nudSpare3.Value);
 
             dragItem1 = CheckSliderClickLocation(e.X,
-                thumbnail1.Width, 100, vals);
+                pictureLightBar.Width, 100, vals);
 
             if (dragItem1 == DragItem.Center)
             { intValue1 = e.X; }
@@ -794,7 +794,7 @@ namespace SelectiveColorAdjust
 
         private HueDragItem CheckHueRangeDotClickLocation(int mouseClickLocationInWindow)
         {
-            int sliderW = pictureColorRange.Width;
+            int sliderW = pictureHueBar.Width;
             int sliderW2 = sliderW / 2;
             // The dot zone reaches hueRangeInSliderWidth pixels out from the middle. For example,
             // width 360 and range 90 gives edges at 90 and 270.
@@ -822,7 +822,7 @@ namespace SelectiveColorAdjust
 
                 // At a full range the edges fall at or beyond the picture bounds, so the outermost
                 // pixels are mapped to the edge grips instead.
-                if (mouseClickLocationInWindow > pictureColorRange.Width - 4)
+                if (mouseClickLocationInWindow > pictureHueBar.Width - 4)
                     return HueDragItem.RightLimit;
             }
 
@@ -845,7 +845,7 @@ namespace SelectiveColorAdjust
             vals[3] = Convert.ToDouble(nudSpare3.Value);
 
             DragItem tempDrag = CheckSliderClickLocation(e.X,
-                thumbnail1.Width, 100, vals);
+                pictureLightBar.Width, 100, vals);
 
             // With no drag in progress, or no button held, the move only updates the cursor shape.
             if (dragItem1 == DragItem.Nothing || e.Button == MouseButtons.None)
@@ -855,7 +855,7 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            double newValSliderPos = (double)e.X / (double)thumbnail1.Width;
+            double newValSliderPos = (double)e.X / (double)pictureLightBar.Width;
 
             if (dragItem1 == DragItem.RightLimit)
             {
@@ -869,7 +869,7 @@ namespace SelectiveColorAdjust
                         
             double newInputRangeCenterValue 
                 = Convert.ToDouble(nudA3.Value) 
-                + ((double)(e.X - intValue1)/ (double)thumbnail1.Width * 100);
+                + ((double)(e.X - intValue1)/ (double)pictureLightBar.Width * 100);
             // The centre is rounded to the nearest half step. mLastMouseX is then advanced, so
             // each move adds only its own pixel delta.
             newInputRangeCenterValue = Math.Round(newInputRangeCenterValue * 2 , 0) / 2;

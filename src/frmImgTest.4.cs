@@ -256,7 +256,7 @@ namespace SelectiveColorAdjust {
             positions[2] = (double)nudB4.Value;
             positions[3] = (double)nudSpare1.Value;
 
-            dragItem2 = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
+            dragItem2 = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
 
             if (dragItem2 == frmImgTest.DragItem.Center) {
                 // A center drag moves by pixel deltas, so the starting x is kept.
@@ -284,7 +284,7 @@ namespace SelectiveColorAdjust {
             positions[2] = (double)nudB4.Value;
             positions[3] = (double)nudSpare1.Value;
 
-            item = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
+            item = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
 
             // With no drag active, or no button held (for example after a release outside the
             // bar), the handler only updates the cursor and clears the drag state.
@@ -296,7 +296,7 @@ namespace SelectiveColorAdjust {
 
             // The ratio runs 0..1 across the bar. It can fall outside that range while the mouse
             // is captured past the bar's ends.
-            ratio = (double)e.X / (double)pictureColorHueUp.Width;
+            ratio = (double)e.X / (double)pictureChromaBar.Width;
 
             if (dragItem2 == frmImgTest.DragItem.RightLimit) {
                 SetOutputRangeRightLimit(ratio * thresholdSize);
@@ -310,7 +310,7 @@ namespace SelectiveColorAdjust {
 
             // The pixel delta is converted to chroma units. For example, with a 300 px bar and
             // maxChroma 150, a 6 px move adds 3.
-            center = Convert.ToDouble(nudB3.Value) + (double)(e.X - intValue2) / (double)pictureColorHueUp.Width * thresholdValue;
+            center = Convert.ToDouble(nudB3.Value) + (double)(e.X - intValue2) / (double)pictureChromaBar.Width * thresholdValue;
             // The center snaps to steps of 0.5. For example, 12.3 becomes 24.6, rounds to 25, and
             // gives 12.5. Math.Round rounds halves to even, so 12.25 becomes 24.5, rounds to 24,
             // and gives 12.
@@ -415,9 +415,9 @@ namespace SelectiveColorAdjust {
         private void UpdateHueDisplay() {
             hueRangeInfo.setRangeVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
 
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
-            pictureColorRange.Invalidate();
-            pictureColorRange.Update();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
+            pictureHueBar.Invalidate();
+            pictureHueBar.Update();
 
             if (!suppressPreviewUpdate) {
                 UpdateAdjustments();
@@ -489,7 +489,7 @@ namespace SelectiveColorAdjust {
                 // spanning 360 degrees. For example, on a 360 px bar, x = 270 gives 0.25 × 360 =
                 // 90. The cap at 180 covers positions beyond the bar's ends while the mouse is
                 // captured.
-                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pictureColorRange.Width) * 360, 0));
+                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pictureHueBar.Width) * 360, 0));
 
                 if (width > 180) {
                     width = 180;
@@ -505,7 +505,7 @@ namespace SelectiveColorAdjust {
                 // Dragging right lowers the center, and one full bar width equals 360 degrees. For
                 // example, on a 720 px bar, a 20 px move gives -10. Convert.ToInt32 on a decimal
                 // rounds halves to even.
-                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - intValue3) / (decimal)pictureColorRange.Width));
+                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - intValue3) / (decimal)pictureHueBar.Width));
 
                 // Only one wrap by 360 is applied, so the result stays in 0..359 only if a single
                 // move spans less than a full bar width.
@@ -547,9 +547,9 @@ namespace SelectiveColorAdjust {
             UpdateUserSelectionInfo();
 
             label5.Text = "";
-            thumbnail1.Image = lightnessRange.getFinalBmp();
-            pictureColorHueUp.Image = chromaRange.getFinalBmp();
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
+            pictureLightBar.Image = lightnessRange.getFinalBmp();
+            pictureChromaBar.Image = chromaRange.getFinalBmp();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
         }
 
         private void UpdateRangeOverview() {

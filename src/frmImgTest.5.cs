@@ -279,7 +279,7 @@ namespace SelectiveColorAdjust
             //----- safety check
             colorConvert CC = new colorConvert();
             // With no image loaded, the image chooser is opened instead and the pick is dropped.
-            if (pictureColorLow.Image == null)
+            if (pictureOriginal.Image == null)
             {
                 LoadNewImage();
                 return;
@@ -327,7 +327,7 @@ namespace SelectiveColorAdjust
             // of the indicator image, so the prior state can be restored.
             ColorRangeData curColHist = new ColorRangeData();
             curColHist.GetColorRangeFromForm(this);
-            curColHist.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            curColHist.selectedRangeImage = pictureEffectMap.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(curColHist.selectedRangeImage, false);
             curColHist.rangeType = frm.getModifType();
             curColHist.clickedColor = pix;
@@ -358,7 +358,7 @@ namespace SelectiveColorAdjust
             // entries to colorRangeHistory.
             ColorRangeData curColHist1 = new ColorRangeData();
             curColHist1.GetColorRangeFromForm(this);
-            curColHist1.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            curColHist1.selectedRangeImage = pictureEffectMap.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(curColHist1.selectedRangeImage, false);
             curColHist1.rangeType = frm.getModifType();
             curColHist1.clickedColor = pix;

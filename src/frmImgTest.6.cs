@@ -669,7 +669,7 @@ namespace SelectiveColorAdjust {
 
         private void imgDisplayed_MouseDown(object sender, MouseEventArgs e)
         {
-            if (pictureColorLow.Image == null)
+            if (pictureOriginal.Image == null)
             {
                 return;
             }
@@ -692,7 +692,7 @@ namespace SelectiveColorAdjust {
                 // every valid pick.
                 PushHistoryRing_PixelColorPicked();
 
-                pictureColorLow.Image = iu.GetBmpWithMarker(imageDisplay.getImg(imgType.origDisplayBmp), x, y);
+                pictureOriginal.Image = iu.GetBmpWithMarker(imageDisplay.getImg(imgType.origDisplayBmp), x, y);
             }
             else
             {
@@ -736,12 +736,12 @@ namespace SelectiveColorAdjust {
                 UpdateScreenIfRequired();
             }
             label5.Text = s;
-            thumbnail1.Image = lightnessRange.getFinalBmp();
-            pictureColorHueUp.Image = chromaRange.getFinalBmp();
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
-            pictureColorLow.Invalidate();
-            pictureColorLow.Update();
+            pictureLightBar.Image = lightnessRange.getFinalBmp();
+            pictureChromaBar.Image = chromaRange.getFinalBmp();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureOriginal.Invalidate();
+            pictureOriginal.Update();
         }
 
 
@@ -919,14 +919,14 @@ namespace SelectiveColorAdjust {
 
         private void tooltip_wrap_SetTooltipText()
         {
-            tooltip_SetTooltipText(thumbnail1, "Currently propagating color range for Light Histogram test. More on this later.");
+            tooltip_SetTooltipText(pictureLightBar, "Currently propagating color range for Light Histogram test. More on this later.");
             tooltip_SetTooltipText(nudA1, "Lower end of Transition range.");
             tooltip_SetTooltipText(nudA5, "Higher end of Transition range.");
             tooltip_SetTooltipText(nudA2, "Lower end of the color range for the Light Histogram test.");
             tooltip_SetTooltipText(nudA3, "Select center of the selected color range.");
             tooltip_SetTooltipText(nudA4, "Highter end of the color range being selected.");
-            tooltip_SetTooltipText(pictureColorHueUp, "Currently propagating color range for Chroma Histogram test. More on this later.");
-            tooltip_SetTooltipText(pictureColorRange, "Currently propagating color range for Hue Histogram test. More on this later.");
+            tooltip_SetTooltipText(pictureChromaBar, "Currently propagating color range for Chroma Histogram test. More on this later.");
+            tooltip_SetTooltipText(pictureHueBar, "Currently propagating color range for Hue Histogram test. More on this later.");
             tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(colorShiftSlider2, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(colorShiftSlider3, "Drag left or right to effect this graph.");

@@ -258,12 +258,12 @@ public partial class frmImgTest : Form
 		if (hasMask)
 		{
 			btnOptions.ContextMenu = contextMenu1;
-			pictureColorValueUp.ContextMenu = contextMenu1;
+			pictureEffectMap.ContextMenu = contextMenu1;
 		}
 		else
 		{
 			btnOptions.ContextMenu = null;
-			pictureColorValueUp.ContextMenu = null;
+			pictureEffectMap.ContextMenu = null;
 		}
 	}
 
@@ -304,7 +304,7 @@ public partial class frmImgTest : Form
 		this.nudA4.ContextMenu = this.contextMenu2;
 		this.nudSpare3.ContextMenu = this.contextMenu2;
 		this.nudA3.ContextMenu = this.contextMenu2;
-		this.thumbnail1.ContextMenu = this.contextMenu2;
+		this.pictureLightBar.ContextMenu = this.contextMenu2;
 		this.nudB1.ContextMenu = this.contextMenu3;
 		this.nudB5.ContextMenu = this.contextMenu3;
 		this.nudSpare2.ContextMenu = this.contextMenu3;
@@ -312,11 +312,11 @@ public partial class frmImgTest : Form
 		this.nudB4.ContextMenu = this.contextMenu3;
 		this.nudSpare1.ContextMenu = this.contextMenu3;
 		this.nudB3.ContextMenu = this.contextMenu3;
-		this.pictureColorHueUp.ContextMenu = this.contextMenu3;
+		this.pictureChromaBar.ContextMenu = this.contextMenu3;
 		this.nudC3.ContextMenu = this.contextMenu4;
 		this.nudC2.ContextMenu = this.contextMenu4;
 		this.nudC1.ContextMenu = this.contextMenu4;
-		this.pictureColorRange.ContextMenu = this.contextMenu4;
+		this.pictureHueBar.ContextMenu = this.contextMenu4;
 	}
 
 	private void ResetEdges(bool lum, bool chroma, bool hue)
@@ -789,7 +789,7 @@ public partial class frmImgTest : Form
 			return;
 		}
 
-		PictureBox[] targObjs = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
+		PictureBox[] targObjs = new PictureBox[] { pictureOriginal, pictureEffectMap, pictureResult };
 		for (int i = 0; i < targObjs.Length; i++)
 		{
 			intArray1[i] = targObjs[i].Left;
@@ -827,14 +827,14 @@ public partial class frmImgTest : Form
 	/// </summary>
 	private void StoreBackgroundLayout()
 	{
-		if(pictureColorLow == null || pictureColorValueUp == null || pictureColorSatuationUp == null)
+		if(pictureOriginal == null || pictureEffectMap == null || pictureResult == null)
 		{
 			return;
 		}
 		List<PictureBox> BackgroundImgs = new List<PictureBox>();
-		BackgroundImgs.Add(pictureColorLow);
-		BackgroundImgs.Add(pictureColorValueUp);
-		BackgroundImgs.Add(pictureColorSatuationUp);
+		BackgroundImgs.Add(pictureOriginal);
+		BackgroundImgs.Add(pictureEffectMap);
+		BackgroundImgs.Add(pictureResult);
 
 		for (int i = 0; i < BackgroundImgs.Count; i++)
 		{
@@ -859,14 +859,14 @@ public partial class frmImgTest : Form
 			Image img = LoadEmbeddedImage(@"facls.Resources.checkered_pattern_24x24.png");
 			if (img != null)
 			{
-				if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
-				pictureColorLow.BackgroundImage = img;
+				if (pictureOriginal.BackgroundImage != null) { pictureOriginal.BackgroundImage.Dispose(); }
+				pictureOriginal.BackgroundImage = img;
 			}
 		}
 		else
 		{
-			if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
-			pictureColorLow.BackgroundImage = null;
+			if (pictureOriginal.BackgroundImage != null) { pictureOriginal.BackgroundImage.Dispose(); }
+			pictureOriginal.BackgroundImage = null;
 		}
 	}
 

@@ -181,7 +181,7 @@ namespace SelectiveColorAdjust
 
         private void thumbnail1_MouseLeave(object sender, EventArgs e)
         {
-            thumbnail1.Cursor = Cursors.Default;
+            pictureLightBar.Cursor = Cursors.Default;
             dragItem1 = DragItem.Nothing;
         }
 
@@ -248,7 +248,7 @@ namespace SelectiveColorAdjust
         // Shows the effect map around the clicked point four times enlarged.
         private void ShowMagnifiedView(int x, int y)
         {
-            Bitmap source = pictureColorValueUp.Image as Bitmap;
+            Bitmap source = pictureEffectMap.Image as Bitmap;
             if (source == null)
             {
                 return;

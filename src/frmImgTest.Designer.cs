@@ -12,7 +12,7 @@ namespace SelectiveColorAdjust
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmImgTest));
-			this.pictureColorLow = new System.Windows.Forms.PictureBox();
+			this.pictureOriginal = new System.Windows.Forms.PictureBox();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnOk = new System.Windows.Forms.Button();
 			this.lblColorName = new System.Windows.Forms.TextBox();
@@ -22,8 +22,8 @@ namespace SelectiveColorAdjust
 			this.btnApply = new System.Windows.Forms.Button();
 			this.btnClassicExit = new System.Windows.Forms.Button();
 			this.btnRestore = new System.Windows.Forms.Button();
-			this.pictureColorValueUp = new System.Windows.Forms.PictureBox();
-			this.pictureColorSatuationUp = new System.Windows.Forms.PictureBox();
+			this.pictureEffectMap = new System.Windows.Forms.PictureBox();
+			this.pictureResult = new System.Windows.Forms.PictureBox();
 			this.nudSpare1 = new System.Windows.Forms.NumericUpDown();
 			this.nudB4 = new System.Windows.Forms.NumericUpDown();
 			this.nudB2 = new System.Windows.Forms.NumericUpDown();
@@ -39,12 +39,12 @@ namespace SelectiveColorAdjust
 			this.nudSpare5 = new System.Windows.Forms.NumericUpDown();
 			this.nudA1 = new System.Windows.Forms.NumericUpDown();
 			this.nudA5 = new System.Windows.Forms.NumericUpDown();
-			this.thumbnail1 = new System.Windows.Forms.PictureBox();
-			this.pictureColorHueUp = new System.Windows.Forms.PictureBox();
+			this.pictureLightBar = new System.Windows.Forms.PictureBox();
+			this.pictureChromaBar = new System.Windows.Forms.PictureBox();
 			this.nudB3 = new System.Windows.Forms.NumericUpDown();
 			this.nudB1 = new System.Windows.Forms.NumericUpDown();
 			this.nudB5 = new System.Windows.Forms.NumericUpDown();
-			this.pictureColorRange = new System.Windows.Forms.PictureBox();
+			this.pictureHueBar = new System.Windows.Forms.PictureBox();
 			this.nudC1 = new System.Windows.Forms.NumericUpDown();
 			this.nudC2 = new System.Windows.Forms.NumericUpDown();
 			this.lblRangeSeparator = new System.Windows.Forms.Label();
@@ -170,9 +170,9 @@ namespace SelectiveColorAdjust
 			this.colorShiftSlider1 = new ColorShiftSlider();
 			this.colorShiftSlider2 = new ColorShiftSlider();
 			this.colorShiftSlider3 = new ColorShiftSlider();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorLow)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorValueUp)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorSatuationUp)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB4)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB2)).BeginInit();
@@ -185,12 +185,12 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudA1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudA5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.thumbnail1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorHueUp)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB3)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorRange)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC2)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC3)).BeginInit();
@@ -202,22 +202,22 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// pictureColorLow
+			// pictureOriginal
 			// 
-			this.pictureColorLow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorLow.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.pictureColorLow.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorLow.Location = new System.Drawing.Point(3, 33);
-			this.pictureColorLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119456005);
-			this.pictureColorLow.Size = new System.Drawing.Size(257, 239);
-			this.pictureColorLow.TabIndex = 0;
-			this.pictureColorLow.TabStop = false;
-			this.pictureColorLow.Click += new System.EventHandler(this.IgnoredEvent1);
-			this.pictureColorLow.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
-			this.pictureColorLow.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
-			this.pictureColorLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pPickCtrl_rgb_maker_MouseMove);
-			this.pictureColorLow.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureColorLow.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureOriginal.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureOriginal.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+			this.pictureOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureOriginal.Location = new System.Drawing.Point(3, 33);
+			this.pictureOriginal.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119456005);
+			this.pictureOriginal.Size = new System.Drawing.Size(257, 239);
+			this.pictureOriginal.TabIndex = 0;
+			this.pictureOriginal.TabStop = false;
+			this.pictureOriginal.Click += new System.EventHandler(this.IgnoredEvent1);
+			this.pictureOriginal.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
+			this.pictureOriginal.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
+			this.pictureOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pPickCtrl_rgb_maker_MouseMove);
+			this.pictureOriginal.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
+			this.pictureOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
 			// 
 			// btnCancel
 			// 
@@ -312,28 +312,28 @@ namespace SelectiveColorAdjust
 			this.btnRestore.Visible = false;
 			this.btnRestore.Click += new System.EventHandler(this.IgnoredEvent3);
 			// 
-			// pictureColorValueUp
+			// pictureEffectMap
 			// 
-			this.pictureColorValueUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorValueUp.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorValueUp.Location = new System.Drawing.Point(266, 33);
-			this.pictureColorValueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 163987202);
-			this.pictureColorValueUp.Size = new System.Drawing.Size(257, 239);
-			this.pictureColorValueUp.TabIndex = 31;
-			this.pictureColorValueUp.TabStop = false;
-			this.pictureColorValueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
-			this.pictureColorValueUp.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureColorValueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureEffectMap.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureEffectMap.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureEffectMap.Location = new System.Drawing.Point(266, 33);
+			this.pictureEffectMap.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 163987202);
+			this.pictureEffectMap.Size = new System.Drawing.Size(257, 239);
+			this.pictureEffectMap.TabIndex = 31;
+			this.pictureEffectMap.TabStop = false;
+			this.pictureEffectMap.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
+			this.pictureEffectMap.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
+			this.pictureEffectMap.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
 			// 
-			// pictureColorSatuationUp
+			// pictureResult
 			// 
-			this.pictureColorSatuationUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorSatuationUp.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorSatuationUp.Location = new System.Drawing.Point(529, 33);
-			this.pictureColorSatuationUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120583);
-			this.pictureColorSatuationUp.Size = new System.Drawing.Size(260, 239);
-			this.pictureColorSatuationUp.TabIndex = 32;
-			this.pictureColorSatuationUp.TabStop = false;
+			this.pictureResult.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureResult.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureResult.Location = new System.Drawing.Point(529, 33);
+			this.pictureResult.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120583);
+			this.pictureResult.Size = new System.Drawing.Size(260, 239);
+			this.pictureResult.TabIndex = 32;
+			this.pictureResult.TabStop = false;
 			// 
 			// nudSpare1
 			// 
@@ -591,33 +591,33 @@ namespace SelectiveColorAdjust
             0});
 			this.nudA5.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
 			// 
-			// thumbnail1
+			// pictureLightBar
 			// 
-			this.thumbnail1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.thumbnail1.Location = new System.Drawing.Point(6, 352);
-			this.thumbnail1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416127468);
-			this.thumbnail1.Size = new System.Drawing.Size(244, 20);
-			this.thumbnail1.TabIndex = 60;
-			this.thumbnail1.TabStop = false;
-			this.thumbnail1.Click += new System.EventHandler(this.Command3_Click);
-			this.thumbnail1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
-			this.thumbnail1.MouseLeave += new System.EventHandler(this.thumbnail1_MouseLeave);
-			this.thumbnail1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
-			this.thumbnail1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
+			this.pictureLightBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureLightBar.Location = new System.Drawing.Point(6, 352);
+			this.pictureLightBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416127468);
+			this.pictureLightBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureLightBar.TabIndex = 60;
+			this.pictureLightBar.TabStop = false;
+			this.pictureLightBar.Click += new System.EventHandler(this.Command3_Click);
+			this.pictureLightBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
+			this.pictureLightBar.MouseLeave += new System.EventHandler(this.thumbnail1_MouseLeave);
+			this.pictureLightBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
+			this.pictureLightBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
 			// 
-			// pictureColorHueUp
+			// pictureChromaBar
 			// 
-			this.pictureColorHueUp.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.pictureColorHueUp.Location = new System.Drawing.Point(6, 420);
-			this.pictureColorHueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192024567);
-			this.pictureColorHueUp.Size = new System.Drawing.Size(244, 20);
-			this.pictureColorHueUp.TabIndex = 61;
-			this.pictureColorHueUp.TabStop = false;
-			this.pictureColorHueUp.Click += new System.EventHandler(this.pb_HistHeader_Click);
-			this.pictureColorHueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseDown);
-			this.pictureColorHueUp.MouseLeave += new System.EventHandler(this.pic_chroma_bar_MouseLeave);
-			this.pictureColorHueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
-			this.pictureColorHueUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
+			this.pictureChromaBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureChromaBar.Location = new System.Drawing.Point(6, 420);
+			this.pictureChromaBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192024567);
+			this.pictureChromaBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureChromaBar.TabIndex = 61;
+			this.pictureChromaBar.TabStop = false;
+			this.pictureChromaBar.Click += new System.EventHandler(this.pb_HistHeader_Click);
+			this.pictureChromaBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseDown);
+			this.pictureChromaBar.MouseLeave += new System.EventHandler(this.pic_chroma_bar_MouseLeave);
+			this.pictureChromaBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
+			this.pictureChromaBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
 			// 
 			// nudB3
 			// 
@@ -676,18 +676,18 @@ namespace SelectiveColorAdjust
             0});
 			this.nudB5.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
 			// 
-			// pictureColorRange
+			// pictureHueBar
 			// 
-			this.pictureColorRange.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.pictureColorRange.Location = new System.Drawing.Point(6, 488);
-			this.pictureColorRange.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409125191);
-			this.pictureColorRange.Size = new System.Drawing.Size(244, 20);
-			this.pictureColorRange.TabIndex = 66;
-			this.pictureColorRange.TabStop = false;
-			this.pictureColorRange.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseDown);
-			this.pictureColorRange.MouseLeave += new System.EventHandler(this.pic_hue_bar_MouseLeave);
-			this.pictureColorRange.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
-			this.pictureColorRange.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
+			this.pictureHueBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureHueBar.Location = new System.Drawing.Point(6, 488);
+			this.pictureHueBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409125191);
+			this.pictureHueBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureHueBar.TabIndex = 66;
+			this.pictureHueBar.TabStop = false;
+			this.pictureHueBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseDown);
+			this.pictureHueBar.MouseLeave += new System.EventHandler(this.pic_hue_bar_MouseLeave);
+			this.pictureHueBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
+			this.pictureHueBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
 			// 
 			// nudC1
 			// 
@@ -1792,12 +1792,12 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33F));
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33F));
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.34F));
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorValueUp, 1, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureEffectMap, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader2, 1, 0);
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorLow, 0, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureOriginal, 0, 1);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader3, 2, 0);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader1, 0, 0);
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorSatuationUp, 2, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureResult, 2, 1);
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 12);
 			this.tableLayoutPanel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286446967);
 			this.tableLayoutPanel1.RowCount = 2;
@@ -1896,12 +1896,12 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblRangeSeparator);
 			this.Controls.Add(this.nudC2);
 			this.Controls.Add(this.nudC1);
-			this.Controls.Add(this.pictureColorRange);
+			this.Controls.Add(this.pictureHueBar);
 			this.Controls.Add(this.nudB5);
 			this.Controls.Add(this.nudB1);
 			this.Controls.Add(this.nudB3);
-			this.Controls.Add(this.pictureColorHueUp);
-			this.Controls.Add(this.thumbnail1);
+			this.Controls.Add(this.pictureChromaBar);
+			this.Controls.Add(this.pictureLightBar);
 			this.Controls.Add(this.nudA5);
 			this.Controls.Add(this.nudA1);
 			this.Controls.Add(this.nudSpare5);
@@ -1944,9 +1944,9 @@ namespace SelectiveColorAdjust
 			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.inputRangeMinTrans_MouseUp);
 			this.Resize += new System.EventHandler(this.IgnoredEvent1);
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorLow)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorValueUp)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorSatuationUp)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB4)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB2)).EndInit();
@@ -1959,12 +1959,12 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudA1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudA5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.thumbnail1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorHueUp)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB3)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorRange)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC3)).EndInit();

@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust
 {
 	public partial class frmImgTest:Form 
 	{
-		private PictureBox pictureColorLow;
+		private PictureBox pictureOriginal;
 		private Button btnCancel;
         private Button btnOk;
         private Button Screen2;
@@ -20,8 +20,8 @@ namespace SelectiveColorAdjust
         private Button btnClassicExit;
         private Button btnRestore;
 		private System.ComponentModel.IContainer components;
-		private PictureBox pictureColorValueUp;
-        private PictureBox pictureColorSatuationUp;
+		private PictureBox pictureEffectMap;
+        private PictureBox pictureResult;
 		private Label label1;
 		private Label lblRangeSeparator;
 		private NumericUpDown nudSpare1;
@@ -43,7 +43,7 @@ namespace SelectiveColorAdjust
 		private int maskBrushSize = 25;
 		private FrmMask.MaskBrushShape maskBrushShape2 = FrmMask.MaskBrushShape.square;
 		private int maskBrushSize2 = 25;
-		private PictureBox thumbnail1;
+		private PictureBox pictureLightBar;
 		private colorConvert colorConverter;
 		private ColorRange lightnessRange;
 		private ColorRange chromaRange;
@@ -124,11 +124,11 @@ namespace SelectiveColorAdjust
 		private Bitmap licenseBitmap;
 		private MenuItem menuItem7;
 		private NumericUpDown nudA5;
-		private PictureBox pictureColorHueUp;
+		private PictureBox pictureChromaBar;
 		private NumericUpDown nudB3;
 		private NumericUpDown nudB1;
 		private NumericUpDown nudB5;
-		private PictureBox pictureColorRange;
+		private PictureBox pictureHueBar;
 		private CheckBox Preview;
 		private NumericUpDown nudC1;
 		private NumericUpDown nudC2;
@@ -590,19 +590,19 @@ namespace SelectiveColorAdjust
 			this.InitializeComponent();
 			this.Visible = false;
 			this.imageDisplay = new ImageAdjustDisplay();
-			this.imageDisplay.setDisplaySize(this.pictureColorLow.Width, this.pictureColorLow.Height);
+			this.imageDisplay.setDisplaySize(this.pictureOriginal.Width, this.pictureOriginal.Height);
 
             this.pointColor = new byte[3];
 			this.pointValues = new double[3];
 			this.colorConverter = new colorConvert();
-			int width = this.thumbnail1.Width;
-			int height = this.thumbnail1.Height;
-			int width2 = this.pictureColorHueUp.Width;
-			int height2 = this.pictureColorHueUp.Height;
+			int width = this.pictureLightBar.Width;
+			int height = this.pictureLightBar.Height;
+			int width2 = this.pictureChromaBar.Width;
+			int height2 = this.pictureChromaBar.Height;
 			this.lightnessRange = new ColorRange(rangeType.l_star, width, height);
 			this.chromaRange = new ColorRange(rangeType.c_star, width2, height2);
 			this.SetupRangeControls();
-			this.hueRangeInfo = new hueRange(this.pictureColorRange.Width, this.pictureColorRange.Height);
+			this.hueRangeInfo = new hueRange(this.pictureHueBar.Width, this.pictureHueBar.Height);
 			this.SetupHueRange();
 			this.colorShiftSlider1.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
 			this.colorShiftSlider2.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);

@@ -142,7 +142,7 @@ namespace SelectiveColorAdjust.Tests
         public static void Pick(frmImgTest w, int x, int y)
         {
             using (Answer("FormSelectColor", PickLch))
-                Call(w, "pPickCtrl_rgb_maker_MouseMove", Get<PictureBox>(w, "pictureColorLow"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Call(w, "pPickCtrl_rgb_maker_MouseMove", Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         public static int Bright(Color c) { return c.R + c.G + c.B; }

@@ -14,7 +14,7 @@ namespace SelectiveColorAdjust.Tests
 
         void AssertSkySelectedOnly(frmImgTest w)
         {
-            Bitmap map = Gui.Pane(w, "pictureColorValueUp");
+            Bitmap map = Gui.Pane(w, "pictureEffectMap");
             int sky = Gui.Bright(map.GetPixel(SkyAt.X, SkyAt.Y)), soil = Gui.Bright(map.GetPixel(SoilAt(w).X, SoilAt(w).Y));
             Assert.True(sky > 400 && soil < 100, "effect map sky " + sky + ", soil " + soil);
         }
@@ -27,9 +27,9 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = Window();
             ImageFormat f = type == "Jpeg" ? ImageFormat.Jpeg : ImageFormat.Png;
             Gui.Call(w, "LoadNewImageFromPath", Picture(name, format, f));
-            foreach (string pane in new[] { "pictureColorLow", "pictureColorValueUp", "pictureColorSatuationUp" })
+            foreach (string pane in new[] { "pictureOriginal", "pictureEffectMap", "pictureResult" })
                 Assert.NotNull(Gui.Pane(w, pane));
-            Color shown = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Color shown = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
             Assert.InRange(shown.B - Sky.B, -8, 8);
             Assert.StartsWith(name + " - ", w.Text);
         }
@@ -49,7 +49,7 @@ namespace SelectiveColorAdjust.Tests
                 Assert.True(a.Saw("MessageBoxForm"));
             }
             Assert.Same(before, display.getImg(imgType.origBmp));
-            Assert.Equal(display.imgDisplayedW, Gui.Pane(w, "pictureColorLow").Width);
+            Assert.Equal(display.imgDisplayedW, Gui.Pane(w, "pictureOriginal").Width);
             Assert.Equal(title, w.Text);
             Assert.Equal("sky.jpg", Gui.Get<TextBox>(w, "txtStatus").Text);
             Assert.Equal(Path.Combine(Dir, "sky.jpg"), Gui.Get<FileInfo>(w, "currentFile").FullName);
@@ -83,7 +83,7 @@ namespace SelectiveColorAdjust.Tests
             Gui.Spin(w, "nudC2", 15);
             Gui.Spin(w, "nudC3", 5);
             Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Soil)));
-            PictureBox bar = Gui.Get<PictureBox>(w, "pictureColorRange");
+            PictureBox bar = Gui.Get<PictureBox>(w, "pictureHueBar");
             int x0 = bar.Width / 2, dx = (int)Math.Round((Hue(Soil) - Hue(Sky)) / 360 * bar.Width);
             Gui.Call(w, "pic_hue_bar_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 1, x0, 5, 0));
             Gui.Call(w, "pic_hue_bar_MouseMove", bar, new MouseEventArgs(MouseButtons.Left, 0, x0 + dx, 5, 0));
@@ -100,10 +100,10 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
-            Color sky0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
-            Color soil0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SoilAt(w).X, SoilAt(w).Y);
+            Color sky0 = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
+            Color soil0 = Gui.Pane(w, "pictureResult").GetPixel(SoilAt(w).X, SoilAt(w).Y);
             Gui.Shift(w, slider, value);
-            Bitmap after = Gui.Pane(w, "pictureColorSatuationUp");
+            Bitmap after = Gui.Pane(w, "pictureResult");
             Assert.NotEqual(sky0, after.GetPixel(SkyAt.X, SkyAt.Y));
             Assert.Equal(soil0, after.GetPixel(SoilAt(w).X, SoilAt(w).Y));
         }
@@ -117,7 +117,7 @@ namespace SelectiveColorAdjust.Tests
                 "MessageBoxForm", Gui.Reply(DialogResult.OK)))
                 w.Show();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
-            Color sky0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Color sky0 = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
             Gui.RunLoop();   // the window is usable again once its dialogs are gone
             NumericUpDown box = Gui.Get<NumericUpDown>(Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1"), "updnVal");
             // A click on the arrow as Mono delivers it: the value goes up on the press, the arrow
@@ -126,8 +126,8 @@ namespace SelectiveColorAdjust.Tests
             Gui.Call(box.Controls[0], "OnClick", EventArgs.Empty);
             // The result follows once the window's debounce timer has run on its message loop.
             Stopwatch sw = Stopwatch.StartNew();
-            while (Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
-            Assert.NotEqual(sky0, Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y));
+            while (Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
+            Assert.NotEqual(sky0, Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y));
         }
 
         static decimal[] Values(frmImgTest w, params string[] nuds) { return Array.ConvertAll(nuds, n => Gui.Get<NumericUpDown>(w, n).Value); }
@@ -141,7 +141,7 @@ namespace SelectiveColorAdjust.Tests
                 Gui.Get<RadioButton>(f, "radioButton" + mode).Checked = true;
                 Gui.Button(f, "buttonOk");
             })))
-                Gui.Call(w, "pPickCtrl_rgb_maker_MouseMove", Gui.Get<PictureBox>(w, "pictureColorLow"), new MouseEventArgs(MouseButtons.Left, 1, SkyAt.X, SkyAt.Y, 0));
+                Gui.Call(w, "pPickCtrl_rgb_maker_MouseMove", Gui.Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, SkyAt.X, SkyAt.Y, 0));
         }
 
         [Fact]
@@ -161,7 +161,7 @@ namespace SelectiveColorAdjust.Tests
         public void AddPickBelowHueRangeMovesOnlyTheLowEdge()
         {
             frmImgTest w = WindowWithImage();
-            double h = Hue(Gui.Pane(w, "pictureColorLow").GetPixel(SkyAt.X, SkyAt.Y));
+            double h = Hue(Gui.Pane(w, "pictureOriginal").GetPixel(SkyAt.X, SkyAt.Y));
             Gui.Spin(w, "nudC2", 10);
             Gui.Spin(w, "nudC1", (decimal)Math.Round(h) + 40);
             decimal[] c = Values(w, "nudC1", "nudC2");

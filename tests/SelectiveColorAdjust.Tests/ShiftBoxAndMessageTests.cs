@@ -13,7 +13,7 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
-            Color sky0 = Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y);
+            Color sky0 = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
             ColorShiftSlider slider = Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1");
             NumericUpDown box = Gui.Get<NumericUpDown>(slider, "updnVal");
             int heard = 0;
@@ -23,9 +23,9 @@ namespace SelectiveColorAdjust.Tests
             Gui.Call(slider, "updnVal_Leave", box, EventArgs.Empty);
             Gui.Call(slider, "updnVal_Leave", box, EventArgs.Empty);
             Stopwatch sw = Stopwatch.StartNew();
-            while (Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
+            while (Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y) == sky0 && sw.ElapsedMilliseconds < 3000) Application.DoEvents();
             Assert.Equal(1, heard);
-            Assert.NotEqual(sky0, Gui.Pane(w, "pictureColorSatuationUp").GetPixel(SkyAt.X, SkyAt.Y));
+            Assert.NotEqual(sky0, Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y));
         }
 
         [Fact]
