@@ -114,10 +114,10 @@ namespace SelectiveColorAdjust
             double[] inputRangeVal = new double[4];
             // Packed in slider order: outer fade start, solid start, solid end, outer fade end.
             // SetInputRangeSliderValues and the mouse handlers build the same four-value layout.
-            inputRangeVal[0] = Convert.ToDouble(nudSpare4.Value);
-            inputRangeVal[1] = Convert.ToDouble(nudA2.Value);
-            inputRangeVal[2] = Convert.ToDouble(nudA4.Value);
-            inputRangeVal[3] = Convert.ToDouble(nudSpare3.Value);
+            inputRangeVal[0] = Convert.ToDouble(nudLightOuterLow.Value);
+            inputRangeVal[1] = Convert.ToDouble(nudLightLow.Value);
+            inputRangeVal[2] = Convert.ToDouble(nudLightHigh.Value);
+            inputRangeVal[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
             double[] outputRangeVal = new double[4];
             outputRangeVal[0] = Convert.ToDouble(nudSpare2.Value);
@@ -611,10 +611,10 @@ namespace SelectiveColorAdjust
         {
             SetValues();
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(nudSpare4.Value);
-            vals[1] = Convert.ToDouble(nudA2.Value);
-            vals[2] = Convert.ToDouble(nudA4.Value);
-            vals[3] = Convert.ToDouble(nudSpare3.Value);
+            vals[0] = Convert.ToDouble(nudLightOuterLow.Value);
+            vals[1] = Convert.ToDouble(nudLightLow.Value);
+            vals[2] = Convert.ToDouble(nudLightHigh.Value);
+            vals[3] = Convert.ToDouble(nudLightOuterHigh.Value);
             
             lightnessRange.setRangeVals(vals);
             this.pictureLightBar.Image = lightnessRange.getFinalBmp();
@@ -661,24 +661,24 @@ namespace SelectiveColorAdjust
             // from other handlers are ignored this way, which stops the handlers from feeding back
             // into each other.
             if (ActiveControl == null) { return;}
-            if (ActiveControl != nudA2) { return; }
+            if (ActiveControl != nudLightLow) { return; }
 
             /* The RAMP-TO-SOLID minimum must not be greater than the
              * RAMP-TO-SOLID maximum; if it is, it is reduced to it.
              */
-            if(nudA2.Value > nudA4.Value)
+            if(nudLightLow.Value > nudLightHigh.Value)
             {
-                nudA2.Value = nudA4.Value;
+                nudLightLow.Value = nudLightHigh.Value;
             }
 
-            nudA3.Value = 
-                (nudA4.Value + nudA2.Value) / 2;
+            nudLightCenter.Value = 
+                (nudLightHigh.Value + nudLightLow.Value) / 2;
             
             // The left edge uses inputRangeValSpread, but the right edge below uses
             // inputRangeValSpreadValue.
-            nudSpare4.Value = nudA2.Value - nudA1.Value;
+            nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
             
-            nudSpare3.Value = nudA4.Value + nudA5.Value;
+            nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
 
             UpdateInputRangeQaulity(false);
             
@@ -688,22 +688,22 @@ namespace SelectiveColorAdjust
         private void inputRangeMaxRam_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl != nudA4) { return; }
+            if (ActiveControl != nudLightHigh) { return; }
 
             /* The RAMP-TO-SOLID maximum must not be less than the
              * RAMP-TO-SOLID minimum; if it is, it is raised to it.
              */
-            if(nudA2.Value > nudA4.Value)
+            if(nudLightLow.Value > nudLightHigh.Value)
             {
-                nudA4.Value = nudA2.Value;
+                nudLightHigh.Value = nudLightLow.Value;
             }
 
-           nudA3.Value = 
-                (nudA4.Value + nudA2.Value) / 2;
+           nudLightCenter.Value = 
+                (nudLightHigh.Value + nudLightLow.Value) / 2;
 
-            nudSpare4.Value = nudA2.Value - nudA1.Value;
+            nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
 
-            nudSpare3.Value = nudA4.Value + nudA5.Value;
+            nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
             
             UpdateInputRangeQaulity(false);
 
@@ -722,29 +722,29 @@ namespace SelectiveColorAdjust
         private void inputRangeCenterVal_ValueChanged(object sender, System.EventArgs e)
         {
             if (ActiveControl == null) { return;}
-            if (ActiveControl != nudA3) { return; }
+            if (ActiveControl != nudLightCenter) { return; }
 
             decimal inputRangeCenterLen;
-            inputRangeCenterLen = nudA4.Value - nudA2.Value;
+            inputRangeCenterLen = nudLightHigh.Value - nudLightLow.Value;
             
             decimal inputRangeLowVal;
             // The solid width is kept while the centre moves, and each end is clamped to 0..100.
             // Near an edge this narrows the range. For example, centre 95 with width 20 gives
             // 85..100.
-            inputRangeLowVal = nudA3.Value - (inputRangeCenterLen / 2);
+            inputRangeLowVal = nudLightCenter.Value - (inputRangeCenterLen / 2);
             inputRangeLowVal = (inputRangeLowVal > 100) ? 100 : inputRangeLowVal;
             inputRangeLowVal = (inputRangeLowVal < 0) ? 0 : inputRangeLowVal;
-            nudA2.Value = inputRangeLowVal;
+            nudLightLow.Value = inputRangeLowVal;
 
             decimal inputRangeHighVal;            
-            inputRangeHighVal = nudA3.Value + (inputRangeCenterLen / 2);
+            inputRangeHighVal = nudLightCenter.Value + (inputRangeCenterLen / 2);
             inputRangeHighVal = (inputRangeHighVal > 100) ? 100 : inputRangeHighVal;
             inputRangeHighVal = (inputRangeHighVal < 0) ? 0 : inputRangeHighVal;                
-            nudA4.Value = inputRangeHighVal;
+            nudLightHigh.Value = inputRangeHighVal;
 
-            nudSpare4.Value = nudA2.Value - nudA1.Value;
+            nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
 
-            nudSpare3.Value = nudA4.Value + nudA5.Value;
+            nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
 
             UpdateInputRangeQaulity(false);
 
@@ -754,10 +754,10 @@ namespace SelectiveColorAdjust
         private void colorSliderInputRange_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(nudSpare4.Value);
-            vals[1] = Convert.ToDouble(nudA2.Value);
-            vals[2] = Convert.ToDouble(nudA4.Value);
-            vals[3] = Convert.ToDouble(nudSpare3.Value);
+            vals[0] = Convert.ToDouble(nudLightOuterLow.Value);
+            vals[1] = Convert.ToDouble(nudLightLow.Value);
+            vals[2] = Convert.ToDouble(nudLightHigh.Value);
+            vals[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
             dragItem1 = CheckSliderClickLocation(e.X,
                 pictureLightBar.Width, 100, vals);
@@ -839,10 +839,10 @@ namespace SelectiveColorAdjust
         private void colorSliderInputRange_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(nudSpare4.Value);
-            vals[1] = Convert.ToDouble(nudA2.Value);
-            vals[2] = Convert.ToDouble(nudA4.Value);
-            vals[3] = Convert.ToDouble(nudSpare3.Value);
+            vals[0] = Convert.ToDouble(nudLightOuterLow.Value);
+            vals[1] = Convert.ToDouble(nudLightLow.Value);
+            vals[2] = Convert.ToDouble(nudLightHigh.Value);
+            vals[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
             DragItem tempDrag = CheckSliderClickLocation(e.X,
                 pictureLightBar.Width, 100, vals);
@@ -868,7 +868,7 @@ namespace SelectiveColorAdjust
             }
                         
             double newInputRangeCenterValue 
-                = Convert.ToDouble(nudA3.Value) 
+                = Convert.ToDouble(nudLightCenter.Value) 
                 + ((double)(e.X - intValue1)/ (double)pictureLightBar.Width * 100);
             // The centre is rounded to the nearest half step. mLastMouseX is then advanced, so
             // each move adds only its own pixel delta.
@@ -916,7 +916,7 @@ namespace SelectiveColorAdjust
 
         private void SetInputRangeRightLimit(double newValSliderPos)
         {
-            double inputRangeMinRamSpot = Convert.ToDouble(nudA2.Value);
+            double inputRangeMinRamSpot = Convert.ToDouble(nudLightLow.Value);
             // The right limit cannot go below the solid start, and it is clamped to 0..100 and
             // rounded to a whole number. The outer fade edge moves with it so the transition width
             // stays the same.
@@ -924,16 +924,16 @@ namespace SelectiveColorAdjust
                 = (inputRangeMinRamSpot > newValSliderPos) ? inputRangeMinRamSpot : newValSliderPos;
 
             decimal inputRangeSpreadValueTemp = 
-                nudSpare3.Value - nudA4.Value;
+                nudLightOuterHigh.Value - nudLightHigh.Value;
             
             
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudA4.Value = (Decimal)newInputRangeCenterVal;
-            nudA3.Value = (nudA4.Value + nudA2.Value) / 2;
+            nudLightHigh.Value = (Decimal)newInputRangeCenterVal;
+            nudLightCenter.Value = (nudLightHigh.Value + nudLightLow.Value) / 2;
             // The outer edge is not clamped here, so the maximum of that control limits it.
-            nudSpare3.Value = nudA4.Value + inputRangeSpreadValueTemp;                        
+            nudLightOuterHigh.Value = nudLightHigh.Value + inputRangeSpreadValueTemp;                        
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();
@@ -962,21 +962,21 @@ namespace SelectiveColorAdjust
 
         private void SetInputRangeLeftLimit(double newValSliderPos)
         {
-            double inputRangeMaxRamSpot = Convert.ToDouble(nudA4.Value);
+            double inputRangeMaxRamSpot = Convert.ToDouble(nudLightHigh.Value);
             // The left limit cannot go above the solid end. The fade width on the left is kept.
             double newInputRangeCenterVal 
                 = (inputRangeMaxRamSpot < newValSliderPos) ? inputRangeMaxRamSpot : newValSliderPos;
         
             decimal inputRangeSpreadValueTemp = 
-                nudA2.Value - nudSpare4.Value;
+                nudLightLow.Value - nudLightOuterLow.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudA2.Value = (Decimal)newInputRangeCenterVal;
+            nudLightLow.Value = (Decimal)newInputRangeCenterVal;
 
-            nudA3.Value = (nudA4.Value + nudA2.Value) / 2;
-            nudSpare4.Value = nudA2.Value - inputRangeSpreadValueTemp;
+            nudLightCenter.Value = (nudLightHigh.Value + nudLightLow.Value) / 2;
+            nudLightOuterLow.Value = nudLightLow.Value - inputRangeSpreadValueTemp;
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();

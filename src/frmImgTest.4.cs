@@ -29,7 +29,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = nudA4.Value - nudA2.Value;
+            width = nudLightHigh.Value - nudLightLow.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -49,19 +49,19 @@ namespace SelectiveColorAdjust {
             // Feather distances must be read before the edges are overwritten below. Otherwise
             // they would be measured against the new edges and the feathers would not follow the
             // band.
-            featherLeft = nudA2.Value - nudSpare4.Value;
-            featherRight = nudSpare3.Value - nudA4.Value;
+            featherLeft = nudLightLow.Value - nudLightOuterLow.Value;
+            featherRight = nudLightOuterHigh.Value - nudLightHigh.Value;
 
             // Every value assigned here must lie within the control's Minimum..Maximum, because
             // the NumericUpDown Value setter throws for values outside that range.
-            nudA2.Value = left;
-            nudA4.Value = right;
-            nudA3.Value = centerPos;
+            nudLightLow.Value = left;
+            nudLightHigh.Value = right;
+            nudLightCenter.Value = centerPos;
 
             // Feather positions are rebuilt from the new edges, so the feather widths stay the
             // same. For example, left 30 with a feather of 5 puts the feather at 25.
-            nudSpare4.Value = nudA2.Value - featherLeft;
-            nudSpare3.Value = nudA4.Value + featherRight;
+            nudLightOuterLow.Value = nudLightLow.Value - featherLeft;
+            nudLightOuterHigh.Value = nudLightHigh.Value + featherRight;
 
             SetInputRangeSliderValues();
         }
@@ -357,8 +357,8 @@ namespace SelectiveColorAdjust {
 
         // feather positions of lum and chroma
         private void chl_hue_featherChange() {
-            nudSpare4.Value = nudA2.Value - nudA1.Value;
-            nudSpare3.Value = nudA4.Value + nudA5.Value;
+            nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
+            nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
             nudSpare2.Value = nudB2.Value - nudB1.Value;
             nudSpare1.Value = nudB4.Value + nudB5.Value;
         }
@@ -558,8 +558,8 @@ namespace SelectiveColorAdjust {
             // edges.
             double[,] ranges = new double[2, 3];
 
-            ranges[0, 0] = Convert.ToDouble(nudA2.Value);
-            ranges[1, 0] = Convert.ToDouble(nudA4.Value);
+            ranges[0, 0] = Convert.ToDouble(nudLightLow.Value);
+            ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value);
             ranges[0, 1] = Convert.ToDouble(nudB2.Value);
             ranges[1, 1] = Convert.ToDouble(nudB4.Value);
             ranges[0, 2] = Convert.ToDouble(nudC1.Value);
@@ -578,8 +578,8 @@ namespace SelectiveColorAdjust {
             lumShift = colorShiftSlider1.GetShiftValue();
             // Each edge is shifted and clamped on its own, which can narrow the band. For example,
             // 80..95 with a shift of +10 gives 90..100.
-            ranges[0, 0] = Convert.ToDouble(nudA2.Value) + lumShift;
-            ranges[1, 0] = Convert.ToDouble(nudA4.Value) + lumShift;
+            ranges[0, 0] = Convert.ToDouble(nudLightLow.Value) + lumShift;
+            ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value) + lumShift;
 
             if (ranges[0, 0] < 0) {
                 ranges[0, 0] = 0;

@@ -32,38 +32,38 @@ namespace SelectiveColorAdjust
 
                 // The transition edges sit outside the clamped range and are not clamped
                 // themselves, so they can fall below 0 or above 100.
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
+                mod_Llow = Llow - nudLightFeatherLow.Value;
+                mod_Lhigh = Lhigh + nudLightFeatherHigh.Value;
             }
 
             if (modif == RangeFromPoint.add)
             {
-                Lhigh = nudA4.Value;
+                Lhigh = nudLightHigh.Value;
                 // Add mode widens only the side the picked value comes within lightModRadius of; a
                 // value well inside the range leaves both edges unchanged.
-                if (L > (nudA4.Value - initialValue5))
+                if (L > (nudLightHigh.Value - initialValue5))
                 {
                     Lhigh = L + initialValue5;
                     Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 }
-                Llow = nudA2.Value;
-                if (L < (nudA2.Value + initialValue5))
+                Llow = nudLightLow.Value;
+                if (L < (nudLightLow.Value + initialValue5))
                 {
                     Llow = L - initialValue5;
                     Llow = inBoundsDecimal(Llow, 0, 100);
                 }
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
+                mod_Llow = Llow - nudLightFeatherLow.Value;
+                mod_Lhigh = Lhigh + nudLightFeatherHigh.Value;
                 mod_ctrL = (Llow + Lhigh) / 2;
             }
 
             if (modif == RangeFromPoint.remove)
             {
-                mod_Llow = nudSpare4.Value;
-                Llow = nudA2.Value;
-                Lhigh = nudA4.Value;
-                mod_Lhigh = nudSpare3.Value;
-                if ((L < nudSpare4.Value) || (L > nudSpare3.Value))
+                mod_Llow = nudLightOuterLow.Value;
+                Llow = nudLightLow.Value;
+                Lhigh = nudLightHigh.Value;
+                mod_Lhigh = nudLightOuterHigh.Value;
+                if ((L < nudLightOuterLow.Value) || (L > nudLightOuterHigh.Value))
                 {
                     return; // can not remove Light here
                 }
@@ -95,18 +95,18 @@ namespace SelectiveColorAdjust
 
                 // Transition edges are rebuilt from the current band-size controls rather than
                 // kept, so every mode leaves band widths equal to those settings.
-                mod_Llow = Llow - nudA1.Value;
-                mod_Lhigh = Lhigh + nudA5.Value;
+                mod_Llow = Llow - nudLightFeatherLow.Value;
+                mod_Lhigh = Lhigh + nudLightFeatherHigh.Value;
                 mod_ctrL = (Llow + Lhigh) / 2;
             }
 
             // All five controls are written together, even on no change, so the drawn range
             // matches the computed values. The early return in remove mode skips this.
-            nudSpare4.Value = mod_Llow;
-            nudA2.Value = Llow;
-            nudA4.Value = Lhigh;
-            nudSpare3.Value = mod_Lhigh;
-            nudA3.Value = mod_ctrL;
+            nudLightOuterLow.Value = mod_Llow;
+            nudLightLow.Value = Llow;
+            nudLightHigh.Value = Lhigh;
+            nudLightOuterHigh.Value = mod_Lhigh;
+            nudLightCenter.Value = mod_ctrL;
 
             SetInputRangeSliderValues();
         }
@@ -656,10 +656,10 @@ namespace SelectiveColorAdjust
             double[] lumvals = new double[4];
             // Edge order is outer low, inner low, inner high, outer high, in the same order as the
             // range controls.
-            lumvals[0] = (double)nudSpare4.Value;
-            lumvals[1] = (double)nudA2.Value;
-            lumvals[2] = (double)nudA4.Value;
-            lumvals[3] = (double)nudSpare3.Value;
+            lumvals[0] = (double)nudLightOuterLow.Value;
+            lumvals[1] = (double)nudLightLow.Value;
+            lumvals[2] = (double)nudLightHigh.Value;
+            lumvals[3] = (double)nudLightOuterHigh.Value;
             double[] cvals = new double[4];
             cvals[0] = (double)nudSpare2.Value;
             cvals[1] = (double)nudB2.Value;

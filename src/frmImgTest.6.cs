@@ -55,11 +55,11 @@ namespace SelectiveColorAdjust {
         {
             colorRangeData = new ColorRangeData();
             workState = new DoubleTriple();
-            colorRangeData.lRange_low = nudA2.Value;
-            colorRangeData.lRange_mid = nudA3.Value;
-            colorRangeData.lRange_high = nudA4.Value;
-            colorRangeData.lRange_tranLow = nudA1.Value;
-            colorRangeData.lRange_tranHigh = nudA5.Value;
+            colorRangeData.lRange_low = nudLightLow.Value;
+            colorRangeData.lRange_mid = nudLightCenter.Value;
+            colorRangeData.lRange_high = nudLightHigh.Value;
+            colorRangeData.lRange_tranLow = nudLightFeatherLow.Value;
+            colorRangeData.lRange_tranHigh = nudLightFeatherHigh.Value;
             colorRangeData.cRange_low = nudB2.Value;
             colorRangeData.cRange_mid = nudB3.Value;
             colorRangeData.cRange_high = nudB4.Value;
@@ -79,11 +79,11 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void RestoreColorRangeFromUndo()
         {
-            nudA2.Value = colorRangeData.lRange_low;
-            nudA3.Value = colorRangeData.lRange_mid;
-            nudA4.Value = colorRangeData.lRange_high;
-            nudA1.Value = colorRangeData.lRange_tranLow;
-            nudA5.Value = colorRangeData.lRange_tranHigh;
+            nudLightLow.Value = colorRangeData.lRange_low;
+            nudLightCenter.Value = colorRangeData.lRange_mid;
+            nudLightHigh.Value = colorRangeData.lRange_high;
+            nudLightFeatherLow.Value = colorRangeData.lRange_tranLow;
+            nudLightFeatherHigh.Value = colorRangeData.lRange_tranHigh;
             nudB2.Value = colorRangeData.cRange_low;
             nudB3.Value = colorRangeData.cRange_mid;
             nudB4.Value = colorRangeData.cRange_high;
@@ -303,7 +303,7 @@ namespace SelectiveColorAdjust {
 
         private void nud_LightTranLo_Leave(object sender, EventArgs e)
         {
-            nudA1.Validate();
+            nudLightFeatherLow.Validate();
         }
 
         private void Command3_Click(object sender, EventArgs e)
@@ -920,11 +920,11 @@ namespace SelectiveColorAdjust {
         private void tooltip_wrap_SetTooltipText()
         {
             tooltip_SetTooltipText(pictureLightBar, "Currently propagating color range for Light Histogram test. More on this later.");
-            tooltip_SetTooltipText(nudA1, "Lower end of Transition range.");
-            tooltip_SetTooltipText(nudA5, "Higher end of Transition range.");
-            tooltip_SetTooltipText(nudA2, "Lower end of the color range for the Light Histogram test.");
-            tooltip_SetTooltipText(nudA3, "Select center of the selected color range.");
-            tooltip_SetTooltipText(nudA4, "Highter end of the color range being selected.");
+            tooltip_SetTooltipText(nudLightFeatherLow, "Lower end of Transition range.");
+            tooltip_SetTooltipText(nudLightFeatherHigh, "Higher end of Transition range.");
+            tooltip_SetTooltipText(nudLightLow, "Lower end of the color range for the Light Histogram test.");
+            tooltip_SetTooltipText(nudLightCenter, "Select center of the selected color range.");
+            tooltip_SetTooltipText(nudLightHigh, "Highter end of the color range being selected.");
             tooltip_SetTooltipText(pictureChromaBar, "Currently propagating color range for Chroma Histogram test. More on this later.");
             tooltip_SetTooltipText(pictureHueBar, "Currently propagating color range for Hue Histogram test. More on this later.");
             tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");

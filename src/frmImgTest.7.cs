@@ -37,11 +37,11 @@ public partial class frmImgTest : Form
 		/// Copies only the numbers. The image, the colour and the range type are left as they were.
 		/// </summary>
 		public void GetColorRangeFromForm(frmImgTest frm){
-			this.lRange_low       = frm.nudA2.Value;
-			this.lRange_mid       = frm.nudA3.Value;
-			this.lRange_high      = frm.nudA4.Value;
-			this.lRange_tranLow   = frm.nudA1.Value;
-			this.lRange_tranHigh  = frm.nudA5.Value;
+			this.lRange_low       = frm.nudLightLow.Value;
+			this.lRange_mid       = frm.nudLightCenter.Value;
+			this.lRange_high      = frm.nudLightHigh.Value;
+			this.lRange_tranLow   = frm.nudLightFeatherLow.Value;
+			this.lRange_tranHigh  = frm.nudLightFeatherHigh.Value;
 			this.cRange_low       = frm.nudB2.Value;
 			this.cRange_mid       = frm.nudB3.Value;
 			this.cRange_high      = frm.nudB4.Value;
@@ -58,16 +58,16 @@ public partial class frmImgTest : Form
 		/// computed from the controls' new values.
 		/// </summary>
 		public void SetColorRangeToForm(frmImgTest frm){
-			frm.nudA2.Value  = this.lRange_low;
-			frm.nudA3.Value  = this.lRange_mid;
-			frm.nudA4.Value  = this.lRange_high;
-			frm.nudA1.Value  = this.lRange_tranLow;
-			frm.nudA5.Value = this.lRange_tranHigh;
+			frm.nudLightLow.Value  = this.lRange_low;
+			frm.nudLightCenter.Value  = this.lRange_mid;
+			frm.nudLightHigh.Value  = this.lRange_high;
+			frm.nudLightFeatherLow.Value  = this.lRange_tranLow;
+			frm.nudLightFeatherHigh.Value = this.lRange_tranHigh;
 			// Refill the outer markers from the fresh values so they sit one edge width outside
 			// the range. Example: low 30 with a lower edge of 10 puts the outer marker at 20. An
 			// outer control whose Minimum is above that result will reject the value.
-			frm.nudSpare4.Value   = frm.nudA2.Value - frm.nudA1.Value;
-			frm.nudSpare3.Value  = frm.nudA4.Value + frm.nudA5.Value;
+			frm.nudLightOuterLow.Value   = frm.nudLightLow.Value - frm.nudLightFeatherLow.Value;
+			frm.nudLightOuterHigh.Value  = frm.nudLightHigh.Value + frm.nudLightFeatherHigh.Value;
 			frm.nudB2.Value  = this.cRange_low;
 			frm.nudB3.Value  = this.cRange_mid;
 			frm.nudB4.Value  = this.cRange_high;
@@ -277,8 +277,8 @@ public partial class frmImgTest : Form
 		this.initialValue5 = (decimal)System.Convert.ToInt32((object)(this.initialValue1 * this.initialValue4));
 		this.initialValue6 = (decimal)System.Convert.ToInt32((object)(this.initialValue2 * this.initialValue4));
 		this.initialValue7 = (decimal)System.Convert.ToInt32((object)(this.initialValue3 * this.initialValue4));
-		this.nudA1.Value = (decimal)this.appSettings.lEdge;
-		this.nudA5.Value = (decimal)this.appSettings.lEdge;
+		this.nudLightFeatherLow.Value = (decimal)this.appSettings.lEdge;
+		this.nudLightFeatherHigh.Value = (decimal)this.appSettings.lEdge;
 		this.nudB1.Value = (decimal)this.appSettings.cEdge;
 		this.nudB5.Value = (decimal)this.appSettings.cEdge;
 		this.nudC3.Value = (decimal)this.appSettings.hEdge;
@@ -297,13 +297,13 @@ public partial class frmImgTest : Form
 
 	private void AssignEdgeContextMenus()
 	{
-		this.nudA1.ContextMenu = this.contextMenu2;
-		this.nudA5.ContextMenu = this.contextMenu2;
-		this.nudSpare4.ContextMenu = this.contextMenu2;
-		this.nudA2.ContextMenu = this.contextMenu2;
-		this.nudA4.ContextMenu = this.contextMenu2;
-		this.nudSpare3.ContextMenu = this.contextMenu2;
-		this.nudA3.ContextMenu = this.contextMenu2;
+		this.nudLightFeatherLow.ContextMenu = this.contextMenu2;
+		this.nudLightFeatherHigh.ContextMenu = this.contextMenu2;
+		this.nudLightOuterLow.ContextMenu = this.contextMenu2;
+		this.nudLightLow.ContextMenu = this.contextMenu2;
+		this.nudLightHigh.ContextMenu = this.contextMenu2;
+		this.nudLightOuterHigh.ContextMenu = this.contextMenu2;
+		this.nudLightCenter.ContextMenu = this.contextMenu2;
 		this.pictureLightBar.ContextMenu = this.contextMenu2;
 		this.nudB1.ContextMenu = this.contextMenu3;
 		this.nudB5.ContextMenu = this.contextMenu3;
@@ -332,8 +332,8 @@ public partial class frmImgTest : Form
 			{
 				// Both sides of the lightness edge get the same saved width, so any uneven edge
 				// set by hand is lost.
-				this.nudA1.Value = (decimal)EdgeVals[0];
-				this.nudA5.Value = (decimal)EdgeVals[0];
+				this.nudLightFeatherLow.Value = (decimal)EdgeVals[0];
+				this.nudLightFeatherHigh.Value = (decimal)EdgeVals[0];
 			}
 			if (chroma)
 			{
@@ -453,12 +453,12 @@ public partial class frmImgTest : Form
 		// The flag is set before the controls change, so change handlers that run during the
 		// update already see full-range mode.
 		this.channelFlags[0] = true;
-		this.decimalPair1[0] = this.nudA2.Value;
-		this.decimalPair1[1] = this.nudA4.Value;
+		this.decimalPair1[0] = this.nudLightLow.Value;
+		this.decimalPair1[1] = this.nudLightHigh.Value;
 		// The user's low and high are stored first, so that ending full-range mode can put them
 		// back.
-		this.nudA2.Value = this.nudA2.Minimum;
-		this.nudA4.Value = this.nudA4.Maximum;
+		this.nudLightLow.Value = this.nudLightLow.Minimum;
+		this.nudLightHigh.Value = this.nudLightHigh.Maximum;
 		this.channelFlags[0] = true;
 		this.menuItem19.Enabled = false;
 		this.menuItem20.Enabled = true;
@@ -521,8 +521,8 @@ public partial class frmImgTest : Form
 			// the menus change.
 			if (restore)
 			{
-				this.nudA2.Value = this.decimalPair1[0];
-				this.nudA4.Value = this.decimalPair1[1];
+				this.nudLightLow.Value = this.decimalPair1[0];
+				this.nudLightHigh.Value = this.decimalPair1[1];
 				this.chl_hue_featherChange();
 				this.SetInputRangeSliderValues();
 				this.UpdateAdjustments();
@@ -658,10 +658,10 @@ public partial class frmImgTest : Form
 			{
 				if (rangeIndex == 0 || rangeIndex == 3)
 				{
-					this.decimalPair1[0] = this.nudA2.Value;
-					this.decimalPair1[1] = this.nudA4.Value;
-					this.nudA2.Value = this.nudA2.Minimum;
-					this.nudA4.Value = this.nudA4.Maximum;
+					this.decimalPair1[0] = this.nudLightLow.Value;
+					this.decimalPair1[1] = this.nudLightHigh.Value;
+					this.nudLightLow.Value = this.nudLightLow.Minimum;
+					this.nudLightHigh.Value = this.nudLightHigh.Maximum;
 					this.chl_hue_featherChange();
 					this.SetInputRangeSliderValues();
 				}
@@ -688,8 +688,8 @@ public partial class frmImgTest : Form
 			// Only a range shown at full width is restored from its save slot.
 			if ((rangeIndex == 0 || rangeIndex == 3) && this.channelFlags[0])
 			{
-				this.nudA2.Value = this.decimalPair1[0];
-				this.nudA4.Value = this.decimalPair1[1];
+				this.nudLightLow.Value = this.decimalPair1[0];
+				this.nudLightHigh.Value = this.decimalPair1[1];
 				this.chl_hue_featherChange();
 				this.SetInputRangeSliderValues();
 			}

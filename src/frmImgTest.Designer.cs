@@ -28,17 +28,17 @@ namespace SelectiveColorAdjust
 			this.nudB4 = new System.Windows.Forms.NumericUpDown();
 			this.nudB2 = new System.Windows.Forms.NumericUpDown();
 			this.nudSpare2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare3 = new System.Windows.Forms.NumericUpDown();
-			this.nudA4 = new System.Windows.Forms.NumericUpDown();
-			this.nudA2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare4 = new System.Windows.Forms.NumericUpDown();
+			this.nudLightOuterHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudLightHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudLightLow = new System.Windows.Forms.NumericUpDown();
+			this.nudLightOuterLow = new System.Windows.Forms.NumericUpDown();
 			this.label4 = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();
-			this.nudA3 = new System.Windows.Forms.NumericUpDown();
+			this.nudLightCenter = new System.Windows.Forms.NumericUpDown();
 			this.label1 = new System.Windows.Forms.Label();
 			this.nudSpare5 = new System.Windows.Forms.NumericUpDown();
-			this.nudA1 = new System.Windows.Forms.NumericUpDown();
-			this.nudA5 = new System.Windows.Forms.NumericUpDown();
+			this.nudLightFeatherLow = new System.Windows.Forms.NumericUpDown();
+			this.nudLightFeatherHigh = new System.Windows.Forms.NumericUpDown();
 			this.pictureLightBar = new System.Windows.Forms.PictureBox();
 			this.pictureChromaBar = new System.Windows.Forms.PictureBox();
 			this.nudB3 = new System.Windows.Forms.NumericUpDown();
@@ -55,16 +55,16 @@ namespace SelectiveColorAdjust
 			this.Screen1 = new System.Windows.Forms.Button();
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.Preview = new System.Windows.Forms.CheckBox();
-			this.lblA2 = new System.Windows.Forms.Label();
-			this.lblA3 = new System.Windows.Forms.Label();
-			this.lblA4 = new System.Windows.Forms.Label();
+			this.lblLightLow = new System.Windows.Forms.Label();
+			this.lblLightCenter = new System.Windows.Forms.Label();
+			this.lblLightHigh = new System.Windows.Forms.Label();
 			this.panel3 = new System.Windows.Forms.Panel();
 			this.lblB2 = new System.Windows.Forms.Label();
 			this.lblB3 = new System.Windows.Forms.Label();
 			this.lblB4 = new System.Windows.Forms.Label();
 			this.lblC1 = new System.Windows.Forms.Label();
 			this.lblRightHeader = new System.Windows.Forms.Label();
-			this.lblSideA = new System.Windows.Forms.Label();
+			this.lblLightSide = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
@@ -103,8 +103,8 @@ namespace SelectiveColorAdjust
 			this.menuItem15 = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem17 = new System.Windows.Forms.MenuItem();
-			this.lblA5 = new System.Windows.Forms.Label();
-			this.lblA1 = new System.Windows.Forms.Label();
+			this.lblLightFeatherHigh = new System.Windows.Forms.Label();
+			this.lblLightFeatherLow = new System.Windows.Forms.Label();
 			this.lblB5 = new System.Windows.Forms.Label();
 			this.lblB1 = new System.Windows.Forms.Label();
 			this.lblC3 = new System.Windows.Forms.Label();
@@ -177,14 +177,14 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudB4)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB2)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare3)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA3)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA5)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB3)).BeginInit();
@@ -422,80 +422,80 @@ namespace SelectiveColorAdjust
             -2147483648});
 			this.nudSpare2.Visible = false;
 			// 
-			// nudSpare3
+			// nudLightOuterHigh
 			// 
-			this.nudSpare3.Location = new System.Drawing.Point(272, 572);
-			this.nudSpare3.Maximum = new decimal(new int[] {
+			this.nudLightOuterHigh.Location = new System.Drawing.Point(272, 572);
+			this.nudLightOuterHigh.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare3.Minimum = new decimal(new int[] {
+			this.nudLightOuterHigh.Minimum = new decimal(new int[] {
             200,
             0,
             0,
             -2147483648});
-			this.nudSpare3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999473491);
-			this.nudSpare3.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare3.TabIndex = 43;
-			this.nudSpare3.Value = new decimal(new int[] {
+			this.nudLightOuterHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999473491);
+			this.nudLightOuterHigh.Size = new System.Drawing.Size(48, 22);
+			this.nudLightOuterHigh.TabIndex = 43;
+			this.nudLightOuterHigh.Value = new decimal(new int[] {
             85,
             0,
             0,
             0});
-			this.nudSpare3.Visible = false;
-			this.nudSpare3.ValueChanged += new System.EventHandler(this.num_chl_hue_input_value_changed);
+			this.nudLightOuterHigh.Visible = false;
+			this.nudLightOuterHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_input_value_changed);
 			// 
-			// nudA4
+			// nudLightHigh
 			// 
-			this.nudA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA4.Location = new System.Drawing.Point(152, 376);
-			this.nudA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834416829);
-			this.nudA4.ReadOnly = true;
-			this.nudA4.Size = new System.Drawing.Size(40, 22);
-			this.nudA4.TabIndex = 8;
-			this.nudA4.Value = new decimal(new int[] {
+			this.nudLightHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightHigh.Location = new System.Drawing.Point(152, 376);
+			this.nudLightHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834416829);
+			this.nudLightHigh.ReadOnly = true;
+			this.nudLightHigh.Size = new System.Drawing.Size(40, 22);
+			this.nudLightHigh.TabIndex = 8;
+			this.nudLightHigh.Value = new decimal(new int[] {
             60,
             0,
             0,
             0});
-			this.nudA4.ValueChanged += new System.EventHandler(this.inputRangeMaxRam_ValueChanged);
+			this.nudLightHigh.ValueChanged += new System.EventHandler(this.inputRangeMaxRam_ValueChanged);
 			// 
-			// nudA2
+			// nudLightLow
 			// 
-			this.nudA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudA2.Location = new System.Drawing.Point(64, 376);
-			this.nudA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225102);
-			this.nudA2.ReadOnly = true;
-			this.nudA2.Size = new System.Drawing.Size(40, 23);
-			this.nudA2.TabIndex = 6;
-			this.nudA2.Value = new decimal(new int[] {
+			this.nudLightLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightLow.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudLightLow.Location = new System.Drawing.Point(64, 376);
+			this.nudLightLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225102);
+			this.nudLightLow.ReadOnly = true;
+			this.nudLightLow.Size = new System.Drawing.Size(40, 23);
+			this.nudLightLow.TabIndex = 6;
+			this.nudLightLow.Value = new decimal(new int[] {
             50,
             0,
             0,
             0});
-			this.nudA2.ValueChanged += new System.EventHandler(this.inputRangeMinTrans_ValueChanged);
-			this.nudA2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMaskCreate_MouseMove);
+			this.nudLightLow.ValueChanged += new System.EventHandler(this.inputRangeMinTrans_ValueChanged);
+			this.nudLightLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMaskCreate_MouseMove);
 			// 
-			// nudSpare4
+			// nudLightOuterLow
 			// 
-			this.nudSpare4.Location = new System.Drawing.Point(264, 572);
-			this.nudSpare4.Maximum = new decimal(new int[] {
+			this.nudLightOuterLow.Location = new System.Drawing.Point(264, 572);
+			this.nudLightOuterLow.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare4.Minimum = new decimal(new int[] {
+			this.nudLightOuterLow.Minimum = new decimal(new int[] {
             200,
             0,
             0,
             -2147483648});
-			this.nudSpare4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798608248);
-			this.nudSpare4.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare4.TabIndex = 40;
-			this.nudSpare4.Visible = false;
-			this.nudSpare4.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
+			this.nudLightOuterLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798608248);
+			this.nudLightOuterLow.Size = new System.Drawing.Size(48, 22);
+			this.nudLightOuterLow.TabIndex = 40;
+			this.nudLightOuterLow.Visible = false;
+			this.nudLightOuterLow.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
 			// 
 			// label4
 			// 
@@ -519,27 +519,27 @@ namespace SelectiveColorAdjust
 			this.label5.TextChanged += new System.EventHandler(this.IgnoredEvent5);
 			this.label5.Click += new System.EventHandler(this.IgnoredEvent6);
 			// 
-			// nudA3
+			// nudLightCenter
 			// 
-			this.nudA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA3.DecimalPlaces = 1;
-			this.nudA3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudA3.Increment = new decimal(new int[] {
+			this.nudLightCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightCenter.DecimalPlaces = 1;
+			this.nudLightCenter.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudLightCenter.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
-			this.nudA3.Location = new System.Drawing.Point(104, 376);
-			this.nudA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048457235);
-			this.nudA3.ReadOnly = true;
-			this.nudA3.Size = new System.Drawing.Size(48, 26);
-			this.nudA3.TabIndex = 7;
-			this.nudA3.Value = new decimal(new int[] {
+			this.nudLightCenter.Location = new System.Drawing.Point(104, 376);
+			this.nudLightCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048457235);
+			this.nudLightCenter.ReadOnly = true;
+			this.nudLightCenter.Size = new System.Drawing.Size(48, 26);
+			this.nudLightCenter.TabIndex = 7;
+			this.nudLightCenter.Value = new decimal(new int[] {
             55,
             0,
             0,
             0});
-			this.nudA3.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
+			this.nudLightCenter.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
 			// 
 			// label1
 			// 
@@ -559,37 +559,37 @@ namespace SelectiveColorAdjust
 			this.nudSpare5.TabIndex = 56;
 			this.nudSpare5.Visible = false;
 			// 
-			// nudA1
+			// nudLightFeatherLow
 			// 
-			this.nudA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA1.Location = new System.Drawing.Point(6, 376);
-			this.nudA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076294170);
-			this.nudA1.ReadOnly = true;
-			this.nudA1.Size = new System.Drawing.Size(44, 22);
-			this.nudA1.TabIndex = 5;
-			this.nudA1.Value = new decimal(new int[] {
+			this.nudLightFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightFeatherLow.Location = new System.Drawing.Point(6, 376);
+			this.nudLightFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076294170);
+			this.nudLightFeatherLow.ReadOnly = true;
+			this.nudLightFeatherLow.Size = new System.Drawing.Size(44, 22);
+			this.nudLightFeatherLow.TabIndex = 5;
+			this.nudLightFeatherLow.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudA1.ValueChanged += new System.EventHandler(this.num_lum_feather_left_value_changed);
-			this.nudA1.Leave += new System.EventHandler(this.nud_LightTranLo_Leave);
-			this.nudA1.Validated += new System.EventHandler(this.IgnoredEvent4);
+			this.nudLightFeatherLow.ValueChanged += new System.EventHandler(this.num_lum_feather_left_value_changed);
+			this.nudLightFeatherLow.Leave += new System.EventHandler(this.nud_LightTranLo_Leave);
+			this.nudLightFeatherLow.Validated += new System.EventHandler(this.IgnoredEvent4);
 			// 
-			// nudA5
+			// nudLightFeatherHigh
 			// 
-			this.nudA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA5.Location = new System.Drawing.Point(206, 376);
-			this.nudA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704406);
-			this.nudA5.ReadOnly = true;
-			this.nudA5.Size = new System.Drawing.Size(44, 22);
-			this.nudA5.TabIndex = 9;
-			this.nudA5.Value = new decimal(new int[] {
+			this.nudLightFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightFeatherHigh.Location = new System.Drawing.Point(206, 376);
+			this.nudLightFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704406);
+			this.nudLightFeatherHigh.ReadOnly = true;
+			this.nudLightFeatherHigh.Size = new System.Drawing.Size(44, 22);
+			this.nudLightFeatherHigh.TabIndex = 9;
+			this.nudLightFeatherHigh.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudA5.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
+			this.nudLightFeatherHigh.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
 			// 
 			// pictureLightBar
 			// 
@@ -816,35 +816,35 @@ namespace SelectiveColorAdjust
 			this.Preview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(431386939 ^ 431367025);
 			this.Preview.CheckedChanged += new System.EventHandler(this.chk_WhiteOut_CheckedChanged);
 			// 
-			// lblA2
+			// lblLightLow
 			// 
-			this.lblA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA2.Location = new System.Drawing.Point(64, 398);
-			this.lblA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19251607);
-			this.lblA2.Size = new System.Drawing.Size(40, 16);
-			this.lblA2.TabIndex = 91;
-			this.lblA2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-508994957 ^ -509016041);
-			this.lblA2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightLow.Location = new System.Drawing.Point(64, 398);
+			this.lblLightLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19251607);
+			this.lblLightLow.Size = new System.Drawing.Size(40, 16);
+			this.lblLightLow.TabIndex = 91;
+			this.lblLightLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-508994957 ^ -509016041);
+			this.lblLightLow.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA3
+			// lblLightCenter
 			// 
-			this.lblA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA3.Location = new System.Drawing.Point(104, 398);
-			this.lblA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704752);
-			this.lblA3.Size = new System.Drawing.Size(48, 16);
-			this.lblA3.TabIndex = 92;
-			this.lblA3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434926730);
-			this.lblA3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightCenter.Location = new System.Drawing.Point(104, 398);
+			this.lblLightCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704752);
+			this.lblLightCenter.Size = new System.Drawing.Size(48, 16);
+			this.lblLightCenter.TabIndex = 92;
+			this.lblLightCenter.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434926730);
+			this.lblLightCenter.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA4
+			// lblLightHigh
 			// 
-			this.lblA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA4.Location = new System.Drawing.Point(152, 398);
-			this.lblA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911076484);
-			this.lblA4.Size = new System.Drawing.Size(40, 16);
-			this.lblA4.TabIndex = 93;
-			this.lblA4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1915434220)) ^ -1915446904);
-			this.lblA4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightHigh.Location = new System.Drawing.Point(152, 398);
+			this.lblLightHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911076484);
+			this.lblLightHigh.Size = new System.Drawing.Size(40, 16);
+			this.lblLightHigh.TabIndex = 93;
+			this.lblLightHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1915434220)) ^ -1915446904);
+			this.lblLightHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// panel3
 			// 
@@ -908,19 +908,19 @@ namespace SelectiveColorAdjust
 			this.lblRightHeader.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355032);
 			this.lblRightHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// lblSideA
+			// lblLightSide
 			// 
-			this.lblSideA.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideA.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideA.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideA.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideA.Location = new System.Drawing.Point(255, 352);
-			this.lblSideA.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018376);
-			this.lblSideA.Size = new System.Drawing.Size(16, 44);
-			this.lblSideA.TabIndex = 121;
-			this.lblSideA.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825725221);
-			this.lblSideA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblLightSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblLightSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblLightSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblLightSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblLightSide.Location = new System.Drawing.Point(255, 352);
+			this.lblLightSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018376);
+			this.lblLightSide.Size = new System.Drawing.Size(16, 44);
+			this.lblLightSide.TabIndex = 121;
+			this.lblLightSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825725221);
+			this.lblLightSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// mainMenu1
 			// 
@@ -1188,24 +1188,24 @@ namespace SelectiveColorAdjust
 			this.menuItem17.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791290322);
 			this.menuItem17.Click += new System.EventHandler(this.registrationToolStripMenuItem_Click);
 			// 
-			// lblA5
+			// lblLightFeatherHigh
 			// 
-			this.lblA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA5.Location = new System.Drawing.Point(206, 398);
-			this.lblA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049203976);
-			this.lblA5.Size = new System.Drawing.Size(44, 16);
-			this.lblA5.TabIndex = 122;
-			this.lblA5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34055404);
-			this.lblA5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightFeatherHigh.Location = new System.Drawing.Point(206, 398);
+			this.lblLightFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049203976);
+			this.lblLightFeatherHigh.Size = new System.Drawing.Size(44, 16);
+			this.lblLightFeatherHigh.TabIndex = 122;
+			this.lblLightFeatherHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34055404);
+			this.lblLightFeatherHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA1
+			// lblLightFeatherLow
 			// 
-			this.lblA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA1.Location = new System.Drawing.Point(6, 398);
-			this.lblA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910033885);
-			this.lblA1.Size = new System.Drawing.Size(44, 16);
-			this.lblA1.TabIndex = 123;
-			this.lblA1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
+			this.lblLightFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightFeatherLow.Location = new System.Drawing.Point(6, 398);
+			this.lblLightFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910033885);
+			this.lblLightFeatherLow.Size = new System.Drawing.Size(44, 16);
+			this.lblLightFeatherLow.TabIndex = 123;
+			this.lblLightFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
 			// 
 			// lblB5
 			// 
@@ -1876,18 +1876,18 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblC3);
 			this.Controls.Add(this.lblB1);
 			this.Controls.Add(this.lblB5);
-			this.Controls.Add(this.lblA1);
-			this.Controls.Add(this.lblA5);
-			this.Controls.Add(this.lblSideA);
+			this.Controls.Add(this.lblLightFeatherLow);
+			this.Controls.Add(this.lblLightFeatherHigh);
+			this.Controls.Add(this.lblLightSide);
 			this.Controls.Add(this.lblRightHeader);
 			this.Controls.Add(this.lblC1);
 			this.Controls.Add(this.lblB4);
 			this.Controls.Add(this.lblB3);
 			this.Controls.Add(this.lblB2);
 			this.Controls.Add(this.panel3);
-			this.Controls.Add(this.lblA4);
-			this.Controls.Add(this.lblA3);
-			this.Controls.Add(this.lblA2);
+			this.Controls.Add(this.lblLightHigh);
+			this.Controls.Add(this.lblLightCenter);
+			this.Controls.Add(this.lblLightLow);
 			this.Controls.Add(this.Preview);
 			this.Controls.Add(this.txtStatus);
 			this.Controls.Add(this.lblColorName);
@@ -1902,17 +1902,17 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.nudB3);
 			this.Controls.Add(this.pictureChromaBar);
 			this.Controls.Add(this.pictureLightBar);
-			this.Controls.Add(this.nudA5);
-			this.Controls.Add(this.nudA1);
+			this.Controls.Add(this.nudLightFeatherHigh);
+			this.Controls.Add(this.nudLightFeatherLow);
 			this.Controls.Add(this.nudSpare5);
 			this.Controls.Add(this.label1);
-			this.Controls.Add(this.nudA3);
+			this.Controls.Add(this.nudLightCenter);
 			this.Controls.Add(this.label5);
 			this.Controls.Add(this.label4);
-			this.Controls.Add(this.nudSpare3);
-			this.Controls.Add(this.nudA4);
-			this.Controls.Add(this.nudA2);
-			this.Controls.Add(this.nudSpare4);
+			this.Controls.Add(this.nudLightOuterHigh);
+			this.Controls.Add(this.nudLightHigh);
+			this.Controls.Add(this.nudLightLow);
+			this.Controls.Add(this.nudLightOuterLow);
 			this.Controls.Add(this.nudSpare1);
 			this.Controls.Add(this.nudB4);
 			this.Controls.Add(this.nudB2);
@@ -1951,14 +1951,14 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudB4)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare3)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA3)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA5)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudB3)).EndInit();

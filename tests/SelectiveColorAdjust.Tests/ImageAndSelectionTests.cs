@@ -148,13 +148,13 @@ namespace SelectiveColorAdjust.Tests
         public void RemovePickOutsideBandsLeavesLightnessAndChroma()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Spin(w, "nudA4", 90);    // the sky's lightness (46) and chroma (58) lie below these bands
-            Gui.Spin(w, "nudA2", 80);
+            Gui.Spin(w, "nudLightHigh", 90);    // the sky's lightness (46) and chroma (58) lie below these bands
+            Gui.Spin(w, "nudLightLow", 80);
             Gui.Spin(w, "nudB4", 120);
             Gui.Spin(w, "nudB2", 100);
-            decimal[] before = Values(w, "nudA2", "nudA4", "nudB2", "nudB4");
+            decimal[] before = Values(w, "nudLightLow", "nudLightHigh", "nudB2", "nudB4");
             PickSky(w, "Remove", "LC");
-            Assert.Equal(before, Values(w, "nudA2", "nudA4", "nudB2", "nudB4"));
+            Assert.Equal(before, Values(w, "nudLightLow", "nudLightHigh", "nudB2", "nudB4"));
         }
 
         [Fact]

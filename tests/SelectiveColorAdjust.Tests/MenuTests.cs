@@ -15,12 +15,12 @@ namespace SelectiveColorAdjust.Tests
         public void ShowFullLumRangeSpansScaleAndHideRestores()
         {
             frmImgTest w = WindowWithImage();
-            decimal low = Nud(w, "nudA2").Value, high = Nud(w, "nudA4").Value;
+            decimal low = Nud(w, "nudLightLow").Value, high = Nud(w, "nudLightHigh").Value;
             Gui.Click(w, "ShowLumRange_Click");
-            Assert.Equal(Nud(w, "nudA2").Minimum, Nud(w, "nudA2").Value);
-            Assert.Equal(Nud(w, "nudA4").Maximum, Nud(w, "nudA4").Value);
+            Assert.Equal(Nud(w, "nudLightLow").Minimum, Nud(w, "nudLightLow").Value);
+            Assert.Equal(Nud(w, "nudLightHigh").Maximum, Nud(w, "nudLightHigh").Value);
             Gui.Click(w, "HideLumRange_Click");
-            Assert.Equal(new[] { low, high }, new[] { Nud(w, "nudA2").Value, Nud(w, "nudA4").Value });
+            Assert.Equal(new[] { low, high }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudLightHigh").Value });
         }
 
         [Fact]
@@ -38,11 +38,11 @@ namespace SelectiveColorAdjust.Tests
         public void ResetLumEdgesSetsPreferenceWidthAndMovesFeathers()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Spin(w, "nudA1", 25);
+            Gui.Spin(w, "nudLightFeatherLow", 25);
             Gui.Click(w, "ResetLumEdges_Click");
             int edge = new FormPrefs().GetEdgeVals()[0];
-            Assert.Equal(new decimal[] { edge, edge }, new[] { Nud(w, "nudA1").Value, Nud(w, "nudA5").Value });
-            Assert.Equal(Nud(w, "nudA2").Value - edge, Nud(w, "nudSpare4").Value);
+            Assert.Equal(new decimal[] { edge, edge }, new[] { Nud(w, "nudLightFeatherLow").Value, Nud(w, "nudLightFeatherHigh").Value });
+            Assert.Equal(Nud(w, "nudLightLow").Value - edge, Nud(w, "nudLightOuterLow").Value);
         }
 
         [Fact]
@@ -54,8 +54,8 @@ namespace SelectiveColorAdjust.Tests
                 "MessageBoxForm", Gui.Reply(DialogResult.Yes)))
                 Gui.Click(w, "cmdCumulativeEdits_Click");
             Assert.Equal("17", File.ReadAllLines(OptionsFile)[3]);
-            Assert.Equal(17, Nud(w, "nudA1").Value);
-            Assert.Equal(17, Nud(w, "nudA5").Value);
+            Assert.Equal(17, Nud(w, "nudLightFeatherLow").Value);
+            Assert.Equal(17, Nud(w, "nudLightFeatherHigh").Value);
         }
 
         [Fact]
@@ -124,11 +124,11 @@ namespace SelectiveColorAdjust.Tests
         public void HideAllKeepsRangesThatWereNotWidened()
         {
             frmImgTest w = WindowWithImage();
-            decimal low = Nud(w, "nudA2").Value, width = Nud(w, "nudC2").Value;
+            decimal low = Nud(w, "nudLightLow").Value, width = Nud(w, "nudC2").Value;
             Gui.Click(w, "ToggleLumRange_Click");
             Gui.Spin(w, "nudB4", 140);
             Gui.Click(w, "HideAllRanges_Click");
-            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudA2").Value, Nud(w, "nudB4").Value, Nud(w, "nudC2").Value });
+            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudB4").Value, Nud(w, "nudC2").Value });
         }
     }
 
@@ -145,7 +145,7 @@ namespace SelectiveColorAdjust.Tests
             FormPrefs p = new FormPrefs(true);
             Assert.Equal(p.GetJpegDefault(), s.jpegQuality);
             Assert.False(s.doNotShowStepByStepHelp);
-            Assert.Equal(p.GetDefaultEdgeVals()[0], (int)Gui.Get<NumericUpDown>(w, "nudA1").Value);
+            Assert.Equal(p.GetDefaultEdgeVals()[0], (int)Gui.Get<NumericUpDown>(w, "nudLightFeatherLow").Value);
             File.AppendAllText(OptionsFile, ""); // the damaged file was closed, so it can be written
         }
     }
