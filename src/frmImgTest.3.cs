@@ -120,10 +120,10 @@ namespace SelectiveColorAdjust
             inputRangeVal[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
             double[] outputRangeVal = new double[4];
-            outputRangeVal[0] = Convert.ToDouble(nudSpare2.Value);
-            outputRangeVal[1] = Convert.ToDouble(nudB2.Value);
-            outputRangeVal[2] = Convert.ToDouble(nudB4.Value);
-            outputRangeVal[3] = Convert.ToDouble(nudSpare1.Value);
+            outputRangeVal[0] = Convert.ToDouble(nudChromaOuterLow.Value);
+            outputRangeVal[1] = Convert.ToDouble(nudChromaLow.Value);
+            outputRangeVal[2] = Convert.ToDouble(nudChromaHigh.Value);
+            outputRangeVal[3] = Convert.ToDouble(nudChromaOuterHigh.Value);
 
 
             double LightnessVal = colorShiftSlider1.GetShiftValue();
@@ -632,10 +632,10 @@ namespace SelectiveColorAdjust
         {            
             SetValues();
             double[] vals = new double[4];
-            vals[0] = Convert.ToDouble(nudSpare2.Value);
-            vals[1] = Convert.ToDouble(nudB2.Value);
-            vals[2] = Convert.ToDouble(nudB4.Value);
-            vals[3] = Convert.ToDouble(nudSpare1.Value);
+            vals[0] = Convert.ToDouble(nudChromaOuterLow.Value);
+            vals[1] = Convert.ToDouble(nudChromaLow.Value);
+            vals[2] = Convert.ToDouble(nudChromaHigh.Value);
+            vals[3] = Convert.ToDouble(nudChromaOuterHigh.Value);
             
             chromaRange.setRangeVals(vals);
             this.pictureChromaBar.Image = chromaRange.getFinalBmp();
@@ -941,20 +941,20 @@ namespace SelectiveColorAdjust
 
         private void SetOutputRangeRightLimit(double newValSliderPos)
         {
-            double outputRangeMinRamSpot = Convert.ToDouble(nudB2.Value);
+            double outputRangeMinRamSpot = Convert.ToDouble(nudChromaLow.Value);
             double newInputRangeCenterVal 
                 = (outputRangeMinRamSpot > newValSliderPos) ? outputRangeMinRamSpot : newValSliderPos;
             
             decimal outputRangeSpreadValueTemp = 
-                nudSpare1.Value - nudB4.Value;
+                nudChromaOuterHigh.Value - nudChromaHigh.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // Output values are limited by OUTPUT_RANGE_MAX rather than 100.
             newInputRangeCenterVal = (thresholdValue < newInputRangeCenterVal) ? thresholdValue : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudB4.Value = (Decimal)newInputRangeCenterVal;
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
-            nudSpare1.Value = nudB4.Value + outputRangeSpreadValueTemp;
+            nudChromaHigh.Value = (Decimal)newInputRangeCenterVal;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + outputRangeSpreadValueTemp;
 
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();
@@ -984,21 +984,21 @@ namespace SelectiveColorAdjust
 
         private void SetOutputRangeLeftLimit(double newValSliderPos)
         {
-            double outputRangeMaxRamSpot = Convert.ToDouble(nudB4.Value);
+            double outputRangeMaxRamSpot = Convert.ToDouble(nudChromaHigh.Value);
             double newInputRangeCenterVal
                 = (outputRangeMaxRamSpot < newValSliderPos) ? outputRangeMaxRamSpot : newValSliderPos;
             
             decimal outputRangeSpreadValueTemp = 
-                nudB2.Value - nudSpare2.Value;
+                nudChromaLow.Value - nudChromaOuterLow.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // The output left limit has its own upper bound, OUTPUT_RANGE_LEFT_MAX.
             newInputRangeCenterVal = (thresholdSize < newInputRangeCenterVal) ? thresholdSize : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudB2.Value = (Decimal)newInputRangeCenterVal;
+            nudChromaLow.Value = (Decimal)newInputRangeCenterVal;
 
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
-            nudSpare2.Value = nudB2.Value - outputRangeSpreadValueTemp;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
+            nudChromaOuterLow.Value = nudChromaLow.Value - outputRangeSpreadValueTemp;
             
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();

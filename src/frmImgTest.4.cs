@@ -125,7 +125,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = nudB4.Value - nudB2.Value;
+            width = nudChromaHigh.Value - nudChromaLow.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -142,15 +142,15 @@ namespace SelectiveColorAdjust {
                 centerPos = right - width / 2;
             }
 
-            featherLeft = nudB2.Value - nudSpare2.Value;
-            featherRight = nudSpare1.Value - nudB4.Value;
+            featherLeft = nudChromaLow.Value - nudChromaOuterLow.Value;
+            featherRight = nudChromaOuterHigh.Value - nudChromaHigh.Value;
 
-            nudB2.Value = left;
-            nudB4.Value = right;
-            nudB3.Value = centerPos;
+            nudChromaLow.Value = left;
+            nudChromaHigh.Value = right;
+            nudChromaCenter.Value = centerPos;
 
-            nudSpare2.Value = nudB2.Value - featherLeft;
-            nudSpare1.Value = nudB4.Value + featherRight;
+            nudChromaOuterLow.Value = nudChromaLow.Value - featherLeft;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + featherRight;
 
             RefreshChromaBar(false);
             SetOutputRangeSliderValues();
@@ -169,17 +169,17 @@ namespace SelectiveColorAdjust {
 
             // Raising the left edge past the right edge drags the right edge along, so the range
             // never inverts.
-            if (nudB2.Value > nudB4.Value) {
-                nudB4.Value = nudB2.Value;
+            if (nudChromaLow.Value > nudChromaHigh.Value) {
+                nudChromaHigh.Value = nudChromaLow.Value;
             }
 
             // The center is the midpoint of the edges. For example, 20 and 50 give 35.
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
 
             // Feather position = edge minus feather width on the left, and edge plus feather width
             // on the right.
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
@@ -196,14 +196,14 @@ namespace SelectiveColorAdjust {
 
 
             // Lowering the right edge below the left edge drags the left edge along.
-            if (nudB2.Value > nudB4.Value) {
-                nudB2.Value = nudB4.Value;
+            if (nudChromaLow.Value > nudChromaHigh.Value) {
+                nudChromaLow.Value = nudChromaHigh.Value;
             }
 
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
 
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
@@ -226,20 +226,20 @@ namespace SelectiveColorAdjust {
             // The width is taken from the current edges. Each edge is then placed around the
             // center and clamped to 0..maxChroma on its own. For example, center 140 and width 30
             // give left 125 and right 155, which is clamped to 150. The band shrinks at the ends.
-            width = nudB4.Value - nudB2.Value;
-            left = (nudB3.Value - width / 2);
+            width = nudChromaHigh.Value - nudChromaLow.Value;
+            left = (nudChromaCenter.Value - width / 2);
             left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
             left = left < 0 ? 0 : left;
-            nudB2.Value = left;
+            nudChromaLow.Value = left;
 
-            left = nudB3.Value + width / 2;
+            left = nudChromaCenter.Value + width / 2;
             left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
             left = left < 0 ? 0 : left;
-            nudB4.Value = left;
+            nudChromaHigh.Value = left;
 
 
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
@@ -251,10 +251,10 @@ namespace SelectiveColorAdjust {
         private void pic_chroma_bar_MouseDown(object sender, MouseEventArgs e) {
             double[] positions = new double[4];
 
-            positions[0] = (double)nudSpare2.Value;
-            positions[1] = (double)nudB2.Value;
-            positions[2] = (double)nudB4.Value;
-            positions[3] = (double)nudSpare1.Value;
+            positions[0] = (double)nudChromaOuterLow.Value;
+            positions[1] = (double)nudChromaLow.Value;
+            positions[2] = (double)nudChromaHigh.Value;
+            positions[3] = (double)nudChromaOuterHigh.Value;
 
             dragItem2 = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
 
@@ -279,10 +279,10 @@ namespace SelectiveColorAdjust {
             double ratio;
             double center;
 
-            positions[0] = (double)nudSpare2.Value;
-            positions[1] = (double)nudB2.Value;
-            positions[2] = (double)nudB4.Value;
-            positions[3] = (double)nudSpare1.Value;
+            positions[0] = (double)nudChromaOuterLow.Value;
+            positions[1] = (double)nudChromaLow.Value;
+            positions[2] = (double)nudChromaHigh.Value;
+            positions[3] = (double)nudChromaOuterHigh.Value;
 
             item = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
 
@@ -310,7 +310,7 @@ namespace SelectiveColorAdjust {
 
             // The pixel delta is converted to chroma units. For example, with a 300 px bar and
             // maxChroma 150, a 6 px move adds 3.
-            center = Convert.ToDouble(nudB3.Value) + (double)(e.X - intValue2) / (double)pictureChromaBar.Width * thresholdValue;
+            center = Convert.ToDouble(nudChromaCenter.Value) + (double)(e.X - intValue2) / (double)pictureChromaBar.Width * thresholdValue;
             // The center snaps to steps of 0.5. For example, 12.3 becomes 24.6, rounds to 25, and
             // gives 12.5. Math.Round rounds halves to even, so 12.25 becomes 24.5, rounds to 24,
             // and gives 12.
@@ -359,8 +359,8 @@ namespace SelectiveColorAdjust {
         private void chl_hue_featherChange() {
             nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
             nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
         }
 
         private void num_chl_hue_input_value_changed(object sender, EventArgs e) {
@@ -560,8 +560,8 @@ namespace SelectiveColorAdjust {
 
             ranges[0, 0] = Convert.ToDouble(nudLightLow.Value);
             ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value);
-            ranges[0, 1] = Convert.ToDouble(nudB2.Value);
-            ranges[1, 1] = Convert.ToDouble(nudB4.Value);
+            ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value);
+            ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value);
             ranges[0, 2] = Convert.ToDouble(nudC1.Value);
             ranges[1, 2] = Convert.ToDouble(nudC2.Value);
 
@@ -596,8 +596,8 @@ namespace SelectiveColorAdjust {
 
             // chroma 0 .. 150
             chromaShift = colorShiftSlider2.GetShiftValue();
-            ranges[0, 1] = Convert.ToDouble(nudB2.Value) + chromaShift;
-            ranges[1, 1] = Convert.ToDouble(nudB4.Value) + chromaShift;
+            ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value) + chromaShift;
+            ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value) + chromaShift;
 
             if (ranges[0, 1] < 0) {
                 ranges[0, 1] = 0;

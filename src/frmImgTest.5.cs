@@ -129,36 +129,36 @@ namespace SelectiveColorAdjust
                 Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
                 mod_ctrC = (Clow + Chigh) / 2;
 
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
+                mod_Clow = Clow - nudChromaFeatherLow.Value;
+                mod_Chigh = Chigh + nudChromaFeatherHigh.Value;
             }
 
             if (modif == RangeFromPoint.add)
             {
-                Chigh = nudB4.Value;
-                if (C > (nudB4.Value - initialValue6))
+                Chigh = nudChromaHigh.Value;
+                if (C > (nudChromaHigh.Value - initialValue6))
                 {
                     Chigh = C + initialValue6;
                     Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
                 }
-                Clow = nudB2.Value;
-                if (C < (nudB2.Value + initialValue6))
+                Clow = nudChromaLow.Value;
+                if (C < (nudChromaLow.Value + initialValue6))
                 {
                     Clow = C - initialValue6;
                     Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
                 }
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
+                mod_Clow = Clow - nudChromaFeatherLow.Value;
+                mod_Chigh = Chigh + nudChromaFeatherHigh.Value;
                 mod_ctrC = (Clow + Chigh) / 2;
             }
 
             if (modif == RangeFromPoint.remove)
             {
-                mod_Clow = nudSpare2.Value;
-                Clow = nudB2.Value;
-                Chigh = nudB4.Value;
-                mod_Chigh = nudSpare1.Value;
-                if ((C < nudSpare2.Value) || (C > nudSpare1.Value))
+                mod_Clow = nudChromaOuterLow.Value;
+                Clow = nudChromaLow.Value;
+                Chigh = nudChromaHigh.Value;
+                mod_Chigh = nudChromaOuterHigh.Value;
+                if ((C < nudChromaOuterLow.Value) || (C > nudChromaOuterHigh.Value))
                 {
                     return; // can not remove cstar here
                 }
@@ -183,17 +183,17 @@ namespace SelectiveColorAdjust
                 }
 
                 // Band edges are rebuilt from the size controls, as in the lightness case.
-                mod_Clow = Clow - nudB1.Value;
-                mod_Chigh = Chigh + nudB5.Value;
+                mod_Clow = Clow - nudChromaFeatherLow.Value;
+                mod_Chigh = Chigh + nudChromaFeatherHigh.Value;
 
                 mod_ctrC = (Clow + Chigh) / 2;
             }
 
-            nudSpare2.Value = mod_Clow;
-            nudB2.Value = Clow;
-            nudB4.Value = Chigh;
-            nudSpare1.Value = mod_Chigh;
-            nudB3.Value = mod_ctrC;
+            nudChromaOuterLow.Value = mod_Clow;
+            nudChromaLow.Value = Clow;
+            nudChromaHigh.Value = Chigh;
+            nudChromaOuterHigh.Value = mod_Chigh;
+            nudChromaCenter.Value = mod_ctrC;
 
             SetOutputRangeSliderValues();
         }
@@ -661,10 +661,10 @@ namespace SelectiveColorAdjust
             lumvals[2] = (double)nudLightHigh.Value;
             lumvals[3] = (double)nudLightOuterHigh.Value;
             double[] cvals = new double[4];
-            cvals[0] = (double)nudSpare2.Value;
-            cvals[1] = (double)nudB2.Value;
-            cvals[2] = (double)nudB4.Value;
-            cvals[3] = (double)nudSpare1.Value;
+            cvals[0] = (double)nudChromaOuterLow.Value;
+            cvals[1] = (double)nudChromaLow.Value;
+            cvals[2] = (double)nudChromaHigh.Value;
+            cvals[3] = (double)nudChromaOuterHigh.Value;
 
 
             lchlims.setLstarLimitVals(lumvals);

@@ -42,11 +42,11 @@ public partial class frmImgTest : Form
 			this.lRange_high      = frm.nudLightHigh.Value;
 			this.lRange_tranLow   = frm.nudLightFeatherLow.Value;
 			this.lRange_tranHigh  = frm.nudLightFeatherHigh.Value;
-			this.cRange_low       = frm.nudB2.Value;
-			this.cRange_mid       = frm.nudB3.Value;
-			this.cRange_high      = frm.nudB4.Value;
-			this.cRange_tranLow   = frm.nudB1.Value;
-			this.cRange_tranHigh  = frm.nudB5.Value;
+			this.cRange_low       = frm.nudChromaLow.Value;
+			this.cRange_mid       = frm.nudChromaCenter.Value;
+			this.cRange_high      = frm.nudChromaHigh.Value;
+			this.cRange_tranLow   = frm.nudChromaFeatherLow.Value;
+			this.cRange_tranHigh  = frm.nudChromaFeatherHigh.Value;
 			this.hRange_val       = frm.nudC1.Value;
 			this.hRange_plusMinus = frm.nudC2.Value;
 			this.hRange_trans     = frm.nudC3.Value;
@@ -68,15 +68,15 @@ public partial class frmImgTest : Form
 			// outer control whose Minimum is above that result will reject the value.
 			frm.nudLightOuterLow.Value   = frm.nudLightLow.Value - frm.nudLightFeatherLow.Value;
 			frm.nudLightOuterHigh.Value  = frm.nudLightHigh.Value + frm.nudLightFeatherHigh.Value;
-			frm.nudB2.Value  = this.cRange_low;
-			frm.nudB3.Value  = this.cRange_mid;
-			frm.nudB4.Value  = this.cRange_high;
-			frm.nudB1.Value  = this.cRange_tranLow;
-			frm.nudB5.Value = this.cRange_tranHigh;
+			frm.nudChromaLow.Value  = this.cRange_low;
+			frm.nudChromaCenter.Value  = this.cRange_mid;
+			frm.nudChromaHigh.Value  = this.cRange_high;
+			frm.nudChromaFeatherLow.Value  = this.cRange_tranLow;
+			frm.nudChromaFeatherHigh.Value = this.cRange_tranHigh;
 			// Refill the chroma outer markers the same way: low minus its lower edge, and high
 			// plus its upper edge.
-			frm.nudSpare2.Value   = frm.nudB2.Value - frm.nudB1.Value;
-			frm.nudSpare1.Value  = frm.nudB4.Value + frm.nudB5.Value;
+			frm.nudChromaOuterLow.Value   = frm.nudChromaLow.Value - frm.nudChromaFeatherLow.Value;
+			frm.nudChromaOuterHigh.Value  = frm.nudChromaHigh.Value + frm.nudChromaFeatherHigh.Value;
 			frm.nudC1.Value  = this.hRange_val;
 			frm.nudC2.Value  = this.hRange_plusMinus;
 			frm.nudC3.Value  = this.hRange_trans;
@@ -279,8 +279,8 @@ public partial class frmImgTest : Form
 		this.initialValue7 = (decimal)System.Convert.ToInt32((object)(this.initialValue3 * this.initialValue4));
 		this.nudLightFeatherLow.Value = (decimal)this.appSettings.lEdge;
 		this.nudLightFeatherHigh.Value = (decimal)this.appSettings.lEdge;
-		this.nudB1.Value = (decimal)this.appSettings.cEdge;
-		this.nudB5.Value = (decimal)this.appSettings.cEdge;
+		this.nudChromaFeatherLow.Value = (decimal)this.appSettings.cEdge;
+		this.nudChromaFeatherHigh.Value = (decimal)this.appSettings.cEdge;
 		this.nudC3.Value = (decimal)this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
@@ -305,13 +305,13 @@ public partial class frmImgTest : Form
 		this.nudLightOuterHigh.ContextMenu = this.contextMenu2;
 		this.nudLightCenter.ContextMenu = this.contextMenu2;
 		this.pictureLightBar.ContextMenu = this.contextMenu2;
-		this.nudB1.ContextMenu = this.contextMenu3;
-		this.nudB5.ContextMenu = this.contextMenu3;
-		this.nudSpare2.ContextMenu = this.contextMenu3;
-		this.nudB2.ContextMenu = this.contextMenu3;
-		this.nudB4.ContextMenu = this.contextMenu3;
-		this.nudSpare1.ContextMenu = this.contextMenu3;
-		this.nudB3.ContextMenu = this.contextMenu3;
+		this.nudChromaFeatherLow.ContextMenu = this.contextMenu3;
+		this.nudChromaFeatherHigh.ContextMenu = this.contextMenu3;
+		this.nudChromaOuterLow.ContextMenu = this.contextMenu3;
+		this.nudChromaLow.ContextMenu = this.contextMenu3;
+		this.nudChromaHigh.ContextMenu = this.contextMenu3;
+		this.nudChromaOuterHigh.ContextMenu = this.contextMenu3;
+		this.nudChromaCenter.ContextMenu = this.contextMenu3;
 		this.pictureChromaBar.ContextMenu = this.contextMenu3;
 		this.nudC3.ContextMenu = this.contextMenu4;
 		this.nudC2.ContextMenu = this.contextMenu4;
@@ -337,8 +337,8 @@ public partial class frmImgTest : Form
 			}
 			if (chroma)
 			{
-				this.nudB1.Value = (decimal)EdgeVals[1];
-				this.nudB5.Value = (decimal)EdgeVals[1];
+				this.nudChromaFeatherLow.Value = (decimal)EdgeVals[1];
+				this.nudChromaFeatherHigh.Value = (decimal)EdgeVals[1];
 			}
 			if (hue)
 			{
@@ -474,10 +474,10 @@ public partial class frmImgTest : Form
 		checked
 		{
 			this.channelFlags[1] = true;
-			this.decimalPair2[0] = this.nudB2.Value;
-			this.decimalPair2[1] = this.nudB4.Value;
-			this.nudB2.Value = this.nudB2.Minimum;
-			this.nudB4.Value = this.nudB4.Maximum;
+			this.decimalPair2[0] = this.nudChromaLow.Value;
+			this.decimalPair2[1] = this.nudChromaHigh.Value;
+			this.nudChromaLow.Value = this.nudChromaLow.Minimum;
+			this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
 			this.channelFlags[1] = true;
 			this.menuItem24.Enabled = false;
 			this.menuItem25.Enabled = true;
@@ -540,8 +540,8 @@ public partial class frmImgTest : Form
 			this.menuItem25.Enabled = false;
 			if (restore)
 			{
-				this.nudB2.Value = this.decimalPair2[0];
-				this.nudB4.Value = this.decimalPair2[1];
+				this.nudChromaLow.Value = this.decimalPair2[0];
+				this.nudChromaHigh.Value = this.decimalPair2[1];
 				this.chl_hue_featherChange();
 				this.SetOutputRangeSliderValues();
 				this.UpdateAdjustments();
@@ -667,10 +667,10 @@ public partial class frmImgTest : Form
 				}
 				if (rangeIndex == 1 || rangeIndex == 3)
 				{
-					this.decimalPair2[0] = this.nudB2.Value;
-					this.decimalPair2[1] = this.nudB4.Value;
-					this.nudB2.Value = this.nudB2.Minimum;
-					this.nudB4.Value = this.nudB4.Maximum;
+					this.decimalPair2[0] = this.nudChromaLow.Value;
+					this.decimalPair2[1] = this.nudChromaHigh.Value;
+					this.nudChromaLow.Value = this.nudChromaLow.Minimum;
+					this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
 					this.chl_hue_featherChange();
 					this.SetOutputRangeSliderValues();
 				}
@@ -695,8 +695,8 @@ public partial class frmImgTest : Form
 			}
 			if ((rangeIndex == 1 || rangeIndex == 3) && this.channelFlags[1])
 			{
-				this.nudB2.Value = this.decimalPair2[0];
-				this.nudB4.Value = this.decimalPair2[1];
+				this.nudChromaLow.Value = this.decimalPair2[0];
+				this.nudChromaHigh.Value = this.decimalPair2[1];
 				this.chl_hue_featherChange();
 				this.SetOutputRangeSliderValues();
 			}

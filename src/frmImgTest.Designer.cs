@@ -24,10 +24,10 @@ namespace SelectiveColorAdjust
 			this.btnRestore = new System.Windows.Forms.Button();
 			this.pictureEffectMap = new System.Windows.Forms.PictureBox();
 			this.pictureResult = new System.Windows.Forms.PictureBox();
-			this.nudSpare1 = new System.Windows.Forms.NumericUpDown();
-			this.nudB4 = new System.Windows.Forms.NumericUpDown();
-			this.nudB2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare2 = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaOuterHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaLow = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaOuterLow = new System.Windows.Forms.NumericUpDown();
 			this.nudLightOuterHigh = new System.Windows.Forms.NumericUpDown();
 			this.nudLightHigh = new System.Windows.Forms.NumericUpDown();
 			this.nudLightLow = new System.Windows.Forms.NumericUpDown();
@@ -41,9 +41,9 @@ namespace SelectiveColorAdjust
 			this.nudLightFeatherHigh = new System.Windows.Forms.NumericUpDown();
 			this.pictureLightBar = new System.Windows.Forms.PictureBox();
 			this.pictureChromaBar = new System.Windows.Forms.PictureBox();
-			this.nudB3 = new System.Windows.Forms.NumericUpDown();
-			this.nudB1 = new System.Windows.Forms.NumericUpDown();
-			this.nudB5 = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaCenter = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaFeatherLow = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaFeatherHigh = new System.Windows.Forms.NumericUpDown();
 			this.pictureHueBar = new System.Windows.Forms.PictureBox();
 			this.nudC1 = new System.Windows.Forms.NumericUpDown();
 			this.nudC2 = new System.Windows.Forms.NumericUpDown();
@@ -59,9 +59,9 @@ namespace SelectiveColorAdjust
 			this.lblLightCenter = new System.Windows.Forms.Label();
 			this.lblLightHigh = new System.Windows.Forms.Label();
 			this.panel3 = new System.Windows.Forms.Panel();
-			this.lblB2 = new System.Windows.Forms.Label();
-			this.lblB3 = new System.Windows.Forms.Label();
-			this.lblB4 = new System.Windows.Forms.Label();
+			this.lblChromaLow = new System.Windows.Forms.Label();
+			this.lblChromaCenter = new System.Windows.Forms.Label();
+			this.lblChromaHigh = new System.Windows.Forms.Label();
 			this.lblC1 = new System.Windows.Forms.Label();
 			this.lblRightHeader = new System.Windows.Forms.Label();
 			this.lblLightSide = new System.Windows.Forms.Label();
@@ -105,10 +105,10 @@ namespace SelectiveColorAdjust
 			this.menuItem17 = new System.Windows.Forms.MenuItem();
 			this.lblLightFeatherHigh = new System.Windows.Forms.Label();
 			this.lblLightFeatherLow = new System.Windows.Forms.Label();
-			this.lblB5 = new System.Windows.Forms.Label();
-			this.lblB1 = new System.Windows.Forms.Label();
+			this.lblChromaFeatherHigh = new System.Windows.Forms.Label();
+			this.lblChromaFeatherLow = new System.Windows.Forms.Label();
 			this.lblC3 = new System.Windows.Forms.Label();
-			this.lblSideB = new System.Windows.Forms.Label();
+			this.lblChromaSide = new System.Windows.Forms.Label();
 			this.lblSideC = new System.Windows.Forms.Label();
 			this.lblMessage = new System.Windows.Forms.Label();
 			this.btnAux1 = new System.Windows.Forms.Button();
@@ -173,10 +173,10 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterLow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).BeginInit();
@@ -187,9 +187,9 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB3)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB5)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC2)).BeginInit();
@@ -335,92 +335,92 @@ namespace SelectiveColorAdjust
 			this.pictureResult.TabIndex = 32;
 			this.pictureResult.TabStop = false;
 			// 
-			// nudSpare1
+			// nudChromaOuterHigh
 			// 
-			this.nudSpare1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudSpare1.Location = new System.Drawing.Point(264, 548);
-			this.nudSpare1.Maximum = new decimal(new int[] {
+			this.nudChromaOuterHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaOuterHigh.Location = new System.Drawing.Point(264, 548);
+			this.nudChromaOuterHigh.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare1.Minimum = new decimal(new int[] {
+			this.nudChromaOuterHigh.Minimum = new decimal(new int[] {
             100,
             0,
             0,
             -2147483648});
-			this.nudSpare1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-42051725 ^ -42067497);
-			this.nudSpare1.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare1.TabIndex = 39;
-			this.nudSpare1.Value = new decimal(new int[] {
+			this.nudChromaOuterHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-42051725 ^ -42067497);
+			this.nudChromaOuterHigh.Size = new System.Drawing.Size(48, 22);
+			this.nudChromaOuterHigh.TabIndex = 39;
+			this.nudChromaOuterHigh.Value = new decimal(new int[] {
             35,
             0,
             0,
             0});
-			this.nudSpare1.Visible = false;
+			this.nudChromaOuterHigh.Visible = false;
 			// 
-			// nudB4
+			// nudChromaHigh
 			// 
-			this.nudB4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB4.Location = new System.Drawing.Point(152, 444);
-			this.nudB4.Maximum = new decimal(new int[] {
+			this.nudChromaHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaHigh.Location = new System.Drawing.Point(152, 444);
+			this.nudChromaHigh.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146714852);
-			this.nudB4.ReadOnly = true;
-			this.nudB4.Size = new System.Drawing.Size(40, 22);
-			this.nudB4.TabIndex = 13;
-			this.nudB4.Value = new decimal(new int[] {
+			this.nudChromaHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146714852);
+			this.nudChromaHigh.ReadOnly = true;
+			this.nudChromaHigh.Size = new System.Drawing.Size(40, 22);
+			this.nudChromaHigh.TabIndex = 13;
+			this.nudChromaHigh.Value = new decimal(new int[] {
             45,
             0,
             0,
             0});
-			this.nudB4.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_right_value_changed);
+			this.nudChromaHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_right_value_changed);
 			// 
-			// nudB2
+			// nudChromaLow
 			// 
-			this.nudB2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB2.Location = new System.Drawing.Point(64, 444);
-			this.nudB2.Maximum = new decimal(new int[] {
+			this.nudChromaLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaLow.Location = new System.Drawing.Point(64, 444);
+			this.nudChromaLow.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768233633);
-			this.nudB2.ReadOnly = true;
-			this.nudB2.Size = new System.Drawing.Size(40, 22);
-			this.nudB2.TabIndex = 11;
-			this.nudB2.Value = new decimal(new int[] {
+			this.nudChromaLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768233633);
+			this.nudChromaLow.ReadOnly = true;
+			this.nudChromaLow.Size = new System.Drawing.Size(40, 22);
+			this.nudChromaLow.TabIndex = 11;
+			this.nudChromaLow.Value = new decimal(new int[] {
             35,
             0,
             0,
             0});
-			this.nudB2.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_left_value_changed);
+			this.nudChromaLow.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_left_value_changed);
 			// 
-			// nudSpare2
+			// nudChromaOuterLow
 			// 
-			this.nudSpare2.Location = new System.Drawing.Point(728, 404);
-			this.nudSpare2.Maximum = new decimal(new int[] {
+			this.nudChromaOuterLow.Location = new System.Drawing.Point(728, 404);
+			this.nudChromaOuterLow.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare2.Minimum = new decimal(new int[] {
+			this.nudChromaOuterLow.Minimum = new decimal(new int[] {
             100,
             0,
             0,
             -2147483648});
-			this.nudSpare2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2004494200 ^ 2004511104);
-			this.nudSpare2.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare2.TabIndex = 36;
-			this.nudSpare2.Value = new decimal(new int[] {
+			this.nudChromaOuterLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2004494200 ^ 2004511104);
+			this.nudChromaOuterLow.Size = new System.Drawing.Size(48, 22);
+			this.nudChromaOuterLow.TabIndex = 36;
+			this.nudChromaOuterLow.Value = new decimal(new int[] {
             3,
             0,
             0,
             -2147483648});
-			this.nudSpare2.Visible = false;
+			this.nudChromaOuterLow.Visible = false;
 			// 
 			// nudLightOuterHigh
 			// 
@@ -619,62 +619,62 @@ namespace SelectiveColorAdjust
 			this.pictureChromaBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
 			this.pictureChromaBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
 			// 
-			// nudB3
+			// nudChromaCenter
 			// 
-			this.nudB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB3.DecimalPlaces = 1;
-			this.nudB3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudB3.Increment = new decimal(new int[] {
+			this.nudChromaCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaCenter.DecimalPlaces = 1;
+			this.nudChromaCenter.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudChromaCenter.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
-			this.nudB3.Location = new System.Drawing.Point(104, 444);
-			this.nudB3.Maximum = new decimal(new int[] {
+			this.nudChromaCenter.Location = new System.Drawing.Point(104, 444);
+			this.nudChromaCenter.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(649192683 ^ 649180229);
-			this.nudB3.ReadOnly = true;
-			this.nudB3.Size = new System.Drawing.Size(48, 26);
-			this.nudB3.TabIndex = 12;
-			this.nudB3.Value = new decimal(new int[] {
+			this.nudChromaCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(649192683 ^ 649180229);
+			this.nudChromaCenter.ReadOnly = true;
+			this.nudChromaCenter.Size = new System.Drawing.Size(48, 26);
+			this.nudChromaCenter.TabIndex = 12;
+			this.nudChromaCenter.Value = new decimal(new int[] {
             40,
             0,
             0,
             0});
-			this.nudB3.ValueChanged += new System.EventHandler(this.num_chl_hue_width_value_changed);
+			this.nudChromaCenter.ValueChanged += new System.EventHandler(this.num_chl_hue_width_value_changed);
 			// 
-			// nudB1
+			// nudChromaFeatherLow
 			// 
-			this.nudB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB1.Location = new System.Drawing.Point(6, 444);
-			this.nudB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054116015);
-			this.nudB1.ReadOnly = true;
-			this.nudB1.Size = new System.Drawing.Size(44, 22);
-			this.nudB1.TabIndex = 10;
-			this.nudB1.Value = new decimal(new int[] {
+			this.nudChromaFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaFeatherLow.Location = new System.Drawing.Point(6, 444);
+			this.nudChromaFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054116015);
+			this.nudChromaFeatherLow.ReadOnly = true;
+			this.nudChromaFeatherLow.Size = new System.Drawing.Size(44, 22);
+			this.nudChromaFeatherLow.TabIndex = 10;
+			this.nudChromaFeatherLow.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudB1.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_right_value_changed);
+			this.nudChromaFeatherLow.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_right_value_changed);
 			// 
-			// nudB5
+			// nudChromaFeatherHigh
 			// 
-			this.nudB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB5.Location = new System.Drawing.Point(206, 444);
-			this.nudB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1385036802 ^ 1385016568);
-			this.nudB5.ReadOnly = true;
-			this.nudB5.Size = new System.Drawing.Size(44, 22);
-			this.nudB5.TabIndex = 14;
-			this.nudB5.Value = new decimal(new int[] {
+			this.nudChromaFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaFeatherHigh.Location = new System.Drawing.Point(206, 444);
+			this.nudChromaFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1385036802 ^ 1385016568);
+			this.nudChromaFeatherHigh.ReadOnly = true;
+			this.nudChromaFeatherHigh.Size = new System.Drawing.Size(44, 22);
+			this.nudChromaFeatherHigh.TabIndex = 14;
+			this.nudChromaFeatherHigh.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudB5.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
+			this.nudChromaFeatherHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
 			// 
 			// pictureHueBar
 			// 
@@ -856,35 +856,35 @@ namespace SelectiveColorAdjust
 			this.panel3.Size = new System.Drawing.Size(778, 3);
 			this.panel3.TabIndex = 95;
 			// 
-			// lblB2
+			// lblChromaLow
 			// 
-			this.lblB2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB2.Location = new System.Drawing.Point(64, 466);
-			this.lblB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756282);
-			this.lblB2.Size = new System.Drawing.Size(40, 16);
-			this.lblB2.TabIndex = 99;
-			this.lblB2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301032019);
-			this.lblB2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaLow.Location = new System.Drawing.Point(64, 466);
+			this.lblChromaLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756282);
+			this.lblChromaLow.Size = new System.Drawing.Size(40, 16);
+			this.lblChromaLow.TabIndex = 99;
+			this.lblChromaLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301032019);
+			this.lblChromaLow.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB3
+			// lblChromaCenter
 			// 
-			this.lblB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB3.Location = new System.Drawing.Point(104, 466);
-			this.lblB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265117455);
-			this.lblB3.Size = new System.Drawing.Size(48, 16);
-			this.lblB3.TabIndex = 100;
-			this.lblB3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192048991);
-			this.lblB3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaCenter.Location = new System.Drawing.Point(104, 466);
+			this.lblChromaCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265117455);
+			this.lblChromaCenter.Size = new System.Drawing.Size(48, 16);
+			this.lblChromaCenter.TabIndex = 100;
+			this.lblChromaCenter.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192048991);
+			this.lblChromaCenter.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB4
+			// lblChromaHigh
 			// 
-			this.lblB4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB4.Location = new System.Drawing.Point(152, 466);
-			this.lblB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119446801);
-			this.lblB4.Size = new System.Drawing.Size(40, 16);
-			this.lblB4.TabIndex = 101;
-			this.lblB4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
-			this.lblB4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaHigh.Location = new System.Drawing.Point(152, 466);
+			this.lblChromaHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119446801);
+			this.lblChromaHigh.Size = new System.Drawing.Size(40, 16);
+			this.lblChromaHigh.TabIndex = 101;
+			this.lblChromaHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
+			this.lblChromaHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblC1
 			// 
@@ -1207,24 +1207,24 @@ namespace SelectiveColorAdjust
 			this.lblLightFeatherLow.TabIndex = 123;
 			this.lblLightFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
 			// 
-			// lblB5
+			// lblChromaFeatherHigh
 			// 
-			this.lblB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB5.Location = new System.Drawing.Point(206, 466);
-			this.lblB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1202311997 ^ 1202291909);
-			this.lblB5.Size = new System.Drawing.Size(44, 16);
-			this.lblB5.TabIndex = 124;
-			this.lblB5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300032580);
-			this.lblB5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaFeatherHigh.Location = new System.Drawing.Point(206, 466);
+			this.lblChromaFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1202311997 ^ 1202291909);
+			this.lblChromaFeatherHigh.Size = new System.Drawing.Size(44, 16);
+			this.lblChromaFeatherHigh.TabIndex = 124;
+			this.lblChromaFeatherHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300032580);
+			this.lblChromaFeatherHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB1
+			// lblChromaFeatherLow
 			// 
-			this.lblB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB1.Location = new System.Drawing.Point(6, 466);
-			this.lblB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945265);
-			this.lblB1.Size = new System.Drawing.Size(44, 16);
-			this.lblB1.TabIndex = 125;
-			this.lblB1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
+			this.lblChromaFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaFeatherLow.Location = new System.Drawing.Point(6, 466);
+			this.lblChromaFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945265);
+			this.lblChromaFeatherLow.Size = new System.Drawing.Size(44, 16);
+			this.lblChromaFeatherLow.TabIndex = 125;
+			this.lblChromaFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
 			// 
 			// lblC3
 			// 
@@ -1236,19 +1236,19 @@ namespace SelectiveColorAdjust
 			this.lblC3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
 			this.lblC3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblSideB
+			// lblChromaSide
 			// 
-			this.lblSideB.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideB.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideB.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideB.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideB.Location = new System.Drawing.Point(255, 420);
-			this.lblSideB.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945223);
-			this.lblSideB.Size = new System.Drawing.Size(16, 44);
-			this.lblSideB.TabIndex = 127;
-			this.lblSideB.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
-			this.lblSideB.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblChromaSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblChromaSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblChromaSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblChromaSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblChromaSide.Location = new System.Drawing.Point(255, 420);
+			this.lblChromaSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945223);
+			this.lblChromaSide.Size = new System.Drawing.Size(16, 44);
+			this.lblChromaSide.TabIndex = 127;
+			this.lblChromaSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
+			this.lblChromaSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblSideC
 			// 
@@ -1872,18 +1872,18 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblLeftHeader);
 			this.Controls.Add(this.lblMessage);
 			this.Controls.Add(this.lblSideC);
-			this.Controls.Add(this.lblSideB);
+			this.Controls.Add(this.lblChromaSide);
 			this.Controls.Add(this.lblC3);
-			this.Controls.Add(this.lblB1);
-			this.Controls.Add(this.lblB5);
+			this.Controls.Add(this.lblChromaFeatherLow);
+			this.Controls.Add(this.lblChromaFeatherHigh);
 			this.Controls.Add(this.lblLightFeatherLow);
 			this.Controls.Add(this.lblLightFeatherHigh);
 			this.Controls.Add(this.lblLightSide);
 			this.Controls.Add(this.lblRightHeader);
 			this.Controls.Add(this.lblC1);
-			this.Controls.Add(this.lblB4);
-			this.Controls.Add(this.lblB3);
-			this.Controls.Add(this.lblB2);
+			this.Controls.Add(this.lblChromaHigh);
+			this.Controls.Add(this.lblChromaCenter);
+			this.Controls.Add(this.lblChromaLow);
 			this.Controls.Add(this.panel3);
 			this.Controls.Add(this.lblLightHigh);
 			this.Controls.Add(this.lblLightCenter);
@@ -1897,9 +1897,9 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.nudC2);
 			this.Controls.Add(this.nudC1);
 			this.Controls.Add(this.pictureHueBar);
-			this.Controls.Add(this.nudB5);
-			this.Controls.Add(this.nudB1);
-			this.Controls.Add(this.nudB3);
+			this.Controls.Add(this.nudChromaFeatherHigh);
+			this.Controls.Add(this.nudChromaFeatherLow);
+			this.Controls.Add(this.nudChromaCenter);
 			this.Controls.Add(this.pictureChromaBar);
 			this.Controls.Add(this.pictureLightBar);
 			this.Controls.Add(this.nudLightFeatherHigh);
@@ -1913,10 +1913,10 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.nudLightHigh);
 			this.Controls.Add(this.nudLightLow);
 			this.Controls.Add(this.nudLightOuterLow);
-			this.Controls.Add(this.nudSpare1);
-			this.Controls.Add(this.nudB4);
-			this.Controls.Add(this.nudB2);
-			this.Controls.Add(this.nudSpare2);
+			this.Controls.Add(this.nudChromaOuterHigh);
+			this.Controls.Add(this.nudChromaHigh);
+			this.Controls.Add(this.nudChromaLow);
+			this.Controls.Add(this.nudChromaOuterLow);
 			this.Controls.Add(this.btnRestore);
 			this.Controls.Add(this.btnClassicExit);
 			this.Controls.Add(this.btnApply);
@@ -1947,10 +1947,10 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).EndInit();
@@ -1961,9 +1961,9 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB3)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB5)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudC2)).EndInit();

@@ -68,7 +68,7 @@ namespace SelectiveColorAdjust.Tests
         public void HueSpinBoxesSelectSky()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Spin(w, "nudB4", 140);   // the default chroma range stops below the sky's
+            Gui.Spin(w, "nudChromaHigh", 140);   // the default chroma range stops below the sky's
             Gui.Spin(w, "nudC2", 15);
             Gui.Spin(w, "nudC3", 5);
             Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Sky)));
@@ -79,7 +79,7 @@ namespace SelectiveColorAdjust.Tests
         public void DraggingHueBarMovesSelectionOntoSky()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Spin(w, "nudB4", 140);   // the default chroma range stops below the sky's
+            Gui.Spin(w, "nudChromaHigh", 140);   // the default chroma range stops below the sky's
             Gui.Spin(w, "nudC2", 15);
             Gui.Spin(w, "nudC3", 5);
             Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Soil)));
@@ -150,11 +150,11 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = WindowWithImage();
             Gui.Spin(w, "nudLightHigh", 90);    // the sky's lightness (46) and chroma (58) lie below these bands
             Gui.Spin(w, "nudLightLow", 80);
-            Gui.Spin(w, "nudB4", 120);
-            Gui.Spin(w, "nudB2", 100);
-            decimal[] before = Values(w, "nudLightLow", "nudLightHigh", "nudB2", "nudB4");
+            Gui.Spin(w, "nudChromaHigh", 120);
+            Gui.Spin(w, "nudChromaLow", 100);
+            decimal[] before = Values(w, "nudLightLow", "nudLightHigh", "nudChromaLow", "nudChromaHigh");
             PickSky(w, "Remove", "LC");
-            Assert.Equal(before, Values(w, "nudLightLow", "nudLightHigh", "nudB2", "nudB4"));
+            Assert.Equal(before, Values(w, "nudLightLow", "nudLightHigh", "nudChromaLow", "nudChromaHigh"));
         }
 
         [Fact]
@@ -176,10 +176,10 @@ namespace SelectiveColorAdjust.Tests
         public void ChromaCentreAbove100KeepsBandWidth()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Spin(w, "nudB4", 130);
-            Gui.Spin(w, "nudB2", 110);
-            Gui.Spin(w, "nudB3", 125);
-            Assert.Equal(new decimal[] { 115, 135 }, Values(w, "nudB2", "nudB4"));
+            Gui.Spin(w, "nudChromaHigh", 130);
+            Gui.Spin(w, "nudChromaLow", 110);
+            Gui.Spin(w, "nudChromaCenter", 125);
+            Assert.Equal(new decimal[] { 115, 135 }, Values(w, "nudChromaLow", "nudChromaHigh"));
         }
     }
 }

@@ -126,9 +126,9 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = WindowWithImage();
             decimal low = Nud(w, "nudLightLow").Value, width = Nud(w, "nudC2").Value;
             Gui.Click(w, "ToggleLumRange_Click");
-            Gui.Spin(w, "nudB4", 140);
+            Gui.Spin(w, "nudChromaHigh", 140);
             Gui.Click(w, "HideAllRanges_Click");
-            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudB4").Value, Nud(w, "nudC2").Value });
+            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudChromaHigh").Value, Nud(w, "nudC2").Value });
         }
     }
 
