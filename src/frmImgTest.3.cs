@@ -133,24 +133,24 @@ namespace SelectiveColorAdjust
             // Each hue boundary is wrapped back into the circle by adding or subtracting 360 only
             // once. With hue 10, range 30 and transitions 20, 10 - 30 - 20 = -40 becomes 320. A
             // value of exactly 360 is kept as 360, not folded to 0.
-            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value - nudC2.Value - nudC3.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value - nudHueFeather.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             // The variable names run opposite to their use: this value is the outer start of the
             // selection, and newMaxRam below is the solid start.
             int newMinRam = newMinDis; 
 
-            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value - nudC2.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxRam = newMinDis;             
 
-            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value + nudC2.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxDis = newMinDis;
 
-            newMinDis = Convert.ToInt32(Math.Round(nudC1.Value + nudC2.Value + nudC3.Value, 0));
+            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value + nudHueFeather.Value, 0));
             newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
             newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
             int newMaxDis1 = newMinDis;
@@ -165,7 +165,7 @@ namespace SelectiveColorAdjust
             // A range of 180 on either side of the centre covers the whole 360 degree circle.
             // Wrapped boundaries alone cannot show that, because the start and end then land on
             // the same hue.
-            imageDisplay.SetIsFullHrange((nudC2.Value == 180));
+            imageDisplay.SetIsFullHrange((nudHueWidth.Value == 180));
         }
         
         private void LoadImgBtn_Click(object sender, System.EventArgs e)
@@ -798,7 +798,7 @@ namespace SelectiveColorAdjust
             int sliderW2 = sliderW / 2;
             // The dot zone reaches hueRangeInSliderWidth pixels out from the middle. For example,
             // width 360 and range 90 gives edges at 90 and 270.
-            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * nudC2.Value / 360,0));
+            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * nudHueWidth.Value / 360,0));
 
             // Check if mouse is near the left edge of dot zone
             int hotz0 = sliderW2 - hueRangeInSliderWidth - intValue5;
@@ -815,7 +815,7 @@ namespace SelectiveColorAdjust
             /* The following are needed to fix a rounding/HotZone issue when at the dot
              * zone is 180 submenuSnapPreviewDeviceIndependent +-intValue5 does not cover the graph.
              */
-            if (nudC2.Value > 177)
+            if (nudHueWidth.Value > 177)
             {
                 if (mouseClickLocationInWindow < 2)
                     return HueDragItem.LeftLimit;

@@ -374,13 +374,13 @@ namespace SelectiveColorAdjust {
         /// it. The redraw has to be triggered here.
         /// </summary>
         private void SetHueWidth(int width) {
-            nudC2.Value = width;
+            nudHueWidth.Value = width;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
 
         private void SetHueCenter(int center) {
-            nudC1.Value = center;
+            nudHueCenter.Value = center;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
@@ -396,12 +396,12 @@ namespace SelectiveColorAdjust {
             }
 
             // Hue wraps around: a step below 0 becomes 359, and a step above 359 becomes 0.
-            if (nudC1.Value < 0) {
-                nudC1.Value = 359;
+            if (nudHueCenter.Value < 0) {
+                nudHueCenter.Value = 359;
             }
 
-            if (nudC1.Value > 359) {
-                nudC1.Value = 0;
+            if (nudHueCenter.Value > 359) {
+                nudHueCenter.Value = 0;
             }
 
             RefreshHueBar(false);
@@ -413,7 +413,7 @@ namespace SelectiveColorAdjust {
         /// are always refreshed.
         /// </summary>
         private void UpdateHueDisplay() {
-            hueRangeInfo.setRangeVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
+            hueRangeInfo.setRangeVals((double)nudHueCenter.Value, (double)nudHueWidth.Value, (double)nudHueFeather.Value);
 
             pictureHueBar.Image = hueRangeInfo.getFinalBmp();
             pictureHueBar.Invalidate();
@@ -423,7 +423,7 @@ namespace SelectiveColorAdjust {
                 UpdateAdjustments();
             }
 
-            showModifHelp(Convert.ToDouble(nudC1.Value));
+            showModifHelp(Convert.ToDouble(nudHueCenter.Value));
             UpdateRangeOverview();
             UpdateShiftedRangeOverview();
         }
@@ -500,7 +500,7 @@ namespace SelectiveColorAdjust {
             }
 
             if (hueDragItem == frmImgTest.HueDragItem.MainWindow) {
-                decimal center = nudC1.Value;
+                decimal center = nudHueCenter.Value;
                 int x = e.X;
                 // Dragging right lowers the center, and one full bar width equals 360 degrees. For
                 // example, on a 720 px bar, a 20 px move gives -10. Convert.ToInt32 on a decimal
@@ -562,8 +562,8 @@ namespace SelectiveColorAdjust {
             ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value);
             ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value);
             ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value);
-            ranges[0, 2] = Convert.ToDouble(nudC1.Value);
-            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
+            ranges[0, 2] = Convert.ToDouble(nudHueCenter.Value);
+            ranges[1, 2] = Convert.ToDouble(nudHueWidth.Value);
 
             pnlPreviewBefore.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
         }
@@ -616,7 +616,7 @@ namespace SelectiveColorAdjust {
             hueShift = colorShiftSlider3.GetShiftValue();
             // The hue center is wrapped once into 0..360. A result of exactly 360 is not wrapped.
             // The hue width is not shifted.
-            ranges[0, 2] = Convert.ToDouble(nudC1.Value) + hueShift;
+            ranges[0, 2] = Convert.ToDouble(nudHueCenter.Value) + hueShift;
 
             if (ranges[0, 2] < 0) {
                 ranges[0, 2] += 360;
@@ -625,7 +625,7 @@ namespace SelectiveColorAdjust {
                 ranges[0, 2] -= 360;
             }
 
-            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
+            ranges[1, 2] = Convert.ToDouble(nudHueWidth.Value);
 
             Bitmap bmp = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
             panel1.BackgroundImage = bmp;

@@ -205,7 +205,7 @@ namespace SelectiveColorAdjust
             // range may wrap through 0/360.
             decimal H = (decimal)IN_H;
             decimal ctrH = H;
-            decimal rngH = nudC2.Value;
+            decimal rngH = nudHueWidth.Value;
             if (modif == RangeFromPoint.equal)
             {
                 // Equal mode sets the centre to the picked hue with the fixed half-width
@@ -213,15 +213,15 @@ namespace SelectiveColorAdjust
                 // again.
                 ctrH = H;
                 rngH = initialValue3;
-                nudC1.Value = ctrH;
-                nudC2.Value = rngH;
+                nudHueCenter.Value = ctrH;
+                nudHueWidth.Value = rngH;
                 UpdateHueDisplay();
             }
 
             if (modif == RangeFromPoint.add)
             {
-                ctrH = nudC1.Value;
-                rngH = nudC2.Value;
+                ctrH = nudHueCenter.Value;
+                rngH = nudHueWidth.Value;
                 expandHueRngs(ref ctrH, ref rngH, H);
             }
 
@@ -229,18 +229,18 @@ namespace SelectiveColorAdjust
             {
                 // Remove mode goes through HueRangeVals, which also knows the transition width,
                 // and returns early so the wrap and clamp code below is not applied to its result.
-                decimal center = nudC1.Value;
-                decimal range = nudC2.Value;
-                decimal trans = nudC3.Value;
+                decimal center = nudHueCenter.Value;
+                decimal range = nudHueWidth.Value;
+                decimal trans = nudHueFeather.Value;
                 HueRangeVals hueVals = new HueRangeVals(center, range, trans);
                 hueVals.shrink(H);
                 center = hueVals.getModifCenter();
                 range = hueVals.getModifRange();
-                nudC1.Value = center;
+                nudHueCenter.Value = center;
                 // The half-width is capped at the control's Maximum, since assigning a larger
                 // Value to the control would throw.
-                if (range > nudC2.Maximum) { range = nudC2.Maximum; }
-                nudC2.Value = range;
+                if (range > nudHueWidth.Maximum) { range = nudHueWidth.Maximum; }
+                nudHueWidth.Value = range;
                 UpdateHueDisplay();
                 return;
             }
@@ -248,9 +248,9 @@ namespace SelectiveColorAdjust
             // A centre pushed below zero by expansion is wrapped back into the positive range
             // before it is stored.
             if (ctrH < 0) { ctrH += 360; }
-            nudC1.Value = ctrH;
-            if (rngH > nudC2.Maximum) { rngH = nudC2.Maximum; }
-            nudC2.Value = rngH;
+            nudHueCenter.Value = ctrH;
+            if (rngH > nudHueWidth.Maximum) { rngH = nudHueWidth.Maximum; }
+            nudHueWidth.Value = rngH;
             UpdateHueDisplay();
         }
 
@@ -451,8 +451,8 @@ namespace SelectiveColorAdjust
         private void shrinkHueRngs(ref decimal ctrH, ref decimal rngH, decimal mk_H)
         {
             // The removal test uses the full extent including transition bands on both sides.
-            decimal loH = ctrH - rngH - nudC3.Value;
-            decimal upH = ctrH + rngH + nudC3.Value;
+            decimal loH = ctrH - rngH - nudHueFeather.Value;
+            decimal upH = ctrH + rngH + nudHueFeather.Value;
             if (!isHueInRange(loH, upH, mk_H)) { return; }
 
             decimal difLow = getHueRange(loH, mk_H);
@@ -463,7 +463,7 @@ namespace SelectiveColorAdjust
             {
                 // New lower edge starts one transition width above the picked hue so the picked
                 // colour falls outside the band.
-                decimal newLoH = mk_H + nudC3.Value;
+                decimal newLoH = mk_H + nudHueFeather.Value;
                 decimal difNewLow = getHueRange(newLoH, ctrH - rngH);
                 // A negative arc means the new lower edge still lies below the current upper edge,
                 // so a range of half that arc remains; otherwise the range collapses to zero at
@@ -479,7 +479,7 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            decimal newUpH = mk_H - nudC3.Value;
+            decimal newUpH = mk_H - nudHueFeather.Value;
             // Mirror case for the upper side: negative arc leaves a narrowed range, otherwise it
             // collapses to zero at the lower edge.
             decimal difNewHigh = getHueRange(ctrH + rngH, newUpH);
@@ -670,7 +670,7 @@ namespace SelectiveColorAdjust
             lchlims.setLstarLimitVals(lumvals);
             lchlims.setCstarLimitVals(cvals);
 
-            lchlims.setHstarLimitVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
+            lchlims.setHstarLimitVals((double)nudHueCenter.Value, (double)nudHueWidth.Value, (double)nudHueFeather.Value);
             lchInter.SetLchLimits(lchlims);
 
             lchInter.setLshift(colorShiftSlider1.GetShiftValue());

@@ -65,9 +65,9 @@ namespace SelectiveColorAdjust {
             colorRangeData.cRange_high = nudChromaHigh.Value;
             colorRangeData.cRange_tranLow = nudChromaFeatherLow.Value;
             colorRangeData.cRange_tranHigh = nudChromaFeatherHigh.Value;
-            colorRangeData.hRange_val = nudC1.Value;
-            colorRangeData.hRange_plusMinus = nudC2.Value;
-            colorRangeData.hRange_trans = nudC3.Value;
+            colorRangeData.hRange_val = nudHueCenter.Value;
+            colorRangeData.hRange_plusMinus = nudHueWidth.Value;
+            colorRangeData.hRange_trans = nudHueFeather.Value;
             workState.LRY = colorShiftSlider1.GetShiftValue();
             workState.CRY = colorShiftSlider2.GetShiftValue();
             workState.HRY = colorShiftSlider3.GetShiftValue();
@@ -89,9 +89,9 @@ namespace SelectiveColorAdjust {
             nudChromaHigh.Value = colorRangeData.cRange_high;
             nudChromaFeatherLow.Value = colorRangeData.cRange_tranLow;
             nudChromaFeatherHigh.Value = colorRangeData.cRange_tranHigh;
-            nudC1.Value = colorRangeData.hRange_val;
-            nudC2.Value = colorRangeData.hRange_plusMinus;
-            nudC3.Value = colorRangeData.hRange_trans;
+            nudHueCenter.Value = colorRangeData.hRange_val;
+            nudHueWidth.Value = colorRangeData.hRange_plusMinus;
+            nudHueFeather.Value = colorRangeData.hRange_trans;
             colorShiftSlider1.SetValue(workState.LRY);
             colorShiftSlider2.SetValue(workState.CRY);
             colorShiftSlider3.SetValue(workState.HRY);

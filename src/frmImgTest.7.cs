@@ -47,9 +47,9 @@ public partial class frmImgTest : Form
 			this.cRange_high      = frm.nudChromaHigh.Value;
 			this.cRange_tranLow   = frm.nudChromaFeatherLow.Value;
 			this.cRange_tranHigh  = frm.nudChromaFeatherHigh.Value;
-			this.hRange_val       = frm.nudC1.Value;
-			this.hRange_plusMinus = frm.nudC2.Value;
-			this.hRange_trans     = frm.nudC3.Value;
+			this.hRange_val       = frm.nudHueCenter.Value;
+			this.hRange_plusMinus = frm.nudHueWidth.Value;
+			this.hRange_trans     = frm.nudHueFeather.Value;
 		}
 
 		/// <summary>
@@ -77,9 +77,9 @@ public partial class frmImgTest : Form
 			// plus its upper edge.
 			frm.nudChromaOuterLow.Value   = frm.nudChromaLow.Value - frm.nudChromaFeatherLow.Value;
 			frm.nudChromaOuterHigh.Value  = frm.nudChromaHigh.Value + frm.nudChromaFeatherHigh.Value;
-			frm.nudC1.Value  = this.hRange_val;
-			frm.nudC2.Value  = this.hRange_plusMinus;
-			frm.nudC3.Value  = this.hRange_trans;
+			frm.nudHueCenter.Value  = this.hRange_val;
+			frm.nudHueWidth.Value  = this.hRange_plusMinus;
+			frm.nudHueFeather.Value  = this.hRange_trans;
 		}
 
 
@@ -281,7 +281,7 @@ public partial class frmImgTest : Form
 		this.nudLightFeatherHigh.Value = (decimal)this.appSettings.lEdge;
 		this.nudChromaFeatherLow.Value = (decimal)this.appSettings.cEdge;
 		this.nudChromaFeatherHigh.Value = (decimal)this.appSettings.cEdge;
-		this.nudC3.Value = (decimal)this.appSettings.hEdge;
+		this.nudHueFeather.Value = (decimal)this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
 		this.chl_hue_featherChange();
@@ -313,9 +313,9 @@ public partial class frmImgTest : Form
 		this.nudChromaOuterHigh.ContextMenu = this.contextMenu3;
 		this.nudChromaCenter.ContextMenu = this.contextMenu3;
 		this.pictureChromaBar.ContextMenu = this.contextMenu3;
-		this.nudC3.ContextMenu = this.contextMenu4;
-		this.nudC2.ContextMenu = this.contextMenu4;
-		this.nudC1.ContextMenu = this.contextMenu4;
+		this.nudHueFeather.ContextMenu = this.contextMenu4;
+		this.nudHueWidth.ContextMenu = this.contextMenu4;
+		this.nudHueCenter.ContextMenu = this.contextMenu4;
 		this.pictureHueBar.ContextMenu = this.contextMenu4;
 	}
 
@@ -342,7 +342,7 @@ public partial class frmImgTest : Form
 			}
 			if (hue)
 			{
-				this.nudC3.Value = (decimal)EdgeVals[2];
+				this.nudHueFeather.Value = (decimal)EdgeVals[2];
 			}
 			// Shared refresh after the new edge values are in place. After it, only the views for
 			// the reset groups are redrawn.
@@ -492,8 +492,8 @@ public partial class frmImgTest : Form
 	private void ShowFullHueRange()
 	{
 		this.channelFlags[2] = true;
-		this.stepValue = this.nudC2.Value;
-		this.nudC2.Value = this.nudC2.Maximum;
+		this.stepValue = this.nudHueWidth.Value;
+		this.nudHueWidth.Value = this.nudHueWidth.Maximum;
 		this.channelFlags[2] = true;
 		this.menuItem29.Enabled = false;
 		this.menuItem30.Enabled = true;
@@ -559,7 +559,7 @@ public partial class frmImgTest : Form
 			this.menuItem30.Enabled = false;
 			if (restore)
 			{
-				this.nudC2.Value = this.stepValue;
+				this.nudHueWidth.Value = this.stepValue;
 				this.UpdateHueDisplay();
 				this.UpdateAdjustments();
 			}
@@ -676,8 +676,8 @@ public partial class frmImgTest : Form
 				}
 				if (rangeIndex == 2 || rangeIndex == 3)
 				{
-					this.stepValue = this.nudC2.Value;
-					this.nudC2.Value = this.nudC2.Maximum;
+					this.stepValue = this.nudHueWidth.Value;
+					this.nudHueWidth.Value = this.nudHueWidth.Maximum;
 					this.UpdateHueDisplay();
 				}
 				this.UpdateAdjustments();
@@ -702,7 +702,7 @@ public partial class frmImgTest : Form
 			}
 			if ((rangeIndex == 2 || rangeIndex == 3) && this.channelFlags[2])
 			{
-				this.nudC2.Value = this.stepValue;
+				this.nudHueWidth.Value = this.stepValue;
 				this.UpdateHueDisplay();
 			}
 			this.UpdateAdjustments();

@@ -45,10 +45,10 @@ namespace SelectiveColorAdjust
 			this.nudChromaFeatherLow = new System.Windows.Forms.NumericUpDown();
 			this.nudChromaFeatherHigh = new System.Windows.Forms.NumericUpDown();
 			this.pictureHueBar = new System.Windows.Forms.PictureBox();
-			this.nudC1 = new System.Windows.Forms.NumericUpDown();
-			this.nudC2 = new System.Windows.Forms.NumericUpDown();
+			this.nudHueCenter = new System.Windows.Forms.NumericUpDown();
+			this.nudHueWidth = new System.Windows.Forms.NumericUpDown();
 			this.lblRangeSeparator = new System.Windows.Forms.Label();
-			this.nudC3 = new System.Windows.Forms.NumericUpDown();
+			this.nudHueFeather = new System.Windows.Forms.NumericUpDown();
 			this.pnlPreviewBefore = new System.Windows.Forms.Panel();
 			this.updateTimer1 = new System.Timers.Timer();
 			this.timer1 = new System.Timers.Timer();
@@ -62,7 +62,7 @@ namespace SelectiveColorAdjust
 			this.lblChromaLow = new System.Windows.Forms.Label();
 			this.lblChromaCenter = new System.Windows.Forms.Label();
 			this.lblChromaHigh = new System.Windows.Forms.Label();
-			this.lblC1 = new System.Windows.Forms.Label();
+			this.lblHueCenterWidth = new System.Windows.Forms.Label();
 			this.lblRightHeader = new System.Windows.Forms.Label();
 			this.lblLightSide = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
@@ -107,9 +107,9 @@ namespace SelectiveColorAdjust
 			this.lblLightFeatherLow = new System.Windows.Forms.Label();
 			this.lblChromaFeatherHigh = new System.Windows.Forms.Label();
 			this.lblChromaFeatherLow = new System.Windows.Forms.Label();
-			this.lblC3 = new System.Windows.Forms.Label();
+			this.lblHueFeather = new System.Windows.Forms.Label();
 			this.lblChromaSide = new System.Windows.Forms.Label();
-			this.lblSideC = new System.Windows.Forms.Label();
+			this.lblHueSide = new System.Windows.Forms.Label();
 			this.lblMessage = new System.Windows.Forms.Label();
 			this.btnAux1 = new System.Windows.Forms.Button();
 			this.btnAux2 = new System.Windows.Forms.Button();
@@ -191,9 +191,9 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC3)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.timer1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).BeginInit();
@@ -689,50 +689,50 @@ namespace SelectiveColorAdjust
 			this.pictureHueBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
 			this.pictureHueBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
 			// 
-			// nudC1
+			// nudHueCenter
 			// 
-			this.nudC1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC1.Location = new System.Drawing.Point(70, 512);
-			this.nudC1.Maximum = new decimal(new int[] {
+			this.nudHueCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueCenter.Location = new System.Drawing.Point(70, 512);
+			this.nudHueCenter.Maximum = new decimal(new int[] {
             360,
             0,
             0,
             0});
-			this.nudC1.Minimum = new decimal(new int[] {
+			this.nudHueCenter.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             -2147483648});
-			this.nudC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999481191);
-			this.nudC1.ReadOnly = true;
-			this.nudC1.Size = new System.Drawing.Size(48, 22);
-			this.nudC1.TabIndex = 15;
-			this.nudC1.Value = new decimal(new int[] {
+			this.nudHueCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999481191);
+			this.nudHueCenter.ReadOnly = true;
+			this.nudHueCenter.Size = new System.Drawing.Size(48, 22);
+			this.nudHueCenter.TabIndex = 15;
+			this.nudHueCenter.Value = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudC1.ValueChanged += new System.EventHandler(this.num_hue_center_value_changed);
+			this.nudHueCenter.ValueChanged += new System.EventHandler(this.num_hue_center_value_changed);
 			// 
-			// nudC2
+			// nudHueWidth
 			// 
-			this.nudC2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC2.Location = new System.Drawing.Point(139, 512);
-			this.nudC2.Maximum = new decimal(new int[] {
+			this.nudHueWidth.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueWidth.Location = new System.Drawing.Point(139, 512);
+			this.nudHueWidth.Maximum = new decimal(new int[] {
             180,
             0,
             0,
             0});
-			this.nudC2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793083605);
-			this.nudC2.ReadOnly = true;
-			this.nudC2.Size = new System.Drawing.Size(48, 22);
-			this.nudC2.TabIndex = 16;
-			this.nudC2.Value = new decimal(new int[] {
+			this.nudHueWidth.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793083605);
+			this.nudHueWidth.ReadOnly = true;
+			this.nudHueWidth.Size = new System.Drawing.Size(48, 22);
+			this.nudHueWidth.TabIndex = 16;
+			this.nudHueWidth.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudC2.ValueChanged += new System.EventHandler(this.num_hue_width_value_changed);
+			this.nudHueWidth.ValueChanged += new System.EventHandler(this.num_hue_width_value_changed);
 			// 
 			// lblRangeSeparator
 			// 
@@ -744,25 +744,25 @@ namespace SelectiveColorAdjust
 			this.lblRangeSeparator.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018942);
 			this.lblRangeSeparator.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// nudC3
+			// nudHueFeather
 			// 
-			this.nudC3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC3.Location = new System.Drawing.Point(202, 512);
-			this.nudC3.Maximum = new decimal(new int[] {
+			this.nudHueFeather.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueFeather.Location = new System.Drawing.Point(202, 512);
+			this.nudHueFeather.Maximum = new decimal(new int[] {
             180,
             0,
             0,
             0});
-			this.nudC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959277638);
-			this.nudC3.ReadOnly = true;
-			this.nudC3.Size = new System.Drawing.Size(48, 22);
-			this.nudC3.TabIndex = 17;
-			this.nudC3.Value = new decimal(new int[] {
+			this.nudHueFeather.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959277638);
+			this.nudHueFeather.ReadOnly = true;
+			this.nudHueFeather.Size = new System.Drawing.Size(48, 22);
+			this.nudHueFeather.TabIndex = 17;
+			this.nudHueFeather.Value = new decimal(new int[] {
             15,
             0,
             0,
             0});
-			this.nudC3.ValueChanged += new System.EventHandler(this.num_hue_feather_value_changed);
+			this.nudHueFeather.ValueChanged += new System.EventHandler(this.num_hue_feather_value_changed);
 			// 
 			// pnlPreviewBefore
 			// 
@@ -886,15 +886,15 @@ namespace SelectiveColorAdjust
 			this.lblChromaHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
 			this.lblChromaHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblC1
+			// lblHueCenterWidth
 			// 
-			this.lblC1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblC1.Location = new System.Drawing.Point(70, 534);
-			this.lblC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877306);
-			this.lblC1.Size = new System.Drawing.Size(117, 16);
-			this.lblC1.TabIndex = 103;
-			this.lblC1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693733078);
-			this.lblC1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblHueCenterWidth.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueCenterWidth.Location = new System.Drawing.Point(70, 534);
+			this.lblHueCenterWidth.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877306);
+			this.lblHueCenterWidth.Size = new System.Drawing.Size(117, 16);
+			this.lblHueCenterWidth.TabIndex = 103;
+			this.lblHueCenterWidth.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693733078);
+			this.lblHueCenterWidth.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblRightHeader
 			// 
@@ -1226,15 +1226,15 @@ namespace SelectiveColorAdjust
 			this.lblChromaFeatherLow.TabIndex = 125;
 			this.lblChromaFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
 			// 
-			// lblC3
+			// lblHueFeather
 			// 
-			this.lblC3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblC3.Location = new System.Drawing.Point(202, 534);
-			this.lblC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114878714);
-			this.lblC3.Size = new System.Drawing.Size(48, 16);
-			this.lblC3.TabIndex = 126;
-			this.lblC3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
-			this.lblC3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblHueFeather.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueFeather.Location = new System.Drawing.Point(202, 534);
+			this.lblHueFeather.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114878714);
+			this.lblHueFeather.Size = new System.Drawing.Size(48, 16);
+			this.lblHueFeather.TabIndex = 126;
+			this.lblHueFeather.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
+			this.lblHueFeather.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblChromaSide
 			// 
@@ -1250,19 +1250,19 @@ namespace SelectiveColorAdjust
 			this.lblChromaSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
 			this.lblChromaSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// lblSideC
+			// lblHueSide
 			// 
-			this.lblSideC.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideC.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideC.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideC.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideC.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideC.Location = new System.Drawing.Point(255, 488);
-			this.lblSideC.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352389);
-			this.lblSideC.Size = new System.Drawing.Size(16, 44);
-			this.lblSideC.TabIndex = 128;
-			this.lblSideC.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224139);
-			this.lblSideC.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblHueSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblHueSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblHueSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblHueSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblHueSide.Location = new System.Drawing.Point(255, 488);
+			this.lblHueSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352389);
+			this.lblHueSide.Size = new System.Drawing.Size(16, 44);
+			this.lblHueSide.TabIndex = 128;
+			this.lblHueSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224139);
+			this.lblHueSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblMessage
 			// 
@@ -1871,16 +1871,16 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblInfo1);
 			this.Controls.Add(this.lblLeftHeader);
 			this.Controls.Add(this.lblMessage);
-			this.Controls.Add(this.lblSideC);
+			this.Controls.Add(this.lblHueSide);
 			this.Controls.Add(this.lblChromaSide);
-			this.Controls.Add(this.lblC3);
+			this.Controls.Add(this.lblHueFeather);
 			this.Controls.Add(this.lblChromaFeatherLow);
 			this.Controls.Add(this.lblChromaFeatherHigh);
 			this.Controls.Add(this.lblLightFeatherLow);
 			this.Controls.Add(this.lblLightFeatherHigh);
 			this.Controls.Add(this.lblLightSide);
 			this.Controls.Add(this.lblRightHeader);
-			this.Controls.Add(this.lblC1);
+			this.Controls.Add(this.lblHueCenterWidth);
 			this.Controls.Add(this.lblChromaHigh);
 			this.Controls.Add(this.lblChromaCenter);
 			this.Controls.Add(this.lblChromaLow);
@@ -1892,10 +1892,10 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.txtStatus);
 			this.Controls.Add(this.lblColorName);
 			this.Controls.Add(this.Screen1);
-			this.Controls.Add(this.nudC3);
+			this.Controls.Add(this.nudHueFeather);
 			this.Controls.Add(this.lblRangeSeparator);
-			this.Controls.Add(this.nudC2);
-			this.Controls.Add(this.nudC1);
+			this.Controls.Add(this.nudHueWidth);
+			this.Controls.Add(this.nudHueCenter);
 			this.Controls.Add(this.pictureHueBar);
 			this.Controls.Add(this.nudChromaFeatherHigh);
 			this.Controls.Add(this.nudChromaFeatherLow);
@@ -1965,9 +1965,9 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC3)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.timer1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).EndInit();

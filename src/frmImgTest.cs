@@ -130,10 +130,10 @@ namespace SelectiveColorAdjust
 		private NumericUpDown nudChromaFeatherHigh;
 		private PictureBox pictureHueBar;
 		private CheckBox Preview;
-		private NumericUpDown nudC1;
-		private NumericUpDown nudC2;
+		private NumericUpDown nudHueCenter;
+		private NumericUpDown nudHueWidth;
 		private Label lblChromaCenter;
-		private NumericUpDown nudC3;
+		private NumericUpDown nudHueFeather;
 		private Panel panelHighlight3;
 		private TextBox txtStatus;
 		private System.Timers.Timer timer1;
@@ -144,7 +144,7 @@ namespace SelectiveColorAdjust
 		private int[] intArray3 = new int[3];
 		private int[] intArray4 = new int[3];
 		private Label lblChromaHigh;
-		private Label lblC1;
+		private Label lblHueCenterWidth;
 		private Label lblRightHeader;
 		private Label lblLightSide;
 		private MainMenu mainMenu1;
@@ -165,9 +165,9 @@ namespace SelectiveColorAdjust
 		private Label lblLightFeatherLow;
 		private Label lblChromaFeatherHigh;
 		private Label lblChromaFeatherLow;
-		private Label lblC3;
+		private Label lblHueFeather;
 		private Label lblChromaSide;
-		private Label lblSideC;
+		private Label lblHueSide;
 		private Label lblMessage;
 		private Label lblLeftHeader;
 		private Button btnAction2;

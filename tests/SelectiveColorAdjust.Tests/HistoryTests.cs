@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust.Tests
     {
         static decimal[] Ranges(frmImgTest w)
         {
-            return Array.ConvertAll(new[] { "nudLightLow", "nudLightHigh", "nudChromaLow", "nudChromaHigh", "nudC1", "nudC2" }, n => Gui.Get<NumericUpDown>(w, n).Value);
+            return Array.ConvertAll(new[] { "nudLightLow", "nudLightHigh", "nudChromaLow", "nudChromaHigh", "nudHueCenter", "nudHueWidth" }, n => Gui.Get<NumericUpDown>(w, n).Value);
         }
 
         frmImgTest ThreePicks()

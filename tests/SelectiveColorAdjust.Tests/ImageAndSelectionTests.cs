@@ -69,9 +69,9 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Spin(w, "nudChromaHigh", 140);   // the default chroma range stops below the sky's
-            Gui.Spin(w, "nudC2", 15);
-            Gui.Spin(w, "nudC3", 5);
-            Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Sky)));
+            Gui.Spin(w, "nudHueWidth", 15);
+            Gui.Spin(w, "nudHueFeather", 5);
+            Gui.Spin(w, "nudHueCenter", (decimal)Math.Round(Hue(Sky)));
             AssertSkySelectedOnly(w);
         }
 
@@ -80,15 +80,15 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Spin(w, "nudChromaHigh", 140);   // the default chroma range stops below the sky's
-            Gui.Spin(w, "nudC2", 15);
-            Gui.Spin(w, "nudC3", 5);
-            Gui.Spin(w, "nudC1", (decimal)Math.Round(Hue(Soil)));
+            Gui.Spin(w, "nudHueWidth", 15);
+            Gui.Spin(w, "nudHueFeather", 5);
+            Gui.Spin(w, "nudHueCenter", (decimal)Math.Round(Hue(Soil)));
             PictureBox bar = Gui.Get<PictureBox>(w, "pictureHueBar");
             int x0 = bar.Width / 2, dx = (int)Math.Round((Hue(Soil) - Hue(Sky)) / 360 * bar.Width);
             Gui.Call(w, "pic_hue_bar_MouseDown", bar, new MouseEventArgs(MouseButtons.Left, 1, x0, 5, 0));
             Gui.Call(w, "pic_hue_bar_MouseMove", bar, new MouseEventArgs(MouseButtons.Left, 0, x0 + dx, 5, 0));
             Gui.Call(w, "pic_hue_bar_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 0, x0 + dx, 5, 0));
-            Assert.InRange((double)Gui.Get<NumericUpDown>(w, "nudC1").Value, Hue(Sky) - 3, Hue(Sky) + 3);
+            Assert.InRange((double)Gui.Get<NumericUpDown>(w, "nudHueCenter").Value, Hue(Sky) - 3, Hue(Sky) + 3);
             AssertSkySelectedOnly(w);
         }
 
@@ -162,12 +162,12 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             double h = Hue(Gui.Pane(w, "pictureOriginal").GetPixel(SkyAt.X, SkyAt.Y));
-            Gui.Spin(w, "nudC2", 10);
-            Gui.Spin(w, "nudC1", (decimal)Math.Round(h) + 40);
-            decimal[] c = Values(w, "nudC1", "nudC2");
+            Gui.Spin(w, "nudHueWidth", 10);
+            Gui.Spin(w, "nudHueCenter", (decimal)Math.Round(h) + 40);
+            decimal[] c = Values(w, "nudHueCenter", "nudHueWidth");
             double radius = (double)Gui.Get<decimal>(w, "initialValue7");
             PickSky(w, "Add", "H");
-            decimal[] n = Values(w, "nudC1", "nudC2");
+            decimal[] n = Values(w, "nudHueCenter", "nudHueWidth");
             Assert.Equal((double)(c[0] + c[1]), (double)(n[0] + n[1]), 3);
             Assert.InRange((double)(n[0] - n[1]), h - radius - 0.5, h - radius + 0.5);
         }

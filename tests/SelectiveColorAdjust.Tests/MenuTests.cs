@@ -27,11 +27,11 @@ namespace SelectiveColorAdjust.Tests
         public void MainMenuToggleShowsFullHueAndHideAllRestores()
         {
             frmImgTest w = WindowWithImage();
-            decimal width = Nud(w, "nudC2").Value;
+            decimal width = Nud(w, "nudHueWidth").Value;
             Gui.Click(w, "ToggleHueRange_Click");
-            Assert.Equal(180, Nud(w, "nudC2").Value);
+            Assert.Equal(180, Nud(w, "nudHueWidth").Value);
             Gui.Click(w, "HideAllRanges_Click");
-            Assert.Equal(width, Nud(w, "nudC2").Value);
+            Assert.Equal(width, Nud(w, "nudHueWidth").Value);
         }
 
         [Fact]
@@ -124,11 +124,11 @@ namespace SelectiveColorAdjust.Tests
         public void HideAllKeepsRangesThatWereNotWidened()
         {
             frmImgTest w = WindowWithImage();
-            decimal low = Nud(w, "nudLightLow").Value, width = Nud(w, "nudC2").Value;
+            decimal low = Nud(w, "nudLightLow").Value, width = Nud(w, "nudHueWidth").Value;
             Gui.Click(w, "ToggleLumRange_Click");
             Gui.Spin(w, "nudChromaHigh", 140);
             Gui.Click(w, "HideAllRanges_Click");
-            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudChromaHigh").Value, Nud(w, "nudC2").Value });
+            Assert.Equal(new[] { low, 140m, width }, new[] { Nud(w, "nudLightLow").Value, Nud(w, "nudChromaHigh").Value, Nud(w, "nudHueWidth").Value });
         }
     }
 
