@@ -59,18 +59,18 @@ namespace SelectiveColorAdjust
             // Each frame is the button's bounds grown by this margin on every side. For example, a
             // 75x23 button at (10,10) gets a 79x27 frame at (8,8).
             int margin = 2;
-            panelHighlight1.Left = btnAction1.Left - margin;
-            panelHighlight1.Top = btnAction1.Top - margin;
-            panelHighlight1.Width = btnAction1.Width + margin * 2;
-            panelHighlight1.Height = btnAction1.Height + margin * 2;
-            panelHighlight2.Left = btnApply.Left - margin;
-            panelHighlight2.Top = btnApply.Top - margin;
-            panelHighlight2.Width = btnApply.Width + margin * 2;
-            panelHighlight2.Height = btnApply.Height + margin * 2;
-            panelHighlight3.Left = btnAction2.Left - margin;
-            panelHighlight3.Top = btnAction2.Top - margin;
-            panelHighlight3.Width = btnAction2.Width + margin * 2;
-            panelHighlight3.Height = btnAction2.Height + margin * 2;
+            panelHighlight1.Left = btnApplyEdit.Left - margin;
+            panelHighlight1.Top = btnApplyEdit.Top - margin;
+            panelHighlight1.Width = btnApplyEdit.Width + margin * 2;
+            panelHighlight1.Height = btnApplyEdit.Height + margin * 2;
+            panelHighlight2.Left = btnSave.Left - margin;
+            panelHighlight2.Top = btnSave.Top - margin;
+            panelHighlight2.Width = btnSave.Width + margin * 2;
+            panelHighlight2.Height = btnSave.Height + margin * 2;
+            panelHighlight3.Left = btnUndo.Left - margin;
+            panelHighlight3.Top = btnUndo.Top - margin;
+            panelHighlight3.Width = btnUndo.Width + margin * 2;
+            panelHighlight3.Height = btnUndo.Height + margin * 2;
             // The frames are sized here but start hidden; they are meant to be shown one at a time
             // later.
             panelHighlight1.Visible = false;

@@ -35,9 +35,9 @@ namespace SelectiveColorAdjust
             bool bTitlesButtonState = false;
             // The titles buttons are enabled only when at least one shift is non-zero and a
             // display image exists.
-            if ((colorShiftSlider1.GetShiftValue() != 0)
-                || (colorShiftSlider3.GetShiftValue() != 0)
-                || (colorShiftSlider2.GetShiftValue() != 0))
+            if ((lightShiftSlider.GetShiftValue() != 0)
+                || (hueShiftSlider.GetShiftValue() != 0)
+                || (chromaShiftSlider.GetShiftValue() != 0))
             {
                 bTitlesButtonState = true;
             }
@@ -46,8 +46,8 @@ namespace SelectiveColorAdjust
                 bTitlesButtonState = false;
             }
 
-            btnAction1.Enabled = bTitlesButtonState;
-            lblAction1.Enabled = bTitlesButtonState;
+            btnApplyEdit.Enabled = bTitlesButtonState;
+            lblApplyEdit.Enabled = bTitlesButtonState;
 
 
             // The graph buttons also come on when an effect map has points, even if no shift is
@@ -126,8 +126,8 @@ namespace SelectiveColorAdjust
             outputRangeVal[3] = Convert.ToDouble(nudChromaOuterHigh.Value);
 
 
-            double LightnessVal = colorShiftSlider1.GetShiftValue();
-            double SaturationVal = colorShiftSlider2.GetShiftValue();
+            double LightnessVal = lightShiftSlider.GetShiftValue();
+            double SaturationVal = chromaShiftSlider.GetShiftValue();
             
             int newMinDis;
             // Each hue boundary is wrapped back into the circle by adding or subtracting 360 only
@@ -159,7 +159,7 @@ namespace SelectiveColorAdjust
             // outer end. The dot shift is rounded to an int here, while the two other shifts stay
             // as doubles.
             imageDisplay.updateLchAdjust(newMinRam, newMaxRam, newMaxDis, newMaxDis1,
-                Convert.ToInt32(colorShiftSlider3.GetShiftValue()), inputRangeVal,
+                Convert.ToInt32(hueShiftSlider.GetShiftValue()), inputRangeVal,
                 outputRangeVal, LightnessVal, SaturationVal);
 
             // A range of 180 on either side of the centre covers the whole 360 degree circle.
@@ -200,7 +200,7 @@ namespace SelectiveColorAdjust
             try
             {
                 imageDisplay.setSourceImg(FilePath);
-                lblColorName.Text = FilePath;
+                txtFilePath.Text = FilePath;
                 // A copy of the source is kept in orgImgBufferBmp, so later changes to the image
                 // held by imgData do not reach it.
                 sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
@@ -217,8 +217,8 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            FileInfo fileInfo = new FileInfo(lblColorName.Text);
-            txtStatus.Text = fileInfo.Name;
+            FileInfo fileInfo = new FileInfo(txtFilePath.Text);
+            txtFileName.Text = fileInfo.Name;
 
             currentDirectory = fileInfo.Directory;
                        
@@ -234,10 +234,10 @@ namespace SelectiveColorAdjust
 
 
 
-            btnApply.Enabled = true;
+            btnSave.Enabled = true;
             fileSave2.Enabled = true;
             imageDisplay.SetMask(null);
-            btnOk.Enabled = false;
+            btnClearMask.Enabled = false;
             submenuSnapPreviewDeviceIndependent.Enabled = false;
 
             EnableMaskMode(false);
@@ -269,9 +269,9 @@ namespace SelectiveColorAdjust
 
             // The three shift controls are zeroed after the first preview is drawn, so that
             // preview may still include the shifts left over from the previous image.
-            colorShiftSlider2.SetValue(0);
-            colorShiftSlider1.SetValue(0);
-            colorShiftSlider3.SetValue(0);
+            chromaShiftSlider.SetValue(0);
+            lightShiftSlider.SetValue(0);
+            hueShiftSlider.SetValue(0);
 
             ResetTimers();
             // A freshly loaded image counts as unchanged and unsaved.
@@ -284,15 +284,15 @@ namespace SelectiveColorAdjust
             // An image counts as loaded once imgFileInfo is set, and that only happens after a
             // load succeeds.
             bool isImageLoaded = (currentFile != null);
-            bool noAdjustments = (colorShiftSlider1.GetShiftValue() == 0)
-                && (colorShiftSlider3.GetShiftValue() == 0)
-                && (colorShiftSlider2.GetShiftValue() == 0);
+            bool noAdjustments = (lightShiftSlider.GetShiftValue() == 0)
+                && (hueShiftSlider.GetShiftValue() == 0)
+                && (chromaShiftSlider.GetShiftValue() == 0);
 
-            Screen1.Enabled = isImageLoaded;
+            btnPreview.Enabled = isImageLoaded;
 
             bool bTitlesButtonState = isImageLoaded && !noAdjustments;
-            btnAction1.Enabled = bTitlesButtonState;
-            lblAction1.Enabled = bTitlesButtonState;
+            btnApplyEdit.Enabled = bTitlesButtonState;
+            lblApplyEdit.Enabled = bTitlesButtonState;
 
             bool effectMapState = isImageLoaded && (colorRangeHistory.Count != 0);
             filePreviewPdf.Enabled = effectMapState;
@@ -304,15 +304,15 @@ namespace SelectiveColorAdjust
 
             filePreviewPdf.Enabled = (colorRangeHistory.Count > 0);
 
-            btnOptions.Enabled = isImageLoaded;
+            btnEditMask.Enabled = isImageLoaded;
             submenuSnapPreviewDeviceIndependentF3.Enabled = isImageLoaded;
         }
 
         private void EnableAdjustmentControls()
         {
             menuNewColorFile.Enabled = true;
-            btnOptions.Enabled = true;
-            Screen1.Enabled = true;
+            btnEditMask.Enabled = true;
+            btnPreview.Enabled = true;
 
             UpdateAdjustments();
             Invalidate();
@@ -330,7 +330,7 @@ namespace SelectiveColorAdjust
             {
                 // Reloads the file at the path shown in labelPath. If that fails, the current
                 // images are kept.
-                imageDisplay.setSourceImg(lblColorName.Text);
+                imageDisplay.setSourceImg(txtFilePath.Text);
             }
             catch
             {
@@ -430,7 +430,7 @@ namespace SelectiveColorAdjust
             // The form starts fully transparent and the opening animation timer brings it into
             // view.
             Opacity = 0.0;
-            timer2.Enabled = true;
+            fadeInTimer.Enabled = true;
             
             SetInputRangeSliderValues();
             SetOutputRangeSliderValues();
@@ -587,8 +587,8 @@ namespace SelectiveColorAdjust
                 lightnessRange.setLineToShow(pointValues[0]);
                 chromaRange.setLineToShow(pointValues[1]);
                 hueRangeInfo.setLineToShow(pointValues[2]);
-                panelAux.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);                                
-                panelAux.Visible = true;
+                panelPickedColor.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);                                
+                panelPickedColor.Visible = true;
                 ShowHelperWindows();
             }
             else
@@ -597,10 +597,10 @@ namespace SelectiveColorAdjust
                 lightnessRange.setLineToShowNone();
                 chromaRange.setLineToShowNone();
                 hueRangeInfo.setLineToShowNone();
-                panelAux.Visible = false;
+                panelPickedColor.Visible = false;
                 ShowHelperWindows();
             }
-            this.label5.Text = mytext;
+            this.lblPixelInfo.Text = mytext;
 
             pictureLightBar.Image = lightnessRange.getFinalBmp();
             pictureChromaBar.Image = chromaRange.getFinalBmp();

@@ -542,11 +542,11 @@ namespace SelectiveColorAdjust {
             lightnessRange.setLineToShowNone();
             chromaRange.setLineToShowNone();
             hueRangeInfo.setLineToShowNone();
-            panelAux.Visible = false;
-            panelAux.BackColor = this.BackColor;
+            panelPickedColor.Visible = false;
+            panelPickedColor.BackColor = this.BackColor;
             UpdateUserSelectionInfo();
 
-            label5.Text = "";
+            lblPixelInfo.Text = "";
             pictureLightBar.Image = lightnessRange.getFinalBmp();
             pictureChromaBar.Image = chromaRange.getFinalBmp();
             pictureHueBar.Image = hueRangeInfo.getFinalBmp();
@@ -575,7 +575,7 @@ namespace SelectiveColorAdjust {
             double hueShift;
 
             // lum 0 .. 100
-            lumShift = colorShiftSlider1.GetShiftValue();
+            lumShift = lightShiftSlider.GetShiftValue();
             // Each edge is shifted and clamped on its own, which can narrow the band. For example,
             // 80..95 with a shift of +10 gives 90..100.
             ranges[0, 0] = Convert.ToDouble(nudLightLow.Value) + lumShift;
@@ -595,7 +595,7 @@ namespace SelectiveColorAdjust {
             }
 
             // chroma 0 .. 150
-            chromaShift = colorShiftSlider2.GetShiftValue();
+            chromaShift = chromaShiftSlider.GetShiftValue();
             ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value) + chromaShift;
             ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value) + chromaShift;
 
@@ -613,7 +613,7 @@ namespace SelectiveColorAdjust {
             }
 
             // hue 0 .. 360
-            hueShift = colorShiftSlider3.GetShiftValue();
+            hueShift = hueShiftSlider.GetShiftValue();
             // The hue center is wrapped once into 0..360. A result of exactly 360 is not wrapped.
             // The hue width is not shifted.
             ranges[0, 2] = Convert.ToDouble(nudHueCenter.Value) + hueShift;
@@ -628,7 +628,7 @@ namespace SelectiveColorAdjust {
             ranges[1, 2] = Convert.ToDouble(nudHueWidth.Value);
 
             Bitmap bmp = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
-            panel1.BackgroundImage = bmp;
+            pnlPreviewAfter.BackgroundImage = bmp;
         }
 
         private void pnl_range_overview_Paint(object sender, PaintEventArgs e) {
@@ -683,16 +683,16 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            timer1.Enabled = false;
+            saveCheckTimer.Enabled = false;
 
             if (previewDisplay.getImgProcessWasCanceled()) {
-                timer1.Enabled = false;
+                saveCheckTimer.Enabled = false;
                 previewDisplay = null;
                 return;
             }
 
             Bitmap bmp = previewDisplay.getImg(imgType.finalDisplayBmp);
-            string path = txtStatus.Text;
+            string path = txtFileName.Text;
             string ext = GetExtension(path);
 
             // The saved format follows the lower-cased extension typed in the save path.
@@ -730,7 +730,7 @@ namespace SelectiveColorAdjust {
             saveDlg.InitialDirectory = p;
             saveDlg.AddExtension = true;
 
-            FileInfo fi = new FileInfo(lblColorName.Text);
+            FileInfo fi = new FileInfo(txtFilePath.Text);
             string s = fi.Extension;
 
             // FileInfo.Extension includes its leading separator. It is dropped only when more text
@@ -900,7 +900,7 @@ namespace SelectiveColorAdjust {
         private void ImgAdjustDisplay_Progress(ImageAdjustDisplay display, ImgAdjDisplayProgArgs args) {
             // Cancelling only re-enables the preview button.
             if (args.GetIsCancelled()) {
-                Screen1.Enabled = true;
+                btnPreview.Enabled = true;
                 return;
             }
 

@@ -551,7 +551,7 @@ namespace SelectiveColorAdjust
             Color cLow = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(loHue));
             Color cHigh = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(upHue));
             Color[] clns = new Color[2] { cLow, cHigh };
-            colorShiftSlider3.setControlColors(clns);
+            hueShiftSlider.setControlColors(clns);
         }
         #endregion
         //---------------------------------------
@@ -591,9 +591,9 @@ namespace SelectiveColorAdjust
                 MessageBox.Show("Error reading data file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            colorShiftSlider1.SetValue(v_1);
-            colorShiftSlider2.SetValue(v_2);
-            colorShiftSlider3.SetValue(v_3);
+            lightShiftSlider.SetValue(v_1);
+            chromaShiftSlider.SetValue(v_2);
+            hueShiftSlider.SetValue(v_3);
 
             refreshAfterRangeChange();
         }
@@ -624,9 +624,9 @@ namespace SelectiveColorAdjust
             }
             else { return; }
 
-            string v_1 = colorShiftSlider1.GetShiftValue().ToString();
-            string v_2 = colorShiftSlider2.GetShiftValue().ToString();
-            string v_3 = colorShiftSlider3.GetShiftValue().ToString();
+            string v_1 = lightShiftSlider.GetShiftValue().ToString();
+            string v_2 = chromaShiftSlider.GetShiftValue().ToString();
+            string v_3 = hueShiftSlider.GetShiftValue().ToString();
 
             try
             {
@@ -673,9 +673,9 @@ namespace SelectiveColorAdjust
             lchlims.setHstarLimitVals((double)nudHueCenter.Value, (double)nudHueWidth.Value, (double)nudHueFeather.Value);
             lchInter.SetLchLimits(lchlims);
 
-            lchInter.setLshift(colorShiftSlider1.GetShiftValue());
-            lchInter.setCshift(colorShiftSlider2.GetShiftValue());
-            lchInter.setHshift(colorShiftSlider3.GetShiftValue());
+            lchInter.setLshift(lightShiftSlider.GetShiftValue());
+            lchInter.setCshift(chromaShiftSlider.GetShiftValue());
+            lchInter.setHshift(hueShiftSlider.GetShiftValue());
             int w = 0;
             int h = 0;
             // false works on the full-size image; true works on the screen-fitted preview copy.
@@ -1002,7 +1002,7 @@ namespace SelectiveColorAdjust
                 if (shouldShowMoreDemoInfo())
                 {
                     InitStage = InitHelperStages.StepsShown;
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1010,7 +1010,7 @@ namespace SelectiveColorAdjust
                 //- see if user has already gone  thr steps
                 if (InitStage == InitHelperStages.StepsShown)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1018,7 +1018,7 @@ namespace SelectiveColorAdjust
                 //- see if user has clicked quick guide now
                 if (InitStage == InitHelperStages.QuickStartGuideVisitedNow)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1032,7 +1032,7 @@ namespace SelectiveColorAdjust
                 //- see if showing quickstart banner is disabled
                 if (appSettings.doNotShowStepByStepHelp == true)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----

@@ -68,9 +68,9 @@ namespace SelectiveColorAdjust {
             colorRangeData.hRange_val = nudHueCenter.Value;
             colorRangeData.hRange_plusMinus = nudHueWidth.Value;
             colorRangeData.hRange_trans = nudHueFeather.Value;
-            workState.LRY = colorShiftSlider1.GetShiftValue();
-            workState.CRY = colorShiftSlider2.GetShiftValue();
-            workState.HRY = colorShiftSlider3.GetShiftValue();
+            workState.LRY = lightShiftSlider.GetShiftValue();
+            workState.CRY = chromaShiftSlider.GetShiftValue();
+            workState.HRY = hueShiftSlider.GetShiftValue();
         }
 
         /// <summary>
@@ -92,9 +92,9 @@ namespace SelectiveColorAdjust {
             nudHueCenter.Value = colorRangeData.hRange_val;
             nudHueWidth.Value = colorRangeData.hRange_plusMinus;
             nudHueFeather.Value = colorRangeData.hRange_trans;
-            colorShiftSlider1.SetValue(workState.LRY);
-            colorShiftSlider2.SetValue(workState.CRY);
-            colorShiftSlider3.SetValue(workState.HRY);
+            lightShiftSlider.SetValue(workState.LRY);
+            chromaShiftSlider.SetValue(workState.CRY);
+            hueShiftSlider.SetValue(workState.HRY);
         }
 
         #endregion
@@ -197,9 +197,9 @@ namespace SelectiveColorAdjust {
 
             // Shifts are cleared after an apply so the next edit starts from the new image with no
             // shift.
-            colorShiftSlider1.SetValue((double)0d);
-            colorShiftSlider2.SetValue((double)0d);
-            colorShiftSlider3.SetValue((double)0d);
+            lightShiftSlider.SetValue((double)0d);
+            chromaShiftSlider.SetValue((double)0d);
+            hueShiftSlider.SetValue((double)0d);
 
             intValue4++;        // keep record of how many undo levels should be available. 
             // The header graphic changes only on the first apply. Later applies leave it as it is.
@@ -209,7 +209,7 @@ namespace SelectiveColorAdjust {
             }
             menuItem5.Enabled = true;
             menuSnapPreviewPdf.Enabled = true;
-            btnAction2.Enabled = true;
+            btnUndo.Enabled = true;
 
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
@@ -249,7 +249,7 @@ namespace SelectiveColorAdjust {
             colorRangeData = null;
             workState = null;
             menuSnapPreviewPdf.Enabled = false;
-            btnAction2.Enabled = false;
+            btnUndo.Enabled = false;
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
             EditApply_HueSensitivity();
@@ -336,11 +336,11 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void OnOffSwitches_ToggleColorSensitivitySwitch(bool showFancyTextNotHiding)
         {
-            if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnApplyEdit.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((btnAction1.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnApplyEdit.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -353,18 +353,18 @@ namespace SelectiveColorAdjust {
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
             // Font objects cannot be changed in place, so a new Font with the same family and size
             // is built for each toggle.
-            System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
-            lblAction1.Font = f;
-            label4.Visible = showFancyTextNotHiding;
+            System.Drawing.Font f = new System.Drawing.Font(lblApplyEdit.Font.FontFamily, lblApplyEdit.Font.Size, fs);
+            lblApplyEdit.Font = f;
+            lblApplyEditHint.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
         {
-            if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnUndo.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((btnAction2.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnUndo.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -374,18 +374,18 @@ namespace SelectiveColorAdjust {
                 ctmp = 4;
             }
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
-            System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
-            lblAction2.Font = f;
-            label1.Visible = showFancyTextNotHiding;
+            System.Drawing.Font f = new System.Drawing.Font(lblUndo.Font.FontFamily, lblUndo.Font.Size, fs);
+            lblUndo.Font = f;
+            lblUndoHint.Visible = showFancyTextNotHiding;
         }
 
         private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
         {
-            if ((btnApply.Enabled == false) && (showFancyTextNotHiding == true))
+            if ((btnSave.Enabled == false) && (showFancyTextNotHiding == true))
             {
                 return;
             }
-            else if ((btnApply.Enabled == false) && (showFancyTextNotHiding == false))
+            else if ((btnSave.Enabled == false) && (showFancyTextNotHiding == false))
             {
                 showFancyTextNotHiding = false;
             }
@@ -395,9 +395,9 @@ namespace SelectiveColorAdjust {
                 ctmp = 4;
             }
             System.Drawing.FontStyle fs = (System.Drawing.FontStyle)(1 + ctmp);
-            System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
-            lblAction3.Font = f;
-            lblAux2.Visible = showFancyTextNotHiding;
+            System.Drawing.Font f = new System.Drawing.Font(lblSave.Font.FontFamily, lblSave.Font.Size, fs);
+            lblSave.Font = f;
+            lblSaveHint.Visible = showFancyTextNotHiding;
         }
 
         private void lblColorSens_MouseEnter(object sender, EventArgs e)
@@ -456,7 +456,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void cmdColorSens_Click(object sender, EventArgs e)
         {
-            if (btnAction1.Enabled == false)
+            if (btnApplyEdit.Enabled == false)
             {
                 return;
             }
@@ -469,7 +469,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void btn_ResetAllToInitial_Click(object sender, EventArgs e)
         {
-            if (btnAction2.Enabled == false)
+            if (btnUndo.Enabled == false)
             {
                 return;
             }
@@ -619,7 +619,7 @@ namespace SelectiveColorAdjust {
 
         private void button6_Click(object sender, EventArgs e)
         {
-            if (btnApply.Enabled == false)
+            if (btnSave.Enabled == false)
             {
                 return;
             }
@@ -721,8 +721,8 @@ namespace SelectiveColorAdjust {
                     pointValues[2].ToString("###.0");
                 lightnessRange.setLineToShow(s[0]);    // setLineToShow() is defined in rangeTestHistogram class
                 chromaRange.setLineToShow(s[1]);
-                panelAux.BackColor = Color.FromArgb((int)pointColor[0], (int)pointColor[1], (int)pointColor[2]);
-                panelAux.Visible = true;
+                panelPickedColor.BackColor = Color.FromArgb((int)pointColor[0], (int)pointColor[1], (int)pointColor[2]);
+                panelPickedColor.Visible = true;
                 UpdateScreenIfRequired();
             }
             else
@@ -731,11 +731,11 @@ namespace SelectiveColorAdjust {
                 lightnessRange.setLineToShowNone();
                 chromaRange.setLineToShowNone();
                 hueRangeInfo.setLineToShowNone();
-                panelAux.BackColor = this.BackColor;
-                panelAux.Visible = false;
+                panelPickedColor.BackColor = this.BackColor;
+                panelPickedColor.Visible = false;
                 UpdateScreenIfRequired();
             }
-            label5.Text = s;
+            lblPixelInfo.Text = s;
             pictureLightBar.Image = lightnessRange.getFinalBmp();
             pictureChromaBar.Image = chromaRange.getFinalBmp();
             pictureHueBar.Image = hueRangeInfo.getFinalBmp();
@@ -927,11 +927,11 @@ namespace SelectiveColorAdjust {
             tooltip_SetTooltipText(nudLightHigh, "Highter end of the color range being selected.");
             tooltip_SetTooltipText(pictureChromaBar, "Currently propagating color range for Chroma Histogram test. More on this later.");
             tooltip_SetTooltipText(pictureHueBar, "Currently propagating color range for Hue Histogram test. More on this later.");
-            tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(colorShiftSlider2, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(colorShiftSlider3, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(lightShiftSlider, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(chromaShiftSlider, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(hueShiftSlider, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(Preview, "This sets white-out for the output image.");
-            tooltip_SetTooltipText(nudSpare5, "White-out sensitivity.");
+            tooltip_SetTooltipText(nudWhiteOutSensitivity, "White-out sensitivity.");
         }
 
         private void lblWhiteOut_Click(object sender, EventArgs e)
@@ -942,7 +942,7 @@ namespace SelectiveColorAdjust {
         {
             // The sensitivity box can be edited only while white-out is off. Turning white-out on
             // also redraws the colour-sensitivity display.
-            nudSpare5.Enabled = !Preview.Checked;
+            nudWhiteOutSensitivity.Enabled = !Preview.Checked;
             if (Preview.Checked)
             {
                 EditApply_ColorSensitivity();

@@ -178,7 +178,7 @@ public partial class frmImgTest : Form
 				this.imageDisplay.SetMask(null);
 				this.mask1 = null;
 				this.mask2 = null;
-				this.btnOk.Enabled = false;
+				this.btnClearMask.Enabled = false;
 				this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 				this.SetMaskContextMenus(false);
 			}
@@ -189,7 +189,7 @@ public partial class frmImgTest : Form
 				this.mask1 = frmMask1.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
 				this.imageDisplay.SetMask(this.mask1);
 				this.mask2 = frmMask1.GetMask();
-				this.btnOk.Enabled = true;
+				this.btnClearMask.Enabled = true;
 				this.submenuSnapPreviewDeviceIndependent.Enabled = true;
 				this.SetMaskContextMenus(true);
 			}
@@ -209,7 +209,7 @@ public partial class frmImgTest : Form
 		this.imageDisplay.updateImages();
 		this.UpdateAdjustments();
 		this.Cursor = System.Windows.Forms.Cursors.Default;
-		this.btnOk.Enabled = false;
+		this.btnClearMask.Enabled = false;
 		this.submenuSnapPreviewDeviceIndependent.Enabled = false;
 		this.SetMaskContextMenus(false);
 	}
@@ -257,12 +257,12 @@ public partial class frmImgTest : Form
 	{
 		if (hasMask)
 		{
-			btnOptions.ContextMenu = contextMenu1;
-			pictureEffectMap.ContextMenu = contextMenu1;
+			btnEditMask.ContextMenu = maskContextMenu;
+			pictureEffectMap.ContextMenu = maskContextMenu;
 		}
 		else
 		{
-			btnOptions.ContextMenu = null;
+			btnEditMask.ContextMenu = null;
 			pictureEffectMap.ContextMenu = null;
 		}
 	}
@@ -297,26 +297,26 @@ public partial class frmImgTest : Form
 
 	private void AssignEdgeContextMenus()
 	{
-		this.nudLightFeatherLow.ContextMenu = this.contextMenu2;
-		this.nudLightFeatherHigh.ContextMenu = this.contextMenu2;
-		this.nudLightOuterLow.ContextMenu = this.contextMenu2;
-		this.nudLightLow.ContextMenu = this.contextMenu2;
-		this.nudLightHigh.ContextMenu = this.contextMenu2;
-		this.nudLightOuterHigh.ContextMenu = this.contextMenu2;
-		this.nudLightCenter.ContextMenu = this.contextMenu2;
-		this.pictureLightBar.ContextMenu = this.contextMenu2;
-		this.nudChromaFeatherLow.ContextMenu = this.contextMenu3;
-		this.nudChromaFeatherHigh.ContextMenu = this.contextMenu3;
-		this.nudChromaOuterLow.ContextMenu = this.contextMenu3;
-		this.nudChromaLow.ContextMenu = this.contextMenu3;
-		this.nudChromaHigh.ContextMenu = this.contextMenu3;
-		this.nudChromaOuterHigh.ContextMenu = this.contextMenu3;
-		this.nudChromaCenter.ContextMenu = this.contextMenu3;
-		this.pictureChromaBar.ContextMenu = this.contextMenu3;
-		this.nudHueFeather.ContextMenu = this.contextMenu4;
-		this.nudHueWidth.ContextMenu = this.contextMenu4;
-		this.nudHueCenter.ContextMenu = this.contextMenu4;
-		this.pictureHueBar.ContextMenu = this.contextMenu4;
+		this.nudLightFeatherLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightFeatherHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightOuterLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightOuterHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightCenter.ContextMenu = this.lightRangeMenu;
+		this.pictureLightBar.ContextMenu = this.lightRangeMenu;
+		this.nudChromaFeatherLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaFeatherHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaOuterLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaOuterHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaCenter.ContextMenu = this.chromaRangeMenu;
+		this.pictureChromaBar.ContextMenu = this.chromaRangeMenu;
+		this.nudHueFeather.ContextMenu = this.hueRangeMenu;
+		this.nudHueWidth.ContextMenu = this.hueRangeMenu;
+		this.nudHueCenter.ContextMenu = this.hueRangeMenu;
+		this.pictureHueBar.ContextMenu = this.hueRangeMenu;
 	}
 
 	private void ResetEdges(bool lum, bool chroma, bool hue)

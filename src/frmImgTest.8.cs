@@ -169,8 +169,8 @@ namespace SelectiveColorAdjust
 
         private void UpdateScreenIfRequired()
         {
-            panelAux.Refresh();
-            label5.Refresh();
+            panelPickedColor.Refresh();
+            lblPixelInfo.Refresh();
         }
 
         private void pictureColorLow_MouseLeave(object sender, EventArgs e)

@@ -13,13 +13,13 @@ namespace SelectiveColorAdjust
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmImgTest));
 			this.pictureOriginal = new System.Windows.Forms.PictureBox();
-			this.btnCancel = new System.Windows.Forms.Button();
-			this.btnOk = new System.Windows.Forms.Button();
-			this.lblColorName = new System.Windows.Forms.TextBox();
-			this.txtStatus = new System.Windows.Forms.TextBox();
+			this.btnOpenImage = new System.Windows.Forms.Button();
+			this.btnClearMask = new System.Windows.Forms.Button();
+			this.txtFilePath = new System.Windows.Forms.TextBox();
+			this.txtFileName = new System.Windows.Forms.TextBox();
 			this.Screen2 = new System.Windows.Forms.Button();
 			this.btnFinish = new System.Windows.Forms.Button();
-			this.btnApply = new System.Windows.Forms.Button();
+			this.btnSave = new System.Windows.Forms.Button();
 			this.btnClassicExit = new System.Windows.Forms.Button();
 			this.btnRestore = new System.Windows.Forms.Button();
 			this.pictureEffectMap = new System.Windows.Forms.PictureBox();
@@ -32,11 +32,11 @@ namespace SelectiveColorAdjust
 			this.nudLightHigh = new System.Windows.Forms.NumericUpDown();
 			this.nudLightLow = new System.Windows.Forms.NumericUpDown();
 			this.nudLightOuterLow = new System.Windows.Forms.NumericUpDown();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
+			this.lblApplyEditHint = new System.Windows.Forms.Label();
+			this.lblPixelInfo = new System.Windows.Forms.Label();
 			this.nudLightCenter = new System.Windows.Forms.NumericUpDown();
-			this.label1 = new System.Windows.Forms.Label();
-			this.nudSpare5 = new System.Windows.Forms.NumericUpDown();
+			this.lblUndoHint = new System.Windows.Forms.Label();
+			this.nudWhiteOutSensitivity = new System.Windows.Forms.NumericUpDown();
 			this.nudLightFeatherLow = new System.Windows.Forms.NumericUpDown();
 			this.nudLightFeatherHigh = new System.Windows.Forms.NumericUpDown();
 			this.pictureLightBar = new System.Windows.Forms.PictureBox();
@@ -51,9 +51,9 @@ namespace SelectiveColorAdjust
 			this.nudHueFeather = new System.Windows.Forms.NumericUpDown();
 			this.pnlPreviewBefore = new System.Windows.Forms.Panel();
 			this.updateTimer1 = new System.Timers.Timer();
-			this.timer1 = new System.Timers.Timer();
-			this.Screen1 = new System.Windows.Forms.Button();
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.saveCheckTimer = new System.Timers.Timer();
+			this.btnPreview = new System.Windows.Forms.Button();
+			this.pnlPreviewAfter = new System.Windows.Forms.Panel();
 			this.Preview = new System.Windows.Forms.CheckBox();
 			this.lblLightLow = new System.Windows.Forms.Label();
 			this.lblLightCenter = new System.Windows.Forms.Label();
@@ -128,48 +128,48 @@ namespace SelectiveColorAdjust
 			this.panelSeparator1 = new System.Windows.Forms.Panel();
 			this.lblBusy = new System.Windows.Forms.Label();
 			this.lblAux1 = new System.Windows.Forms.Label();
-			this.timer2 = new System.Windows.Forms.Timer(this.components);
+			this.fadeInTimer = new System.Windows.Forms.Timer(this.components);
 			this.pictureHeader1 = new System.Windows.Forms.PictureBox();
 			this.pictureHeader2 = new System.Windows.Forms.PictureBox();
 			this.pictureHeader3 = new System.Windows.Forms.PictureBox();
-			this.btnAction1 = new System.Windows.Forms.Button();
-			this.lblAction1 = new System.Windows.Forms.Label();
-			this.lblAction2 = new System.Windows.Forms.Label();
-			this.btnAction2 = new System.Windows.Forms.Button();
+			this.btnApplyEdit = new System.Windows.Forms.Button();
+			this.lblApplyEdit = new System.Windows.Forms.Label();
+			this.lblUndo = new System.Windows.Forms.Label();
+			this.btnUndo = new System.Windows.Forms.Button();
 			this.panelSeparator2 = new System.Windows.Forms.Panel();
-			this.lblAction3 = new System.Windows.Forms.Label();
+			this.lblSave = new System.Windows.Forms.Label();
 			this.panelHighlight1 = new System.Windows.Forms.Panel();
 			this.panelHighlight2 = new System.Windows.Forms.Panel();
 			this.panelHighlight3 = new System.Windows.Forms.Panel();
 			this.lblIndicator = new System.Windows.Forms.Label();
 			this.panelMarker = new System.Windows.Forms.Panel();
-			this.btnOptions = new System.Windows.Forms.Button();
-			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+			this.btnEditMask = new System.Windows.Forms.Button();
+			this.maskContextMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItem18 = new System.Windows.Forms.MenuItem();
-			this.lblAux2 = new System.Windows.Forms.Label();
-			this.panelAux = new System.Windows.Forms.Panel();
-			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
+			this.lblSaveHint = new System.Windows.Forms.Label();
+			this.panelPickedColor = new System.Windows.Forms.Panel();
+			this.lightRangeMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItem19 = new System.Windows.Forms.MenuItem();
 			this.menuItem20 = new System.Windows.Forms.MenuItem();
 			this.menuItem21 = new System.Windows.Forms.MenuItem();
 			this.menuItem22 = new System.Windows.Forms.MenuItem();
 			this.menuItem23 = new System.Windows.Forms.MenuItem();
-			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
+			this.chromaRangeMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItem24 = new System.Windows.Forms.MenuItem();
 			this.menuItem25 = new System.Windows.Forms.MenuItem();
 			this.menuItem26 = new System.Windows.Forms.MenuItem();
 			this.menuItem27 = new System.Windows.Forms.MenuItem();
 			this.menuItem28 = new System.Windows.Forms.MenuItem();
-			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
+			this.hueRangeMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItem29 = new System.Windows.Forms.MenuItem();
 			this.menuItem30 = new System.Windows.Forms.MenuItem();
 			this.menuItem31 = new System.Windows.Forms.MenuItem();
 			this.menuItem32 = new System.Windows.Forms.MenuItem();
 			this.menuItem33 = new System.Windows.Forms.MenuItem();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-			this.colorShiftSlider1 = new ColorShiftSlider();
-			this.colorShiftSlider2 = new ColorShiftSlider();
-			this.colorShiftSlider3 = new ColorShiftSlider();
+			this.lightShiftSlider = new ColorShiftSlider();
+			this.chromaShiftSlider = new ColorShiftSlider();
+			this.hueShiftSlider = new ColorShiftSlider();
 			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).BeginInit();
@@ -182,7 +182,7 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudWhiteOutSensitivity)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).BeginInit();
@@ -195,7 +195,7 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.timer1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.saveCheckTimer)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader2)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader3)).BeginInit();
@@ -219,44 +219,44 @@ namespace SelectiveColorAdjust
 			this.pictureOriginal.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
 			this.pictureOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
 			// 
-			// btnCancel
+			// btnOpenImage
 			// 
-			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.btnCancel.Location = new System.Drawing.Point(8, 288);
-			this.btnCancel.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1458786531 ^ -1458773493);
-			this.btnCancel.Size = new System.Drawing.Size(56, 24);
-			this.btnCancel.TabIndex = 0;
-			this.btnCancel.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
-			this.btnCancel.Click += new System.EventHandler(this.LoadImgBtn_Click);
+			this.btnOpenImage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnOpenImage.Location = new System.Drawing.Point(8, 288);
+			this.btnOpenImage.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1458786531 ^ -1458773493);
+			this.btnOpenImage.Size = new System.Drawing.Size(56, 24);
+			this.btnOpenImage.TabIndex = 0;
+			this.btnOpenImage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
+			this.btnOpenImage.Click += new System.EventHandler(this.LoadImgBtn_Click);
 			// 
-			// btnOk
+			// btnClearMask
 			// 
-			this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnOk.Enabled = false;
-			this.btnOk.Location = new System.Drawing.Point(322, 288);
-			this.btnOk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108554108);
-			this.btnOk.Size = new System.Drawing.Size(104, 24);
-			this.btnOk.TabIndex = 1;
-			this.btnOk.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
-			this.btnOk.Click += new System.EventHandler(this.ClearMaskButton_Click);
+			this.btnClearMask.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnClearMask.Enabled = false;
+			this.btnClearMask.Location = new System.Drawing.Point(322, 288);
+			this.btnClearMask.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108554108);
+			this.btnClearMask.Size = new System.Drawing.Size(104, 24);
+			this.btnClearMask.TabIndex = 1;
+			this.btnClearMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
+			this.btnClearMask.Click += new System.EventHandler(this.ClearMaskButton_Click);
 			// 
-			// lblColorName
+			// txtFilePath
 			// 
-			this.lblColorName.Location = new System.Drawing.Point(520, 572);
-			this.lblColorName.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120937);
-			this.lblColorName.Size = new System.Drawing.Size(64, 22);
-			this.lblColorName.TabIndex = 17;
-			this.lblColorName.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959274670);
-			this.lblColorName.Visible = false;
+			this.txtFilePath.Location = new System.Drawing.Point(520, 572);
+			this.txtFilePath.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120937);
+			this.txtFilePath.Size = new System.Drawing.Size(64, 22);
+			this.txtFilePath.TabIndex = 17;
+			this.txtFilePath.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959274670);
+			this.txtFilePath.Visible = false;
 			// 
-			// txtStatus
+			// txtFileName
 			// 
-			this.txtStatus.Location = new System.Drawing.Point(592, 572);
-			this.txtStatus.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1506663837 ^ -371678489 ^ -1340788034);
-			this.txtStatus.Size = new System.Drawing.Size(64, 22);
-			this.txtStatus.TabIndex = 19;
-			this.txtStatus.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163341);
-			this.txtStatus.Visible = false;
+			this.txtFileName.Location = new System.Drawing.Point(592, 572);
+			this.txtFileName.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1506663837 ^ -371678489 ^ -1340788034);
+			this.txtFileName.Size = new System.Drawing.Size(64, 22);
+			this.txtFileName.TabIndex = 19;
+			this.txtFileName.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163341);
+			this.txtFileName.Visible = false;
 			// 
 			// Screen2
 			// 
@@ -277,19 +277,19 @@ namespace SelectiveColorAdjust
 			this.btnFinish.Visible = false;
 			this.btnFinish.Click += new System.EventHandler(this.IgnoredEvent2);
 			// 
-			// btnApply
+			// btnSave
 			// 
-			this.btnApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnApply.Enabled = false;
-			this.btnApply.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnApply.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076292688))));
-			this.btnApply.Location = new System.Drawing.Point(540, 488);
-			this.btnApply.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
-			this.btnApply.Size = new System.Drawing.Size(32, 28);
-			this.btnApply.TabIndex = 23;
-			this.btnApply.Click += new System.EventHandler(this.button6_Click);
-			this.btnApply.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
-			this.btnApply.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
+			this.btnSave.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnSave.Enabled = false;
+			this.btnSave.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnSave.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076292688))));
+			this.btnSave.Location = new System.Drawing.Point(540, 488);
+			this.btnSave.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
+			this.btnSave.Size = new System.Drawing.Size(32, 28);
+			this.btnSave.TabIndex = 23;
+			this.btnSave.Click += new System.EventHandler(this.button6_Click);
+			this.btnSave.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
+			this.btnSave.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
 			// 
 			// btnClassicExit
 			// 
@@ -497,27 +497,27 @@ namespace SelectiveColorAdjust
 			this.nudLightOuterLow.Visible = false;
 			this.nudLightOuterLow.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
 			// 
-			// label4
+			// lblApplyEditHint
 			// 
-			this.label4.Location = new System.Drawing.Point(704, 428);
-			this.label4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759544);
-			this.label4.Size = new System.Drawing.Size(72, 16);
-			this.label4.TabIndex = 46;
-			this.label4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355960);
-			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.label4.Visible = false;
+			this.lblApplyEditHint.Location = new System.Drawing.Point(704, 428);
+			this.lblApplyEditHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759544);
+			this.lblApplyEditHint.Size = new System.Drawing.Size(72, 16);
+			this.lblApplyEditHint.TabIndex = 46;
+			this.lblApplyEditHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355960);
+			this.lblApplyEditHint.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblApplyEditHint.Visible = false;
 			// 
-			// label5
+			// lblPixelInfo
 			// 
-			this.label5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.label5.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label5.Location = new System.Drawing.Point(300, 332);
-			this.label5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260302680);
-			this.label5.Size = new System.Drawing.Size(220, 20);
-			this.label5.TabIndex = 51;
-			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.label5.TextChanged += new System.EventHandler(this.IgnoredEvent5);
-			this.label5.Click += new System.EventHandler(this.IgnoredEvent6);
+			this.lblPixelInfo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblPixelInfo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblPixelInfo.Location = new System.Drawing.Point(300, 332);
+			this.lblPixelInfo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260302680);
+			this.lblPixelInfo.Size = new System.Drawing.Size(220, 20);
+			this.lblPixelInfo.TabIndex = 51;
+			this.lblPixelInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblPixelInfo.TextChanged += new System.EventHandler(this.IgnoredEvent5);
+			this.lblPixelInfo.Click += new System.EventHandler(this.IgnoredEvent6);
 			// 
 			// nudLightCenter
 			// 
@@ -541,23 +541,23 @@ namespace SelectiveColorAdjust
             0});
 			this.nudLightCenter.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
 			// 
-			// label1
+			// lblUndoHint
 			// 
-			this.label1.Location = new System.Drawing.Point(432, 572);
-			this.label1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700811089);
-			this.label1.Size = new System.Drawing.Size(72, 16);
-			this.label1.TabIndex = 55;
-			this.label1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853841344);
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.label1.Visible = false;
+			this.lblUndoHint.Location = new System.Drawing.Point(432, 572);
+			this.lblUndoHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700811089);
+			this.lblUndoHint.Size = new System.Drawing.Size(72, 16);
+			this.lblUndoHint.TabIndex = 55;
+			this.lblUndoHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853841344);
+			this.lblUndoHint.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblUndoHint.Visible = false;
 			// 
-			// nudSpare5
+			// nudWhiteOutSensitivity
 			// 
-			this.nudSpare5.Location = new System.Drawing.Point(256, 544);
-			this.nudSpare5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114876582);
-			this.nudSpare5.Size = new System.Drawing.Size(72, 22);
-			this.nudSpare5.TabIndex = 56;
-			this.nudSpare5.Visible = false;
+			this.nudWhiteOutSensitivity.Location = new System.Drawing.Point(256, 544);
+			this.nudWhiteOutSensitivity.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114876582);
+			this.nudWhiteOutSensitivity.Size = new System.Drawing.Size(72, 22);
+			this.nudWhiteOutSensitivity.TabIndex = 56;
+			this.nudWhiteOutSensitivity.Visible = false;
 			// 
 			// nudLightFeatherLow
 			// 
@@ -780,29 +780,29 @@ namespace SelectiveColorAdjust
 			this.updateTimer1.SynchronizingObject = this;
 			this.updateTimer1.Elapsed += new System.Timers.ElapsedEventHandler(this.updateTimer1_Elapsed);
 			// 
-			// timer1
+			// saveCheckTimer
 			// 
-			this.timer1.SynchronizingObject = this;
+			this.saveCheckTimer.SynchronizingObject = this;
 			// 
-			// Screen1
+			// btnPreview
 			// 
-			this.Screen1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.Screen1.Enabled = false;
-			this.Screen1.Location = new System.Drawing.Point(660, 288);
-			this.Screen1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698937620);
-			this.Screen1.Size = new System.Drawing.Size(124, 24);
-			this.Screen1.TabIndex = 4;
-			this.Screen1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
-			this.Screen1.Click += new System.EventHandler(this.cmdPreview_Click);
+			this.btnPreview.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnPreview.Enabled = false;
+			this.btnPreview.Location = new System.Drawing.Point(660, 288);
+			this.btnPreview.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698937620);
+			this.btnPreview.Size = new System.Drawing.Size(124, 24);
+			this.btnPreview.TabIndex = 4;
+			this.btnPreview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
+			this.btnPreview.Click += new System.EventHandler(this.cmdPreview_Click);
 			// 
-			// panel1
+			// pnlPreviewAfter
 			// 
-			this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.panel1.Location = new System.Drawing.Point(432, 396);
-			this.panel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909803854);
-			this.panel1.Size = new System.Drawing.Size(56, 100);
-			this.panel1.TabIndex = 82;
+			this.pnlPreviewAfter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pnlPreviewAfter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pnlPreviewAfter.Location = new System.Drawing.Point(432, 396);
+			this.pnlPreviewAfter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909803854);
+			this.pnlPreviewAfter.Size = new System.Drawing.Size(56, 100);
+			this.pnlPreviewAfter.TabIndex = 82;
 			// 
 			// Preview
 			// 
@@ -1445,10 +1445,10 @@ namespace SelectiveColorAdjust
 			this.lblAux1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338561347);
 			this.lblAux1.Visible = false;
 			// 
-			// timer2
+			// fadeInTimer
 			// 
-			this.timer2.Interval = 50;
-			this.timer2.Tick += new System.EventHandler(this.tHint_Tick);
+			this.fadeInTimer.Interval = 50;
+			this.fadeInTimer.Tick += new System.EventHandler(this.tHint_Tick);
 			// 
 			// pictureHeader1
 			// 
@@ -1489,66 +1489,66 @@ namespace SelectiveColorAdjust
 			this.pictureHeader3.TabIndex = 158;
 			this.pictureHeader3.TabStop = false;
 			// 
-			// btnAction1
+			// btnApplyEdit
 			// 
-			this.btnAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnAction1.BackColor = System.Drawing.SystemColors.Control;
-			this.btnAction1.Enabled = false;
-			this.btnAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction1.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(755444784 ^ 755462156))));
-			this.btnAction1.Location = new System.Drawing.Point(540, 452);
-			this.btnAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(288694135 + 1233223972) ^ 1521941739);
-			this.btnAction1.Size = new System.Drawing.Size(32, 28);
-			this.btnAction1.TabIndex = 159;
-			this.btnAction1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-			this.btnAction1.UseVisualStyleBackColor = false;
-			this.btnAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.btnAction1.MouseEnter += new System.EventHandler(this.cmdColorSens_MouseEnter);
-			this.btnAction1.MouseLeave += new System.EventHandler(this.cmdColorSens_MouseLeave);
+			this.btnApplyEdit.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnApplyEdit.BackColor = System.Drawing.SystemColors.Control;
+			this.btnApplyEdit.Enabled = false;
+			this.btnApplyEdit.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnApplyEdit.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(755444784 ^ 755462156))));
+			this.btnApplyEdit.Location = new System.Drawing.Point(540, 452);
+			this.btnApplyEdit.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(288694135 + 1233223972) ^ 1521941739);
+			this.btnApplyEdit.Size = new System.Drawing.Size(32, 28);
+			this.btnApplyEdit.TabIndex = 159;
+			this.btnApplyEdit.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.btnApplyEdit.UseVisualStyleBackColor = false;
+			this.btnApplyEdit.Click += new System.EventHandler(this.cmdColorSens_Click);
+			this.btnApplyEdit.MouseEnter += new System.EventHandler(this.cmdColorSens_MouseEnter);
+			this.btnApplyEdit.MouseLeave += new System.EventHandler(this.cmdColorSens_MouseLeave);
 			// 
-			// lblAction1
+			// lblApplyEdit
 			// 
-			this.lblAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction1.Location = new System.Drawing.Point(580, 454);
-			this.lblAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-612427761 ^ 612416360);
-			this.lblAction1.Size = new System.Drawing.Size(80, 24);
-			this.lblAction1.TabIndex = 160;
-			this.lblAction1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
-			this.lblAction1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.lblAction1.MouseEnter += new System.EventHandler(this.lblColorSens_MouseEnter);
-			this.lblAction1.MouseLeave += new System.EventHandler(this.lblColorSens_MouseLeave);
+			this.lblApplyEdit.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblApplyEdit.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblApplyEdit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblApplyEdit.Location = new System.Drawing.Point(580, 454);
+			this.lblApplyEdit.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-612427761 ^ 612416360);
+			this.lblApplyEdit.Size = new System.Drawing.Size(80, 24);
+			this.lblApplyEdit.TabIndex = 160;
+			this.lblApplyEdit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
+			this.lblApplyEdit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblApplyEdit.Click += new System.EventHandler(this.cmdColorSens_Click);
+			this.lblApplyEdit.MouseEnter += new System.EventHandler(this.lblColorSens_MouseEnter);
+			this.lblApplyEdit.MouseLeave += new System.EventHandler(this.lblColorSens_MouseLeave);
 			// 
-			// lblAction2
+			// lblUndo
 			// 
-			this.lblAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction2.Location = new System.Drawing.Point(706, 456);
-			this.lblAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829233494);
-			this.lblAction2.Size = new System.Drawing.Size(80, 20);
-			this.lblAction2.TabIndex = 162;
-			this.lblAction2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
-			this.lblAction2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
-			this.lblAction2.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
-			this.lblAction2.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
+			this.lblUndo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblUndo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblUndo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblUndo.Location = new System.Drawing.Point(706, 456);
+			this.lblUndo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829233494);
+			this.lblUndo.Size = new System.Drawing.Size(80, 20);
+			this.lblUndo.TabIndex = 162;
+			this.lblUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
+			this.lblUndo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblUndo.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.lblUndo.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
+			this.lblUndo.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
 			// 
-			// btnAction2
+			// btnUndo
 			// 
-			this.btnAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnAction2.Enabled = false;
-			this.btnAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction2.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797872973))));
-			this.btnAction2.Location = new System.Drawing.Point(666, 452);
-			this.btnAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
-			this.btnAction2.Size = new System.Drawing.Size(32, 28);
-			this.btnAction2.TabIndex = 161;
-			this.btnAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
-			this.btnAction2.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
-			this.btnAction2.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
+			this.btnUndo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnUndo.Enabled = false;
+			this.btnUndo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnUndo.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797872973))));
+			this.btnUndo.Location = new System.Drawing.Point(666, 452);
+			this.btnUndo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
+			this.btnUndo.Size = new System.Drawing.Size(32, 28);
+			this.btnUndo.TabIndex = 161;
+			this.btnUndo.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.btnUndo.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
+			this.btnUndo.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
 			// 
 			// panelSeparator2
 			// 
@@ -1559,20 +1559,20 @@ namespace SelectiveColorAdjust
 			this.panelSeparator2.Size = new System.Drawing.Size(244, 4);
 			this.panelSeparator2.TabIndex = 163;
 			// 
-			// lblAction3
+			// lblSave
 			// 
-			this.lblAction3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction3.Location = new System.Drawing.Point(580, 492);
-			this.lblAction3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693736602);
-			this.lblAction3.Size = new System.Drawing.Size(200, 24);
-			this.lblAction3.TabIndex = 164;
-			this.lblAction3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
-			this.lblAction3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction3.Click += new System.EventHandler(this.button6_Click);
-			this.lblAction3.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
-			this.lblAction3.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
+			this.lblSave.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblSave.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblSave.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblSave.Location = new System.Drawing.Point(580, 492);
+			this.lblSave.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693736602);
+			this.lblSave.Size = new System.Drawing.Size(200, 24);
+			this.lblSave.TabIndex = 164;
+			this.lblSave.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
+			this.lblSave.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblSave.Click += new System.EventHandler(this.button6_Click);
+			this.lblSave.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
+			this.lblSave.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
 			// 
 			// panelHighlight1
 			// 
@@ -1622,23 +1622,23 @@ namespace SelectiveColorAdjust
 			this.panelMarker.TabIndex = 176;
 			this.panelMarker.Visible = false;
 			// 
-			// btnOptions
+			// btnEditMask
 			// 
-			this.btnOptions.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnOptions.ContextMenu = this.contextMenu1;
-			this.btnOptions.Enabled = false;
-			this.btnOptions.Location = new System.Drawing.Point(270, 288);
-			this.btnOptions.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676571270);
-			this.btnOptions.Size = new System.Drawing.Size(40, 24);
-			this.btnOptions.TabIndex = 177;
-			this.btnOptions.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
-			this.btnOptions.Click += new System.EventHandler(this.EditMaskButton_Click);
+			this.btnEditMask.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnEditMask.ContextMenu = this.maskContextMenu;
+			this.btnEditMask.Enabled = false;
+			this.btnEditMask.Location = new System.Drawing.Point(270, 288);
+			this.btnEditMask.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676571270);
+			this.btnEditMask.Size = new System.Drawing.Size(40, 24);
+			this.btnEditMask.TabIndex = 177;
+			this.btnEditMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
+			this.btnEditMask.Click += new System.EventHandler(this.EditMaskButton_Click);
 			// 
-			// contextMenu1
+			// maskContextMenu
 			// 
-			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.maskContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem18});
-			this.contextMenu1.Popup += new System.EventHandler(this.main_input_selected);
+			this.maskContextMenu.Popup += new System.EventHandler(this.main_input_selected);
 			// 
 			// menuItem18
 			// 
@@ -1646,33 +1646,33 @@ namespace SelectiveColorAdjust
 			this.menuItem18.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159015070);
 			this.menuItem18.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
-			// lblAux2
+			// lblSaveHint
 			// 
-			this.lblAux2.Location = new System.Drawing.Point(500, 496);
-			this.lblAux2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203750690);
-			this.lblAux2.Size = new System.Drawing.Size(16, 20);
-			this.lblAux2.TabIndex = 178;
-			this.lblAux2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911073404);
-			this.lblAux2.Visible = false;
+			this.lblSaveHint.Location = new System.Drawing.Point(500, 496);
+			this.lblSaveHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203750690);
+			this.lblSaveHint.Size = new System.Drawing.Size(16, 20);
+			this.lblSaveHint.TabIndex = 178;
+			this.lblSaveHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911073404);
+			this.lblSaveHint.Visible = false;
 			// 
-			// panelAux
+			// panelPickedColor
 			// 
-			this.panelAux.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.panelAux.Location = new System.Drawing.Point(270, 340);
-			this.panelAux.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434923662);
-			this.panelAux.Size = new System.Drawing.Size(24, 20);
-			this.panelAux.TabIndex = 179;
-			this.panelAux.Visible = false;
+			this.panelPickedColor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelPickedColor.Location = new System.Drawing.Point(270, 340);
+			this.panelPickedColor.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434923662);
+			this.panelPickedColor.Size = new System.Drawing.Size(24, 20);
+			this.panelPickedColor.TabIndex = 179;
+			this.panelPickedColor.Visible = false;
 			// 
-			// contextMenu2
+			// lightRangeMenu
 			// 
-			this.contextMenu2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.lightRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem19,
             this.menuItem20,
             this.menuItem21,
             this.menuItem22,
             this.menuItem23});
-			this.contextMenu2.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
+			this.lightRangeMenu.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
 			// 
 			// menuItem19
 			// 
@@ -1704,9 +1704,9 @@ namespace SelectiveColorAdjust
 			this.menuItem23.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116598585);
 			this.menuItem23.Click += new System.EventHandler(this.ResetAllEdges_Click);
 			// 
-			// contextMenu3
+			// chromaRangeMenu
 			// 
-			this.contextMenu3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.chromaRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem24,
             this.menuItem25,
             this.menuItem26,
@@ -1743,9 +1743,9 @@ namespace SelectiveColorAdjust
 			this.menuItem28.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114971670);
 			this.menuItem28.Click += new System.EventHandler(this.ResetAllEdges2_Click);
 			// 
-			// contextMenu4
+			// hueRangeMenu
 			// 
-			this.contextMenu4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.hueRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem29,
             this.menuItem30,
             this.menuItem31,
@@ -1806,55 +1806,55 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.Size = new System.Drawing.Size(792, 267);
 			this.tableLayoutPanel1.TabIndex = 183;
 			// 
-			// colorShiftSlider1
+			// lightShiftSlider
 			// 
-			this.colorShiftSlider1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider1.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695002))));
-			this.colorShiftSlider1.Location = new System.Drawing.Point(536, 348);
-			this.colorShiftSlider1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338566863);
-			this.colorShiftSlider1.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider1.TabIndex = 182;
+			this.lightShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lightShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.lightShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695002))));
+			this.lightShiftSlider.Location = new System.Drawing.Point(536, 348);
+			this.lightShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338566863);
+			this.lightShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.lightShiftSlider.TabIndex = 182;
 			// 
-			// colorShiftSlider2
+			// chromaShiftSlider
 			// 
-			this.colorShiftSlider2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider2.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286452465))));
-			this.colorShiftSlider2.Location = new System.Drawing.Point(536, 380);
-			this.colorShiftSlider2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159014548);
-			this.colorShiftSlider2.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider2.TabIndex = 181;
+			this.chromaShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.chromaShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.chromaShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286452465))));
+			this.chromaShiftSlider.Location = new System.Drawing.Point(536, 380);
+			this.chromaShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159014548);
+			this.chromaShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.chromaShiftSlider.TabIndex = 181;
 			// 
-			// colorShiftSlider3
+			// hueShiftSlider
 			// 
-			this.colorShiftSlider3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider3.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112458417))));
-			this.colorShiftSlider3.Location = new System.Drawing.Point(536, 412);
-			this.colorShiftSlider3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865713398);
-			this.colorShiftSlider3.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider3.TabIndex = 180;
+			this.hueShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.hueShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.hueShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112458417))));
+			this.hueShiftSlider.Location = new System.Drawing.Point(536, 412);
+			this.hueShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865713398);
+			this.hueShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.hueShiftSlider.TabIndex = 180;
 			// 
 			// frmImgTest
 			// 
 			this.AllowDrop = true;
 			this.ClientSize = new System.Drawing.Size(798, 570);
 			this.Controls.Add(this.tableLayoutPanel1);
-			this.Controls.Add(this.colorShiftSlider1);
-			this.Controls.Add(this.colorShiftSlider2);
-			this.Controls.Add(this.colorShiftSlider3);
-			this.Controls.Add(this.panelAux);
-			this.Controls.Add(this.lblAux2);
-			this.Controls.Add(this.btnOptions);
+			this.Controls.Add(this.lightShiftSlider);
+			this.Controls.Add(this.chromaShiftSlider);
+			this.Controls.Add(this.hueShiftSlider);
+			this.Controls.Add(this.panelPickedColor);
+			this.Controls.Add(this.lblSaveHint);
+			this.Controls.Add(this.btnEditMask);
 			this.Controls.Add(this.panelMarker);
 			this.Controls.Add(this.lblIndicator);
-			this.Controls.Add(this.lblAction3);
+			this.Controls.Add(this.lblSave);
 			this.Controls.Add(this.panelSeparator2);
-			this.Controls.Add(this.lblAction2);
-			this.Controls.Add(this.btnAction2);
-			this.Controls.Add(this.lblAction1);
-			this.Controls.Add(this.btnAction1);
+			this.Controls.Add(this.lblUndo);
+			this.Controls.Add(this.btnUndo);
+			this.Controls.Add(this.lblApplyEdit);
+			this.Controls.Add(this.btnApplyEdit);
 			this.Controls.Add(this.lblAux1);
 			this.Controls.Add(this.lblBusy);
 			this.Controls.Add(this.panelSeparator1);
@@ -1889,9 +1889,9 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblLightCenter);
 			this.Controls.Add(this.lblLightLow);
 			this.Controls.Add(this.Preview);
-			this.Controls.Add(this.txtStatus);
-			this.Controls.Add(this.lblColorName);
-			this.Controls.Add(this.Screen1);
+			this.Controls.Add(this.txtFileName);
+			this.Controls.Add(this.txtFilePath);
+			this.Controls.Add(this.btnPreview);
 			this.Controls.Add(this.nudHueFeather);
 			this.Controls.Add(this.lblRangeSeparator);
 			this.Controls.Add(this.nudHueWidth);
@@ -1904,11 +1904,11 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.pictureLightBar);
 			this.Controls.Add(this.nudLightFeatherHigh);
 			this.Controls.Add(this.nudLightFeatherLow);
-			this.Controls.Add(this.nudSpare5);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.nudWhiteOutSensitivity);
+			this.Controls.Add(this.lblUndoHint);
 			this.Controls.Add(this.nudLightCenter);
-			this.Controls.Add(this.label5);
-			this.Controls.Add(this.label4);
+			this.Controls.Add(this.lblPixelInfo);
+			this.Controls.Add(this.lblApplyEditHint);
 			this.Controls.Add(this.nudLightOuterHigh);
 			this.Controls.Add(this.nudLightHigh);
 			this.Controls.Add(this.nudLightLow);
@@ -1919,15 +1919,15 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.nudChromaOuterLow);
 			this.Controls.Add(this.btnRestore);
 			this.Controls.Add(this.btnClassicExit);
-			this.Controls.Add(this.btnApply);
+			this.Controls.Add(this.btnSave);
 			this.Controls.Add(this.btnFinish);
 			this.Controls.Add(this.Screen2);
-			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.btnClearMask);
+			this.Controls.Add(this.btnOpenImage);
 			this.Controls.Add(this.btnAux1);
 			this.Controls.Add(this.btnAux2);
 			this.Controls.Add(this.pnlPreviewBefore);
-			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pnlPreviewAfter);
 			this.Controls.Add(this.panelHighlight1);
 			this.Controls.Add(this.panelHighlight2);
 			this.Controls.Add(this.panelHighlight3);
@@ -1956,7 +1956,7 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudWhiteOutSensitivity)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).EndInit();
@@ -1969,7 +1969,7 @@ namespace SelectiveColorAdjust
 			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.timer1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.saveCheckTimer)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader3)).EndInit();

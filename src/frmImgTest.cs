@@ -11,18 +11,18 @@ namespace SelectiveColorAdjust
 	public partial class frmImgTest:Form 
 	{
 		private PictureBox pictureOriginal;
-		private Button btnCancel;
-        private Button btnOk;
+		private Button btnOpenImage;
+        private Button btnClearMask;
         private Button Screen2;
-		private TextBox lblColorName;
+		private TextBox txtFilePath;
         private Button btnFinish;
-        private Button btnApply;
+        private Button btnSave;
         private Button btnClassicExit;
         private Button btnRestore;
 		private System.ComponentModel.IContainer components;
 		private PictureBox pictureEffectMap;
         private PictureBox pictureResult;
-		private Label label1;
+		private Label lblUndoHint;
 		private Label lblRangeSeparator;
 		private NumericUpDown nudChromaOuterHigh;
 		private NumericUpDown nudChromaHigh;
@@ -37,7 +37,7 @@ namespace SelectiveColorAdjust
 		private PictureBox pictureHeader2;
 		private PictureBox pictureHeader3;
 		private NumericUpDown nudLightCenter;
-		private NumericUpDown nudSpare5;
+		private NumericUpDown nudWhiteOutSensitivity;
 		private NumericUpDown nudLightFeatherLow;
 		private FrmMask.MaskBrushShape maskBrushShape = FrmMask.MaskBrushShape.square;
 		private int maskBrushSize = 25;
@@ -91,10 +91,10 @@ namespace SelectiveColorAdjust
 		private MenuItem menuItem2;
 		private MenuItem menuItem3;
 		private bool flag3;
-		private Button Screen1;
-		private Panel panel1;
-		private Label label4;
-		private Label label5;
+		private Button btnPreview;
+		private Panel pnlPreviewAfter;
+		private Label lblApplyEditHint;
+		private Label lblPixelInfo;
 		private Button btnAux1;
 		private Panel pnlPreviewBefore;
 		private Panel panel3;
@@ -105,20 +105,20 @@ namespace SelectiveColorAdjust
 		private Button btnAux2;
 		private Label lblChromaLow;
 		private Panel panelHighlight1;
-		private ContextMenu contextMenu1;
+		private ContextMenu maskContextMenu;
 		private MenuItem menuItem4;
-		private ColorShiftSlider colorShiftSlider3;
-		private ColorShiftSlider colorShiftSlider2;
-		private ColorShiftSlider colorShiftSlider1;
-        private ContextMenu contextMenu2;
+		private ColorShiftSlider hueShiftSlider;
+		private ColorShiftSlider chromaShiftSlider;
+		private ColorShiftSlider lightShiftSlider;
+        private ContextMenu lightRangeMenu;
 		private MenuItem menuItem5;
-		private ContextMenu contextMenu3;
+		private ContextMenu chromaRangeMenu;
 		private MenuItem menuItem6;
 		private bool flag4;
 		private System.Collections.ArrayList itemList = new System.Collections.ArrayList();
 		private string[,] rangeCaptions = new string[3, 2];
 		private InitHelperStages initStage;
-		private System.Windows.Forms.Timer timer2;
+		private System.Windows.Forms.Timer fadeInTimer;
 		private Panel panelHighlight2;
 		private TableLayoutPanel tableLayoutPanel1;
 		private Bitmap licenseBitmap;
@@ -135,8 +135,8 @@ namespace SelectiveColorAdjust
 		private Label lblChromaCenter;
 		private NumericUpDown nudHueFeather;
 		private Panel panelHighlight3;
-		private TextBox txtStatus;
-		private System.Timers.Timer timer1;
+		private TextBox txtFileName;
+		private System.Timers.Timer saveCheckTimer;
 		private System.Timers.Timer updateTimer1;
 		private int intValue5 = 2;
 		private int[] intArray1 = new int[3];
@@ -150,7 +150,7 @@ namespace SelectiveColorAdjust
 		private MainMenu mainMenu1;
 		private MenuItem menuItem8;
 		private MenuItem menuItem9;
-		private Button btnAction1;
+		private Button btnApplyEdit;
 		private MenuItem menuItem10;
 		private ImageAdjustDisplay previewDisplay;
 		private FormPreview previewForm;
@@ -170,8 +170,8 @@ namespace SelectiveColorAdjust
 		private Label lblHueSide;
 		private Label lblMessage;
 		private Label lblLeftHeader;
-		private Button btnAction2;
-		private Button btnOptions;
+		private Button btnUndo;
+		private Button btnEditMask;
 		private Label lblInfo1;
 		private Label lblInfo2;
 		private Label lblInfo3;
@@ -184,11 +184,11 @@ namespace SelectiveColorAdjust
 		private Label lblCaptionAfter;
 		private Label lblCaptionTop;
 		private Label lblBusy;
-		private Label lblAction1;
-		private Label lblAction2;
+		private Label lblApplyEdit;
+		private Label lblUndo;
 		private frmProcessingImage processingForm;
 		private Panel panelMarker;
-		private Label lblAction3;
+		private Label lblSave;
 		private Label lblAux1;
 		private MenuItem menuItem18;
 		private MenuItem menuItem19;
@@ -204,7 +204,7 @@ namespace SelectiveColorAdjust
 		private MenuItem menuItem25;
 		private MenuItem menuItem26;
 		private MenuItem menuItem27;
-		private ContextMenu contextMenu4;
+		private ContextMenu hueRangeMenu;
 		private MenuItem menuItem28;
 		private MenuItem menuItem29;
 		private MenuItem menuItem30;
@@ -230,9 +230,9 @@ namespace SelectiveColorAdjust
 		private MenuItem menuMultiResImageDisp;
 		private MenuItem menuDoubleImageDisp;
 		private MenuItem menuStantardImageDisp;
-		private Panel panelAux;
+		private Panel panelPickedColor;
 		private Label lblIndicator;
-		private Label lblAux2;
+		private Label lblSaveHint;
 		private int intValue6;
 		private int intValue7;
 		public InitHelperStages InitStage
@@ -604,21 +604,21 @@ namespace SelectiveColorAdjust
 			this.SetupRangeControls();
 			this.hueRangeInfo = new hueRange(this.pictureHueBar.Width, this.pictureHueBar.Height);
 			this.SetupHueRange();
-			this.colorShiftSlider1.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
-			this.colorShiftSlider2.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
-			this.colorShiftSlider3.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
-			this.colorShiftSlider1.setControlColors(new Color[]
+			this.lightShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
+			this.chromaShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
+			this.hueShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
+			this.lightShiftSlider.setControlColors(new Color[]
 			{
 				Color.Black,
 				Color.White
 			});
-			this.colorShiftSlider2.setSatSquares();
+			this.chromaShiftSlider.setSatSquares();
 			this.licenseBitmap = new Bitmap(48, 48, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			this.LoadLicenseImage();
 			this.CheckLicense(false);
 			this.UpdateLicenseState();
-			this.colorShiftSlider3.SetMaxMinVal(-180, 180);
-			this.colorShiftSlider3.SetMaxMinArrowValues(-60, 60);
+			this.hueShiftSlider.SetMaxMinVal(-180, 180);
+			this.hueShiftSlider.SetMaxMinArrowValues(-60, 60);
 			this.stepTips.OnHelpFormOptionsChange += new FormHelper.HelpFormOptionsChangeHandler(this.ImageAdjustDisplay1_ToggleEvent);
 			this.InitStepTips();
 			this.stepTips.OnRequestHelpFormChange += new FormHelper.RequestHelpFormChangeHandler(this.ImageAdjustDisplay1_HelpFormEvents);

@@ -17,7 +17,7 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
-            Gui.Shift(w, "colorShiftSlider1", 30);
+            Gui.Shift(w, "lightShiftSlider", 30);
             return w;
         }
 
@@ -36,10 +36,10 @@ namespace SelectiveColorAdjust.Tests
             Apply(w);
             Assert.NotEqual(sky, Orig(w).GetPixel(10, 10));
             Assert.Equal(soil, Orig(w).GetPixel(10, 70));
-            Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
+            Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
             Gui.Click(w, "btn_ResetAllToInitial_Click");
             Assert.Equal(sky, Orig(w).GetPixel(10, 10));
-            Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
+            Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
         }
 
         [Fact]

@@ -82,20 +82,20 @@ namespace SelectiveColorAdjust.Tests
 
         static double[] Shifts(frmImgTest w)
         {
-            return Array.ConvertAll(new[] { "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" }, n => Gui.Get<ColorShiftSlider>(w, n).GetShiftValue());
+            return Array.ConvertAll(new[] { "lightShiftSlider", "chromaShiftSlider", "hueShiftSlider" }, n => Gui.Get<ColorShiftSlider>(w, n).GetShiftValue());
         }
 
         [Fact]
         public void ShiftFileRoundTrip()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Shift(w, "colorShiftSlider1", 12);
-            Gui.Shift(w, "colorShiftSlider2", -7);
-            Gui.Shift(w, "colorShiftSlider3", 25);
+            Gui.Shift(w, "lightShiftSlider", 12);
+            Gui.Shift(w, "chromaShiftSlider", -7);
+            Gui.Shift(w, "hueShiftSlider", 25);
             string p3m = Path.Combine(Dir, "shifts.p3m");
             using (Gui.Answer("DialogForm", FileDialog(p3m))) Gui.Click(w, "saveModifsToFile");
             Assert.Equal(new[] { "12", "-7", "25" }, File.ReadAllLines(p3m));
-            foreach (string s in new[] { "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" }) Gui.Shift(w, s, 0);
+            foreach (string s in new[] { "lightShiftSlider", "chromaShiftSlider", "hueShiftSlider" }) Gui.Shift(w, s, 0);
             using (Gui.Answer("DialogForm", FileDialog(p3m))) Gui.Click(w, "loadModifsFromFile");
             Assert.Equal(new double[] { 12, -7, 25 }, Shifts(w));
         }
@@ -104,7 +104,7 @@ namespace SelectiveColorAdjust.Tests
         public void BadShiftFileGivesErrorAndKeepsShifts()
         {
             frmImgTest w = WindowWithImage();
-            Gui.Shift(w, "colorShiftSlider1", 12);
+            Gui.Shift(w, "lightShiftSlider", 12);
             string p3m = Path.Combine(Dir, "bad.p3m");
             File.WriteAllLines(p3m, new[] { "light", "x" });
             using (Gui.Answerer a = Gui.Answer("DialogForm", FileDialog(p3m), "MessageBoxForm", Gui.Reply(DialogResult.OK)))

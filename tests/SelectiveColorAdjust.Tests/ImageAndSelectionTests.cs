@@ -51,7 +51,7 @@ namespace SelectiveColorAdjust.Tests
             Assert.Same(before, display.getImg(imgType.origBmp));
             Assert.Equal(display.imgDisplayedW, Gui.Pane(w, "pictureOriginal").Width);
             Assert.Equal(title, w.Text);
-            Assert.Equal("sky.jpg", Gui.Get<TextBox>(w, "txtStatus").Text);
+            Assert.Equal("sky.jpg", Gui.Get<TextBox>(w, "txtFileName").Text);
             Assert.Equal(Path.Combine(Dir, "sky.jpg"), Gui.Get<FileInfo>(w, "currentFile").FullName);
         }
 
@@ -93,9 +93,9 @@ namespace SelectiveColorAdjust.Tests
         }
 
         [Theory]
-        [InlineData("colorShiftSlider1", 30)]
-        [InlineData("colorShiftSlider2", -30)]
-        [InlineData("colorShiftSlider3", 60)]
+        [InlineData("lightShiftSlider", 30)]
+        [InlineData("chromaShiftSlider", -30)]
+        [InlineData("hueShiftSlider", 60)]
         public void ShiftChangesResultInsideSelectedRangeOnly(string slider, double value)
         {
             frmImgTest w = WindowWithImage();
@@ -119,7 +119,7 @@ namespace SelectiveColorAdjust.Tests
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
             Color sky0 = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
             Gui.RunLoop();   // the window is usable again once its dialogs are gone
-            NumericUpDown box = Gui.Get<NumericUpDown>(Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1"), "updnVal");
+            NumericUpDown box = Gui.Get<NumericUpDown>(Gui.Get<ColorShiftSlider>(w, "lightShiftSlider"), "updnVal");
             // A click on the arrow as Mono delivers it: the value goes up on the press, the arrow
             // buttons raise Click on the release.
             box.UpButton();

@@ -14,7 +14,7 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = WindowWithImage();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
             Color sky0 = Gui.Pane(w, "pictureResult").GetPixel(SkyAt.X, SkyAt.Y);
-            ColorShiftSlider slider = Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1");
+            ColorShiftSlider slider = Gui.Get<ColorShiftSlider>(w, "lightShiftSlider");
             NumericUpDown box = Gui.Get<NumericUpDown>(slider, "updnVal");
             int heard = 0;
             slider.OnValueChange += (s, a) => heard++;

@@ -39,7 +39,7 @@ namespace SelectiveColorAdjust.Tests
             Gui.RunLoop();
             Assert.True(w.Enabled, "the window stays usable after the start-up dialogs");
             Assert.EndsWith("(Personal Use)", w.Text);
-            foreach (string c in new[] { "pictureOriginal", "pictureEffectMap", "pictureResult", "colorShiftSlider1", "colorShiftSlider2", "colorShiftSlider3" })
+            foreach (string c in new[] { "pictureOriginal", "pictureEffectMap", "pictureResult", "lightShiftSlider", "chromaShiftSlider", "hueShiftSlider" })
                 Assert.True(Gui.Get<Control>(w, c).Visible, c);
         }
 
