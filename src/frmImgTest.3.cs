@@ -57,8 +57,8 @@ namespace SelectiveColorAdjust
             {
                 helperWindowsState = true;
             }
-            menuNewColorFile.Enabled = helperWindowsState;
-            menuItem4.Enabled = helperWindowsState;
+            menuSaveShifts.Enabled = helperWindowsState;
+            menuLoadShifts.Enabled = helperWindowsState;
         }   
    
 
@@ -235,10 +235,10 @@ namespace SelectiveColorAdjust
 
 
             btnSave.Enabled = true;
-            fileSave2.Enabled = true;
+            menuSaveImage.Enabled = true;
             imageDisplay.SetMask(null);
             btnClearMask.Enabled = false;
-            submenuSnapPreviewDeviceIndependent.Enabled = false;
+            menuClearMask.Enabled = false;
 
             EnableMaskMode(false);
             SetCheckeredBackground(false);
@@ -295,22 +295,22 @@ namespace SelectiveColorAdjust
             lblApplyEdit.Enabled = bTitlesButtonState;
 
             bool effectMapState = isImageLoaded && (colorRangeHistory.Count != 0);
-            filePreviewPdf.Enabled = effectMapState;
-            filePreviewPdf.Enabled = effectMapState;
+            menuRangeHistory.Enabled = effectMapState;
+            menuRangeHistory.Enabled = effectMapState;
 
             bool helperWindowsState = isImageLoaded && ((colorRangeHistory.Count > 0) || !noAdjustments);
-            menuNewColorFile.Enabled = helperWindowsState;
-            menuItem4.Enabled = helperWindowsState;
+            menuSaveShifts.Enabled = helperWindowsState;
+            menuLoadShifts.Enabled = helperWindowsState;
 
-            filePreviewPdf.Enabled = (colorRangeHistory.Count > 0);
+            menuRangeHistory.Enabled = (colorRangeHistory.Count > 0);
 
             btnEditMask.Enabled = isImageLoaded;
-            submenuSnapPreviewDeviceIndependentF3.Enabled = isImageLoaded;
+            menuEditMask.Enabled = isImageLoaded;
         }
 
         private void EnableAdjustmentControls()
         {
-            menuNewColorFile.Enabled = true;
+            menuSaveShifts.Enabled = true;
             btnEditMask.Enabled = true;
             btnPreview.Enabled = true;
 
@@ -320,8 +320,8 @@ namespace SelectiveColorAdjust
 
         private void SetEffectMapMenuState(bool newState)
         {
-            filePreviewPdf.Enabled = newState;
-            filePreviewPdf.Enabled = newState;
+            menuRangeHistory.Enabled = newState;
+            menuRangeHistory.Enabled = newState;
         }
 
         private void menuItem5_Click(object sender, System.EventArgs e)
@@ -813,7 +813,7 @@ namespace SelectiveColorAdjust
              { return HueDragItem.RightLimit; }
             
             /* The following are needed to fix a rounding/HotZone issue when at the dot
-             * zone is 180 submenuSnapPreviewDeviceIndependent +-intValue5 does not cover the graph.
+             * zone is 180 and +-intValue5 does not cover the graph.
              */
             if (nudHueWidth.Value > 177)
             {

@@ -529,7 +529,7 @@ namespace SelectiveColorAdjust {
         }
         #endregion events - hue
 
-        #region events - selection submenuSnapPreviewDeviceIndependent overview
+        #region events - selection and overview
 
         /// <summary>
         /// The bar images are reassigned after the marker lines are removed, because the pictures
@@ -641,7 +641,7 @@ namespace SelectiveColorAdjust {
         private void cmdRefresh_Click(object sender, EventArgs e) {
             RefreshAll();
         }
-        #endregion events - selection submenuSnapPreviewDeviceIndependent overview
+        #endregion events - selection and overview
 
         #region events - Main input
         private void main_input_changed(object sender, EventArgs e) {

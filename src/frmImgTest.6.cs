@@ -99,7 +99,7 @@ namespace SelectiveColorAdjust {
 
         #endregion
 
-        #region draw graphs submenuSnapPreviewDeviceIndependent default settings
+        #region draw graphs and default settings
 
         /// <summary>
         /// false shows the "ok" graphic and true shows the histogram header graphic. The image is
@@ -151,8 +151,8 @@ namespace SelectiveColorAdjust {
             histogram_Display_or_Hide_with_OK_message(true);
 
             intValue4 = 0;
-            menuItem5.Enabled = false;
-            menuSnapPreviewPdf.Enabled = false;
+            menuRevert.Enabled = false;
+            menuUndo.Enabled = false;
         }
 
         private void PerformPrimarySelectiveColorAdjustAndUpdateImage()
@@ -207,8 +207,8 @@ namespace SelectiveColorAdjust {
             {
                 histogram_Display_or_Hide_with_OK_message(false);
             }
-            menuItem5.Enabled = true;
-            menuSnapPreviewPdf.Enabled = true;
+            menuRevert.Enabled = true;
+            menuUndo.Enabled = true;
             btnUndo.Enabled = true;
 
             EditApply_ColorSensitivity();
@@ -248,7 +248,7 @@ namespace SelectiveColorAdjust {
             workBitmap = null;
             colorRangeData = null;
             workState = null;
-            menuSnapPreviewPdf.Enabled = false;
+            menuUndo.Enabled = false;
             btnUndo.Enabled = false;
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
@@ -287,7 +287,7 @@ namespace SelectiveColorAdjust {
             workBitmap = null;
             colorRangeData = null;
             workState = null;
-            menuItem5.Enabled = true;
+            menuRevert.Enabled = true;
             EditApply_HueSensitivity();
         }
 

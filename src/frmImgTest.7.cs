@@ -179,7 +179,7 @@ public partial class frmImgTest : Form
 				this.mask1 = null;
 				this.mask2 = null;
 				this.btnClearMask.Enabled = false;
-				this.submenuSnapPreviewDeviceIndependent.Enabled = false;
+				this.menuClearMask.Enabled = false;
 				this.SetMaskContextMenus(false);
 			}
 			else
@@ -190,7 +190,7 @@ public partial class frmImgTest : Form
 				this.imageDisplay.SetMask(this.mask1);
 				this.mask2 = frmMask1.GetMask();
 				this.btnClearMask.Enabled = true;
-				this.submenuSnapPreviewDeviceIndependent.Enabled = true;
+				this.menuClearMask.Enabled = true;
 				this.SetMaskContextMenus(true);
 			}
 			this.imageDisplay.updateImages();
@@ -210,7 +210,7 @@ public partial class frmImgTest : Form
 		this.UpdateAdjustments();
 		this.Cursor = System.Windows.Forms.Cursors.Default;
 		this.btnClearMask.Enabled = false;
-		this.submenuSnapPreviewDeviceIndependent.Enabled = false;
+		this.menuClearMask.Enabled = false;
 		this.SetMaskContextMenus(false);
 	}
 
@@ -420,31 +420,31 @@ public partial class frmImgTest : Form
 			};
 			if (!this.channelFlags[0])
 			{
-				menuColorPalette2.Text = array[0,0];
+				menuToggleLightRange.Text = array[0,0];
 			}
 			else
 			{
-				menuColorPalette2.Text = array[0,1];
+				menuToggleLightRange.Text = array[0,1];
 			}
 			if (!this.channelFlags[1])
 			{
-				menuPreset1.Text = array[1,0];
+				menuToggleChromaRange.Text = array[1,0];
 			}
 			else
 			{
-				menuPreset1.Text = array[1,1];
+				menuToggleChromaRange.Text = array[1,1];
 			}
 			if (!this.channelFlags[2])
 			{
-				menuColorPalette4.Text = array[2,0];
+				menuToggleHueRange.Text = array[2,0];
 			}
 			else
 			{
-				menuColorPalette4.Text = array[2,1];
+				menuToggleHueRange.Text = array[2,1];
 			}
 			// The hide-all command is available only while at least one range is shown at full
 			// width.
-			menuColorPalette5.Enabled = channelFlags[0] || channelFlags[1] || channelFlags[2];
+			menuHideAllRanges.Enabled = channelFlags[0] || channelFlags[1] || channelFlags[2];
 		}
 	}
 
@@ -460,8 +460,8 @@ public partial class frmImgTest : Form
 		this.nudLightLow.Value = this.nudLightLow.Minimum;
 		this.nudLightHigh.Value = this.nudLightHigh.Maximum;
 		this.channelFlags[0] = true;
-		this.menuItem19.Enabled = false;
-		this.menuItem20.Enabled = true;
+		this.menuShowFullLightRange.Enabled = false;
+		this.menuHideFullLightRange.Enabled = true;
 		this.chl_hue_featherChange();
 		this.SetInputRangeSliderValues();
 		this.UpdateAdjustments();
@@ -479,8 +479,8 @@ public partial class frmImgTest : Form
 			this.nudChromaLow.Value = this.nudChromaLow.Minimum;
 			this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
 			this.channelFlags[1] = true;
-			this.menuItem24.Enabled = false;
-			this.menuItem25.Enabled = true;
+			this.menuShowFullChromaRange.Enabled = false;
+			this.menuHideFullChromaRange.Enabled = true;
 			this.chl_hue_featherChange();
 			this.SetOutputRangeSliderValues();
 			this.UpdateAdjustments();
@@ -495,8 +495,8 @@ public partial class frmImgTest : Form
 		this.stepValue = this.nudHueWidth.Value;
 		this.nudHueWidth.Value = this.nudHueWidth.Maximum;
 		this.channelFlags[2] = true;
-		this.menuItem29.Enabled = false;
-		this.menuItem30.Enabled = true;
+		this.menuShowFullHueRange.Enabled = false;
+		this.menuHideFullHueRange.Enabled = true;
 		this.UpdateHueDisplay();
 		this.UpdateAdjustments();
 		this.channelFlags[2] = true;
@@ -515,8 +515,8 @@ public partial class frmImgTest : Form
 		if (channelFlags[0])
 		{
 			this.channelFlags[0] = false;
-			this.menuItem19.Enabled = true;
-			this.menuItem20.Enabled = false;
+			this.menuShowFullLightRange.Enabled = true;
+			this.menuHideFullLightRange.Enabled = false;
 			// With restore false, the full-range values stay in the controls and only the mode and
 			// the menus change.
 			if (restore)
@@ -536,8 +536,8 @@ public partial class frmImgTest : Form
 		if (channelFlags[1])
 		{
 			this.channelFlags[1] = false;
-			this.menuItem24.Enabled = true;
-			this.menuItem25.Enabled = false;
+			this.menuShowFullChromaRange.Enabled = true;
+			this.menuHideFullChromaRange.Enabled = false;
 			if (restore)
 			{
 				this.nudChromaLow.Value = this.decimalPair2[0];
@@ -555,8 +555,8 @@ public partial class frmImgTest : Form
 		if (channelFlags[2])
 		{
 			this.channelFlags[2] = false;
-			this.menuItem29.Enabled = true;
-			this.menuItem30.Enabled = false;
+			this.menuShowFullHueRange.Enabled = true;
+			this.menuHideFullHueRange.Enabled = false;
 			if (restore)
 			{
 				this.nudHueWidth.Value = this.stepValue;
@@ -713,23 +713,23 @@ public partial class frmImgTest : Form
 			if (rangeIndex == 0 || rangeIndex == 3)
 			{
 				int num4 = showFull ? 1 : 0;
-				this.menuColorPalette2.Text = this.rangeCaptions[0, num4];
-				this.menuItem19.Enabled = !showFull;
-				this.menuItem20.Enabled = showFull;
+				this.menuToggleLightRange.Text = this.rangeCaptions[0, num4];
+				this.menuShowFullLightRange.Enabled = !showFull;
+				this.menuHideFullLightRange.Enabled = showFull;
 			}
 			if (rangeIndex == 1 || rangeIndex == 3)
 			{
 				int num2 = showFull ? 1 : 0;
-				this.menuPreset1.Text = this.rangeCaptions[1, num2];
-				this.menuItem24.Enabled = !showFull;
-				this.menuItem25.Enabled = showFull;
+				this.menuToggleChromaRange.Text = this.rangeCaptions[1, num2];
+				this.menuShowFullChromaRange.Enabled = !showFull;
+				this.menuHideFullChromaRange.Enabled = showFull;
 			}
 			if (rangeIndex == 2 || rangeIndex == 3)
 			{
 				int num3 = showFull ? 1 : 0;
-				this.menuColorPalette4.Text = this.rangeCaptions[2, num3];
-				this.menuItem29.Enabled = !showFull;
-				this.menuItem30.Enabled = showFull;
+				this.menuToggleHueRange.Text = this.rangeCaptions[2, num3];
+				this.menuShowFullHueRange.Enabled = !showFull;
+				this.menuHideFullHueRange.Enabled = showFull;
 			}
 			// The flags are updated only after the controls and menu texts have been changed.
 			int num1 = 0;
@@ -741,7 +741,7 @@ public partial class frmImgTest : Form
 				}
 				num1++;
 			}
-			this.menuColorPalette5.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
+			this.menuHideAllRanges.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
 		}
 	}
 

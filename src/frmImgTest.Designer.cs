@@ -66,41 +66,41 @@ namespace SelectiveColorAdjust
 			this.lblRightHeader = new System.Windows.Forms.Label();
 			this.lblLightSide = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.menuFile = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuNewColorFile = new System.Windows.Forms.MenuItem();
-			this.menuFileOpen = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreview = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreviewPdf = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreviewDeviceIndependent = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceIndependentF3 = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceIndependent = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceSystemF3 = new System.Windows.Forms.MenuItem();
-			this.filePreviewPdf = new System.Windows.Forms.MenuItem();
-			this.fileSave2 = new System.Windows.Forms.MenuItem();
+			this.menuLoadShifts = new System.Windows.Forms.MenuItem();
+			this.menuSaveShifts = new System.Windows.Forms.MenuItem();
+			this.menuExit = new System.Windows.Forms.MenuItem();
+			this.menuEdit = new System.Windows.Forms.MenuItem();
+			this.menuRevert = new System.Windows.Forms.MenuItem();
+			this.menuUndo = new System.Windows.Forms.MenuItem();
+			this.menuItem34 = new System.Windows.Forms.MenuItem();
+			this.menuEditMask = new System.Windows.Forms.MenuItem();
+			this.menuClearMask = new System.Windows.Forms.MenuItem();
+			this.menuItem35 = new System.Windows.Forms.MenuItem();
+			this.menuRangeHistory = new System.Windows.Forms.MenuItem();
+			this.menuSaveImage = new System.Windows.Forms.MenuItem();
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuResetEdges = new System.Windows.Forms.MenuItem();
 			this.menuItem8 = new System.Windows.Forms.MenuItem();
 			this.menuItem9 = new System.Windows.Forms.MenuItem();
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
-			this.menuCutNode = new System.Windows.Forms.MenuItem();
+			this.menuItem36 = new System.Windows.Forms.MenuItem();
 			this.menuItem12 = new System.Windows.Forms.MenuItem();
 			this.menuItem11 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette1 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette2 = new System.Windows.Forms.MenuItem();
-			this.menuPreset1 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette4 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette3 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette5 = new System.Windows.Forms.MenuItem();
+			this.menuFullRanges = new System.Windows.Forms.MenuItem();
+			this.menuToggleLightRange = new System.Windows.Forms.MenuItem();
+			this.menuToggleChromaRange = new System.Windows.Forms.MenuItem();
+			this.menuToggleHueRange = new System.Windows.Forms.MenuItem();
+			this.menuItem37 = new System.Windows.Forms.MenuItem();
+			this.menuHideAllRanges = new System.Windows.Forms.MenuItem();
 			this.menu1 = new System.Windows.Forms.MenuItem();
-			this.menuMultiResImageDisp = new System.Windows.Forms.MenuItem();
+			this.menuPreferences = new System.Windows.Forms.MenuItem();
 			this.menuDoubleImageDisp = new System.Windows.Forms.MenuItem();
 			this.menuStantardImageDisp = new System.Windows.Forms.MenuItem();
-			this.menuItem13 = new System.Windows.Forms.MenuItem();
+			this.menuHelp = new System.Windows.Forms.MenuItem();
 			this.menuItem14 = new System.Windows.Forms.MenuItem();
-			this.menuItem15 = new System.Windows.Forms.MenuItem();
+			this.menuDemoPage = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem17 = new System.Windows.Forms.MenuItem();
 			this.lblLightFeatherHigh = new System.Windows.Forms.Label();
@@ -149,20 +149,20 @@ namespace SelectiveColorAdjust
 			this.lblSaveHint = new System.Windows.Forms.Label();
 			this.panelPickedColor = new System.Windows.Forms.Panel();
 			this.lightRangeMenu = new System.Windows.Forms.ContextMenu();
-			this.menuItem19 = new System.Windows.Forms.MenuItem();
-			this.menuItem20 = new System.Windows.Forms.MenuItem();
+			this.menuShowFullLightRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullLightRange = new System.Windows.Forms.MenuItem();
 			this.menuItem21 = new System.Windows.Forms.MenuItem();
 			this.menuItem22 = new System.Windows.Forms.MenuItem();
 			this.menuItem23 = new System.Windows.Forms.MenuItem();
 			this.chromaRangeMenu = new System.Windows.Forms.ContextMenu();
-			this.menuItem24 = new System.Windows.Forms.MenuItem();
-			this.menuItem25 = new System.Windows.Forms.MenuItem();
+			this.menuShowFullChromaRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullChromaRange = new System.Windows.Forms.MenuItem();
 			this.menuItem26 = new System.Windows.Forms.MenuItem();
 			this.menuItem27 = new System.Windows.Forms.MenuItem();
 			this.menuItem28 = new System.Windows.Forms.MenuItem();
 			this.hueRangeMenu = new System.Windows.Forms.ContextMenu();
-			this.menuItem29 = new System.Windows.Forms.MenuItem();
-			this.menuItem30 = new System.Windows.Forms.MenuItem();
+			this.menuShowFullHueRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullHueRange = new System.Windows.Forms.MenuItem();
 			this.menuItem31 = new System.Windows.Forms.MenuItem();
 			this.menuItem32 = new System.Windows.Forms.MenuItem();
 			this.menuItem33 = new System.Windows.Forms.MenuItem();
@@ -925,20 +925,20 @@ namespace SelectiveColorAdjust
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem2,
-            this.menuSnapPreview,
+            this.menuFile,
+            this.menuEdit,
             this.menu1,
-            this.menuItem13});
+            this.menuHelp});
 			// 
-			// menuItem2
+			// menuFile
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuFile.Index = 0;
+			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem3,
-            this.menuItem4,
-            this.menuNewColorFile,
-            this.menuFileOpen});
-			this.menuItem2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105331754);
+            this.menuLoadShifts,
+            this.menuSaveShifts,
+            this.menuExit});
+			this.menuFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105331754);
 			// 
 			// menuItem3
 			// 
@@ -946,112 +946,112 @@ namespace SelectiveColorAdjust
 			this.menuItem3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370388309);
 			this.menuItem3.Click += new System.EventHandler(this.menuitemOpen_Click);
 			// 
-			// menuItem4
+			// menuLoadShifts
 			// 
-			this.menuItem4.Enabled = false;
-			this.menuItem4.Index = 1;
-			this.menuItem4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
-			this.menuItem4.Click += new System.EventHandler(this.loadModifsFromFile);
+			this.menuLoadShifts.Enabled = false;
+			this.menuLoadShifts.Index = 1;
+			this.menuLoadShifts.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
+			this.menuLoadShifts.Click += new System.EventHandler(this.loadModifsFromFile);
 			// 
-			// menuNewColorFile
+			// menuSaveShifts
 			// 
-			this.menuNewColorFile.Enabled = false;
-			this.menuNewColorFile.Index = 2;
-			this.menuNewColorFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
-			this.menuNewColorFile.Click += new System.EventHandler(this.saveModifsToFile);
+			this.menuSaveShifts.Enabled = false;
+			this.menuSaveShifts.Index = 2;
+			this.menuSaveShifts.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
+			this.menuSaveShifts.Click += new System.EventHandler(this.saveModifsToFile);
 			// 
-			// menuFileOpen
+			// menuExit
 			// 
-			this.menuFileOpen.Index = 3;
-			this.menuFileOpen.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
-			this.menuFileOpen.Click += new System.EventHandler(this.menuitemExit_Click);
+			this.menuExit.Index = 3;
+			this.menuExit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
+			this.menuExit.Click += new System.EventHandler(this.menuitemExit_Click);
 			// 
-			// menuSnapPreview
+			// menuEdit
 			// 
-			this.menuSnapPreview.Index = 1;
-			this.menuSnapPreview.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem5,
-            this.menuSnapPreviewPdf,
-            this.menuSnapPreviewDeviceIndependent,
-            this.submenuSnapPreviewDeviceIndependentF3,
-            this.submenuSnapPreviewDeviceIndependent,
-            this.submenuSnapPreviewDeviceSystemF3,
-            this.filePreviewPdf,
-            this.fileSave2,
+			this.menuEdit.Index = 1;
+			this.menuEdit.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuRevert,
+            this.menuUndo,
+            this.menuItem34,
+            this.menuEditMask,
+            this.menuClearMask,
+            this.menuItem35,
+            this.menuRangeHistory,
+            this.menuSaveImage,
             this.menuItem6,
-            this.menuItem7,
+            this.menuResetEdges,
             this.menuItem11,
-            this.menuColorPalette1});
-			this.menuSnapPreview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877550);
+            this.menuFullRanges});
+			this.menuEdit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877550);
 			// 
-			// menuItem5
+			// menuRevert
 			// 
-			this.menuItem5.Enabled = false;
-			this.menuItem5.Index = 0;
-			this.menuItem5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
-			this.menuItem5.Click += new System.EventHandler(this.cmd_RevertToOriginal_Click);
+			this.menuRevert.Enabled = false;
+			this.menuRevert.Index = 0;
+			this.menuRevert.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
+			this.menuRevert.Click += new System.EventHandler(this.cmd_RevertToOriginal_Click);
 			// 
-			// menuSnapPreviewPdf
+			// menuUndo
 			// 
-			this.menuSnapPreviewPdf.Enabled = false;
-			this.menuSnapPreviewPdf.Index = 1;
-			this.menuSnapPreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
-			this.menuSnapPreviewPdf.Visible = false;
-			this.menuSnapPreviewPdf.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
+			this.menuUndo.Enabled = false;
+			this.menuUndo.Index = 1;
+			this.menuUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
+			this.menuUndo.Visible = false;
+			this.menuUndo.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
 			// 
-			// menuSnapPreviewDeviceIndependent
+			// menuItem34
 			// 
-			this.menuSnapPreviewDeviceIndependent.Index = 2;
-			this.menuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048441439);
+			this.menuItem34.Index = 2;
+			this.menuItem34.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048441439);
 			// 
-			// submenuSnapPreviewDeviceIndependentF3
+			// menuEditMask
 			// 
-			this.submenuSnapPreviewDeviceIndependentF3.Enabled = false;
-			this.submenuSnapPreviewDeviceIndependentF3.Index = 3;
-			this.submenuSnapPreviewDeviceIndependentF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
-			this.submenuSnapPreviewDeviceIndependentF3.Click += new System.EventHandler(this.EditMaskMenu_Click);
+			this.menuEditMask.Enabled = false;
+			this.menuEditMask.Index = 3;
+			this.menuEditMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
+			this.menuEditMask.Click += new System.EventHandler(this.EditMaskMenu_Click);
 			// 
-			// submenuSnapPreviewDeviceIndependent
+			// menuClearMask
 			// 
-			this.submenuSnapPreviewDeviceIndependent.Enabled = false;
-			this.submenuSnapPreviewDeviceIndependent.Index = 4;
-			this.submenuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
-			this.submenuSnapPreviewDeviceIndependent.Click += new System.EventHandler(this.ClearMaskMenu_Click);
+			this.menuClearMask.Enabled = false;
+			this.menuClearMask.Index = 4;
+			this.menuClearMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
+			this.menuClearMask.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
-			// submenuSnapPreviewDeviceSystemF3
+			// menuItem35
 			// 
-			this.submenuSnapPreviewDeviceSystemF3.Index = 5;
-			this.submenuSnapPreviewDeviceSystemF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114950802);
+			this.menuItem35.Index = 5;
+			this.menuItem35.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114950802);
 			// 
-			// filePreviewPdf
+			// menuRangeHistory
 			// 
-			this.filePreviewPdf.Enabled = false;
-			this.filePreviewPdf.Index = 6;
-			this.filePreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
-			this.filePreviewPdf.Click += new System.EventHandler(this.loadColorRangeHistoryToolStripMenuItem_Click);
+			this.menuRangeHistory.Enabled = false;
+			this.menuRangeHistory.Index = 6;
+			this.menuRangeHistory.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
+			this.menuRangeHistory.Click += new System.EventHandler(this.loadColorRangeHistoryToolStripMenuItem_Click);
 			// 
-			// fileSave2
+			// menuSaveImage
 			// 
-			this.fileSave2.Enabled = false;
-			this.fileSave2.Index = 7;
-			this.fileSave2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
-			this.fileSave2.Click += new System.EventHandler(this.toolStripMenuItem_Aggregate_Click);
+			this.menuSaveImage.Enabled = false;
+			this.menuSaveImage.Index = 7;
+			this.menuSaveImage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
+			this.menuSaveImage.Click += new System.EventHandler(this.toolStripMenuItem_Aggregate_Click);
 			// 
 			// menuItem6
 			// 
 			this.menuItem6.Index = 8;
 			this.menuItem6.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159004536);
 			// 
-			// menuItem7
+			// menuResetEdges
 			// 
-			this.menuItem7.Index = 9;
-			this.menuItem7.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuResetEdges.Index = 9;
+			this.menuResetEdges.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem8,
             this.menuItem9,
             this.menuItem10,
-            this.menuCutNode,
+            this.menuItem36,
             this.menuItem12});
-			this.menuItem7.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049204644);
+			this.menuResetEdges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049204644);
 			// 
 			// menuItem8
 			// 
@@ -1071,10 +1071,10 @@ namespace SelectiveColorAdjust
 			this.menuItem10.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34766398);
 			this.menuItem10.Click += new System.EventHandler(this.ResetHueEdges2_Click);
 			// 
-			// menuCutNode
+			// menuItem36
 			// 
-			this.menuCutNode.Index = 3;
-			this.menuCutNode.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266561527);
+			this.menuItem36.Index = 3;
+			this.menuItem36.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266561527);
 			// 
 			// menuItem12
 			// 
@@ -1087,60 +1087,60 @@ namespace SelectiveColorAdjust
 			this.menuItem11.Index = 10;
 			this.menuItem11.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205489144);
 			// 
-			// menuColorPalette1
+			// menuFullRanges
 			// 
-			this.menuColorPalette1.Index = 11;
-			this.menuColorPalette1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuColorPalette2,
-            this.menuPreset1,
-            this.menuColorPalette4,
-            this.menuColorPalette3,
-            this.menuColorPalette5});
-			this.menuColorPalette1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793082313);
+			this.menuFullRanges.Index = 11;
+			this.menuFullRanges.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuToggleLightRange,
+            this.menuToggleChromaRange,
+            this.menuToggleHueRange,
+            this.menuItem37,
+            this.menuHideAllRanges});
+			this.menuFullRanges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793082313);
 			// 
-			// menuColorPalette2
+			// menuToggleLightRange
 			// 
-			this.menuColorPalette2.Index = 0;
-			this.menuColorPalette2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
-			this.menuColorPalette2.Click += new System.EventHandler(this.ToggleLumRange_Click);
+			this.menuToggleLightRange.Index = 0;
+			this.menuToggleLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
+			this.menuToggleLightRange.Click += new System.EventHandler(this.ToggleLumRange_Click);
 			// 
-			// menuPreset1
+			// menuToggleChromaRange
 			// 
-			this.menuPreset1.Index = 1;
-			this.menuPreset1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
-			this.menuPreset1.Click += new System.EventHandler(this.ToggleChromaRange_Click);
+			this.menuToggleChromaRange.Index = 1;
+			this.menuToggleChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
+			this.menuToggleChromaRange.Click += new System.EventHandler(this.ToggleChromaRange_Click);
 			// 
-			// menuColorPalette4
+			// menuToggleHueRange
 			// 
-			this.menuColorPalette4.Index = 2;
-			this.menuColorPalette4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
-			this.menuColorPalette4.Click += new System.EventHandler(this.ToggleHueRange_Click);
+			this.menuToggleHueRange.Index = 2;
+			this.menuToggleHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
+			this.menuToggleHueRange.Click += new System.EventHandler(this.ToggleHueRange_Click);
 			// 
-			// menuColorPalette3
+			// menuItem37
 			// 
-			this.menuColorPalette3.Index = 3;
-			this.menuColorPalette3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30346208);
+			this.menuItem37.Index = 3;
+			this.menuItem37.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30346208);
 			// 
-			// menuColorPalette5
+			// menuHideAllRanges
 			// 
-			this.menuColorPalette5.Index = 4;
-			this.menuColorPalette5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
-			this.menuColorPalette5.Click += new System.EventHandler(this.HideAllRanges_Click);
+			this.menuHideAllRanges.Index = 4;
+			this.menuHideAllRanges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
+			this.menuHideAllRanges.Click += new System.EventHandler(this.HideAllRanges_Click);
 			// 
 			// menu1
 			// 
 			this.menu1.Index = 2;
 			this.menu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuMultiResImageDisp,
+            this.menuPreferences,
             this.menuDoubleImageDisp,
             this.menuStantardImageDisp});
 			this.menu1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1491868721 ^ 1491880645);
 			// 
-			// menuMultiResImageDisp
+			// menuPreferences
 			// 
-			this.menuMultiResImageDisp.Index = 0;
-			this.menuMultiResImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
-			this.menuMultiResImageDisp.Click += new System.EventHandler(this.cmdCumulativeEdits_Click);
+			this.menuPreferences.Index = 0;
+			this.menuPreferences.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
+			this.menuPreferences.Click += new System.EventHandler(this.cmdCumulativeEdits_Click);
 			// 
 			// menuDoubleImageDisp
 			// 
@@ -1154,15 +1154,15 @@ namespace SelectiveColorAdjust
 			this.menuStantardImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062204836);
 			this.menuStantardImageDisp.Visible = false;
 			// 
-			// menuItem13
+			// menuHelp
 			// 
-			this.menuItem13.Index = 3;
-			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuHelp.Index = 3;
+			this.menuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem14,
-            this.menuItem15,
+            this.menuDemoPage,
             this.menuItem16,
             this.menuItem17});
-			this.menuItem13.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901160891);
+			this.menuHelp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901160891);
 			// 
 			// menuItem14
 			// 
@@ -1170,11 +1170,11 @@ namespace SelectiveColorAdjust
 			this.menuItem14.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416103204);
 			this.menuItem14.Click += new System.EventHandler(this.toolStripMenu_Help_Click);
 			// 
-			// menuItem15
+			// menuDemoPage
 			// 
-			this.menuItem15.Index = 1;
-			this.menuItem15.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
-			this.menuItem15.Click += new System.EventHandler(this.DemoPage_Click);
+			this.menuDemoPage.Index = 1;
+			this.menuDemoPage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
+			this.menuDemoPage.Click += new System.EventHandler(this.DemoPage_Click);
 			// 
 			// menuItem16
 			// 
@@ -1667,25 +1667,25 @@ namespace SelectiveColorAdjust
 			// lightRangeMenu
 			// 
 			this.lightRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem19,
-            this.menuItem20,
+            this.menuShowFullLightRange,
+            this.menuHideFullLightRange,
             this.menuItem21,
             this.menuItem22,
             this.menuItem23});
 			this.lightRangeMenu.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
 			// 
-			// menuItem19
+			// menuShowFullLightRange
 			// 
-			this.menuItem19.Index = 0;
-			this.menuItem19.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
-			this.menuItem19.Click += new System.EventHandler(this.ShowLumRange_Click);
+			this.menuShowFullLightRange.Index = 0;
+			this.menuShowFullLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
+			this.menuShowFullLightRange.Click += new System.EventHandler(this.ShowLumRange_Click);
 			// 
-			// menuItem20
+			// menuHideFullLightRange
 			// 
-			this.menuItem20.Enabled = false;
-			this.menuItem20.Index = 1;
-			this.menuItem20.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
-			this.menuItem20.Click += new System.EventHandler(this.HideLumRange_Click);
+			this.menuHideFullLightRange.Enabled = false;
+			this.menuHideFullLightRange.Index = 1;
+			this.menuHideFullLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
+			this.menuHideFullLightRange.Click += new System.EventHandler(this.HideLumRange_Click);
 			// 
 			// menuItem21
 			// 
@@ -1707,24 +1707,24 @@ namespace SelectiveColorAdjust
 			// chromaRangeMenu
 			// 
 			this.chromaRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem24,
-            this.menuItem25,
+            this.menuShowFullChromaRange,
+            this.menuHideFullChromaRange,
             this.menuItem26,
             this.menuItem27,
             this.menuItem28});
 			// 
-			// menuItem24
+			// menuShowFullChromaRange
 			// 
-			this.menuItem24.Index = 0;
-			this.menuItem24.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
-			this.menuItem24.Click += new System.EventHandler(this.ShowChromaRange_Click);
+			this.menuShowFullChromaRange.Index = 0;
+			this.menuShowFullChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
+			this.menuShowFullChromaRange.Click += new System.EventHandler(this.ShowChromaRange_Click);
 			// 
-			// menuItem25
+			// menuHideFullChromaRange
 			// 
-			this.menuItem25.Enabled = false;
-			this.menuItem25.Index = 1;
-			this.menuItem25.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
-			this.menuItem25.Click += new System.EventHandler(this.HideChromaRange_Click);
+			this.menuHideFullChromaRange.Enabled = false;
+			this.menuHideFullChromaRange.Index = 1;
+			this.menuHideFullChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
+			this.menuHideFullChromaRange.Click += new System.EventHandler(this.HideChromaRange_Click);
 			// 
 			// menuItem26
 			// 
@@ -1746,24 +1746,24 @@ namespace SelectiveColorAdjust
 			// hueRangeMenu
 			// 
 			this.hueRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem29,
-            this.menuItem30,
+            this.menuShowFullHueRange,
+            this.menuHideFullHueRange,
             this.menuItem31,
             this.menuItem32,
             this.menuItem33});
 			// 
-			// menuItem29
+			// menuShowFullHueRange
 			// 
-			this.menuItem29.Index = 0;
-			this.menuItem29.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
-			this.menuItem29.Click += new System.EventHandler(this.ShowHueRange_Click);
+			this.menuShowFullHueRange.Index = 0;
+			this.menuShowFullHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
+			this.menuShowFullHueRange.Click += new System.EventHandler(this.ShowHueRange_Click);
 			// 
-			// menuItem30
+			// menuHideFullHueRange
 			// 
-			this.menuItem30.Enabled = false;
-			this.menuItem30.Index = 1;
-			this.menuItem30.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
-			this.menuItem30.Click += new System.EventHandler(this.HideHueRange_Click);
+			this.menuHideFullHueRange.Enabled = false;
+			this.menuHideFullHueRange.Index = 1;
+			this.menuHideFullHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
+			this.menuHideFullHueRange.Click += new System.EventHandler(this.HideHueRange_Click);
 			// 
 			// menuItem31
 			// 

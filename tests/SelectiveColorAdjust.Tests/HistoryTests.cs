@@ -41,7 +41,7 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = ThreePicks();
             Assert.Equal(6, w.colorRangeHistory.Count);
             decimal[] third = Ranges(w);
-            Assert.True(Gui.Get<MenuItem>(w, "filePreviewPdf").Enabled);
+            Assert.True(Gui.Get<MenuItem>(w, "menuRangeHistory").Enabled);
             using (AnswerHistory(3, "OK")) Gui.Click(w, "loadColorRangeHistoryToolStripMenuItem_Click");
             frmImgTest.ColorRangeData second = (frmImgTest.ColorRangeData)w.colorRangeHistory[3];
             Assert.NotEqual(rows[1], rows[3]);
