@@ -20,9 +20,9 @@ namespace SelectiveColorAdjust
             UpdateHelpers();
             UpdateButtonState();
 
-            if ((appSettings.doNotShowStepByStepHelp == false) && (flag1))
+            if ((appSettings.doNotShowStepByStepHelp == false) && (showShiftStepTip))
             {
-                flag1 = false;
+                showShiftStepTip = false;
                 stepTips.SetStep(4);
                 stepTips.ShowDialog();
             
@@ -204,7 +204,7 @@ namespace SelectiveColorAdjust
                 // A copy of the source is kept in orgImgBufferBmp, so later changes to the image
                 // held by imgData do not reach it.
                 sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
-                workBitmap = null;
+                undoBitmap = null;
             }
             catch
             {
@@ -275,8 +275,8 @@ namespace SelectiveColorAdjust
 
             ResetTimers();
             // A freshly loaded image counts as unchanged and unsaved.
-            flag4 = false;
-            flag5 = false;
+            imageChanged = false;
+            imageSaved = false;
         }
         
         private void UpdateButtonState()
@@ -481,7 +481,7 @@ namespace SelectiveColorAdjust
                 
         private void frmImgTest_SizeChanged(object sender, System.EventArgs e)
         {
-            if (flag2 == false) { return; }
+            if (isFormInitFinished == false) { return; }
 
             // A minimized window is skipped, so the images are not rebuilt for a tiny client area.
             if(this.WindowState == FormWindowState.Minimized) { return; }
@@ -620,7 +620,7 @@ namespace SelectiveColorAdjust
             this.pictureLightBar.Image = lightnessRange.getFinalBmp();
             // While ignoreUIEvents is set, the timers are left running and the graph is redrawn
             // only.
-            if (flag3 == false)
+            if (ignoreUIEvents == false)
             {
                 ResetTimers();
             }
@@ -639,7 +639,7 @@ namespace SelectiveColorAdjust
             
             chromaRange.setRangeVals(vals);
             this.pictureChromaBar.Image = chromaRange.getFinalBmp();
-            if (flag3 == false)
+            if (ignoreUIEvents == false)
             {
                 ResetTimers();
             }
@@ -759,11 +759,11 @@ namespace SelectiveColorAdjust
             vals[2] = Convert.ToDouble(nudLightHigh.Value);
             vals[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
-            dragItem1 = CheckSliderClickLocation(e.X,
+            lightBarDrag = CheckSliderClickLocation(e.X,
                 pictureLightBar.Width, 100, vals);
 
-            if (dragItem1 == DragItem.Center)
-            { intValue1 = e.X; }
+            if (lightBarDrag == DragItem.Center)
+            { lightBarLastX = e.X; }
         }
         
         private DragItem CheckSliderClickLocation(int mouseClickLocationInWindow, int windowWidthInPix, double arrowValue2ColorStrength, double[] vals)
@@ -772,20 +772,20 @@ namespace SelectiveColorAdjust
             // Each arrow hot zone is ARROW_HOT_ZONE pixels on either side of its mark, with +0.499
             // rounding to the nearest pixel. The left arrow is tested first, so it wins where the
             // two zones overlap.
-            int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - intValue5 + 0.499);
-            int hotz1 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) + intValue5 + 0.4999);
+            int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - arrowHotZone + 0.499);
+            int hotz1 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) + arrowHotZone + 0.4999);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.LeftLimit; }
             
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) - intValue5 + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + intValue5 + 0.4999);
+            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) - arrowHotZone + 0.4999);
+            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + arrowHotZone + 0.4999);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.RightLimit; }
 
             // The centre grab area runs from the left hot zone to the right hot zone, so it is
             // reached only between the two arrows.
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength) - intValue5 + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + intValue5);
+            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength) - arrowHotZone + 0.4999);
+            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + arrowHotZone);
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
             { return DragItem.Center; }                     
 
@@ -801,19 +801,19 @@ namespace SelectiveColorAdjust
             int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * nudHueWidth.Value / 360,0));
 
             // Check if mouse is near the left edge of dot zone
-            int hotz0 = sliderW2 - hueRangeInSliderWidth - intValue5;
-            int hotz1 = sliderW2 - hueRangeInSliderWidth + intValue5;
+            int hotz0 = sliderW2 - hueRangeInSliderWidth - arrowHotZone;
+            int hotz1 = sliderW2 - hueRangeInSliderWidth + arrowHotZone;
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
              { return HueDragItem.LeftLimit; }
 
             // Check if mouse is near the right edge of dot zone
-            hotz0 = sliderW2 + hueRangeInSliderWidth - intValue5;
-            hotz1 = sliderW2 + hueRangeInSliderWidth + intValue5;
+            hotz0 = sliderW2 + hueRangeInSliderWidth - arrowHotZone;
+            hotz1 = sliderW2 + hueRangeInSliderWidth + arrowHotZone;
             if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
              { return HueDragItem.RightLimit; }
             
             /* The following are needed to fix a rounding/HotZone issue when at the dot
-             * zone is 180 and +-intValue5 does not cover the graph.
+             * zone is 180 and +-arrowHotZone does not cover the graph.
              */
             if (nudHueWidth.Value > 177)
             {
@@ -848,20 +848,20 @@ namespace SelectiveColorAdjust
                 pictureLightBar.Width, 100, vals);
 
             // With no drag in progress, or no button held, the move only updates the cursor shape.
-            if (dragItem1 == DragItem.Nothing || e.Button == MouseButtons.None)
+            if (lightBarDrag == DragItem.Nothing || e.Button == MouseButtons.None)
             {
                 SetCursorAccordingToLocation(tempDrag);
-                dragItem1 = DragItem.Nothing;
+                lightBarDrag = DragItem.Nothing;
                 return;
             }
 
             double newValSliderPos = (double)e.X / (double)pictureLightBar.Width;
 
-            if (dragItem1 == DragItem.RightLimit)
+            if (lightBarDrag == DragItem.RightLimit)
             {
                 SetInputRangeRightLimit(newValSliderPos * 100);
                 return;
-            }else if(dragItem1 == DragItem.LeftLimit)
+            }else if(lightBarDrag == DragItem.LeftLimit)
             {
                 SetInputRangeLeftLimit(newValSliderPos * 100);
                 return;
@@ -869,12 +869,12 @@ namespace SelectiveColorAdjust
                         
             double newInputRangeCenterValue 
                 = Convert.ToDouble(nudLightCenter.Value) 
-                + ((double)(e.X - intValue1)/ (double)pictureLightBar.Width * 100);
+                + ((double)(e.X - lightBarLastX)/ (double)pictureLightBar.Width * 100);
             // The centre is rounded to the nearest half step. mLastMouseX is then advanced, so
             // each move adds only its own pixel delta.
             newInputRangeCenterValue = Math.Round(newInputRangeCenterValue * 2 , 0) / 2;
             SetLumCenter(newInputRangeCenterValue);
-            intValue1 = e.X;
+            lightBarLastX = e.X;
              
         }
 
@@ -911,7 +911,7 @@ namespace SelectiveColorAdjust
         private void colorSliderInput_MouseUp(object sender, System.EventArgs e)
         {
             this.Cursor = Cursors.Default;
-            dragItem1 = DragItem.Nothing;
+            lightBarDrag = DragItem.Nothing;
         }
 
         private void SetInputRangeRightLimit(double newValSliderPos)
@@ -950,7 +950,7 @@ namespace SelectiveColorAdjust
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // Output values are limited by OUTPUT_RANGE_MAX rather than 100.
-            newInputRangeCenterVal = (thresholdValue < newInputRangeCenterVal) ? thresholdValue : newInputRangeCenterVal;
+            newInputRangeCenterVal = (maxChroma < newInputRangeCenterVal) ? maxChroma : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
             nudChromaHigh.Value = (Decimal)newInputRangeCenterVal;
             nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
@@ -993,7 +993,7 @@ namespace SelectiveColorAdjust
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
             // The output left limit has its own upper bound, OUTPUT_RANGE_LEFT_MAX.
-            newInputRangeCenterVal = (thresholdSize < newInputRangeCenterVal) ? thresholdSize : newInputRangeCenterVal;
+            newInputRangeCenterVal = (maxChromaLeft < newInputRangeCenterVal) ? maxChromaLeft : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
             nudChromaLow.Value = (Decimal)newInputRangeCenterVal;
 

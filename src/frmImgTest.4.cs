@@ -71,7 +71,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_lum_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem1 = frmImgTest.DragItem.Nothing;
+            lightBarDrag = frmImgTest.DragItem.Nothing;
             UpdateAdjustments();
         }
 
@@ -136,8 +136,8 @@ namespace SelectiveColorAdjust {
                 centerPos = left + width / 2;
             }
 
-            if (right > (decimal)thresholdValue) {
-                right = (decimal)thresholdValue;
+            if (right > (decimal)maxChroma) {
+                right = (decimal)maxChroma;
                 left = right - width;
                 centerPos = right - width / 2;
             }
@@ -228,12 +228,12 @@ namespace SelectiveColorAdjust {
             // give left 125 and right 155, which is clamped to 150. The band shrinks at the ends.
             width = nudChromaHigh.Value - nudChromaLow.Value;
             left = (nudChromaCenter.Value - width / 2);
-            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
+            left = left > (decimal)maxChroma ? (decimal)maxChroma : left;
             left = left < 0 ? 0 : left;
             nudChromaLow.Value = left;
 
             left = nudChromaCenter.Value + width / 2;
-            left = left > (decimal)thresholdValue ? (decimal)thresholdValue : left;
+            left = left > (decimal)maxChroma ? (decimal)maxChroma : left;
             left = left < 0 ? 0 : left;
             nudChromaHigh.Value = left;
 
@@ -256,11 +256,11 @@ namespace SelectiveColorAdjust {
             positions[2] = (double)nudChromaHigh.Value;
             positions[3] = (double)nudChromaOuterHigh.Value;
 
-            dragItem2 = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
+            chromaBarDrag = CheckSliderClickLocation(e.X, pictureChromaBar.Width, maxChroma, positions);
 
-            if (dragItem2 == frmImgTest.DragItem.Center) {
+            if (chromaBarDrag == frmImgTest.DragItem.Center) {
                 // A center drag moves by pixel deltas, so the starting x is kept.
-                intValue2 = e.X;
+                chromaBarLastX = e.X;
             }
         }
 
@@ -270,7 +270,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_chroma_bar_MouseLeave(object sender, EventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem2 = frmImgTest.DragItem.Nothing;
+            chromaBarDrag = frmImgTest.DragItem.Nothing;
         }
 
         private void pic_chroma_bar_MouseMove(object sender, MouseEventArgs e) {
@@ -284,13 +284,13 @@ namespace SelectiveColorAdjust {
             positions[2] = (double)nudChromaHigh.Value;
             positions[3] = (double)nudChromaOuterHigh.Value;
 
-            item = CheckSliderClickLocation(e.X, pictureChromaBar.Width, thresholdValue, positions);
+            item = CheckSliderClickLocation(e.X, pictureChromaBar.Width, maxChroma, positions);
 
             // With no drag active, or no button held (for example after a release outside the
             // bar), the handler only updates the cursor and clears the drag state.
-            if (dragItem2 == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
+            if (chromaBarDrag == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
                 SetCursorAccordingToLocation(item);
-                dragItem2 = frmImgTest.DragItem.Nothing;
+                chromaBarDrag = frmImgTest.DragItem.Nothing;
                 return;
             }
 
@@ -298,19 +298,19 @@ namespace SelectiveColorAdjust {
             // is captured past the bar's ends.
             ratio = (double)e.X / (double)pictureChromaBar.Width;
 
-            if (dragItem2 == frmImgTest.DragItem.RightLimit) {
-                SetOutputRangeRightLimit(ratio * thresholdSize);
+            if (chromaBarDrag == frmImgTest.DragItem.RightLimit) {
+                SetOutputRangeRightLimit(ratio * maxChromaLeft);
                 return;
             }
 
-            if (dragItem2 == frmImgTest.DragItem.LeftLimit) {
-                SetOutputRangeLeftLimit(ratio * thresholdSize);
+            if (chromaBarDrag == frmImgTest.DragItem.LeftLimit) {
+                SetOutputRangeLeftLimit(ratio * maxChromaLeft);
                 return;
             }
 
             // The pixel delta is converted to chroma units. For example, with a 300 px bar and
             // maxChroma 150, a 6 px move adds 3.
-            center = Convert.ToDouble(nudChromaCenter.Value) + (double)(e.X - intValue2) / (double)pictureChromaBar.Width * thresholdValue;
+            center = Convert.ToDouble(nudChromaCenter.Value) + (double)(e.X - chromaBarLastX) / (double)pictureChromaBar.Width * maxChroma;
             // The center snaps to steps of 0.5. For example, 12.3 becomes 24.6, rounds to 25, and
             // gives 12.5. Math.Round rounds halves to even, so 12.25 becomes 24.5, rounds to 24,
             // and gives 12.
@@ -319,12 +319,12 @@ namespace SelectiveColorAdjust {
             SetChromaCenter(center);
             // The last x is updated only after the shift is applied, so each move adds just its
             // own delta.
-            intValue2 = e.X;
+            chromaBarLastX = e.X;
         }
 
         private void pic_chroma_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem2 = frmImgTest.DragItem.Nothing;
+            chromaBarDrag = frmImgTest.DragItem.Nothing;
         }
 
         // feather left
@@ -464,27 +464,27 @@ namespace SelectiveColorAdjust {
             SetCursorAccordingToLocation(item);
 
             if (item == frmImgTest.HueDragItem.MainWindow) {
-                intValue3 = e.X;
+                hueBarLastX = e.X;
             }
 
-            hueDragItem = item;
+            hueBarDrag = item;
         }
 
         private void pic_hue_bar_MouseLeave(object sender, EventArgs e) {
             this.Cursor = Cursors.Default;
-            hueDragItem = frmImgTest.HueDragItem.Nothing;
+            hueBarDrag = frmImgTest.HueDragItem.Nothing;
             UpdateHueDisplay();
         }
 
         private void pic_hue_bar_MouseMove(object sender, MouseEventArgs e) {
             frmImgTest.HueDragItem item = CheckHueRangeDotClickLocation(e.X);
 
-            if (hueDragItem == frmImgTest.HueDragItem.Nothing) {
+            if (hueBarDrag == frmImgTest.HueDragItem.Nothing) {
                 SetCursorAccordingToLocation(item);
                 return;
             }
 
-            if (hueDragItem == frmImgTest.HueDragItem.LeftLimit || hueDragItem == frmImgTest.HueDragItem.RightLimit) {
+            if (hueBarDrag == frmImgTest.HueDragItem.LeftLimit || hueBarDrag == frmImgTest.HueDragItem.RightLimit) {
                 // The width is the distance from the middle of the bar, with the whole bar
                 // spanning 360 degrees. For example, on a 360 px bar, x = 270 gives 0.25 × 360 =
                 // 90. The cap at 180 covers positions beyond the bar's ends while the mouse is
@@ -499,13 +499,13 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            if (hueDragItem == frmImgTest.HueDragItem.MainWindow) {
+            if (hueBarDrag == frmImgTest.HueDragItem.MainWindow) {
                 decimal center = nudHueCenter.Value;
                 int x = e.X;
                 // Dragging right lowers the center, and one full bar width equals 360 degrees. For
                 // example, on a 720 px bar, a 20 px move gives -10. Convert.ToInt32 on a decimal
                 // rounds halves to even.
-                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - intValue3) / (decimal)pictureHueBar.Width));
+                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - hueBarLastX) / (decimal)pictureHueBar.Width));
 
                 // Only one wrap by 360 is applied, so the result stays in 0..359 only if a single
                 // move spans less than a full bar width.
@@ -519,13 +519,13 @@ namespace SelectiveColorAdjust {
 
                 SetHueCenter(newCenter);
                 UpdateHueDisplay();
-                intValue3 = x;
+                hueBarLastX = x;
             }
         }
 
         private void pic_hue_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            hueDragItem = frmImgTest.HueDragItem.Nothing;
+            hueBarDrag = frmImgTest.HueDragItem.Nothing;
         }
         #endregion events - hue
 

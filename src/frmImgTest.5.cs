@@ -24,9 +24,9 @@ namespace SelectiveColorAdjust
                 // Equal mode centres a fixed-width window on the picked lightness and clamps it to
                 // the 0..100 L* scale. Example: L 95 with lightModRange 10 gives 85..100 and
                 // centre 92.5.
-                Llow = L - initialValue1;
+                Llow = L - lightModRange;
                 Llow = inBoundsDecimal(Llow, 0, 100);
-                Lhigh = L + initialValue1;
+                Lhigh = L + lightModRange;
                 Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 mod_ctrL = (Llow + Lhigh) / 2;
 
@@ -41,15 +41,15 @@ namespace SelectiveColorAdjust
                 Lhigh = nudLightHigh.Value;
                 // Add mode widens only the side the picked value comes within lightModRadius of; a
                 // value well inside the range leaves both edges unchanged.
-                if (L > (nudLightHigh.Value - initialValue5))
+                if (L > (nudLightHigh.Value - lightModRadius))
                 {
-                    Lhigh = L + initialValue5;
+                    Lhigh = L + lightModRadius;
                     Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 }
                 Llow = nudLightLow.Value;
-                if (L < (nudLightLow.Value + initialValue5))
+                if (L < (nudLightLow.Value + lightModRadius))
                 {
-                    Llow = L - initialValue5;
+                    Llow = L - lightModRadius;
                     Llow = inBoundsDecimal(Llow, 0, 100);
                 }
                 mod_Llow = Llow - nudLightFeatherLow.Value;
@@ -123,10 +123,10 @@ namespace SelectiveColorAdjust
             decimal mod_ctrC = 0;
             if (modif == RangeFromPoint.equal)
             {
-                Clow = C - initialValue2;
-                Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
-                Chigh = C + initialValue2;
-                Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
+                Clow = C - chromaModRange;
+                Clow = inBoundsDecimal(Clow, 0, (decimal)maxChroma);
+                Chigh = C + chromaModRange;
+                Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxChroma);
                 mod_ctrC = (Clow + Chigh) / 2;
 
                 mod_Clow = Clow - nudChromaFeatherLow.Value;
@@ -136,16 +136,16 @@ namespace SelectiveColorAdjust
             if (modif == RangeFromPoint.add)
             {
                 Chigh = nudChromaHigh.Value;
-                if (C > (nudChromaHigh.Value - initialValue6))
+                if (C > (nudChromaHigh.Value - chromaModRadius))
                 {
-                    Chigh = C + initialValue6;
-                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
+                    Chigh = C + chromaModRadius;
+                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxChroma);
                 }
                 Clow = nudChromaLow.Value;
-                if (C < (nudChromaLow.Value + initialValue6))
+                if (C < (nudChromaLow.Value + chromaModRadius))
                 {
-                    Clow = C - initialValue6;
-                    Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
+                    Clow = C - chromaModRadius;
+                    Clow = inBoundsDecimal(Clow, 0, (decimal)maxChroma);
                 }
                 mod_Clow = Clow - nudChromaFeatherLow.Value;
                 mod_Chigh = Chigh + nudChromaFeatherHigh.Value;
@@ -212,7 +212,7 @@ namespace SelectiveColorAdjust
                 // hueModRange and draws at once; the shared tail below then writes the same values
                 // again.
                 ctrH = H;
-                rngH = initialValue3;
+                rngH = hueModRange;
                 nudHueCenter.Value = ctrH;
                 nudHueWidth.Value = rngH;
                 UpdateHueDisplay();
@@ -393,7 +393,7 @@ namespace SelectiveColorAdjust
 
             // Distances are measured on the hue circle, so negative differences are moved up by
             // 360 before comparing.
-            decimal diffLeft = mk_H - initialValue7;
+            decimal diffLeft = mk_H - hueModRadius;
             if (diffLeft < 0) { diffLeft += 360; }
 
             decimal diffLowH = ctrH - rngH;
@@ -404,7 +404,7 @@ namespace SelectiveColorAdjust
             decimal maxloH = getHueRange(diffLowH, diffLeft);
             if (maxloH > 0)
             {
-                maxloH = getHueRange(diffLowH, mk_H + initialValue7);
+                maxloH = getHueRange(diffLowH, mk_H + hueModRadius);
                 if (maxloH > 0)
                 {
                     maxloH = 0;
@@ -416,7 +416,7 @@ namespace SelectiveColorAdjust
             }
             if (maxloH < 0) { maxloH = -maxloH; }
 
-            decimal orig_upH = mk_H + initialValue7;
+            decimal orig_upH = mk_H + hueModRadius;
             if (orig_upH > 360) { orig_upH -= 360; }
             decimal userHmaskRangeHigh = ctrH + rngH;
             if (userHmaskRangeHigh > 360) { userHmaskRangeHigh -= 360; }
@@ -425,7 +425,7 @@ namespace SelectiveColorAdjust
             decimal maxloH_2 = getHueRange(userHmaskRangeHigh, orig_upH);
             if (maxloH_2 < 0)
             {
-                maxloH_2 = getHueRange(userHmaskRangeHigh, mk_H + initialValue7);
+                maxloH_2 = getHueRange(userHmaskRangeHigh, mk_H + hueModRadius);
                 if (maxloH_2 < 0)
                 {
                     maxloH_2 = 0;
@@ -696,13 +696,13 @@ namespace SelectiveColorAdjust
 
             // The mask is rescaled to the chosen bitmap's size so it lines up pixel for pixel;
             // null means the whole image is used.
-            if (mask2 == null)
+            if (editorMask == null)
             {
                 lchInter.SetMask(null);
             }
             else
             {
-                lchInter.SetMask(FrmMask.ResizeBoolArray2d(mask2, w, h));
+                lchInter.SetMask(FrmMask.ResizeBoolArray2d(editorMask, w, h));
             }
 
 

@@ -53,24 +53,24 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void SaveColorRangeForUndo()
         {
-            colorRangeData = new ColorRangeData();
-            workState = new DoubleTriple();
-            colorRangeData.lRange_low = nudLightLow.Value;
-            colorRangeData.lRange_mid = nudLightCenter.Value;
-            colorRangeData.lRange_high = nudLightHigh.Value;
-            colorRangeData.lRange_tranLow = nudLightFeatherLow.Value;
-            colorRangeData.lRange_tranHigh = nudLightFeatherHigh.Value;
-            colorRangeData.cRange_low = nudChromaLow.Value;
-            colorRangeData.cRange_mid = nudChromaCenter.Value;
-            colorRangeData.cRange_high = nudChromaHigh.Value;
-            colorRangeData.cRange_tranLow = nudChromaFeatherLow.Value;
-            colorRangeData.cRange_tranHigh = nudChromaFeatherHigh.Value;
-            colorRangeData.hRange_val = nudHueCenter.Value;
-            colorRangeData.hRange_plusMinus = nudHueWidth.Value;
-            colorRangeData.hRange_trans = nudHueFeather.Value;
-            workState.LRY = lightShiftSlider.GetShiftValue();
-            workState.CRY = chromaShiftSlider.GetShiftValue();
-            workState.HRY = hueShiftSlider.GetShiftValue();
+            undoRanges = new ColorRangeData();
+            undoShifts = new DoubleTriple();
+            undoRanges.lRange_low = nudLightLow.Value;
+            undoRanges.lRange_mid = nudLightCenter.Value;
+            undoRanges.lRange_high = nudLightHigh.Value;
+            undoRanges.lRange_tranLow = nudLightFeatherLow.Value;
+            undoRanges.lRange_tranHigh = nudLightFeatherHigh.Value;
+            undoRanges.cRange_low = nudChromaLow.Value;
+            undoRanges.cRange_mid = nudChromaCenter.Value;
+            undoRanges.cRange_high = nudChromaHigh.Value;
+            undoRanges.cRange_tranLow = nudChromaFeatherLow.Value;
+            undoRanges.cRange_tranHigh = nudChromaFeatherHigh.Value;
+            undoRanges.hRange_val = nudHueCenter.Value;
+            undoRanges.hRange_plusMinus = nudHueWidth.Value;
+            undoRanges.hRange_trans = nudHueFeather.Value;
+            undoShifts.LRY = lightShiftSlider.GetShiftValue();
+            undoShifts.CRY = chromaShiftSlider.GetShiftValue();
+            undoShifts.HRY = hueShiftSlider.GetShiftValue();
         }
 
         /// <summary>
@@ -79,22 +79,22 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void RestoreColorRangeFromUndo()
         {
-            nudLightLow.Value = colorRangeData.lRange_low;
-            nudLightCenter.Value = colorRangeData.lRange_mid;
-            nudLightHigh.Value = colorRangeData.lRange_high;
-            nudLightFeatherLow.Value = colorRangeData.lRange_tranLow;
-            nudLightFeatherHigh.Value = colorRangeData.lRange_tranHigh;
-            nudChromaLow.Value = colorRangeData.cRange_low;
-            nudChromaCenter.Value = colorRangeData.cRange_mid;
-            nudChromaHigh.Value = colorRangeData.cRange_high;
-            nudChromaFeatherLow.Value = colorRangeData.cRange_tranLow;
-            nudChromaFeatherHigh.Value = colorRangeData.cRange_tranHigh;
-            nudHueCenter.Value = colorRangeData.hRange_val;
-            nudHueWidth.Value = colorRangeData.hRange_plusMinus;
-            nudHueFeather.Value = colorRangeData.hRange_trans;
-            lightShiftSlider.SetValue(workState.LRY);
-            chromaShiftSlider.SetValue(workState.CRY);
-            hueShiftSlider.SetValue(workState.HRY);
+            nudLightLow.Value = undoRanges.lRange_low;
+            nudLightCenter.Value = undoRanges.lRange_mid;
+            nudLightHigh.Value = undoRanges.lRange_high;
+            nudLightFeatherLow.Value = undoRanges.lRange_tranLow;
+            nudLightFeatherHigh.Value = undoRanges.lRange_tranHigh;
+            nudChromaLow.Value = undoRanges.cRange_low;
+            nudChromaCenter.Value = undoRanges.cRange_mid;
+            nudChromaHigh.Value = undoRanges.cRange_high;
+            nudChromaFeatherLow.Value = undoRanges.cRange_tranLow;
+            nudChromaFeatherHigh.Value = undoRanges.cRange_tranHigh;
+            nudHueCenter.Value = undoRanges.hRange_val;
+            nudHueWidth.Value = undoRanges.hRange_plusMinus;
+            nudHueFeather.Value = undoRanges.hRange_trans;
+            lightShiftSlider.SetValue(undoShifts.LRY);
+            chromaShiftSlider.SetValue(undoShifts.CRY);
+            hueShiftSlider.SetValue(undoShifts.HRY);
         }
 
         #endregion
@@ -145,12 +145,12 @@ namespace SelectiveColorAdjust {
         private void SetupApplication()
         {
             currentFileName = currentFile.FullName;
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
             histogram_Display_or_Hide_with_OK_message(true);
 
-            intValue4 = 0;
+            undoLevels = 0;
             menuRevert.Enabled = false;
             menuUndo.Enabled = false;
         }
@@ -190,7 +190,7 @@ namespace SelectiveColorAdjust {
             imageDisplay.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
             // Only one bitmap is kept, so undo can step back at most one apply. undoLevels still
             // counts every apply.
-            workBitmap = bmpold;    // so user can drop processing
+            undoBitmap = bmpold;    // so user can drop processing
             // This must run before the shift controls are zeroed below. Otherwise the undo record
             // would store zero shifts instead of the ones used for this edit.
             SaveColorRangeForUndo();
@@ -201,9 +201,9 @@ namespace SelectiveColorAdjust {
             chromaShiftSlider.SetValue((double)0d);
             hueShiftSlider.SetValue((double)0d);
 
-            intValue4++;        // keep record of how many undo levels should be available. 
+            undoLevels++;        // keep record of how many undo levels should be available. 
             // The header graphic changes only on the first apply. Later applies leave it as it is.
-            if (intValue4 == 1)
+            if (undoLevels == 1)
             {
                 histogram_Display_or_Hide_with_OK_message(false);
             }
@@ -226,28 +226,28 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void EditHsChrHueSensRestoreBackup()
         {
-            if (workBitmap == null)
+            if (undoBitmap == null)
             {
                 return;
             }
-            if (intValue4 == 0)
+            if (undoLevels == 0)
             {
                 return;
             }
             // The form's range and shift values go back before the image, so the redraw calls
             // below use the restored settings.
             RestoreColorRangeFromUndo();
-            imageDisplay.SetUpdatedOrigBmp(workBitmap);
-            intValue4--;
-            if (intValue4 == 0)
+            imageDisplay.SetUpdatedOrigBmp(undoBitmap);
+            undoLevels--;
+            if (undoLevels == 0)
             {
                 histogram_Display_or_Hide_with_OK_message(true);
             }
             // The backup is consumed. A second undo returns early until another apply makes a new
             // one.
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
             menuUndo.Enabled = false;
             btnUndo.Enabled = false;
             EditApply_ColorSensitivity();
@@ -284,9 +284,9 @@ namespace SelectiveColorAdjust {
             histogram_Display_or_Hide_with_OK_message(true);
             // After a successful reload, undo data is dropped so undo cannot bring back an edit
             // made on the replaced image.
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
             menuRevert.Enabled = true;
             EditApply_HueSensitivity();
         }
@@ -600,7 +600,7 @@ namespace SelectiveColorAdjust {
             EditResetSelectiveColorLightSensitivity();
             FormFlashMessage frmF = new FormFlashMessage("aggregate applied...", true);
             frmF.ShowFlash(0.5);
-            flag5 = true;
+            imageSaved = true;
         }
 
         #endregion

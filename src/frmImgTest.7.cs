@@ -150,13 +150,13 @@ public partial class frmImgTest : Form
 		}
 		int W = imageDisplay.imgDisplayedW;
 		int H = imageDisplay.imgDisplayedH;
-		mask1 = new bool[W, H];
-		mask2 = null;
+		displayMask = new bool[W, H];
+		editorMask = null;
 	}
 
 	private void EditMask()
 	{
-		FrmMask frmMask1 = new FrmMask(this.sourceBitmap, this.mask2);
+		FrmMask frmMask1 = new FrmMask(this.sourceBitmap, this.editorMask);
 		frmMask1.SetNewBrushShape(this.maskBrushShape);
 		frmMask1.SetNewBrushSize(this.maskBrushSize);
 		// The window is modal, so everything below runs only after the editor closes.
@@ -176,8 +176,8 @@ public partial class frmImgTest : Form
 			if (frmMask1.IsClear())
 			{
 				this.imageDisplay.SetMask(null);
-				this.mask1 = null;
-				this.mask2 = null;
+				this.displayMask = null;
+				this.editorMask = null;
 				this.btnClearMask.Enabled = false;
 				this.menuClearMask.Enabled = false;
 				this.SetMaskContextMenus(false);
@@ -186,9 +186,9 @@ public partial class frmImgTest : Form
 			{
 				// Two copies are kept: a grid sized to the displayed image for the preview, and
 				// the editor's own mask, which is passed back to it the next time it opens.
-				this.mask1 = frmMask1.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
-				this.imageDisplay.SetMask(this.mask1);
-				this.mask2 = frmMask1.GetMask();
+				this.displayMask = frmMask1.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
+				this.imageDisplay.SetMask(this.displayMask);
+				this.editorMask = frmMask1.GetMask();
 				this.btnClearMask.Enabled = true;
 				this.menuClearMask.Enabled = true;
 				this.SetMaskContextMenus(true);
@@ -204,8 +204,8 @@ public partial class frmImgTest : Form
 	{
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 		this.imageDisplay.SetMask(null);
-		this.mask1 = null;
-		this.mask2 = null;
+		this.displayMask = null;
+		this.editorMask = null;
 		this.imageDisplay.updateImages();
 		this.UpdateAdjustments();
 		this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -269,14 +269,14 @@ public partial class frmImgTest : Form
 
 	private void ApplyDefaultSettings()
 	{
-		this.initialValue1 = (decimal)this.appSettings.lDefaultPlusMinus;
-		this.initialValue2 = (decimal)this.appSettings.cDefaultPlusMinus;
-		this.initialValue3 = (decimal)this.appSettings.hDefaultPlusMinus;
+		this.lightModRange = (decimal)this.appSettings.lDefaultPlusMinus;
+		this.chromaModRange = (decimal)this.appSettings.cDefaultPlusMinus;
+		this.hueModRange = (decimal)this.appSettings.hDefaultPlusMinus;
 		// Widths are scaled by NmjKswmFou and rounded to whole numbers. Convert.ToInt32 rounds
 		// halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
-		this.initialValue5 = (decimal)System.Convert.ToInt32((object)(this.initialValue1 * this.initialValue4));
-		this.initialValue6 = (decimal)System.Convert.ToInt32((object)(this.initialValue2 * this.initialValue4));
-		this.initialValue7 = (decimal)System.Convert.ToInt32((object)(this.initialValue3 * this.initialValue4));
+		this.lightModRadius = (decimal)System.Convert.ToInt32((object)(this.lightModRange * this.modRadiusFactor));
+		this.chromaModRadius = (decimal)System.Convert.ToInt32((object)(this.chromaModRange * this.modRadiusFactor));
+		this.hueModRadius = (decimal)System.Convert.ToInt32((object)(this.hueModRange * this.modRadiusFactor));
 		this.nudLightFeatherLow.Value = (decimal)this.appSettings.lEdge;
 		this.nudLightFeatherHigh.Value = (decimal)this.appSettings.lEdge;
 		this.nudChromaFeatherLow.Value = (decimal)this.appSettings.cEdge;
@@ -418,7 +418,7 @@ public partial class frmImgTest : Form
 					"Show center-brightness range"
 				}
 			};
-			if (!this.channelFlags[0])
+			if (!this.fullRangeShown[0])
 			{
 				menuToggleLightRange.Text = array[0,0];
 			}
@@ -426,7 +426,7 @@ public partial class frmImgTest : Form
 			{
 				menuToggleLightRange.Text = array[0,1];
 			}
-			if (!this.channelFlags[1])
+			if (!this.fullRangeShown[1])
 			{
 				menuToggleChromaRange.Text = array[1,0];
 			}
@@ -434,7 +434,7 @@ public partial class frmImgTest : Form
 			{
 				menuToggleChromaRange.Text = array[1,1];
 			}
-			if (!this.channelFlags[2])
+			if (!this.fullRangeShown[2])
 			{
 				menuToggleHueRange.Text = array[2,0];
 			}
@@ -444,7 +444,7 @@ public partial class frmImgTest : Form
 			}
 			// The hide-all command is available only while at least one range is shown at full
 			// width.
-			menuHideAllRanges.Enabled = channelFlags[0] || channelFlags[1] || channelFlags[2];
+			menuHideAllRanges.Enabled = fullRangeShown[0] || fullRangeShown[1] || fullRangeShown[2];
 		}
 	}
 
@@ -452,20 +452,20 @@ public partial class frmImgTest : Form
 	{
 		// The flag is set before the controls change, so change handlers that run during the
 		// update already see full-range mode.
-		this.channelFlags[0] = true;
-		this.decimalPair1[0] = this.nudLightLow.Value;
-		this.decimalPair1[1] = this.nudLightHigh.Value;
+		this.fullRangeShown[0] = true;
+		this.savedLightRange[0] = this.nudLightLow.Value;
+		this.savedLightRange[1] = this.nudLightHigh.Value;
 		// The user's low and high are stored first, so that ending full-range mode can put them
 		// back.
 		this.nudLightLow.Value = this.nudLightLow.Minimum;
 		this.nudLightHigh.Value = this.nudLightHigh.Maximum;
-		this.channelFlags[0] = true;
+		this.fullRangeShown[0] = true;
 		this.menuShowFullLightRange.Enabled = false;
 		this.menuHideFullLightRange.Enabled = true;
 		this.chl_hue_featherChange();
 		this.SetInputRangeSliderValues();
 		this.UpdateAdjustments();
-		this.channelFlags[0] = true;
+		this.fullRangeShown[0] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -473,33 +473,33 @@ public partial class frmImgTest : Form
 	{
 		checked
 		{
-			this.channelFlags[1] = true;
-			this.decimalPair2[0] = this.nudChromaLow.Value;
-			this.decimalPair2[1] = this.nudChromaHigh.Value;
+			this.fullRangeShown[1] = true;
+			this.savedChromaRange[0] = this.nudChromaLow.Value;
+			this.savedChromaRange[1] = this.nudChromaHigh.Value;
 			this.nudChromaLow.Value = this.nudChromaLow.Minimum;
 			this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
-			this.channelFlags[1] = true;
+			this.fullRangeShown[1] = true;
 			this.menuShowFullChromaRange.Enabled = false;
 			this.menuHideFullChromaRange.Enabled = true;
 			this.chl_hue_featherChange();
 			this.SetOutputRangeSliderValues();
 			this.UpdateAdjustments();
-			this.channelFlags[1] = true;
+			this.fullRangeShown[1] = true;
 			this.UpdateRangeMenuTexts();
 		}
 	}
 
 	private void ShowFullHueRange()
 	{
-		this.channelFlags[2] = true;
-		this.stepValue = this.nudHueWidth.Value;
+		this.fullRangeShown[2] = true;
+		this.savedHueWidth = this.nudHueWidth.Value;
 		this.nudHueWidth.Value = this.nudHueWidth.Maximum;
-		this.channelFlags[2] = true;
+		this.fullRangeShown[2] = true;
 		this.menuShowFullHueRange.Enabled = false;
 		this.menuHideFullHueRange.Enabled = true;
 		this.UpdateHueDisplay();
 		this.UpdateAdjustments();
-		this.channelFlags[2] = true;
+		this.fullRangeShown[2] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -512,17 +512,17 @@ public partial class frmImgTest : Form
 	{
 		// The guard makes a second call do nothing. Without it, the restore would bring back
 		// values saved by a different call.
-		if (channelFlags[0])
+		if (fullRangeShown[0])
 		{
-			this.channelFlags[0] = false;
+			this.fullRangeShown[0] = false;
 			this.menuShowFullLightRange.Enabled = true;
 			this.menuHideFullLightRange.Enabled = false;
 			// With restore false, the full-range values stay in the controls and only the mode and
 			// the menus change.
 			if (restore)
 			{
-				this.nudLightLow.Value = this.decimalPair1[0];
-				this.nudLightHigh.Value = this.decimalPair1[1];
+				this.nudLightLow.Value = this.savedLightRange[0];
+				this.nudLightHigh.Value = this.savedLightRange[1];
 				this.chl_hue_featherChange();
 				this.SetInputRangeSliderValues();
 				this.UpdateAdjustments();
@@ -533,15 +533,15 @@ public partial class frmImgTest : Form
 
 	private void EndFullChromaRange(bool restore)
 	{
-		if (channelFlags[1])
+		if (fullRangeShown[1])
 		{
-			this.channelFlags[1] = false;
+			this.fullRangeShown[1] = false;
 			this.menuShowFullChromaRange.Enabled = true;
 			this.menuHideFullChromaRange.Enabled = false;
 			if (restore)
 			{
-				this.nudChromaLow.Value = this.decimalPair2[0];
-				this.nudChromaHigh.Value = this.decimalPair2[1];
+				this.nudChromaLow.Value = this.savedChromaRange[0];
+				this.nudChromaHigh.Value = this.savedChromaRange[1];
 				this.chl_hue_featherChange();
 				this.SetOutputRangeSliderValues();
 				this.UpdateAdjustments();
@@ -552,14 +552,14 @@ public partial class frmImgTest : Form
 
 	private void EndFullHueRange(bool restore)
 	{
-		if (channelFlags[2])
+		if (fullRangeShown[2])
 		{
-			this.channelFlags[2] = false;
+			this.fullRangeShown[2] = false;
 			this.menuShowFullHueRange.Enabled = true;
 			this.menuHideFullHueRange.Enabled = false;
 			if (restore)
 			{
-				this.nudHueWidth.Value = this.stepValue;
+				this.nudHueWidth.Value = this.savedHueWidth;
 				this.UpdateHueDisplay();
 				this.UpdateAdjustments();
 			}
@@ -609,17 +609,17 @@ public partial class frmImgTest : Form
 
 	private void ToggleLumRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(0, !this.channelFlags[0]);
+		this.SetFullRange(0, !this.fullRangeShown[0]);
 	}
 
 	private void ToggleChromaRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(1, !this.channelFlags[1]);
+		this.SetFullRange(1, !this.fullRangeShown[1]);
 	}
 
 	private void ToggleHueRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(2, !this.channelFlags[2]);
+		this.SetFullRange(2, !this.fullRangeShown[2]);
 	}
 
 	private void HideAllRanges_Click(object sender, System.EventArgs e)
@@ -658,8 +658,8 @@ public partial class frmImgTest : Form
 			{
 				if (rangeIndex == 0 || rangeIndex == 3)
 				{
-					this.decimalPair1[0] = this.nudLightLow.Value;
-					this.decimalPair1[1] = this.nudLightHigh.Value;
+					this.savedLightRange[0] = this.nudLightLow.Value;
+					this.savedLightRange[1] = this.nudLightHigh.Value;
 					this.nudLightLow.Value = this.nudLightLow.Minimum;
 					this.nudLightHigh.Value = this.nudLightHigh.Maximum;
 					this.chl_hue_featherChange();
@@ -667,8 +667,8 @@ public partial class frmImgTest : Form
 				}
 				if (rangeIndex == 1 || rangeIndex == 3)
 				{
-					this.decimalPair2[0] = this.nudChromaLow.Value;
-					this.decimalPair2[1] = this.nudChromaHigh.Value;
+					this.savedChromaRange[0] = this.nudChromaLow.Value;
+					this.savedChromaRange[1] = this.nudChromaHigh.Value;
 					this.nudChromaLow.Value = this.nudChromaLow.Minimum;
 					this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
 					this.chl_hue_featherChange();
@@ -676,7 +676,7 @@ public partial class frmImgTest : Form
 				}
 				if (rangeIndex == 2 || rangeIndex == 3)
 				{
-					this.stepValue = this.nudHueWidth.Value;
+					this.savedHueWidth = this.nudHueWidth.Value;
 					this.nudHueWidth.Value = this.nudHueWidth.Maximum;
 					this.UpdateHueDisplay();
 				}
@@ -686,23 +686,23 @@ public partial class frmImgTest : Form
 		else
 		{
 			// Only a range shown at full width is restored from its save slot.
-			if ((rangeIndex == 0 || rangeIndex == 3) && this.channelFlags[0])
+			if ((rangeIndex == 0 || rangeIndex == 3) && this.fullRangeShown[0])
 			{
-				this.nudLightLow.Value = this.decimalPair1[0];
-				this.nudLightHigh.Value = this.decimalPair1[1];
+				this.nudLightLow.Value = this.savedLightRange[0];
+				this.nudLightHigh.Value = this.savedLightRange[1];
 				this.chl_hue_featherChange();
 				this.SetInputRangeSliderValues();
 			}
-			if ((rangeIndex == 1 || rangeIndex == 3) && this.channelFlags[1])
+			if ((rangeIndex == 1 || rangeIndex == 3) && this.fullRangeShown[1])
 			{
-				this.nudChromaLow.Value = this.decimalPair2[0];
-				this.nudChromaHigh.Value = this.decimalPair2[1];
+				this.nudChromaLow.Value = this.savedChromaRange[0];
+				this.nudChromaHigh.Value = this.savedChromaRange[1];
 				this.chl_hue_featherChange();
 				this.SetOutputRangeSliderValues();
 			}
-			if ((rangeIndex == 2 || rangeIndex == 3) && this.channelFlags[2])
+			if ((rangeIndex == 2 || rangeIndex == 3) && this.fullRangeShown[2])
 			{
-				this.nudHueWidth.Value = this.stepValue;
+				this.nudHueWidth.Value = this.savedHueWidth;
 				this.UpdateHueDisplay();
 			}
 			this.UpdateAdjustments();
@@ -737,11 +737,11 @@ public partial class frmImgTest : Form
 			{
 				if (num1 == rangeIndex || rangeIndex == 3)
 				{
-					this.channelFlags[num1] = showFull;
+					this.fullRangeShown[num1] = showFull;
 				}
 				num1++;
 			}
-			this.menuHideAllRanges.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
+			this.menuHideAllRanges.Enabled = this.fullRangeShown[0] || this.fullRangeShown[1] || this.fullRangeShown[2];
 		}
 	}
 
@@ -784,7 +784,7 @@ public partial class frmImgTest : Form
 	/// </summary>
 	private void CaptureBackgroundLayout(object sender, EventArgs e)
 	{
-		if (s4P88YdBwL)
+		if (layoutStored)
 		{
 			return;
 		}
@@ -792,12 +792,12 @@ public partial class frmImgTest : Form
 		PictureBox[] targObjs = new PictureBox[] { pictureOriginal, pictureEffectMap, pictureResult };
 		for (int i = 0; i < targObjs.Length; i++)
 		{
-			intArray1[i] = targObjs[i].Left;
-			intArray2[i] = targObjs[i].Top;
-			intArray3[i] = targObjs[i].Width;
-			intArray4[i] = targObjs[i].Height;
+			paneLefts[i] = targObjs[i].Left;
+			paneTops[i] = targObjs[i].Top;
+			paneWidths[i] = targObjs[i].Width;
+			paneHeights[i] = targObjs[i].Height;
 		}
-		s4P88YdBwL = true;
+		layoutStored = true;
 	}
 
 	/// <summary>
@@ -809,16 +809,16 @@ public partial class frmImgTest : Form
 		int w_after = this.Width;
 		int h_after = this.Height;
 
-		if (!s4P88YdBwL)
+		if (!layoutStored)
 		{
 			return;
 		}
-		int labelBackgroundImg1hTop = intArray1[0];
-		int form_w = intValue6;
-		int labelBackgroundImg2hLeft = intArray1[2];
-		int labelBackgroundImg2hWidth = intArray3[2];
+		int labelBackgroundImg1hTop = paneLefts[0];
+		int form_w = layoutFormWidth;
+		int labelBackgroundImg2hLeft = paneLefts[2];
+		int labelBackgroundImg2hWidth = paneWidths[2];
 		double wFactor = (double)w_after / (double)form_w;
-		double hFactor = (double)h_after / (double)intValue7;
+		double hFactor = (double)h_after / (double)layoutFormHeight;
 	}
 
 	/// <summary>
@@ -838,17 +838,17 @@ public partial class frmImgTest : Form
 
 		for (int i = 0; i < BackgroundImgs.Count; i++)
 		{
-			intArray3[i] = BackgroundImgs[i].Width;
-			intArray4[i] = BackgroundImgs[i].Height;
-			intArray1[i] = BackgroundImgs[i].Left;
-			intArray2[i] = BackgroundImgs[i].Top;
+			paneWidths[i] = BackgroundImgs[i].Width;
+			paneHeights[i] = BackgroundImgs[i].Height;
+			paneLefts[i] = BackgroundImgs[i].Left;
+			paneTops[i] = BackgroundImgs[i].Top;
 		}
 		// The form size is stored together with the picture bounds so later resize factors compare
 		// against the same moment. Example: a form stored at 800 wide and now 1000 wide gives a
 		// width factor of 1.25.
-		intValue6 = this.Width;
-		intValue7 = this.Height;
-		s4P88YdBwL = true;
+		layoutFormWidth = this.Width;
+		layoutFormHeight = this.Height;
+		layoutStored = true;
 	}
 
 

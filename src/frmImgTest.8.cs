@@ -14,7 +14,7 @@ namespace SelectiveColorAdjust
         private bool undoAvailable;
         private bool shownRangeHelp;
         // Set once the pane layout has been recorded (CaptureBackgroundLayout, StoreBackgroundLayout).
-        private bool s4P88YdBwL;
+        private bool layoutStored;
 
         // No error-reporting dialogs are hooked on this platform.
         private void DisableErrorReportingDialogs()
@@ -50,7 +50,7 @@ namespace SelectiveColorAdjust
         {
             Application.Idle += EnableAfterHiddenDialog;
             positionHighLitePanels();
-            flag2 = true;
+            isFormInitFinished = true;
             // An image named on the command line is the first step done, as Activated marks it
             // once an image exists, so the opening tips do not also show over its step tip.
             if (Environment.GetCommandLineArgs().Length > 1)
@@ -182,7 +182,7 @@ namespace SelectiveColorAdjust
         private void thumbnail1_MouseLeave(object sender, EventArgs e)
         {
             pictureLightBar.Cursor = Cursors.Default;
-            dragItem1 = DragItem.Nothing;
+            lightBarDrag = DragItem.Nothing;
         }
 
         private void PushHistoryRing_PixelColorPicked()

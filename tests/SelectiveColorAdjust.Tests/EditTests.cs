@@ -87,7 +87,7 @@ namespace SelectiveColorAdjust.Tests
             Color sky = Orig(w).GetPixel(5, 5);
             using (Gui.Answer("FrmMask", PaintCornerAndOk))
                 Gui.Click(w, "EditMaskButton_Click");
-            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+            Assert.NotNull(Gui.Get<bool[,]>(w, "editorMask"));
             Apply(w);
             Assert.Equal(sky, Orig(w).GetPixel(5, 5));
             Assert.NotEqual(sky, Orig(w).GetPixel(115, 10));
@@ -101,7 +101,7 @@ namespace SelectiveColorAdjust.Tests
                 Gui.Click(w, "EditMaskButton_Click");
             using (Gui.Answer("FrmMask", (Action<Form>)(f => Gui.Click(f, "cmdOk_Click"))))
                 Gui.Click(w, "EditMaskButton_Click");
-            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+            Assert.NotNull(Gui.Get<bool[,]>(w, "editorMask"));
         }
 
         [Fact]

@@ -165,7 +165,7 @@ namespace SelectiveColorAdjust.Tests
             Gui.Spin(w, "nudHueWidth", 10);
             Gui.Spin(w, "nudHueCenter", (decimal)Math.Round(h) + 40);
             decimal[] c = Values(w, "nudHueCenter", "nudHueWidth");
-            double radius = (double)Gui.Get<decimal>(w, "initialValue7");
+            double radius = (double)Gui.Get<decimal>(w, "hueModRadius");
             PickSky(w, "Add", "H");
             decimal[] n = Values(w, "nudHueCenter", "nudHueWidth");
             Assert.Equal((double)(c[0] + c[1]), (double)(n[0] + n[1]), 3);
