@@ -13,7 +13,7 @@ namespace SelectiveColorAdjust
 	/// </summary>
 	public partial class frmImgTest: System.Windows.Forms.Form
 	{
-        private void colorSlider3_SliderChanged(object sender, ColorSliderEventArgs e)
+        private void ShiftSlider_ValueChanged(object sender, ColorSliderEventArgs e)
         {
 
             ResetTimers();           
@@ -94,17 +94,17 @@ namespace SelectiveColorAdjust
         }        
                
 
-        private void menuItem8_Click(object sender, System.EventArgs e)
+        private void MainPaneOriginal_Click(object sender, System.EventArgs e)
         {
             pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
         }
 
-        private void menuItem9_Click(object sender, System.EventArgs e)
+        private void MainPaneEffectMap_Click(object sender, System.EventArgs e)
         {
             pictureOriginal.Image = imageDisplay.getImg(imgType.displayEffectMap);
         }
 
-        private void menuItem11_Click(object sender, System.EventArgs e)
+        private void MainPaneResult_Click(object sender, System.EventArgs e)
         {
             pictureOriginal.Image = imageDisplay.getImg(imgType.finalDisplayBmp);
         }
@@ -324,7 +324,7 @@ namespace SelectiveColorAdjust
             menuRangeHistory.Enabled = newState;
         }
 
-        private void menuItem5_Click(object sender, System.EventArgs e)
+        private void ReloadImage_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -344,13 +344,13 @@ namespace SelectiveColorAdjust
             UpdateAdjustments();
         }
 
-        private void menuItem4_Click(object sender, System.EventArgs e)
+        private void ExitApplication_Click(object sender, System.EventArgs e)
         {
             Close();
             Application.Exit();
         }
 
-        private void menuItem18_Click(object sender, System.EventArgs e)
+        private void CalcAdjustments_Click(object sender, System.EventArgs e)
         {
             SetValues();
             imageDisplay.calcAdjustments();
@@ -361,13 +361,13 @@ namespace SelectiveColorAdjust
         {
         }
 
-        private void menuItem6_Click(object sender, System.EventArgs e)
+        private void CalcFinalImage_Click(object sender, System.EventArgs e)
         {
             imageDisplay.calcFinalDisplayImg();
             MessageBox.Show("Saved as OpacityMap.png to C:\\temp\\.");
         }
         
-        private void menuItem2_Click_1(object sender, System.EventArgs e)
+        private void RefreshPreview_Click(object sender, System.EventArgs e)
         {
             if (currentFile == null)
             {
@@ -520,7 +520,7 @@ namespace SelectiveColorAdjust
         {
         }
         
-        private void pictureBoxTransformed_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void imagePane_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             if (pictureOriginal.Image == null)
             {

@@ -90,7 +90,7 @@ namespace SelectiveColorAdjust {
 
             // This recomputes the feather positions of both lightness and chroma, not only
             // lightness.
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetInputRangeSliderValues();
         }
 
@@ -104,7 +104,7 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetInputRangeSliderValues();
         }
         #endregion events - lum
@@ -158,7 +158,7 @@ namespace SelectiveColorAdjust {
 
         // Lch Hue
         // left
-        private void num_chl_hue_pos_left_value_changed(object sender, EventArgs e) {
+        private void num_chroma_pos_left_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -185,7 +185,7 @@ namespace SelectiveColorAdjust {
         }
 
         // right
-        private void num_chl_hue_pos_right_value_changed(object sender, EventArgs e) {
+        private void num_chroma_pos_right_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -209,7 +209,7 @@ namespace SelectiveColorAdjust {
         }
 
         // width (range)
-        private void num_chl_hue_width_value_changed(object sender, EventArgs e) {
+        private void num_chroma_center_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -328,7 +328,7 @@ namespace SelectiveColorAdjust {
         }
 
         // feather left
-        private void num_chl_hue_feather_left_value_changed(object sender, EventArgs e) {
+        private void num_chroma_feather_right_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -337,12 +337,12 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetOutputRangeSliderValues();
         }
 
         // feather right
-        private void num_chl_hue_feather_right_value_changed(object sender, EventArgs e) {
+        private void num_chroma_feather_left_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -351,12 +351,12 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetOutputRangeSliderValues();
         }
 
         // feather positions of lum and chroma
-        private void chl_hue_featherChange() {
+        private void UpdateFeatherPositions() {
             nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
             nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
             nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
@@ -423,7 +423,7 @@ namespace SelectiveColorAdjust {
                 UpdateAdjustments();
             }
 
-            showModifHelp(Convert.ToDouble(nudHueCenter.Value));
+            setHueShiftColors(Convert.ToDouble(nudHueCenter.Value));
             UpdateRangeOverview();
             UpdateShiftedRangeOverview();
         }

@@ -266,7 +266,7 @@ namespace SelectiveColorAdjust
         }
 
         //-------------------------------------------------------
-        private void pPickCtrl_rgb_maker_MouseMove(object sender, MouseEventArgs e)
+        private void pictureOriginal_MouseDown(object sender, MouseEventArgs e)
         {
             // Only a left-button drag re-picks a colour; plain moves are ignored.
             if (e.Button != MouseButtons.Left) { return; }
@@ -536,7 +536,7 @@ namespace SelectiveColorAdjust
         #region Dog
 
         //---------------------------------------
-        private void showModifHelp(double hue)
+        private void setHueShiftColors(double hue)
         {
             // The two hue-shift control colours are the hues 60 degrees either side of the given
             // hue, wrapped into 0..360, each at its highest chroma.
@@ -917,15 +917,15 @@ namespace SelectiveColorAdjust
         }
 
         //-----------------------
-        void openHelpBook()
+        void openAboutBox()
         {
             frmAbout h = new frmAbout();
             h.ShowDialog();
         }
 
-        private void ShowHelp_Click(object sender, EventArgs e)
+        private void ShowAbout_Click(object sender, EventArgs e)
         {
-            openHelpBook();
+            openAboutBox();
         }
 
         //--------------------------------
@@ -982,7 +982,7 @@ namespace SelectiveColorAdjust
         }
 
         //--------------------------------
-        private void tHint_Tick(object sender, System.EventArgs e)
+        private void fadeInTimer_Tick(object sender, System.EventArgs e)
         {
             // Each tick raises the form opacity by 0.1 and keeps the quick-start form at the same
             // opacity, until 0.9, when both are shown fully opaque.

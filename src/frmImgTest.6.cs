@@ -142,7 +142,7 @@ namespace SelectiveColorAdjust {
         /// <summary>
         /// Resets all undo state for a newly opened file, so undo and revert start disabled.
         /// </summary>
-        private void SetupApplication()
+        private void ResetUndoState()
         {
             currentFileName = currentFile.FullName;
             undoBitmap = null;
@@ -467,7 +467,7 @@ namespace SelectiveColorAdjust {
         /// Acts only while the hue-sensitivity button is enabled, which holds only between an apply
         /// and the next undo.
         /// </summary>
-        private void btn_ResetAllToInitial_Click(object sender, EventArgs e)
+        private void UndoButton_Click(object sender, EventArgs e)
         {
             if (btnUndo.Enabled == false)
             {
@@ -617,7 +617,7 @@ namespace SelectiveColorAdjust {
             rangeFromPoint = RangeFromPoint.equal;
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void SaveImage_Click(object sender, EventArgs e)
         {
             if (btnSave.Enabled == false)
             {

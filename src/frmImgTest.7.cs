@@ -284,7 +284,7 @@ public partial class frmImgTest : Form
 		this.nudHueFeather.Value = (decimal)this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
-		this.chl_hue_featherChange();
+		this.UpdateFeatherPositions();
 	}
 
 	private void IgnoredEvent2(object sender, System.EventArgs e)
@@ -346,7 +346,7 @@ public partial class frmImgTest : Form
 			}
 			// Shared refresh after the new edge values are in place. After it, only the views for
 			// the reset groups are redrawn.
-			this.chl_hue_featherChange();
+			this.UpdateFeatherPositions();
 			if (lum)
 			{
 				this.SetInputRangeSliderValues();
@@ -462,7 +462,7 @@ public partial class frmImgTest : Form
 		this.fullRangeShown[0] = true;
 		this.menuShowFullLightRange.Enabled = false;
 		this.menuHideFullLightRange.Enabled = true;
-		this.chl_hue_featherChange();
+		this.UpdateFeatherPositions();
 		this.SetInputRangeSliderValues();
 		this.UpdateAdjustments();
 		this.fullRangeShown[0] = true;
@@ -481,7 +481,7 @@ public partial class frmImgTest : Form
 			this.fullRangeShown[1] = true;
 			this.menuShowFullChromaRange.Enabled = false;
 			this.menuHideFullChromaRange.Enabled = true;
-			this.chl_hue_featherChange();
+			this.UpdateFeatherPositions();
 			this.SetOutputRangeSliderValues();
 			this.UpdateAdjustments();
 			this.fullRangeShown[1] = true;
@@ -523,7 +523,7 @@ public partial class frmImgTest : Form
 			{
 				this.nudLightLow.Value = this.savedLightRange[0];
 				this.nudLightHigh.Value = this.savedLightRange[1];
-				this.chl_hue_featherChange();
+				this.UpdateFeatherPositions();
 				this.SetInputRangeSliderValues();
 				this.UpdateAdjustments();
 			}
@@ -542,7 +542,7 @@ public partial class frmImgTest : Form
 			{
 				this.nudChromaLow.Value = this.savedChromaRange[0];
 				this.nudChromaHigh.Value = this.savedChromaRange[1];
-				this.chl_hue_featherChange();
+				this.UpdateFeatherPositions();
 				this.SetOutputRangeSliderValues();
 				this.UpdateAdjustments();
 			}
@@ -662,7 +662,7 @@ public partial class frmImgTest : Form
 					this.savedLightRange[1] = this.nudLightHigh.Value;
 					this.nudLightLow.Value = this.nudLightLow.Minimum;
 					this.nudLightHigh.Value = this.nudLightHigh.Maximum;
-					this.chl_hue_featherChange();
+					this.UpdateFeatherPositions();
 					this.SetInputRangeSliderValues();
 				}
 				if (rangeIndex == 1 || rangeIndex == 3)
@@ -671,7 +671,7 @@ public partial class frmImgTest : Form
 					this.savedChromaRange[1] = this.nudChromaHigh.Value;
 					this.nudChromaLow.Value = this.nudChromaLow.Minimum;
 					this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
-					this.chl_hue_featherChange();
+					this.UpdateFeatherPositions();
 					this.SetOutputRangeSliderValues();
 				}
 				if (rangeIndex == 2 || rangeIndex == 3)
@@ -690,14 +690,14 @@ public partial class frmImgTest : Form
 			{
 				this.nudLightLow.Value = this.savedLightRange[0];
 				this.nudLightHigh.Value = this.savedLightRange[1];
-				this.chl_hue_featherChange();
+				this.UpdateFeatherPositions();
 				this.SetInputRangeSliderValues();
 			}
 			if ((rangeIndex == 1 || rangeIndex == 3) && this.fullRangeShown[1])
 			{
 				this.nudChromaLow.Value = this.savedChromaRange[0];
 				this.nudChromaHigh.Value = this.savedChromaRange[1];
-				this.chl_hue_featherChange();
+				this.UpdateFeatherPositions();
 				this.SetOutputRangeSliderValues();
 			}
 			if ((rangeIndex == 2 || rangeIndex == 3) && this.fullRangeShown[2])

@@ -173,13 +173,13 @@ namespace SelectiveColorAdjust
             lblPixelInfo.Refresh();
         }
 
-        private void pictureColorLow_MouseLeave(object sender, EventArgs e)
+        private void imagePane_MouseLeave(object sender, EventArgs e)
         {
             pointColor = null;
             UpdateUserSelectionInfo();
         }
 
-        private void thumbnail1_MouseLeave(object sender, EventArgs e)
+        private void pictureLightBar_MouseLeave(object sender, EventArgs e)
         {
             pictureLightBar.Cursor = Cursors.Default;
             lightBarDrag = DragItem.Nothing;
@@ -209,7 +209,7 @@ namespace SelectiveColorAdjust
         // A newly opened file starts with no undo or revert state.
         private void UpdateHistoryButtons()
         {
-            SetupApplication();
+            ResetUndoState();
         }
 
         private string getNormalizedExt(string fileName)

@@ -215,9 +215,9 @@ namespace SelectiveColorAdjust
 			this.pictureOriginal.Click += new System.EventHandler(this.IgnoredEvent1);
 			this.pictureOriginal.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
 			this.pictureOriginal.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
-			this.pictureOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pPickCtrl_rgb_maker_MouseMove);
-			this.pictureOriginal.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureOriginal_MouseDown);
+			this.pictureOriginal.MouseLeave += new System.EventHandler(this.imagePane_MouseLeave);
+			this.pictureOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.imagePane_MouseMove);
 			// 
 			// btnOpenImage
 			// 
@@ -287,7 +287,7 @@ namespace SelectiveColorAdjust
 			this.btnSave.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
 			this.btnSave.Size = new System.Drawing.Size(32, 28);
 			this.btnSave.TabIndex = 23;
-			this.btnSave.Click += new System.EventHandler(this.button6_Click);
+			this.btnSave.Click += new System.EventHandler(this.SaveImage_Click);
 			this.btnSave.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
 			this.btnSave.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
 			// 
@@ -322,8 +322,8 @@ namespace SelectiveColorAdjust
 			this.pictureEffectMap.TabIndex = 31;
 			this.pictureEffectMap.TabStop = false;
 			this.pictureEffectMap.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
-			this.pictureEffectMap.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureEffectMap.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureEffectMap.MouseLeave += new System.EventHandler(this.imagePane_MouseLeave);
+			this.pictureEffectMap.MouseMove += new System.Windows.Forms.MouseEventHandler(this.imagePane_MouseMove);
 			// 
 			// pictureResult
 			// 
@@ -377,7 +377,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudChromaHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_right_value_changed);
+			this.nudChromaHigh.ValueChanged += new System.EventHandler(this.num_chroma_pos_right_value_changed);
 			// 
 			// nudChromaLow
 			// 
@@ -397,7 +397,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudChromaLow.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_left_value_changed);
+			this.nudChromaLow.ValueChanged += new System.EventHandler(this.num_chroma_pos_left_value_changed);
 			// 
 			// nudChromaOuterLow
 			// 
@@ -601,7 +601,7 @@ namespace SelectiveColorAdjust
 			this.pictureLightBar.TabStop = false;
 			this.pictureLightBar.Click += new System.EventHandler(this.Command3_Click);
 			this.pictureLightBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
-			this.pictureLightBar.MouseLeave += new System.EventHandler(this.thumbnail1_MouseLeave);
+			this.pictureLightBar.MouseLeave += new System.EventHandler(this.pictureLightBar_MouseLeave);
 			this.pictureLightBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
 			this.pictureLightBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
 			// 
@@ -644,7 +644,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudChromaCenter.ValueChanged += new System.EventHandler(this.num_chl_hue_width_value_changed);
+			this.nudChromaCenter.ValueChanged += new System.EventHandler(this.num_chroma_center_value_changed);
 			// 
 			// nudChromaFeatherLow
 			// 
@@ -659,7 +659,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudChromaFeatherLow.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_right_value_changed);
+			this.nudChromaFeatherLow.ValueChanged += new System.EventHandler(this.num_chroma_feather_left_value_changed);
 			// 
 			// nudChromaFeatherHigh
 			// 
@@ -674,7 +674,7 @@ namespace SelectiveColorAdjust
             0,
             0,
             0});
-			this.nudChromaFeatherHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
+			this.nudChromaFeatherHigh.ValueChanged += new System.EventHandler(this.num_chroma_feather_right_value_changed);
 			// 
 			// pictureHueBar
 			// 
@@ -1180,7 +1180,7 @@ namespace SelectiveColorAdjust
 			// 
 			this.menuItem16.Index = 2;
 			this.menuItem16.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370387341);
-			this.menuItem16.Click += new System.EventHandler(this.ShowHelp_Click);
+			this.menuItem16.Click += new System.EventHandler(this.ShowAbout_Click);
 			// 
 			// menuItem17
 			// 
@@ -1448,7 +1448,7 @@ namespace SelectiveColorAdjust
 			// fadeInTimer
 			// 
 			this.fadeInTimer.Interval = 50;
-			this.fadeInTimer.Tick += new System.EventHandler(this.tHint_Tick);
+			this.fadeInTimer.Tick += new System.EventHandler(this.fadeInTimer_Tick);
 			// 
 			// pictureHeader1
 			// 
@@ -1532,7 +1532,7 @@ namespace SelectiveColorAdjust
 			this.lblUndo.TabIndex = 162;
 			this.lblUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
 			this.lblUndo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblUndo.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.lblUndo.Click += new System.EventHandler(this.UndoButton_Click);
 			this.lblUndo.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
 			this.lblUndo.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
 			// 
@@ -1546,7 +1546,7 @@ namespace SelectiveColorAdjust
 			this.btnUndo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
 			this.btnUndo.Size = new System.Drawing.Size(32, 28);
 			this.btnUndo.TabIndex = 161;
-			this.btnUndo.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
+			this.btnUndo.Click += new System.EventHandler(this.UndoButton_Click);
 			this.btnUndo.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
 			this.btnUndo.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
 			// 
@@ -1570,7 +1570,7 @@ namespace SelectiveColorAdjust
 			this.lblSave.TabIndex = 164;
 			this.lblSave.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
 			this.lblSave.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblSave.Click += new System.EventHandler(this.button6_Click);
+			this.lblSave.Click += new System.EventHandler(this.SaveImage_Click);
 			this.lblSave.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
 			this.lblSave.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
 			// 

@@ -604,9 +604,9 @@ namespace SelectiveColorAdjust
 			this.SetupRangeControls();
 			this.hueRangeInfo = new hueRange(this.pictureHueBar.Width, this.pictureHueBar.Height);
 			this.SetupHueRange();
-			this.lightShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
-			this.chromaShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
-			this.hueShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.colorSlider3_SliderChanged);
+			this.lightShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChanged);
+			this.chromaShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChanged);
+			this.hueShiftSlider.OnValueChange += new ColorShiftSlider.ValueChangeHandler(this.ShiftSlider_ValueChanged);
 			this.lightShiftSlider.setControlColors(new Color[]
 			{
 				Color.Black,

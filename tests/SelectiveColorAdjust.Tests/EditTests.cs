@@ -37,7 +37,7 @@ namespace SelectiveColorAdjust.Tests
             Assert.NotEqual(sky, Orig(w).GetPixel(10, 10));
             Assert.Equal(soil, Orig(w).GetPixel(10, 70));
             Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
-            Gui.Click(w, "btn_ResetAllToInitial_Click");
+            Gui.Click(w, "UndoButton_Click");
             Assert.Equal(sky, Orig(w).GetPixel(10, 10));
             Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
         }
@@ -49,7 +49,7 @@ namespace SelectiveColorAdjust.Tests
             int files = Directory.GetFiles(Dir).Length;
             using (Gui.Answerer a = Gui.Answer("frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue"))))
             {
-                Gui.Click(w, "button6_Click");
+                Gui.Click(w, "SaveImage_Click");
                 Assert.Equal(new[] { "frmUnreg" }, a.Seen.ConvertAll(s => s.Split(':')[0]));
             }
             Assert.Equal(files, Directory.GetFiles(Dir).Length);

@@ -51,7 +51,7 @@ namespace SelectiveColorAdjust.Tests
         {
             ColorShiftSlider s = Get<ColorShiftSlider>(w, slider);
             s.SetValue(v);
-            Call(w, "colorSlider3_SliderChanged", s, new ColorSliderEventArgs(v));
+            Call(w, "ShiftSlider_ValueChanged", s, new ColorSliderEventArgs(v));
             Call(w, "UpdateAdjustments");
         }
 
@@ -142,7 +142,7 @@ namespace SelectiveColorAdjust.Tests
         public static void Pick(frmImgTest w, int x, int y)
         {
             using (Answer("FormSelectColor", PickLch))
-                Call(w, "pPickCtrl_rgb_maker_MouseMove", Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+                Call(w, "pictureOriginal_MouseDown", Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         public static int Bright(Color c) { return c.R + c.G + c.B; }

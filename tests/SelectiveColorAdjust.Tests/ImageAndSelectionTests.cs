@@ -141,7 +141,7 @@ namespace SelectiveColorAdjust.Tests
                 Gui.Get<RadioButton>(f, "radioButton" + mode).Checked = true;
                 Gui.Button(f, "buttonOk");
             })))
-                Gui.Call(w, "pPickCtrl_rgb_maker_MouseMove", Gui.Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, SkyAt.X, SkyAt.Y, 0));
+                Gui.Call(w, "pictureOriginal_MouseDown", Gui.Get<PictureBox>(w, "pictureOriginal"), new MouseEventArgs(MouseButtons.Left, 1, SkyAt.X, SkyAt.Y, 0));
         }
 
         [Fact]

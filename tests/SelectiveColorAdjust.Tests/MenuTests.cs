@@ -100,7 +100,7 @@ namespace SelectiveColorAdjust.Tests
             frmImgTest w = Window();
             using (Gui.Answerer a = Gui.Answer("frmAbout", Act(f => Gui.Button(f, "btnOK"))))
             {
-                Gui.Click(w, "ShowHelp_Click");
+                Gui.Click(w, "ShowAbout_Click");
                 Assert.True(a.Saw("frmAbout"));
             }
         }
