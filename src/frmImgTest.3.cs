@@ -201,8 +201,8 @@ namespace SelectiveColorAdjust
             {
                 imageDisplay.setSourceImg(FilePath);
                 txtFilePath.Text = FilePath;
-                // A copy of the source is kept in orgImgBufferBmp, so later changes to the image
-                // held by imgData do not reach it.
+                // A copy of the source is kept in sourceBitmap, so later changes to the image
+                // held by imageDisplay do not reach it.
                 sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
                 undoBitmap = null;
             }
@@ -281,7 +281,7 @@ namespace SelectiveColorAdjust
         
         private void UpdateButtonState()
         {
-            // An image counts as loaded once imgFileInfo is set, and that only happens after a
+            // An image counts as loaded once currentFile is set, and that only happens after a
             // load succeeds.
             bool isImageLoaded = (currentFile != null);
             bool noAdjustments = (lightShiftSlider.GetShiftValue() == 0)
@@ -328,7 +328,7 @@ namespace SelectiveColorAdjust
         {
             try
             {
-                // Reloads the file at the path shown in labelPath. If that fails, the current
+                // Reloads the file at the path shown in txtFilePath. If that fails, the current
                 // images are kept.
                 imageDisplay.setSourceImg(txtFilePath.Text);
             }
@@ -418,7 +418,7 @@ namespace SelectiveColorAdjust
             this.InitStage = InitHelperStages.SplashShown;  
 
             // This handler is attached only once loading has got this far, and it also does
-            // nothing until IsFormInitFinished is set.
+            // nothing until isFormInitFinished is set.
             this.SizeChanged += new System.EventHandler(this.frmImgTest_SizeChanged);
 
             tcolor = licenseBitmap.GetPixel(47, 47);                
@@ -545,8 +545,8 @@ namespace SelectiveColorAdjust
                     pointColor[1] = tempColor.G;
                     pointColor[2] = tempColor.B;
 
-                    // dSelectedLch is filled only on this branch. UpdateUserSelectionInfo reads it
-                    // only when userSelectedRGBValue is not null, and both are set together here.
+                    // pointValues is filled only on this branch. UpdateUserSelectionInfo reads it
+                    // only when pointColor is not null, and both are set together here.
                     calcSelectedLch();
                 }
                 else
@@ -674,8 +674,8 @@ namespace SelectiveColorAdjust
             nudLightCenter.Value = 
                 (nudLightHigh.Value + nudLightLow.Value) / 2;
             
-            // The left edge uses inputRangeValSpread, but the right edge below uses
-            // inputRangeValSpreadValue.
+            // The left edge uses nudLightFeatherLow, but the right edge below uses
+            // nudLightFeatherHigh.
             nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
             
             nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
@@ -769,7 +769,7 @@ namespace SelectiveColorAdjust
         private DragItem CheckSliderClickLocation(int mouseClickLocationInWindow, int windowWidthInPix, double arrowValue2ColorStrength, double[] vals)
         {       
 
-            // Each arrow hot zone is ARROW_HOT_ZONE pixels on either side of its mark, with +0.499
+            // Each arrow hot zone is arrowHotZone pixels on either side of its mark, with +0.499
             // rounding to the nearest pixel. The left arrow is tested first, so it wins where the
             // two zones overlap.
             int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - arrowHotZone + 0.499);
@@ -870,7 +870,7 @@ namespace SelectiveColorAdjust
             double newInputRangeCenterValue 
                 = Convert.ToDouble(nudLightCenter.Value) 
                 + ((double)(e.X - lightBarLastX)/ (double)pictureLightBar.Width * 100);
-            // The centre is rounded to the nearest half step. mLastMouseX is then advanced, so
+            // The centre is rounded to the nearest half step. lightBarLastX is then advanced, so
             // each move adds only its own pixel delta.
             newInputRangeCenterValue = Math.Round(newInputRangeCenterValue * 2 , 0) / 2;
             SetLumCenter(newInputRangeCenterValue);
@@ -949,7 +949,7 @@ namespace SelectiveColorAdjust
                 nudChromaOuterHigh.Value - nudChromaHigh.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
-            // Output values are limited by OUTPUT_RANGE_MAX rather than 100.
+            // Output values are limited by maxChroma rather than 100.
             newInputRangeCenterVal = (maxChroma < newInputRangeCenterVal) ? maxChroma : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
             nudChromaHigh.Value = (Decimal)newInputRangeCenterVal;
@@ -992,7 +992,7 @@ namespace SelectiveColorAdjust
                 nudChromaLow.Value - nudChromaOuterLow.Value;
                     
             newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
-            // The output left limit has its own upper bound, OUTPUT_RANGE_LEFT_MAX.
+            // The output left limit has its own upper bound, maxChromaLeft.
             newInputRangeCenterVal = (maxChromaLeft < newInputRangeCenterVal) ? maxChromaLeft : newInputRangeCenterVal;
             newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
             nudChromaLow.Value = (Decimal)newInputRangeCenterVal;

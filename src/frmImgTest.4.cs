@@ -778,7 +778,7 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Counts up from 1 until no file with the numbered name exists in InitialInFileFolderPath.
+        /// Counts up from 1 until no file with the numbered name exists in currentDirectory.
         /// Returns the file name only, without a folder.
         /// </summary>
         private string GetFreeOutFileName() {

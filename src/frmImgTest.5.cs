@@ -114,7 +114,7 @@ namespace SelectiveColorAdjust
         //-----------------------------------------------------
         private void setCstarRngs(double IN_C, RangeFromPoint modif)
         {
-            // Same rules as setLightRngs, but chroma is clamped to 0..maxCstar instead of 0..100.
+            // Same rules as setLightRngs, but chroma is clamped to 0..maxChroma instead of 0..100.
             decimal C = (decimal)IN_C;
             decimal mod_Clow = 0;
             decimal Clow = 0;
@@ -335,7 +335,7 @@ namespace SelectiveColorAdjust
 
             //------------------------------------
             bool[] mvals = frm.getModifyLch();
-            // inSelectedColor stays true while ranges are set and their change handlers run, and
+            // suppressPreviewUpdate stays true while ranges are set and their change handlers run, and
             // is cleared before the preview refresh.
             suppressPreviewUpdate = true;
 

@@ -272,7 +272,7 @@ public partial class frmImgTest : Form
 		this.lightModRange = (decimal)this.appSettings.lDefaultPlusMinus;
 		this.chromaModRange = (decimal)this.appSettings.cDefaultPlusMinus;
 		this.hueModRange = (decimal)this.appSettings.hDefaultPlusMinus;
-		// Widths are scaled by NmjKswmFou and rounded to whole numbers. Convert.ToInt32 rounds
+		// Widths are scaled by modRadiusFactor and rounded to whole numbers. Convert.ToInt32 rounds
 		// halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
 		this.lightModRadius = (decimal)System.Convert.ToInt32((object)(this.lightModRange * this.modRadiusFactor));
 		this.chromaModRadius = (decimal)System.Convert.ToInt32((object)(this.chromaModRange * this.modRadiusFactor));
