@@ -1,7 +1,0 @@
-namespace SelectiveColorAdjust
-{
-    partial class frmImgTest
-    {
-
-    }
-}
