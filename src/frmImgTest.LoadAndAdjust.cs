@@ -23,7 +23,7 @@ namespace SelectiveColorAdjust
             if ((appSettings.doNotShowStepByStepHelp == false) && (showShiftStepTip))
             {
                 showShiftStepTip = false;
-                stepTips.SetStep(4);
+                stepTips.SetStep((int)StepByStepTips.SetColorFix_4);
                 stepTips.ShowDialog();
             
             }
@@ -32,33 +32,33 @@ namespace SelectiveColorAdjust
 
         private void UpdateToggleButtonState()
         {
-            bool bTitlesButtonState = false;
-            // The titles buttons are enabled only when at least one shift is non-zero and a
+            bool applyEditEnabled = false;
+            // The apply buttons are enabled only when at least one shift is non-zero and a
             // display image exists.
             if ((lightShiftSlider.GetShiftValue() != 0)
                 || (hueShiftSlider.GetShiftValue() != 0)
                 || (chromaShiftSlider.GetShiftValue() != 0))
             {
-                bTitlesButtonState = true;
+                applyEditEnabled = true;
             }
             if (imageDisplay.getImg(imgType.origDisplayBmp) == null)
             {
-                bTitlesButtonState = false;
+                applyEditEnabled = false;
             }
 
-            btnApplyEdit.Enabled = bTitlesButtonState;
-            lblApplyEdit.Enabled = bTitlesButtonState;
+            btnApplyEdit.Enabled = applyEditEnabled;
+            lblApplyEdit.Enabled = applyEditEnabled;
 
 
-            // The graph buttons also come on when an effect map has points, even if no shift is
-            // set.
-            bool helperWindowsState = bTitlesButtonState;
+            // The shift file menus also come on when the range history has entries, even if no
+            // shift is set.
+            bool shiftFilesEnabled = applyEditEnabled;
             if (colorRangeHistory.Count > 0)
             {
-                helperWindowsState = true;
+                shiftFilesEnabled = true;
             }
-            menuSaveShifts.Enabled = helperWindowsState;
-            menuLoadShifts.Enabled = helperWindowsState;
+            menuSaveShifts.Enabled = shiftFilesEnabled;
+            menuLoadShifts.Enabled = shiftFilesEnabled;
         }   
    
 
@@ -111,56 +111,54 @@ namespace SelectiveColorAdjust
 
         private void SetValues()
         {       
-            double[] inputRangeVal = new double[4];
+            double[] lightEdges = new double[4];
             // Packed in slider order: outer fade start, solid start, solid end, outer fade end.
             // SetInputRangeSliderValues and the mouse handlers build the same four-value layout.
-            inputRangeVal[0] = Convert.ToDouble(nudLightOuterLow.Value);
-            inputRangeVal[1] = Convert.ToDouble(nudLightLow.Value);
-            inputRangeVal[2] = Convert.ToDouble(nudLightHigh.Value);
-            inputRangeVal[3] = Convert.ToDouble(nudLightOuterHigh.Value);
+            lightEdges[0] = Convert.ToDouble(nudLightOuterLow.Value);
+            lightEdges[1] = Convert.ToDouble(nudLightLow.Value);
+            lightEdges[2] = Convert.ToDouble(nudLightHigh.Value);
+            lightEdges[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
-            double[] outputRangeVal = new double[4];
-            outputRangeVal[0] = Convert.ToDouble(nudChromaOuterLow.Value);
-            outputRangeVal[1] = Convert.ToDouble(nudChromaLow.Value);
-            outputRangeVal[2] = Convert.ToDouble(nudChromaHigh.Value);
-            outputRangeVal[3] = Convert.ToDouble(nudChromaOuterHigh.Value);
+            double[] chromaEdges = new double[4];
+            chromaEdges[0] = Convert.ToDouble(nudChromaOuterLow.Value);
+            chromaEdges[1] = Convert.ToDouble(nudChromaLow.Value);
+            chromaEdges[2] = Convert.ToDouble(nudChromaHigh.Value);
+            chromaEdges[3] = Convert.ToDouble(nudChromaOuterHigh.Value);
 
 
-            double LightnessVal = lightShiftSlider.GetShiftValue();
-            double SaturationVal = chromaShiftSlider.GetShiftValue();
+            double lightShift = lightShiftSlider.GetShiftValue();
+            double chromaShift = chromaShiftSlider.GetShiftValue();
             
-            int newMinDis;
+            int boundary;
             // Each hue boundary is wrapped back into the circle by adding or subtracting 360 only
             // once. With hue 10, range 30 and transitions 20, 10 - 30 - 20 = -40 becomes 320. A
             // value of exactly 360 is kept as 360, not folded to 0.
-            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value - nudHueFeather.Value, 0));
-            newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
-            newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
-            // The variable names run opposite to their use: this value is the outer start of the
-            // selection, and newMaxRam below is the solid start.
-            int newMinRam = newMinDis; 
+            boundary = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value - nudHueFeather.Value, 0));
+            boundary = (boundary < 0) ? boundary + 360 : boundary;
+            boundary = (boundary > 360) ? boundary - 360 : boundary;
+            int outerStart = boundary; 
 
-            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value, 0));
-            newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
-            newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
-            int newMaxRam = newMinDis;             
+            boundary = Convert.ToInt32(Math.Round(nudHueCenter.Value - nudHueWidth.Value, 0));
+            boundary = (boundary < 0) ? boundary + 360 : boundary;
+            boundary = (boundary > 360) ? boundary - 360 : boundary;
+            int solidStart = boundary;             
 
-            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value, 0));
-            newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
-            newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
-            int newMaxDis = newMinDis;
+            boundary = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value, 0));
+            boundary = (boundary < 0) ? boundary + 360 : boundary;
+            boundary = (boundary > 360) ? boundary - 360 : boundary;
+            int solidEnd = boundary;
 
-            newMinDis = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value + nudHueFeather.Value, 0));
-            newMinDis = (newMinDis < 0) ? newMinDis + 360 : newMinDis;
-            newMinDis = (newMinDis > 360) ? newMinDis - 360 : newMinDis;
-            int newMaxDis1 = newMinDis;
+            boundary = Convert.ToInt32(Math.Round(nudHueCenter.Value + nudHueWidth.Value + nudHueFeather.Value, 0));
+            boundary = (boundary < 0) ? boundary + 360 : boundary;
+            boundary = (boundary > 360) ? boundary - 360 : boundary;
+            int outerEnd = boundary;
             
             // Hue boundaries are passed in circle order: outer start, solid start, solid end,
             // outer end. The dot shift is rounded to an int here, while the two other shifts stay
             // as doubles.
-            imageDisplay.updateLchAdjust(newMinRam, newMaxRam, newMaxDis, newMaxDis1,
-                Convert.ToInt32(hueShiftSlider.GetShiftValue()), inputRangeVal,
-                outputRangeVal, LightnessVal, SaturationVal);
+            imageDisplay.updateLchAdjust(outerStart, solidStart, solidEnd, outerEnd,
+                Convert.ToInt32(hueShiftSlider.GetShiftValue()), lightEdges,
+                chromaEdges, lightShift, chromaShift);
 
             // A range of 180 on either side of the centre covers the whole 360 degree circle.
             // Wrapped boundaries alone cannot show that, because the start and end then land on
@@ -175,20 +173,19 @@ namespace SelectiveColorAdjust
 
         private void LoadNewImage()
         {
-            OpenFileDialog OpenFileDialog = new OpenFileDialog();
+            OpenFileDialog dialog = new OpenFileDialog();
 
-            string newFilter = resImages.ResourceManager.GetString("File_Open_File_Filter");
-            OpenFileDialog.Filter = newFilter;
+            dialog.Filter = resImages.ResourceManager.GetString("File_Open_File_Filter");
 
-            if (OpenFileDialog.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {                               
-                LoadNewImageFromPath(OpenFileDialog.FileName);                
+                LoadNewImageFromPath(dialog.FileName);                
             }
             return;    
             
         }
 
-        private void LoadNewImageFromPath(string FilePath)
+        private void LoadNewImageFromPath(string filePath)
         {
             this.Cursor = Cursors.WaitCursor;
             lblBusy.Visible = true;
@@ -199,8 +196,8 @@ namespace SelectiveColorAdjust
 
             try
             {
-                imageDisplay.setSourceImg(FilePath);
-                txtFilePath.Text = FilePath;
+                imageDisplay.setSourceImg(filePath);
+                txtFilePath.Text = filePath;
                 // A copy of the source is kept in sourceBitmap, so later changes to the image
                 // held by imageDisplay do not reach it.
                 sourceBitmap = imageDisplay.getImg(imgType.origBmp).Clone() as Bitmap;
@@ -260,7 +257,7 @@ namespace SelectiveColorAdjust
 
             if (appSettings.doNotShowStepByStepHelp == false)
             {
-                stepTips.SetStep(2);
+                stepTips.SetStep((int)StepByStepTips.ClickColorRange_2);
                 stepTips.ShowDialog();
             }
 
@@ -290,17 +287,17 @@ namespace SelectiveColorAdjust
 
             btnPreview.Enabled = isImageLoaded;
 
-            bool bTitlesButtonState = isImageLoaded && !noAdjustments;
-            btnApplyEdit.Enabled = bTitlesButtonState;
-            lblApplyEdit.Enabled = bTitlesButtonState;
+            bool applyEditEnabled = isImageLoaded && !noAdjustments;
+            btnApplyEdit.Enabled = applyEditEnabled;
+            lblApplyEdit.Enabled = applyEditEnabled;
 
-            bool effectMapState = isImageLoaded && (colorRangeHistory.Count != 0);
-            menuRangeHistory.Enabled = effectMapState;
-            menuRangeHistory.Enabled = effectMapState;
+            bool rangeHistoryEnabled = isImageLoaded && (colorRangeHistory.Count != 0);
+            menuRangeHistory.Enabled = rangeHistoryEnabled;
+            menuRangeHistory.Enabled = rangeHistoryEnabled;
 
-            bool helperWindowsState = isImageLoaded && ((colorRangeHistory.Count > 0) || !noAdjustments);
-            menuSaveShifts.Enabled = helperWindowsState;
-            menuLoadShifts.Enabled = helperWindowsState;
+            bool shiftFilesEnabled = isImageLoaded && ((colorRangeHistory.Count > 0) || !noAdjustments);
+            menuSaveShifts.Enabled = shiftFilesEnabled;
+            menuLoadShifts.Enabled = shiftFilesEnabled;
 
             menuRangeHistory.Enabled = (colorRangeHistory.Count > 0);
 
@@ -471,7 +468,8 @@ namespace SelectiveColorAdjust
                 }
             }
 
-            // The display size must be set before ToggleFeature and Show_Histograms run.
+            // The display size must be set before the pane background and the header graphic are
+            // set.
             imageDisplay.setDisplaySize(pictureOriginal.Width, pictureOriginal.Height);
              
             SetCheckeredBackground(true);
@@ -494,14 +492,14 @@ namespace SelectiveColorAdjust
 
         private bool checkStartupOptions()
         {
-            String[] args1 = Environment.GetCommandLineArgs();
+            String[] args = Environment.GetCommandLineArgs();
 
             // The first argument is the program path, so the last one is a file only when there
             // are at least two. That length check is the one that decides.
-            String fileName = args1[args1.Length-1];
+            String fileName = args[args.Length-1];
             
 
-            if ((fileName != null) && (args1.Length > 1))
+            if ((fileName != null) && (args.Length > 1))
             {
                 if (fileName != String.Empty)
                 {
@@ -540,10 +538,10 @@ namespace SelectiveColorAdjust
                     pointColor = new byte[3];
                     // The pixel is read from the main picture box, whatever the main box is
                     // showing at the moment, not from the transformed box that raised the event.
-                    Color tempColor = ((Bitmap)pictureOriginal.Image).GetPixel(xUser, yUser);
-                    pointColor[0] = tempColor.R;
-                    pointColor[1] = tempColor.G;
-                    pointColor[2] = tempColor.B;
+                    Color pixel = ((Bitmap)pictureOriginal.Image).GetPixel(xUser, yUser);
+                    pointColor[0] = pixel.R;
+                    pointColor[1] = pixel.G;
+                    pointColor[2] = pixel.B;
 
                     // pointValues is filled only on this branch. UpdateUserSelectionInfo reads it
                     // only when pointColor is not null, and both are set together here.
@@ -578,11 +576,11 @@ namespace SelectiveColorAdjust
         private void UpdateUserSelectionInfo()
         {
 
-            string mytext = "";
+            string text = "";
             if (pointColor != null)
             {
-                mytext = "RGB:" + pointColor[0].ToString() + "," + pointColor[1].ToString() + "," + pointColor[2].ToString();
-                mytext = mytext + " L:" + pointValues[0].ToString("#") + " C:" + pointValues[1].ToString("#") + " H:" + pointValues[2].ToString("#");
+                text = "RGB:" + pointColor[0].ToString() + "," + pointColor[1].ToString() + "," + pointColor[2].ToString();
+                text = text + " L:" + pointValues[0].ToString("#") + " C:" + pointValues[1].ToString("#") + " H:" + pointValues[2].ToString("#");
                 // The L, C and H markers go to the input, output and hue sliders in that order.
                 lightnessRange.setLineToShow(pointValues[0]);
                 chromaRange.setLineToShow(pointValues[1]);
@@ -593,14 +591,14 @@ namespace SelectiveColorAdjust
             }
             else
             {
-                mytext = "";
+                text = "";
                 lightnessRange.setLineToShowNone();
                 chromaRange.setLineToShowNone();
                 hueRangeInfo.setLineToShowNone();
                 panelPickedColor.Visible = false;
                 ShowHelperWindows();
             }
-            this.lblPixelInfo.Text = mytext;
+            this.lblPixelInfo.Text = text;
 
             pictureLightBar.Image = lightnessRange.getFinalBmp();
             pictureChromaBar.Image = chromaRange.getFinalBmp();
@@ -766,50 +764,50 @@ namespace SelectiveColorAdjust
             { lightBarLastX = e.X; }
         }
         
-        private DragItem CheckSliderClickLocation(int mouseClickLocationInWindow, int windowWidthInPix, double arrowValue2ColorStrength, double[] vals)
+        private DragItem CheckSliderClickLocation(int x, int barWidth, double scaleMax, double[] vals)
         {       
 
             // Each arrow hot zone is arrowHotZone pixels on either side of its mark, with +0.499
             // rounding to the nearest pixel. The left arrow is tested first, so it wins where the
             // two zones overlap.
-            int hotz0 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) - arrowHotZone + 0.499);
-            int hotz1 = Convert.ToInt32(((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength)) + arrowHotZone + 0.4999);
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            int hotz0 = Convert.ToInt32((barWidth * (vals[1] / scaleMax)) - arrowHotZone + 0.499);
+            int hotz1 = Convert.ToInt32((barWidth * (vals[1] / scaleMax)) + arrowHotZone + 0.4999);
+            if ((x <= hotz1) && (x >= hotz0))
             { return DragItem.LeftLimit; }
             
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) - arrowHotZone + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + arrowHotZone + 0.4999);
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            hotz0 = Convert.ToInt32(barWidth * (vals[2] / scaleMax) - arrowHotZone + 0.4999);
+            hotz1 = Convert.ToInt32(barWidth * (vals[2] / scaleMax) + arrowHotZone + 0.4999);
+            if ((x <= hotz1) && (x >= hotz0))
             { return DragItem.RightLimit; }
 
             // The centre grab area runs from the left hot zone to the right hot zone, so it is
             // reached only between the two arrows.
-            hotz0 = Convert.ToInt32((double)windowWidthInPix * (vals[1] / arrowValue2ColorStrength) - arrowHotZone + 0.4999);
-            hotz1 = Convert.ToInt32((double)windowWidthInPix * (vals[2] / arrowValue2ColorStrength) + arrowHotZone);
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            hotz0 = Convert.ToInt32(barWidth * (vals[1] / scaleMax) - arrowHotZone + 0.4999);
+            hotz1 = Convert.ToInt32(barWidth * (vals[2] / scaleMax) + arrowHotZone);
+            if ((x <= hotz1) && (x >= hotz0))
             { return DragItem.Center; }                     
 
             return DragItem.Nothing;
         }
 
-        private HueDragItem CheckHueRangeDotClickLocation(int mouseClickLocationInWindow)
+        private HueDragItem CheckHueRangeDotClickLocation(int x)
         {
             int sliderW = pictureHueBar.Width;
             int sliderW2 = sliderW / 2;
             // The dot zone reaches hueRangeInSliderWidth pixels out from the middle. For example,
             // width 360 and range 90 gives edges at 90 and 270.
-            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round((Decimal)sliderW * nudHueWidth.Value / 360,0));
+            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round(sliderW * nudHueWidth.Value / 360,0));
 
             // Check if mouse is near the left edge of dot zone
             int hotz0 = sliderW2 - hueRangeInSliderWidth - arrowHotZone;
             int hotz1 = sliderW2 - hueRangeInSliderWidth + arrowHotZone;
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.LeftLimit; }
 
             // Check if mouse is near the right edge of dot zone
             hotz0 = sliderW2 + hueRangeInSliderWidth - arrowHotZone;
             hotz1 = sliderW2 + hueRangeInSliderWidth + arrowHotZone;
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.RightLimit; }
             
             /* The following are needed to fix a rounding/HotZone issue when at the dot
@@ -817,19 +815,19 @@ namespace SelectiveColorAdjust
              */
             if (nudHueWidth.Value > 177)
             {
-                if (mouseClickLocationInWindow < 2)
+                if (x < 2)
                     return HueDragItem.LeftLimit;
 
                 // At a full range the edges fall at or beyond the picture bounds, so the outermost
                 // pixels are mapped to the edge grips instead.
-                if (mouseClickLocationInWindow > pictureHueBar.Width - 4)
+                if (x > pictureHueBar.Width - 4)
                     return HueDragItem.RightLimit;
             }
 
             // Check if mouse is over the graph            
             hotz0 = 0;
             hotz1 = sliderW - 1;
-            if ((mouseClickLocationInWindow <= hotz1) && (mouseClickLocationInWindow >= hotz0))
+            if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.MainWindow; }
 
             return HueDragItem.Nothing;
@@ -914,91 +912,91 @@ namespace SelectiveColorAdjust
             lightBarDrag = DragItem.Nothing;
         }
 
-        private void SetInputRangeRightLimit(double newValSliderPos)
+        private void SetInputRangeRightLimit(double sliderValue)
         {
-            double inputRangeMinRamSpot = Convert.ToDouble(nudLightLow.Value);
+            double lowEdge = Convert.ToDouble(nudLightLow.Value);
             // The right limit cannot go below the solid start, and it is clamped to 0..100 and
             // rounded to a whole number. The outer fade edge moves with it so the transition width
             // stays the same.
-            double newInputRangeCenterVal 
-                = (inputRangeMinRamSpot > newValSliderPos) ? inputRangeMinRamSpot : newValSliderPos;
+            double newEdge 
+                = (lowEdge > sliderValue) ? lowEdge : sliderValue;
 
-            decimal inputRangeSpreadValueTemp = 
+            decimal featherWidth = 
                 nudLightOuterHigh.Value - nudLightHigh.Value;
             
             
-            newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
-            newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
-            newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudLightHigh.Value = (Decimal)newInputRangeCenterVal;
+            newEdge = (0 > newEdge) ? 0 : newEdge;
+            newEdge = (100 < newEdge) ? 100 : newEdge;
+            newEdge = Math.Round(newEdge,0);
+            nudLightHigh.Value = (Decimal)newEdge;
             nudLightCenter.Value = (nudLightHigh.Value + nudLightLow.Value) / 2;
             // The outer edge is not clamped here, so the maximum of that control limits it.
-            nudLightOuterHigh.Value = nudLightHigh.Value + inputRangeSpreadValueTemp;                        
+            nudLightOuterHigh.Value = nudLightHigh.Value + featherWidth;                        
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();
         }
 
-        private void SetOutputRangeRightLimit(double newValSliderPos)
+        private void SetOutputRangeRightLimit(double sliderValue)
         {
-            double outputRangeMinRamSpot = Convert.ToDouble(nudChromaLow.Value);
-            double newInputRangeCenterVal 
-                = (outputRangeMinRamSpot > newValSliderPos) ? outputRangeMinRamSpot : newValSliderPos;
+            double lowEdge = Convert.ToDouble(nudChromaLow.Value);
+            double newEdge 
+                = (lowEdge > sliderValue) ? lowEdge : sliderValue;
             
-            decimal outputRangeSpreadValueTemp = 
+            decimal featherWidth = 
                 nudChromaOuterHigh.Value - nudChromaHigh.Value;
                     
-            newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
+            newEdge = (0 > newEdge) ? 0 : newEdge;
             // Output values are limited by maxChroma rather than 100.
-            newInputRangeCenterVal = (maxChroma < newInputRangeCenterVal) ? maxChroma : newInputRangeCenterVal;
-            newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudChromaHigh.Value = (Decimal)newInputRangeCenterVal;
+            newEdge = (maxChroma < newEdge) ? maxChroma : newEdge;
+            newEdge = Math.Round(newEdge,0);
+            nudChromaHigh.Value = (Decimal)newEdge;
             nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
-            nudChromaOuterHigh.Value = nudChromaHigh.Value + outputRangeSpreadValueTemp;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + featherWidth;
 
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();
         }
 
-        private void SetInputRangeLeftLimit(double newValSliderPos)
+        private void SetInputRangeLeftLimit(double sliderValue)
         {
-            double inputRangeMaxRamSpot = Convert.ToDouble(nudLightHigh.Value);
+            double highEdge = Convert.ToDouble(nudLightHigh.Value);
             // The left limit cannot go above the solid end. The fade width on the left is kept.
-            double newInputRangeCenterVal 
-                = (inputRangeMaxRamSpot < newValSliderPos) ? inputRangeMaxRamSpot : newValSliderPos;
+            double newEdge 
+                = (highEdge < sliderValue) ? highEdge : sliderValue;
         
-            decimal inputRangeSpreadValueTemp = 
+            decimal featherWidth = 
                 nudLightLow.Value - nudLightOuterLow.Value;
                     
-            newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
-            newInputRangeCenterVal = (100 < newInputRangeCenterVal) ? 100 : newInputRangeCenterVal;
-            newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudLightLow.Value = (Decimal)newInputRangeCenterVal;
+            newEdge = (0 > newEdge) ? 0 : newEdge;
+            newEdge = (100 < newEdge) ? 100 : newEdge;
+            newEdge = Math.Round(newEdge,0);
+            nudLightLow.Value = (Decimal)newEdge;
 
             nudLightCenter.Value = (nudLightHigh.Value + nudLightLow.Value) / 2;
-            nudLightOuterLow.Value = nudLightLow.Value - inputRangeSpreadValueTemp;
+            nudLightOuterLow.Value = nudLightLow.Value - featherWidth;
             
             UpdateInputRangeQaulity(false);
             SetInputRangeSliderValues();
         }
 
-        private void SetOutputRangeLeftLimit(double newValSliderPos)
+        private void SetOutputRangeLeftLimit(double sliderValue)
         {
-            double outputRangeMaxRamSpot = Convert.ToDouble(nudChromaHigh.Value);
-            double newInputRangeCenterVal
-                = (outputRangeMaxRamSpot < newValSliderPos) ? outputRangeMaxRamSpot : newValSliderPos;
+            double highEdge = Convert.ToDouble(nudChromaHigh.Value);
+            double newEdge
+                = (highEdge < sliderValue) ? highEdge : sliderValue;
             
-            decimal outputRangeSpreadValueTemp = 
+            decimal featherWidth = 
                 nudChromaLow.Value - nudChromaOuterLow.Value;
                     
-            newInputRangeCenterVal = (0 > newInputRangeCenterVal) ? 0 : newInputRangeCenterVal;
+            newEdge = (0 > newEdge) ? 0 : newEdge;
             // The output left limit has its own upper bound, maxChromaLeft.
-            newInputRangeCenterVal = (maxChromaLeft < newInputRangeCenterVal) ? maxChromaLeft : newInputRangeCenterVal;
-            newInputRangeCenterVal = Math.Round(newInputRangeCenterVal,0);
-            nudChromaLow.Value = (Decimal)newInputRangeCenterVal;
+            newEdge = (maxChromaLeft < newEdge) ? maxChromaLeft : newEdge;
+            newEdge = Math.Round(newEdge,0);
+            nudChromaLow.Value = (Decimal)newEdge;
 
             nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
-            nudChromaOuterLow.Value = nudChromaLow.Value - outputRangeSpreadValueTemp;
+            nudChromaOuterLow.Value = nudChromaLow.Value - featherWidth;
             
             UpdateOutputRangeQaulity(false);
             SetOutputRangeSliderValues();
