@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust
         /// Handles progress events from the display control; the form's images are replaced only
         /// when the event reports completion.
         /// </summary>
-        private void ImageAdjustDisplay1_ImageAdjDisplayProgEvent(ImageAdjustDisplay sender, ImgAdjDisplayProgArgs e)
+        private void imageDisplay_ProgressUpdate(ImageAdjustDisplay sender, ImgAdjDisplayProgArgs e)
         {
             if ((sender != null) && e.GetIsComplete())
             {
@@ -33,7 +33,7 @@ namespace SelectiveColorAdjust
             showQuickTips();
         }
 
-        private void ImageAdjustDisplay1_ToggleEvent(object sender, HelpFormEvents e)
+        private void stepTips_HelpFormOptionsChange(object sender, HelpFormEvents e)
         {
             // Almaceno preferencias de los ajustes de configuración de los controles en los formularios con la clase settings 
 
@@ -79,7 +79,7 @@ namespace SelectiveColorAdjust
             this.Invalidate();
         }
 
-        private void ImageAdjustDisplay1_HelpFormEvents(object sender, HelpFormEvents e)
+        private void stepTips_RequestHelpFormChange(object sender, HelpFormEvents e)
         {
             // Get the next step from the help form and display the appropriate step for the user.
             var tmpFormHelper = sender as FormHelper;

@@ -619,9 +619,9 @@ namespace SelectiveColorAdjust
 			this.UpdateLicenseState();
 			this.hueShiftSlider.SetMaxMinVal(-180, 180);
 			this.hueShiftSlider.SetMaxMinArrowValues(-60, 60);
-			this.stepTips.OnHelpFormOptionsChange += new FormHelper.HelpFormOptionsChangeHandler(this.ImageAdjustDisplay1_ToggleEvent);
+			this.stepTips.OnHelpFormOptionsChange += new FormHelper.HelpFormOptionsChangeHandler(this.stepTips_HelpFormOptionsChange);
 			this.InitStepTips();
-			this.stepTips.OnRequestHelpFormChange += new FormHelper.RequestHelpFormChangeHandler(this.ImageAdjustDisplay1_HelpFormEvents);
+			this.stepTips.OnRequestHelpFormChange += new FormHelper.RequestHelpFormChangeHandler(this.stepTips_RequestHelpFormChange);
 			this.menuDemoPage.Text = appInfo.GetDemoMenuCaption(true);
 			this.ApplyDefaultSettings();
 			this.rangeCaptions = new string[3, 2];
@@ -631,7 +631,7 @@ namespace SelectiveColorAdjust
 			this.rangeCaptions[0,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225378);
 			this.rangeCaptions[1,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265121099);
 			this.rangeCaptions[2,1] = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759834);
-			this.imageDisplay.OnProgressUpdate += new ImageAdjustDisplay.ProgressUpdateHandler(this.ImageAdjustDisplay1_ImageAdjDisplayProgEvent);
+			this.imageDisplay.OnProgressUpdate += new ImageAdjustDisplay.ProgressUpdateHandler(this.imageDisplay_ProgressUpdate);
 		}
 
 	}
