@@ -82,10 +82,9 @@ namespace SelectiveColorAdjust
         private void stepTips_RequestHelpFormChange(object sender, HelpFormEvents e)
         {
             // Get the next step from the help form and display the appropriate step for the user.
-            var tmpFormHelper = sender as FormHelper;
             // The sender must be a FormHelper; any other sender makes the cast yield null, and
             // this call then throws.
-            tmpFormHelper.SetStep(e.NextStep);
+            (sender as FormHelper).SetStep(e.NextStep);
         }
 
         protected override void Dispose(bool disposing)
