@@ -224,7 +224,7 @@ namespace SelectiveColorAdjust {
         /// Undoes the last apply. It does nothing when no backup bitmap exists or no apply has been
         /// counted.
         /// </summary>
-        private void EditHsChrHueSensRestoreBackup()
+        private void UndoLastApply()
         {
             if (undoBitmap == null)
             {
@@ -278,7 +278,7 @@ namespace SelectiveColorAdjust {
             }
             catch
             {
-                EditHsChrHueSensRestoreBackup();
+                UndoLastApply();
                 return;
             }
             histogram_Display_or_Hide_with_OK_message(true);
@@ -293,7 +293,7 @@ namespace SelectiveColorAdjust {
 
         private void cmd_Undo_Click(object sender, EventArgs e)
         {
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         private void cmd_Apply_Click(object sender, EventArgs e)
@@ -313,28 +313,28 @@ namespace SelectiveColorAdjust {
 
         private void undoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         #endregion
 
         #region reset button functions
 
-        private void cmdColorSens_MouseEnter(object sender, EventArgs e)
+        private void btnApplyEdit_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+            HighlightApplyEdit(true);
         }
 
-        private void cmdColorSens_MouseLeave(object sender, EventArgs e)
+        private void btnApplyEdit_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+            HighlightApplyEdit(false);
         }
 
         /// <summary>
         /// Emphasises the label and shows its hint while the mouse is over an enabled button. A
         /// disabled button ignores mouse-enter but still gets reset to plain on leave.
         /// </summary>
-        private void OnOffSwitches_ToggleColorSensitivitySwitch(bool showFancyTextNotHiding)
+        private void HighlightApplyEdit(bool showFancyTextNotHiding)
         {
             if ((btnApplyEdit.Enabled == false) && (showFancyTextNotHiding == true))
             {
@@ -358,7 +358,7 @@ namespace SelectiveColorAdjust {
             lblApplyEditHint.Visible = showFancyTextNotHiding;
         }
 
-        private void OnOffSwitches_ToggleHueSensitivitySwitch(bool showFancyTextNotHiding)
+        private void HighlightUndo(bool showFancyTextNotHiding)
         {
             if ((btnUndo.Enabled == false) && (showFancyTextNotHiding == true))
             {
@@ -379,7 +379,7 @@ namespace SelectiveColorAdjust {
             lblUndoHint.Visible = showFancyTextNotHiding;
         }
 
-        private void OnOffSwitches_TogglePrimaryColorSwitch(bool showFancyTextNotHiding)
+        private void HighlightSave(bool showFancyTextNotHiding)
         {
             if ((btnSave.Enabled == false) && (showFancyTextNotHiding == true))
             {
@@ -400,61 +400,61 @@ namespace SelectiveColorAdjust {
             lblSaveHint.Visible = showFancyTextNotHiding;
         }
 
-        private void lblColorSens_MouseEnter(object sender, EventArgs e)
+        private void lblApplyEdit_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+            HighlightApplyEdit(true);
         }
 
-        private void lblColorSens_MouseLeave(object sender, EventArgs e)
+        private void lblApplyEdit_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+            HighlightApplyEdit(false);
         }
 
-        private void cmdPrimaryColor_MouseEnter(object sender, EventArgs e)
+        private void btnSave_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(true);
+            HighlightSave(true);
         }
 
-        private void cmdPrimaryColor_MouseLeave(object sender, EventArgs e)
+        private void btnSave_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(false);
+            HighlightSave(false);
         }
 
-        private void lblPrimaryColor_MouseLeave(object sender, EventArgs e)
+        private void lblSave_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(false);
+            HighlightSave(false);
         }
 
-        private void lblPrimaryColor_MouseEnter(object sender, EventArgs e)
+        private void lblSave_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(true);
+            HighlightSave(true);
         }
 
-        private void cmdHueSens_MouseEnter(object sender, EventArgs e)
+        private void btnUndo_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+            HighlightUndo(true);
         }
 
-        private void lblHueSens_MouseEnter(object sender, EventArgs e)
+        private void lblUndo_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+            HighlightUndo(true);
         }
 
-        private void cmdHueSens_MouseLeave(object sender, EventArgs e)
+        private void btnUndo_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+            HighlightUndo(false);
         }
 
-        private void lblHueSens_MouseLeave(object sender, EventArgs e)
+        private void lblUndo_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+            HighlightUndo(false);
         }
 
         /// <summary>
         /// The enabled check guards this path as well, so a disabled button never starts
         /// processing.
         /// </summary>
-        private void cmdColorSens_Click(object sender, EventArgs e)
+        private void ApplyEdit_Click(object sender, EventArgs e)
         {
             if (btnApplyEdit.Enabled == false)
             {
@@ -464,7 +464,7 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Acts only while the hue-sensitivity button is enabled, which holds only between an apply
+        /// Acts only while the undo button is enabled, which holds only between an apply
         /// and the next undo.
         /// </summary>
         private void UndoButton_Click(object sender, EventArgs e)
@@ -473,7 +473,7 @@ namespace SelectiveColorAdjust {
             {
                 return;
             }
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         #endregion

@@ -288,8 +288,8 @@ namespace SelectiveColorAdjust
 			this.btnSave.Size = new System.Drawing.Size(32, 28);
 			this.btnSave.TabIndex = 23;
 			this.btnSave.Click += new System.EventHandler(this.SaveImage_Click);
-			this.btnSave.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
-			this.btnSave.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
+			this.btnSave.MouseEnter += new System.EventHandler(this.btnSave_MouseEnter);
+			this.btnSave.MouseLeave += new System.EventHandler(this.btnSave_MouseLeave);
 			// 
 			// btnClassicExit
 			// 
@@ -1502,9 +1502,9 @@ namespace SelectiveColorAdjust
 			this.btnApplyEdit.TabIndex = 159;
 			this.btnApplyEdit.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.btnApplyEdit.UseVisualStyleBackColor = false;
-			this.btnApplyEdit.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.btnApplyEdit.MouseEnter += new System.EventHandler(this.cmdColorSens_MouseEnter);
-			this.btnApplyEdit.MouseLeave += new System.EventHandler(this.cmdColorSens_MouseLeave);
+			this.btnApplyEdit.Click += new System.EventHandler(this.ApplyEdit_Click);
+			this.btnApplyEdit.MouseEnter += new System.EventHandler(this.btnApplyEdit_MouseEnter);
+			this.btnApplyEdit.MouseLeave += new System.EventHandler(this.btnApplyEdit_MouseLeave);
 			// 
 			// lblApplyEdit
 			// 
@@ -1517,9 +1517,9 @@ namespace SelectiveColorAdjust
 			this.lblApplyEdit.TabIndex = 160;
 			this.lblApplyEdit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
 			this.lblApplyEdit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblApplyEdit.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.lblApplyEdit.MouseEnter += new System.EventHandler(this.lblColorSens_MouseEnter);
-			this.lblApplyEdit.MouseLeave += new System.EventHandler(this.lblColorSens_MouseLeave);
+			this.lblApplyEdit.Click += new System.EventHandler(this.ApplyEdit_Click);
+			this.lblApplyEdit.MouseEnter += new System.EventHandler(this.lblApplyEdit_MouseEnter);
+			this.lblApplyEdit.MouseLeave += new System.EventHandler(this.lblApplyEdit_MouseLeave);
 			// 
 			// lblUndo
 			// 
@@ -1533,8 +1533,8 @@ namespace SelectiveColorAdjust
 			this.lblUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
 			this.lblUndo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblUndo.Click += new System.EventHandler(this.UndoButton_Click);
-			this.lblUndo.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
-			this.lblUndo.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
+			this.lblUndo.MouseEnter += new System.EventHandler(this.lblUndo_MouseEnter);
+			this.lblUndo.MouseLeave += new System.EventHandler(this.lblUndo_MouseLeave);
 			// 
 			// btnUndo
 			// 
@@ -1547,8 +1547,8 @@ namespace SelectiveColorAdjust
 			this.btnUndo.Size = new System.Drawing.Size(32, 28);
 			this.btnUndo.TabIndex = 161;
 			this.btnUndo.Click += new System.EventHandler(this.UndoButton_Click);
-			this.btnUndo.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
-			this.btnUndo.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
+			this.btnUndo.MouseEnter += new System.EventHandler(this.btnUndo_MouseEnter);
+			this.btnUndo.MouseLeave += new System.EventHandler(this.btnUndo_MouseLeave);
 			// 
 			// panelSeparator2
 			// 
@@ -1571,8 +1571,8 @@ namespace SelectiveColorAdjust
 			this.lblSave.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
 			this.lblSave.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblSave.Click += new System.EventHandler(this.SaveImage_Click);
-			this.lblSave.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
-			this.lblSave.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
+			this.lblSave.MouseEnter += new System.EventHandler(this.lblSave_MouseEnter);
+			this.lblSave.MouseLeave += new System.EventHandler(this.lblSave_MouseLeave);
 			// 
 			// panelHighlight1
 			// 

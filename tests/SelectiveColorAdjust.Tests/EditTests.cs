@@ -24,7 +24,7 @@ namespace SelectiveColorAdjust.Tests
         static void Apply(frmImgTest w)
         {
             // frmProcessingImage closes itself when the worker is done; the flash form is modeless.
-            Gui.Click(w, "cmdColorSens_Click");
+            Gui.Click(w, "ApplyEdit_Click");
         }
 
         [Fact]
