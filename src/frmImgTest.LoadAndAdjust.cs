@@ -368,9 +368,7 @@ namespace SelectiveColorAdjust
         {
             if (currentFile == null)
             {
-                string message = "No image has been loaded.";
-                string caption = "Information";
-                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("No image has been loaded.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
 
@@ -525,20 +523,20 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            int xUser = e.X;
-            int yUser = e.Y;
+            int x = e.X;
+            int y = e.Y;
             imgUtil iu = new imgUtil();
 
             // The click is limited to the displayed image size rather than the control size,
             // because the picture box can be larger than the image drawn in it.
-            if ((xUser >= 0) && (xUser < imageDisplay.imgDisplayedW))
+            if ((x >= 0) && (x < imageDisplay.imgDisplayedW))
             {
-                if ((yUser >= 0) && (yUser < imageDisplay.imgDisplayedH))
+                if ((y >= 0) && (y < imageDisplay.imgDisplayedH))
                 {                    
                     pointColor = new byte[3];
                     // The pixel is read from the main picture box, whatever the main box is
                     // showing at the moment, not from the transformed box that raised the event.
-                    Color pixel = ((Bitmap)pictureOriginal.Image).GetPixel(xUser, yUser);
+                    Color pixel = ((Bitmap)pictureOriginal.Image).GetPixel(x, y);
                     pointColor[0] = pixel.R;
                     pointColor[1] = pixel.G;
                     pointColor[2] = pixel.B;
@@ -722,23 +720,23 @@ namespace SelectiveColorAdjust
             if (ActiveControl == null) { return;}
             if (ActiveControl != nudLightCenter) { return; }
 
-            decimal inputRangeCenterLen;
-            inputRangeCenterLen = nudLightHigh.Value - nudLightLow.Value;
+            decimal width;
+            width = nudLightHigh.Value - nudLightLow.Value;
             
-            decimal inputRangeLowVal;
+            decimal low;
             // The solid width is kept while the centre moves, and each end is clamped to 0..100.
             // Near an edge this narrows the range. For example, centre 95 with width 20 gives
             // 85..100.
-            inputRangeLowVal = nudLightCenter.Value - (inputRangeCenterLen / 2);
-            inputRangeLowVal = (inputRangeLowVal > 100) ? 100 : inputRangeLowVal;
-            inputRangeLowVal = (inputRangeLowVal < 0) ? 0 : inputRangeLowVal;
-            nudLightLow.Value = inputRangeLowVal;
+            low = nudLightCenter.Value - (width / 2);
+            low = (low > 100) ? 100 : low;
+            low = (low < 0) ? 0 : low;
+            nudLightLow.Value = low;
 
-            decimal inputRangeHighVal;            
-            inputRangeHighVal = nudLightCenter.Value + (inputRangeCenterLen / 2);
-            inputRangeHighVal = (inputRangeHighVal > 100) ? 100 : inputRangeHighVal;
-            inputRangeHighVal = (inputRangeHighVal < 0) ? 0 : inputRangeHighVal;                
-            nudLightHigh.Value = inputRangeHighVal;
+            decimal high;            
+            high = nudLightCenter.Value + (width / 2);
+            high = (high > 100) ? 100 : high;
+            high = (high < 0) ? 0 : high;                
+            nudLightHigh.Value = high;
 
             nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
 
@@ -792,21 +790,21 @@ namespace SelectiveColorAdjust
 
         private HueDragItem CheckHueRangeDotClickLocation(int x)
         {
-            int sliderW = pictureHueBar.Width;
-            int sliderW2 = sliderW / 2;
+            int barWidth = pictureHueBar.Width;
+            int barCenter = barWidth / 2;
             // The dot zone reaches hueRangeInSliderWidth pixels out from the middle. For example,
             // width 360 and range 90 gives edges at 90 and 270.
-            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round(sliderW * nudHueWidth.Value / 360,0));
+            int hueRangeInSliderWidth = Convert.ToInt32(Math.Round(barWidth * nudHueWidth.Value / 360,0));
 
             // Check if mouse is near the left edge of dot zone
-            int hotz0 = sliderW2 - hueRangeInSliderWidth - arrowHotZone;
-            int hotz1 = sliderW2 - hueRangeInSliderWidth + arrowHotZone;
+            int hotz0 = barCenter - hueRangeInSliderWidth - arrowHotZone;
+            int hotz1 = barCenter - hueRangeInSliderWidth + arrowHotZone;
             if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.LeftLimit; }
 
             // Check if mouse is near the right edge of dot zone
-            hotz0 = sliderW2 + hueRangeInSliderWidth - arrowHotZone;
-            hotz1 = sliderW2 + hueRangeInSliderWidth + arrowHotZone;
+            hotz0 = barCenter + hueRangeInSliderWidth - arrowHotZone;
+            hotz1 = barCenter + hueRangeInSliderWidth + arrowHotZone;
             if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.RightLimit; }
             
@@ -826,7 +824,7 @@ namespace SelectiveColorAdjust
 
             // Check if mouse is over the graph            
             hotz0 = 0;
-            hotz1 = sliderW - 1;
+            hotz1 = barWidth - 1;
             if ((x <= hotz1) && (x >= hotz0))
              { return HueDragItem.MainWindow; }
 
@@ -842,68 +840,68 @@ namespace SelectiveColorAdjust
             vals[2] = Convert.ToDouble(nudLightHigh.Value);
             vals[3] = Convert.ToDouble(nudLightOuterHigh.Value);
 
-            DragItem tempDrag = CheckSliderClickLocation(e.X,
+            DragItem item = CheckSliderClickLocation(e.X,
                 pictureLightBar.Width, 100, vals);
 
             // With no drag in progress, or no button held, the move only updates the cursor shape.
             if (lightBarDrag == DragItem.Nothing || e.Button == MouseButtons.None)
             {
-                SetCursorAccordingToLocation(tempDrag);
+                SetCursorAccordingToLocation(item);
                 lightBarDrag = DragItem.Nothing;
                 return;
             }
 
-            double newValSliderPos = (double)e.X / (double)pictureLightBar.Width;
+            double ratio = (double)e.X / (double)pictureLightBar.Width;
 
             if (lightBarDrag == DragItem.RightLimit)
             {
-                SetInputRangeRightLimit(newValSliderPos * 100);
+                SetInputRangeRightLimit(ratio * 100);
                 return;
             }else if(lightBarDrag == DragItem.LeftLimit)
             {
-                SetInputRangeLeftLimit(newValSliderPos * 100);
+                SetInputRangeLeftLimit(ratio * 100);
                 return;
             }
                         
-            double newInputRangeCenterValue 
+            double newCenter 
                 = Convert.ToDouble(nudLightCenter.Value) 
                 + ((double)(e.X - lightBarLastX)/ (double)pictureLightBar.Width * 100);
             // The centre is rounded to the nearest half step. lightBarLastX is then advanced, so
             // each move adds only its own pixel delta.
-            newInputRangeCenterValue = Math.Round(newInputRangeCenterValue * 2 , 0) / 2;
-            SetLumCenter(newInputRangeCenterValue);
+            newCenter = Math.Round(newCenter * 2 , 0) / 2;
+            SetLumCenter(newCenter);
             lightBarLastX = e.X;
              
         }
 
-        private void SetCursorAccordingToLocation(DragItem tTempDrag)
+        private void SetCursorAccordingToLocation(DragItem item)
         {
-            Cursor tempCur = Cursors.Default;
-            switch (tTempDrag)
+            Cursor cursor = Cursors.Default;
+            switch (item)
             {
-                case DragItem.Nothing: tempCur = Cursors.Default; break;
-                case DragItem.LeftLimit: tempCur = Cursors.SizeWE; break;
-                case DragItem.RightLimit: tempCur = Cursors.SizeWE; break;
-                case DragItem.Center: tempCur = Cursors.Hand; break;
+                case DragItem.Nothing: cursor = Cursors.Default; break;
+                case DragItem.LeftLimit: cursor = Cursors.SizeWE; break;
+                case DragItem.RightLimit: cursor = Cursors.SizeWE; break;
+                case DragItem.Center: cursor = Cursors.Hand; break;
             }
 
-            this.Cursor = tempCur;
+            this.Cursor = cursor;
 
             
         }
 
-        private void SetCursorAccordingToLocation(HueDragItem tTempDrag)
+        private void SetCursorAccordingToLocation(HueDragItem item)
         {
-            Cursor tempCur = Cursors.Default;
-            switch (tTempDrag)
+            Cursor cursor = Cursors.Default;
+            switch (item)
             {
-                case HueDragItem.Nothing: tempCur = Cursors.Default; break;
-                case HueDragItem.LeftLimit: tempCur = Cursors.SizeWE; break;
-                case HueDragItem.RightLimit: tempCur = Cursors.SizeWE; break;
-                case HueDragItem.MainWindow: tempCur = Cursors.Hand; break;
+                case HueDragItem.Nothing: cursor = Cursors.Default; break;
+                case HueDragItem.LeftLimit: cursor = Cursors.SizeWE; break;
+                case HueDragItem.RightLimit: cursor = Cursors.SizeWE; break;
+                case HueDragItem.MainWindow: cursor = Cursors.Hand; break;
             }
 
-            this.Cursor = tempCur;
+            this.Cursor = cursor;
         }
 
         private void colorSliderInput_MouseUp(object sender, System.EventArgs e)
