@@ -35,7 +35,7 @@ namespace SelectiveColorAdjust
 
         private void stepTips_HelpFormOptionsChange(object sender, HelpFormEvents e)
         {
-            // Almaceno preferencias de los ajustes de configuración de los controles en los formularios con la clase settings 
+            // The "don't show" choice of the step tips is kept in the program settings.
 
             appSettings.doNotShowStepByStepHelp = e.DontShowHelpForm;
             // Writing right away keeps the "don't show help" choice even if the form closes
@@ -43,8 +43,7 @@ namespace SelectiveColorAdjust
             appSettings.write();
         }
 
-        // Ajusta el tamaño de visualización al del contenedor del preview.
-        // Updates the images
+        // Sets the display size to that of the original pane and updates the images.
 
         private void loadImageToViewWindow()
         {
@@ -53,7 +52,7 @@ namespace SelectiveColorAdjust
             imageDisplay.updateImages();
         }
 
-        // Coloca los paneles de resaltado alrededor de los botones y los oculta.
+        // Places the highlight panels around their buttons and hides them.
         private void positionHighLitePanels()
         {
             // Each frame is the button's bounds grown by this margin on every side. For example, a
