@@ -12,104 +12,104 @@ namespace SelectiveColorAdjust
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmImgTest));
-			this.pictureColorLow = new System.Windows.Forms.PictureBox();
-			this.btnCancel = new System.Windows.Forms.Button();
-			this.btnOk = new System.Windows.Forms.Button();
-			this.lblColorName = new System.Windows.Forms.TextBox();
-			this.txtStatus = new System.Windows.Forms.TextBox();
+			this.pictureOriginal = new System.Windows.Forms.PictureBox();
+			this.btnOpenImage = new System.Windows.Forms.Button();
+			this.btnClearMask = new System.Windows.Forms.Button();
+			this.txtFilePath = new System.Windows.Forms.TextBox();
+			this.txtFileName = new System.Windows.Forms.TextBox();
 			this.Screen2 = new System.Windows.Forms.Button();
 			this.btnFinish = new System.Windows.Forms.Button();
-			this.btnApply = new System.Windows.Forms.Button();
+			this.btnSave = new System.Windows.Forms.Button();
 			this.btnClassicExit = new System.Windows.Forms.Button();
 			this.btnRestore = new System.Windows.Forms.Button();
-			this.pictureColorValueUp = new System.Windows.Forms.PictureBox();
-			this.pictureColorSatuationUp = new System.Windows.Forms.PictureBox();
-			this.nudSpare1 = new System.Windows.Forms.NumericUpDown();
-			this.nudB4 = new System.Windows.Forms.NumericUpDown();
-			this.nudB2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare3 = new System.Windows.Forms.NumericUpDown();
-			this.nudA4 = new System.Windows.Forms.NumericUpDown();
-			this.nudA2 = new System.Windows.Forms.NumericUpDown();
-			this.nudSpare4 = new System.Windows.Forms.NumericUpDown();
-			this.label4 = new System.Windows.Forms.Label();
-			this.label5 = new System.Windows.Forms.Label();
-			this.nudA3 = new System.Windows.Forms.NumericUpDown();
-			this.label1 = new System.Windows.Forms.Label();
-			this.nudSpare5 = new System.Windows.Forms.NumericUpDown();
-			this.nudA1 = new System.Windows.Forms.NumericUpDown();
-			this.nudA5 = new System.Windows.Forms.NumericUpDown();
-			this.thumbnail1 = new System.Windows.Forms.PictureBox();
-			this.pictureColorHueUp = new System.Windows.Forms.PictureBox();
-			this.nudB3 = new System.Windows.Forms.NumericUpDown();
-			this.nudB1 = new System.Windows.Forms.NumericUpDown();
-			this.nudB5 = new System.Windows.Forms.NumericUpDown();
-			this.pictureColorRange = new System.Windows.Forms.PictureBox();
-			this.nudC1 = new System.Windows.Forms.NumericUpDown();
-			this.nudC2 = new System.Windows.Forms.NumericUpDown();
+			this.pictureEffectMap = new System.Windows.Forms.PictureBox();
+			this.pictureResult = new System.Windows.Forms.PictureBox();
+			this.nudChromaOuterHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaLow = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaOuterLow = new System.Windows.Forms.NumericUpDown();
+			this.nudLightOuterHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudLightHigh = new System.Windows.Forms.NumericUpDown();
+			this.nudLightLow = new System.Windows.Forms.NumericUpDown();
+			this.nudLightOuterLow = new System.Windows.Forms.NumericUpDown();
+			this.lblApplyEditHint = new System.Windows.Forms.Label();
+			this.lblPixelInfo = new System.Windows.Forms.Label();
+			this.nudLightCenter = new System.Windows.Forms.NumericUpDown();
+			this.lblUndoHint = new System.Windows.Forms.Label();
+			this.nudWhiteOutSensitivity = new System.Windows.Forms.NumericUpDown();
+			this.nudLightFeatherLow = new System.Windows.Forms.NumericUpDown();
+			this.nudLightFeatherHigh = new System.Windows.Forms.NumericUpDown();
+			this.pictureLightBar = new System.Windows.Forms.PictureBox();
+			this.pictureChromaBar = new System.Windows.Forms.PictureBox();
+			this.nudChromaCenter = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaFeatherLow = new System.Windows.Forms.NumericUpDown();
+			this.nudChromaFeatherHigh = new System.Windows.Forms.NumericUpDown();
+			this.pictureHueBar = new System.Windows.Forms.PictureBox();
+			this.nudHueCenter = new System.Windows.Forms.NumericUpDown();
+			this.nudHueWidth = new System.Windows.Forms.NumericUpDown();
 			this.lblRangeSeparator = new System.Windows.Forms.Label();
-			this.nudC3 = new System.Windows.Forms.NumericUpDown();
+			this.nudHueFeather = new System.Windows.Forms.NumericUpDown();
 			this.pnlPreviewBefore = new System.Windows.Forms.Panel();
 			this.updateTimer1 = new System.Timers.Timer();
-			this.timer1 = new System.Timers.Timer();
-			this.Screen1 = new System.Windows.Forms.Button();
-			this.panel1 = new System.Windows.Forms.Panel();
+			this.saveCheckTimer = new System.Timers.Timer();
+			this.btnPreview = new System.Windows.Forms.Button();
+			this.pnlPreviewAfter = new System.Windows.Forms.Panel();
 			this.Preview = new System.Windows.Forms.CheckBox();
-			this.lblA2 = new System.Windows.Forms.Label();
-			this.lblA3 = new System.Windows.Forms.Label();
-			this.lblA4 = new System.Windows.Forms.Label();
+			this.lblLightLow = new System.Windows.Forms.Label();
+			this.lblLightCenter = new System.Windows.Forms.Label();
+			this.lblLightHigh = new System.Windows.Forms.Label();
 			this.panel3 = new System.Windows.Forms.Panel();
-			this.lblB2 = new System.Windows.Forms.Label();
-			this.lblB3 = new System.Windows.Forms.Label();
-			this.lblB4 = new System.Windows.Forms.Label();
-			this.lblC1 = new System.Windows.Forms.Label();
+			this.lblChromaLow = new System.Windows.Forms.Label();
+			this.lblChromaCenter = new System.Windows.Forms.Label();
+			this.lblChromaHigh = new System.Windows.Forms.Label();
+			this.lblHueCenterWidth = new System.Windows.Forms.Label();
 			this.lblRightHeader = new System.Windows.Forms.Label();
-			this.lblSideA = new System.Windows.Forms.Label();
+			this.lblLightSide = new System.Windows.Forms.Label();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu(this.components);
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.menuFile = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuNewColorFile = new System.Windows.Forms.MenuItem();
-			this.menuFileOpen = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreview = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreviewPdf = new System.Windows.Forms.MenuItem();
-			this.menuSnapPreviewDeviceIndependent = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceIndependentF3 = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceIndependent = new System.Windows.Forms.MenuItem();
-			this.submenuSnapPreviewDeviceSystemF3 = new System.Windows.Forms.MenuItem();
-			this.filePreviewPdf = new System.Windows.Forms.MenuItem();
-			this.fileSave2 = new System.Windows.Forms.MenuItem();
+			this.menuLoadShifts = new System.Windows.Forms.MenuItem();
+			this.menuSaveShifts = new System.Windows.Forms.MenuItem();
+			this.menuExit = new System.Windows.Forms.MenuItem();
+			this.menuEdit = new System.Windows.Forms.MenuItem();
+			this.menuRevert = new System.Windows.Forms.MenuItem();
+			this.menuUndo = new System.Windows.Forms.MenuItem();
+			this.menuItem34 = new System.Windows.Forms.MenuItem();
+			this.menuEditMask = new System.Windows.Forms.MenuItem();
+			this.menuClearMask = new System.Windows.Forms.MenuItem();
+			this.menuItem35 = new System.Windows.Forms.MenuItem();
+			this.menuRangeHistory = new System.Windows.Forms.MenuItem();
+			this.menuSaveImage = new System.Windows.Forms.MenuItem();
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuResetEdges = new System.Windows.Forms.MenuItem();
 			this.menuItem8 = new System.Windows.Forms.MenuItem();
 			this.menuItem9 = new System.Windows.Forms.MenuItem();
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
-			this.menuCutNode = new System.Windows.Forms.MenuItem();
+			this.menuItem36 = new System.Windows.Forms.MenuItem();
 			this.menuItem12 = new System.Windows.Forms.MenuItem();
 			this.menuItem11 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette1 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette2 = new System.Windows.Forms.MenuItem();
-			this.menuPreset1 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette4 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette3 = new System.Windows.Forms.MenuItem();
-			this.menuColorPalette5 = new System.Windows.Forms.MenuItem();
+			this.menuFullRanges = new System.Windows.Forms.MenuItem();
+			this.menuToggleLightRange = new System.Windows.Forms.MenuItem();
+			this.menuToggleChromaRange = new System.Windows.Forms.MenuItem();
+			this.menuToggleHueRange = new System.Windows.Forms.MenuItem();
+			this.menuItem37 = new System.Windows.Forms.MenuItem();
+			this.menuHideAllRanges = new System.Windows.Forms.MenuItem();
 			this.menu1 = new System.Windows.Forms.MenuItem();
-			this.menuMultiResImageDisp = new System.Windows.Forms.MenuItem();
+			this.menuPreferences = new System.Windows.Forms.MenuItem();
 			this.menuDoubleImageDisp = new System.Windows.Forms.MenuItem();
 			this.menuStantardImageDisp = new System.Windows.Forms.MenuItem();
-			this.menuItem13 = new System.Windows.Forms.MenuItem();
+			this.menuHelp = new System.Windows.Forms.MenuItem();
 			this.menuItem14 = new System.Windows.Forms.MenuItem();
-			this.menuItem15 = new System.Windows.Forms.MenuItem();
+			this.menuDemoPage = new System.Windows.Forms.MenuItem();
 			this.menuItem16 = new System.Windows.Forms.MenuItem();
 			this.menuItem17 = new System.Windows.Forms.MenuItem();
-			this.lblA5 = new System.Windows.Forms.Label();
-			this.lblA1 = new System.Windows.Forms.Label();
-			this.lblB5 = new System.Windows.Forms.Label();
-			this.lblB1 = new System.Windows.Forms.Label();
-			this.lblC3 = new System.Windows.Forms.Label();
-			this.lblSideB = new System.Windows.Forms.Label();
-			this.lblSideC = new System.Windows.Forms.Label();
+			this.lblLightFeatherHigh = new System.Windows.Forms.Label();
+			this.lblLightFeatherLow = new System.Windows.Forms.Label();
+			this.lblChromaFeatherHigh = new System.Windows.Forms.Label();
+			this.lblChromaFeatherLow = new System.Windows.Forms.Label();
+			this.lblHueFeather = new System.Windows.Forms.Label();
+			this.lblChromaSide = new System.Windows.Forms.Label();
+			this.lblHueSide = new System.Windows.Forms.Label();
 			this.lblMessage = new System.Windows.Forms.Label();
 			this.btnAux1 = new System.Windows.Forms.Button();
 			this.btnAux2 = new System.Windows.Forms.Button();
@@ -128,135 +128,135 @@ namespace SelectiveColorAdjust
 			this.panelSeparator1 = new System.Windows.Forms.Panel();
 			this.lblBusy = new System.Windows.Forms.Label();
 			this.lblAux1 = new System.Windows.Forms.Label();
-			this.timer2 = new System.Windows.Forms.Timer(this.components);
+			this.fadeInTimer = new System.Windows.Forms.Timer(this.components);
 			this.pictureHeader1 = new System.Windows.Forms.PictureBox();
 			this.pictureHeader2 = new System.Windows.Forms.PictureBox();
 			this.pictureHeader3 = new System.Windows.Forms.PictureBox();
-			this.btnAction1 = new System.Windows.Forms.Button();
-			this.lblAction1 = new System.Windows.Forms.Label();
-			this.lblAction2 = new System.Windows.Forms.Label();
-			this.btnAction2 = new System.Windows.Forms.Button();
+			this.btnApplyEdit = new System.Windows.Forms.Button();
+			this.lblApplyEdit = new System.Windows.Forms.Label();
+			this.lblUndo = new System.Windows.Forms.Label();
+			this.btnUndo = new System.Windows.Forms.Button();
 			this.panelSeparator2 = new System.Windows.Forms.Panel();
-			this.lblAction3 = new System.Windows.Forms.Label();
+			this.lblSave = new System.Windows.Forms.Label();
 			this.panelHighlight1 = new System.Windows.Forms.Panel();
 			this.panelHighlight2 = new System.Windows.Forms.Panel();
 			this.panelHighlight3 = new System.Windows.Forms.Panel();
 			this.lblIndicator = new System.Windows.Forms.Label();
 			this.panelMarker = new System.Windows.Forms.Panel();
-			this.btnOptions = new System.Windows.Forms.Button();
-			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+			this.btnEditMask = new System.Windows.Forms.Button();
+			this.maskContextMenu = new System.Windows.Forms.ContextMenu();
 			this.menuItem18 = new System.Windows.Forms.MenuItem();
-			this.lblAux2 = new System.Windows.Forms.Label();
-			this.panelAux = new System.Windows.Forms.Panel();
-			this.contextMenu2 = new System.Windows.Forms.ContextMenu();
-			this.menuItem19 = new System.Windows.Forms.MenuItem();
-			this.menuItem20 = new System.Windows.Forms.MenuItem();
+			this.lblSaveHint = new System.Windows.Forms.Label();
+			this.panelPickedColor = new System.Windows.Forms.Panel();
+			this.lightRangeMenu = new System.Windows.Forms.ContextMenu();
+			this.menuShowFullLightRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullLightRange = new System.Windows.Forms.MenuItem();
 			this.menuItem21 = new System.Windows.Forms.MenuItem();
 			this.menuItem22 = new System.Windows.Forms.MenuItem();
 			this.menuItem23 = new System.Windows.Forms.MenuItem();
-			this.contextMenu3 = new System.Windows.Forms.ContextMenu();
-			this.menuItem24 = new System.Windows.Forms.MenuItem();
-			this.menuItem25 = new System.Windows.Forms.MenuItem();
+			this.chromaRangeMenu = new System.Windows.Forms.ContextMenu();
+			this.menuShowFullChromaRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullChromaRange = new System.Windows.Forms.MenuItem();
 			this.menuItem26 = new System.Windows.Forms.MenuItem();
 			this.menuItem27 = new System.Windows.Forms.MenuItem();
 			this.menuItem28 = new System.Windows.Forms.MenuItem();
-			this.contextMenu4 = new System.Windows.Forms.ContextMenu();
-			this.menuItem29 = new System.Windows.Forms.MenuItem();
-			this.menuItem30 = new System.Windows.Forms.MenuItem();
+			this.hueRangeMenu = new System.Windows.Forms.ContextMenu();
+			this.menuShowFullHueRange = new System.Windows.Forms.MenuItem();
+			this.menuHideFullHueRange = new System.Windows.Forms.MenuItem();
 			this.menuItem31 = new System.Windows.Forms.MenuItem();
 			this.menuItem32 = new System.Windows.Forms.MenuItem();
 			this.menuItem33 = new System.Windows.Forms.MenuItem();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-			this.colorShiftSlider1 = new ColorShiftSlider();
-			this.colorShiftSlider2 = new ColorShiftSlider();
-			this.colorShiftSlider3 = new ColorShiftSlider();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorLow)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorValueUp)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorSatuationUp)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare3)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare4)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA3)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.thumbnail1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorHueUp)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB3)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB5)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorRange)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC2)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC3)).BeginInit();
+			this.lightShiftSlider = new ColorShiftSlider();
+			this.chromaShiftSlider = new ColorShiftSlider();
+			this.hueShiftSlider = new ColorShiftSlider();
+			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudWhiteOutSensitivity)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueCenter)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.timer1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.saveCheckTimer)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader2)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader3)).BeginInit();
 			this.tableLayoutPanel1.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// pictureColorLow
+			// pictureOriginal
 			// 
-			this.pictureColorLow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorLow.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.pictureColorLow.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorLow.Location = new System.Drawing.Point(3, 33);
-			this.pictureColorLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119456005);
-			this.pictureColorLow.Size = new System.Drawing.Size(257, 239);
-			this.pictureColorLow.TabIndex = 0;
-			this.pictureColorLow.TabStop = false;
-			this.pictureColorLow.Click += new System.EventHandler(this.IgnoredEvent1);
-			this.pictureColorLow.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
-			this.pictureColorLow.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
-			this.pictureColorLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pPickCtrl_rgb_maker_MouseMove);
-			this.pictureColorLow.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureColorLow.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureOriginal.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureOriginal.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+			this.pictureOriginal.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureOriginal.Location = new System.Drawing.Point(3, 33);
+			this.pictureOriginal.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119456005);
+			this.pictureOriginal.Size = new System.Drawing.Size(257, 239);
+			this.pictureOriginal.TabIndex = 0;
+			this.pictureOriginal.TabStop = false;
+			this.pictureOriginal.Click += new System.EventHandler(this.IgnoredEvent1);
+			this.pictureOriginal.DragDrop += new System.Windows.Forms.DragEventHandler(this.MainForm_DragDrop_1);
+			this.pictureOriginal.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
+			this.pictureOriginal.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureOriginal_MouseDown);
+			this.pictureOriginal.MouseLeave += new System.EventHandler(this.imagePane_MouseLeave);
+			this.pictureOriginal.MouseMove += new System.Windows.Forms.MouseEventHandler(this.imagePane_MouseMove);
 			// 
-			// btnCancel
+			// btnOpenImage
 			// 
-			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this.btnCancel.Location = new System.Drawing.Point(8, 288);
-			this.btnCancel.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1458786531 ^ -1458773493);
-			this.btnCancel.Size = new System.Drawing.Size(56, 24);
-			this.btnCancel.TabIndex = 0;
-			this.btnCancel.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
-			this.btnCancel.Click += new System.EventHandler(this.LoadImgBtn_Click);
+			this.btnOpenImage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this.btnOpenImage.Location = new System.Drawing.Point(8, 288);
+			this.btnOpenImage.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1458786531 ^ -1458773493);
+			this.btnOpenImage.Size = new System.Drawing.Size(56, 24);
+			this.btnOpenImage.TabIndex = 0;
+			this.btnOpenImage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745441840);
+			this.btnOpenImage.Click += new System.EventHandler(this.LoadImgBtn_Click);
 			// 
-			// btnOk
+			// btnClearMask
 			// 
-			this.btnOk.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnOk.Enabled = false;
-			this.btnOk.Location = new System.Drawing.Point(322, 288);
-			this.btnOk.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108554108);
-			this.btnOk.Size = new System.Drawing.Size(104, 24);
-			this.btnOk.TabIndex = 1;
-			this.btnOk.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
-			this.btnOk.Click += new System.EventHandler(this.ClearMaskButton_Click);
+			this.btnClearMask.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnClearMask.Enabled = false;
+			this.btnClearMask.Location = new System.Drawing.Point(322, 288);
+			this.btnClearMask.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108554108);
+			this.btnClearMask.Size = new System.Drawing.Size(104, 24);
+			this.btnClearMask.TabIndex = 1;
+			this.btnClearMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054119205);
+			this.btnClearMask.Click += new System.EventHandler(this.ClearMaskButton_Click);
 			// 
-			// lblColorName
+			// txtFilePath
 			// 
-			this.lblColorName.Location = new System.Drawing.Point(520, 572);
-			this.lblColorName.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120937);
-			this.lblColorName.Size = new System.Drawing.Size(64, 22);
-			this.lblColorName.TabIndex = 17;
-			this.lblColorName.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959274670);
-			this.lblColorName.Visible = false;
+			this.txtFilePath.Location = new System.Drawing.Point(520, 572);
+			this.txtFilePath.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120937);
+			this.txtFilePath.Size = new System.Drawing.Size(64, 22);
+			this.txtFilePath.TabIndex = 17;
+			this.txtFilePath.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959274670);
+			this.txtFilePath.Visible = false;
 			// 
-			// txtStatus
+			// txtFileName
 			// 
-			this.txtStatus.Location = new System.Drawing.Point(592, 572);
-			this.txtStatus.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1506663837 ^ -371678489 ^ -1340788034);
-			this.txtStatus.Size = new System.Drawing.Size(64, 22);
-			this.txtStatus.TabIndex = 19;
-			this.txtStatus.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163341);
-			this.txtStatus.Visible = false;
+			this.txtFileName.Location = new System.Drawing.Point(592, 572);
+			this.txtFileName.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1506663837 ^ -371678489 ^ -1340788034);
+			this.txtFileName.Size = new System.Drawing.Size(64, 22);
+			this.txtFileName.TabIndex = 19;
+			this.txtFileName.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163341);
+			this.txtFileName.Visible = false;
 			// 
 			// Screen2
 			// 
@@ -277,19 +277,19 @@ namespace SelectiveColorAdjust
 			this.btnFinish.Visible = false;
 			this.btnFinish.Click += new System.EventHandler(this.IgnoredEvent2);
 			// 
-			// btnApply
+			// btnSave
 			// 
-			this.btnApply.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnApply.Enabled = false;
-			this.btnApply.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnApply.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076292688))));
-			this.btnApply.Location = new System.Drawing.Point(540, 488);
-			this.btnApply.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
-			this.btnApply.Size = new System.Drawing.Size(32, 28);
-			this.btnApply.TabIndex = 23;
-			this.btnApply.Click += new System.EventHandler(this.button6_Click);
-			this.btnApply.MouseEnter += new System.EventHandler(this.cmdPrimaryColor_MouseEnter);
-			this.btnApply.MouseLeave += new System.EventHandler(this.cmdPrimaryColor_MouseLeave);
+			this.btnSave.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnSave.Enabled = false;
+			this.btnSave.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnSave.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076292688))));
+			this.btnSave.Location = new System.Drawing.Point(540, 488);
+			this.btnSave.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(469063903 ^ 469046925);
+			this.btnSave.Size = new System.Drawing.Size(32, 28);
+			this.btnSave.TabIndex = 23;
+			this.btnSave.Click += new System.EventHandler(this.SaveImage_Click);
+			this.btnSave.MouseEnter += new System.EventHandler(this.btnSave_MouseEnter);
+			this.btnSave.MouseLeave += new System.EventHandler(this.btnSave_MouseLeave);
 			// 
 			// btnClassicExit
 			// 
@@ -312,427 +312,427 @@ namespace SelectiveColorAdjust
 			this.btnRestore.Visible = false;
 			this.btnRestore.Click += new System.EventHandler(this.IgnoredEvent3);
 			// 
-			// pictureColorValueUp
+			// pictureEffectMap
 			// 
-			this.pictureColorValueUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorValueUp.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorValueUp.Location = new System.Drawing.Point(266, 33);
-			this.pictureColorValueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 163987202);
-			this.pictureColorValueUp.Size = new System.Drawing.Size(257, 239);
-			this.pictureColorValueUp.TabIndex = 31;
-			this.pictureColorValueUp.TabStop = false;
-			this.pictureColorValueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
-			this.pictureColorValueUp.MouseLeave += new System.EventHandler(this.pictureColorLow_MouseLeave);
-			this.pictureColorValueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pictureBoxTransformed_MouseMove);
+			this.pictureEffectMap.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureEffectMap.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureEffectMap.Location = new System.Drawing.Point(266, 33);
+			this.pictureEffectMap.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(163984670 ^ 163987202);
+			this.pictureEffectMap.Size = new System.Drawing.Size(257, 239);
+			this.pictureEffectMap.TabIndex = 31;
+			this.pictureEffectMap.TabStop = false;
+			this.pictureEffectMap.MouseDown += new System.Windows.Forms.MouseEventHandler(this.imgMagnify_MouseDown);
+			this.pictureEffectMap.MouseLeave += new System.EventHandler(this.imagePane_MouseLeave);
+			this.pictureEffectMap.MouseMove += new System.Windows.Forms.MouseEventHandler(this.imagePane_MouseMove);
 			// 
-			// pictureColorSatuationUp
+			// pictureResult
 			// 
-			this.pictureColorSatuationUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
-			this.pictureColorSatuationUp.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.pictureColorSatuationUp.Location = new System.Drawing.Point(529, 33);
-			this.pictureColorSatuationUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120583);
-			this.pictureColorSatuationUp.Size = new System.Drawing.Size(260, 239);
-			this.pictureColorSatuationUp.TabIndex = 32;
-			this.pictureColorSatuationUp.TabStop = false;
+			this.pictureResult.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(255)))));
+			this.pictureResult.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pictureResult.Location = new System.Drawing.Point(529, 33);
+			this.pictureResult.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265120583);
+			this.pictureResult.Size = new System.Drawing.Size(260, 239);
+			this.pictureResult.TabIndex = 32;
+			this.pictureResult.TabStop = false;
 			// 
-			// nudSpare1
+			// nudChromaOuterHigh
 			// 
-			this.nudSpare1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudSpare1.Location = new System.Drawing.Point(264, 548);
-			this.nudSpare1.Maximum = new decimal(new int[] {
+			this.nudChromaOuterHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaOuterHigh.Location = new System.Drawing.Point(264, 548);
+			this.nudChromaOuterHigh.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare1.Minimum = new decimal(new int[] {
+			this.nudChromaOuterHigh.Minimum = new decimal(new int[] {
             100,
             0,
             0,
             -2147483648});
-			this.nudSpare1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-42051725 ^ -42067497);
-			this.nudSpare1.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare1.TabIndex = 39;
-			this.nudSpare1.Value = new decimal(new int[] {
+			this.nudChromaOuterHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-42051725 ^ -42067497);
+			this.nudChromaOuterHigh.Size = new System.Drawing.Size(48, 22);
+			this.nudChromaOuterHigh.TabIndex = 39;
+			this.nudChromaOuterHigh.Value = new decimal(new int[] {
             35,
             0,
             0,
             0});
-			this.nudSpare1.Visible = false;
+			this.nudChromaOuterHigh.Visible = false;
 			// 
-			// nudB4
+			// nudChromaHigh
 			// 
-			this.nudB4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB4.Location = new System.Drawing.Point(152, 444);
-			this.nudB4.Maximum = new decimal(new int[] {
+			this.nudChromaHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaHigh.Location = new System.Drawing.Point(152, 444);
+			this.nudChromaHigh.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146714852);
-			this.nudB4.ReadOnly = true;
-			this.nudB4.Size = new System.Drawing.Size(40, 22);
-			this.nudB4.TabIndex = 13;
-			this.nudB4.Value = new decimal(new int[] {
+			this.nudChromaHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146714852);
+			this.nudChromaHigh.ReadOnly = true;
+			this.nudChromaHigh.Size = new System.Drawing.Size(40, 22);
+			this.nudChromaHigh.TabIndex = 13;
+			this.nudChromaHigh.Value = new decimal(new int[] {
             45,
             0,
             0,
             0});
-			this.nudB4.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_right_value_changed);
+			this.nudChromaHigh.ValueChanged += new System.EventHandler(this.num_chroma_pos_right_value_changed);
 			// 
-			// nudB2
+			// nudChromaLow
 			// 
-			this.nudB2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB2.Location = new System.Drawing.Point(64, 444);
-			this.nudB2.Maximum = new decimal(new int[] {
+			this.nudChromaLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaLow.Location = new System.Drawing.Point(64, 444);
+			this.nudChromaLow.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768233633);
-			this.nudB2.ReadOnly = true;
-			this.nudB2.Size = new System.Drawing.Size(40, 22);
-			this.nudB2.TabIndex = 11;
-			this.nudB2.Value = new decimal(new int[] {
+			this.nudChromaLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1768248445 ^ 1768233633);
+			this.nudChromaLow.ReadOnly = true;
+			this.nudChromaLow.Size = new System.Drawing.Size(40, 22);
+			this.nudChromaLow.TabIndex = 11;
+			this.nudChromaLow.Value = new decimal(new int[] {
             35,
             0,
             0,
             0});
-			this.nudB2.ValueChanged += new System.EventHandler(this.num_chl_hue_pos_left_value_changed);
+			this.nudChromaLow.ValueChanged += new System.EventHandler(this.num_chroma_pos_left_value_changed);
 			// 
-			// nudSpare2
+			// nudChromaOuterLow
 			// 
-			this.nudSpare2.Location = new System.Drawing.Point(728, 404);
-			this.nudSpare2.Maximum = new decimal(new int[] {
+			this.nudChromaOuterLow.Location = new System.Drawing.Point(728, 404);
+			this.nudChromaOuterLow.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare2.Minimum = new decimal(new int[] {
+			this.nudChromaOuterLow.Minimum = new decimal(new int[] {
             100,
             0,
             0,
             -2147483648});
-			this.nudSpare2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2004494200 ^ 2004511104);
-			this.nudSpare2.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare2.TabIndex = 36;
-			this.nudSpare2.Value = new decimal(new int[] {
+			this.nudChromaOuterLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2004494200 ^ 2004511104);
+			this.nudChromaOuterLow.Size = new System.Drawing.Size(48, 22);
+			this.nudChromaOuterLow.TabIndex = 36;
+			this.nudChromaOuterLow.Value = new decimal(new int[] {
             3,
             0,
             0,
             -2147483648});
-			this.nudSpare2.Visible = false;
+			this.nudChromaOuterLow.Visible = false;
 			// 
-			// nudSpare3
+			// nudLightOuterHigh
 			// 
-			this.nudSpare3.Location = new System.Drawing.Point(272, 572);
-			this.nudSpare3.Maximum = new decimal(new int[] {
+			this.nudLightOuterHigh.Location = new System.Drawing.Point(272, 572);
+			this.nudLightOuterHigh.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare3.Minimum = new decimal(new int[] {
+			this.nudLightOuterHigh.Minimum = new decimal(new int[] {
             200,
             0,
             0,
             -2147483648});
-			this.nudSpare3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999473491);
-			this.nudSpare3.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare3.TabIndex = 43;
-			this.nudSpare3.Value = new decimal(new int[] {
+			this.nudLightOuterHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999473491);
+			this.nudLightOuterHigh.Size = new System.Drawing.Size(48, 22);
+			this.nudLightOuterHigh.TabIndex = 43;
+			this.nudLightOuterHigh.Value = new decimal(new int[] {
             85,
             0,
             0,
             0});
-			this.nudSpare3.Visible = false;
-			this.nudSpare3.ValueChanged += new System.EventHandler(this.num_chl_hue_input_value_changed);
+			this.nudLightOuterHigh.Visible = false;
+			this.nudLightOuterHigh.ValueChanged += new System.EventHandler(this.num_chl_hue_input_value_changed);
 			// 
-			// nudA4
+			// nudLightHigh
 			// 
-			this.nudA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA4.Location = new System.Drawing.Point(152, 376);
-			this.nudA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834416829);
-			this.nudA4.ReadOnly = true;
-			this.nudA4.Size = new System.Drawing.Size(40, 22);
-			this.nudA4.TabIndex = 8;
-			this.nudA4.Value = new decimal(new int[] {
+			this.nudLightHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightHigh.Location = new System.Drawing.Point(152, 376);
+			this.nudLightHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1834399118 ^ 1834416829);
+			this.nudLightHigh.ReadOnly = true;
+			this.nudLightHigh.Size = new System.Drawing.Size(40, 22);
+			this.nudLightHigh.TabIndex = 8;
+			this.nudLightHigh.Value = new decimal(new int[] {
             60,
             0,
             0,
             0});
-			this.nudA4.ValueChanged += new System.EventHandler(this.inputRangeMaxRam_ValueChanged);
+			this.nudLightHigh.ValueChanged += new System.EventHandler(this.inputRangeMaxRam_ValueChanged);
 			// 
-			// nudA2
+			// nudLightLow
 			// 
-			this.nudA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudA2.Location = new System.Drawing.Point(64, 376);
-			this.nudA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225102);
-			this.nudA2.ReadOnly = true;
-			this.nudA2.Size = new System.Drawing.Size(40, 23);
-			this.nudA2.TabIndex = 6;
-			this.nudA2.Value = new decimal(new int[] {
+			this.nudLightLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightLow.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505747051), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudLightLow.Location = new System.Drawing.Point(64, 376);
+			this.nudLightLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225102);
+			this.nudLightLow.ReadOnly = true;
+			this.nudLightLow.Size = new System.Drawing.Size(40, 23);
+			this.nudLightLow.TabIndex = 6;
+			this.nudLightLow.Value = new decimal(new int[] {
             50,
             0,
             0,
             0});
-			this.nudA2.ValueChanged += new System.EventHandler(this.inputRangeMinTrans_ValueChanged);
-			this.nudA2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMaskCreate_MouseMove);
+			this.nudLightLow.ValueChanged += new System.EventHandler(this.inputRangeMinTrans_ValueChanged);
+			this.nudLightLow.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxMaskCreate_MouseMove);
 			// 
-			// nudSpare4
+			// nudLightOuterLow
 			// 
-			this.nudSpare4.Location = new System.Drawing.Point(264, 572);
-			this.nudSpare4.Maximum = new decimal(new int[] {
+			this.nudLightOuterLow.Location = new System.Drawing.Point(264, 572);
+			this.nudLightOuterLow.Maximum = new decimal(new int[] {
             300,
             0,
             0,
             0});
-			this.nudSpare4.Minimum = new decimal(new int[] {
+			this.nudLightOuterLow.Minimum = new decimal(new int[] {
             200,
             0,
             0,
             -2147483648});
-			this.nudSpare4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798608248);
-			this.nudSpare4.Size = new System.Drawing.Size(48, 22);
-			this.nudSpare4.TabIndex = 40;
-			this.nudSpare4.Visible = false;
-			this.nudSpare4.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
+			this.nudLightOuterLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(218523582 << 4 ^ -798608248);
+			this.nudLightOuterLow.Size = new System.Drawing.Size(48, 22);
+			this.nudLightOuterLow.TabIndex = 40;
+			this.nudLightOuterLow.Visible = false;
+			this.nudLightOuterLow.ValueChanged += new System.EventHandler(this.num_hue_input_value_changed);
 			// 
-			// label4
+			// lblApplyEditHint
 			// 
-			this.label4.Location = new System.Drawing.Point(704, 428);
-			this.label4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759544);
-			this.label4.Size = new System.Drawing.Size(72, 16);
-			this.label4.TabIndex = 46;
-			this.label4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355960);
-			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.label4.Visible = false;
+			this.lblApplyEditHint.Location = new System.Drawing.Point(704, 428);
+			this.lblApplyEditHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99759544);
+			this.lblApplyEditHint.Size = new System.Drawing.Size(72, 16);
+			this.lblApplyEditHint.TabIndex = 46;
+			this.lblApplyEditHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355960);
+			this.lblApplyEditHint.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblApplyEditHint.Visible = false;
 			// 
-			// label5
+			// lblPixelInfo
 			// 
-			this.label5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.label5.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.label5.Location = new System.Drawing.Point(300, 332);
-			this.label5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260302680);
-			this.label5.Size = new System.Drawing.Size(220, 20);
-			this.label5.TabIndex = 51;
-			this.label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.label5.TextChanged += new System.EventHandler(this.IgnoredEvent5);
-			this.label5.Click += new System.EventHandler(this.IgnoredEvent6);
+			this.lblPixelInfo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblPixelInfo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791296506), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblPixelInfo.Location = new System.Drawing.Point(300, 332);
+			this.lblPixelInfo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1260322460 ^ -1260302680);
+			this.lblPixelInfo.Size = new System.Drawing.Size(220, 20);
+			this.lblPixelInfo.TabIndex = 51;
+			this.lblPixelInfo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblPixelInfo.TextChanged += new System.EventHandler(this.IgnoredEvent5);
+			this.lblPixelInfo.Click += new System.EventHandler(this.IgnoredEvent6);
 			// 
-			// nudA3
+			// nudLightCenter
 			// 
-			this.nudA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA3.DecimalPlaces = 1;
-			this.nudA3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudA3.Increment = new decimal(new int[] {
+			this.nudLightCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightCenter.DecimalPlaces = 1;
+			this.nudLightCenter.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(123766364 ^ 123766630), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudLightCenter.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
-			this.nudA3.Location = new System.Drawing.Point(104, 376);
-			this.nudA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048457235);
-			this.nudA3.ReadOnly = true;
-			this.nudA3.Size = new System.Drawing.Size(48, 26);
-			this.nudA3.TabIndex = 7;
-			this.nudA3.Value = new decimal(new int[] {
+			this.nudLightCenter.Location = new System.Drawing.Point(104, 376);
+			this.nudLightCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048457235);
+			this.nudLightCenter.ReadOnly = true;
+			this.nudLightCenter.Size = new System.Drawing.Size(48, 26);
+			this.nudLightCenter.TabIndex = 7;
+			this.nudLightCenter.Value = new decimal(new int[] {
             55,
             0,
             0,
             0});
-			this.nudA3.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
+			this.nudLightCenter.ValueChanged += new System.EventHandler(this.inputRangeCenterVal_ValueChanged);
 			// 
-			// label1
+			// lblUndoHint
 			// 
-			this.label1.Location = new System.Drawing.Point(432, 572);
-			this.label1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700811089);
-			this.label1.Size = new System.Drawing.Size(72, 16);
-			this.label1.TabIndex = 55;
-			this.label1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853841344);
-			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.label1.Visible = false;
+			this.lblUndoHint.Location = new System.Drawing.Point(432, 572);
+			this.lblUndoHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(700831577 ^ 700811089);
+			this.lblUndoHint.Size = new System.Drawing.Size(72, 16);
+			this.lblUndoHint.TabIndex = 55;
+			this.lblUndoHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853841344);
+			this.lblUndoHint.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.lblUndoHint.Visible = false;
 			// 
-			// nudSpare5
+			// nudWhiteOutSensitivity
 			// 
-			this.nudSpare5.Location = new System.Drawing.Point(256, 544);
-			this.nudSpare5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114876582);
-			this.nudSpare5.Size = new System.Drawing.Size(72, 22);
-			this.nudSpare5.TabIndex = 56;
-			this.nudSpare5.Visible = false;
+			this.nudWhiteOutSensitivity.Location = new System.Drawing.Point(256, 544);
+			this.nudWhiteOutSensitivity.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114876582);
+			this.nudWhiteOutSensitivity.Size = new System.Drawing.Size(72, 22);
+			this.nudWhiteOutSensitivity.TabIndex = 56;
+			this.nudWhiteOutSensitivity.Visible = false;
 			// 
-			// nudA1
+			// nudLightFeatherLow
 			// 
-			this.nudA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA1.Location = new System.Drawing.Point(6, 376);
-			this.nudA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076294170);
-			this.nudA1.ReadOnly = true;
-			this.nudA1.Size = new System.Drawing.Size(44, 22);
-			this.nudA1.TabIndex = 5;
-			this.nudA1.Value = new decimal(new int[] {
+			this.nudLightFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightFeatherLow.Location = new System.Drawing.Point(6, 376);
+			this.nudLightFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~1076273787 ^ -1076294170);
+			this.nudLightFeatherLow.ReadOnly = true;
+			this.nudLightFeatherLow.Size = new System.Drawing.Size(44, 22);
+			this.nudLightFeatherLow.TabIndex = 5;
+			this.nudLightFeatherLow.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudA1.ValueChanged += new System.EventHandler(this.num_lum_feather_left_value_changed);
-			this.nudA1.Leave += new System.EventHandler(this.nud_LightTranLo_Leave);
-			this.nudA1.Validated += new System.EventHandler(this.IgnoredEvent4);
+			this.nudLightFeatherLow.ValueChanged += new System.EventHandler(this.num_lum_feather_left_value_changed);
+			this.nudLightFeatherLow.Leave += new System.EventHandler(this.nud_LightTranLo_Leave);
+			this.nudLightFeatherLow.Validated += new System.EventHandler(this.IgnoredEvent4);
 			// 
-			// nudA5
+			// nudLightFeatherHigh
 			// 
-			this.nudA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudA5.Location = new System.Drawing.Point(206, 376);
-			this.nudA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704406);
-			this.nudA5.ReadOnly = true;
-			this.nudA5.Size = new System.Drawing.Size(44, 22);
-			this.nudA5.TabIndex = 9;
-			this.nudA5.Value = new decimal(new int[] {
+			this.nudLightFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudLightFeatherHigh.Location = new System.Drawing.Point(206, 376);
+			this.nudLightFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704406);
+			this.nudLightFeatherHigh.ReadOnly = true;
+			this.nudLightFeatherHigh.Size = new System.Drawing.Size(44, 22);
+			this.nudLightFeatherHigh.TabIndex = 9;
+			this.nudLightFeatherHigh.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudA5.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
+			this.nudLightFeatherHigh.ValueChanged += new System.EventHandler(this.num_lum_feather_right_value_changed);
 			// 
-			// thumbnail1
+			// pictureLightBar
 			// 
-			this.thumbnail1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.thumbnail1.Location = new System.Drawing.Point(6, 352);
-			this.thumbnail1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416127468);
-			this.thumbnail1.Size = new System.Drawing.Size(244, 20);
-			this.thumbnail1.TabIndex = 60;
-			this.thumbnail1.TabStop = false;
-			this.thumbnail1.Click += new System.EventHandler(this.Command3_Click);
-			this.thumbnail1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
-			this.thumbnail1.MouseLeave += new System.EventHandler(this.thumbnail1_MouseLeave);
-			this.thumbnail1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
-			this.thumbnail1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
+			this.pictureLightBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureLightBar.Location = new System.Drawing.Point(6, 352);
+			this.pictureLightBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416127468);
+			this.pictureLightBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureLightBar.TabIndex = 60;
+			this.pictureLightBar.TabStop = false;
+			this.pictureLightBar.Click += new System.EventHandler(this.Command3_Click);
+			this.pictureLightBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseDown);
+			this.pictureLightBar.MouseLeave += new System.EventHandler(this.pictureLightBar_MouseLeave);
+			this.pictureLightBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.colorSliderInputRange_MouseMove);
+			this.pictureLightBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_lum_bar_MouseUp);
 			// 
-			// pictureColorHueUp
+			// pictureChromaBar
 			// 
-			this.pictureColorHueUp.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.pictureColorHueUp.Location = new System.Drawing.Point(6, 420);
-			this.pictureColorHueUp.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192024567);
-			this.pictureColorHueUp.Size = new System.Drawing.Size(244, 20);
-			this.pictureColorHueUp.TabIndex = 61;
-			this.pictureColorHueUp.TabStop = false;
-			this.pictureColorHueUp.Click += new System.EventHandler(this.pb_HistHeader_Click);
-			this.pictureColorHueUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseDown);
-			this.pictureColorHueUp.MouseLeave += new System.EventHandler(this.pic_chroma_bar_MouseLeave);
-			this.pictureColorHueUp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
-			this.pictureColorHueUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
+			this.pictureChromaBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureChromaBar.Location = new System.Drawing.Point(6, 420);
+			this.pictureChromaBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192024567);
+			this.pictureChromaBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureChromaBar.TabIndex = 61;
+			this.pictureChromaBar.TabStop = false;
+			this.pictureChromaBar.Click += new System.EventHandler(this.pb_HistHeader_Click);
+			this.pictureChromaBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseDown);
+			this.pictureChromaBar.MouseLeave += new System.EventHandler(this.pic_chroma_bar_MouseLeave);
+			this.pictureChromaBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseMove);
+			this.pictureChromaBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_chroma_bar_MouseUp);
 			// 
-			// nudB3
+			// nudChromaCenter
 			// 
-			this.nudB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB3.DecimalPlaces = 1;
-			this.nudB3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.nudB3.Increment = new decimal(new int[] {
+			this.nudChromaCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaCenter.DecimalPlaces = 1;
+			this.nudChromaCenter.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992343260), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.nudChromaCenter.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
-			this.nudB3.Location = new System.Drawing.Point(104, 444);
-			this.nudB3.Maximum = new decimal(new int[] {
+			this.nudChromaCenter.Location = new System.Drawing.Point(104, 444);
+			this.nudChromaCenter.Maximum = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(649192683 ^ 649180229);
-			this.nudB3.ReadOnly = true;
-			this.nudB3.Size = new System.Drawing.Size(48, 26);
-			this.nudB3.TabIndex = 12;
-			this.nudB3.Value = new decimal(new int[] {
+			this.nudChromaCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(649192683 ^ 649180229);
+			this.nudChromaCenter.ReadOnly = true;
+			this.nudChromaCenter.Size = new System.Drawing.Size(48, 26);
+			this.nudChromaCenter.TabIndex = 12;
+			this.nudChromaCenter.Value = new decimal(new int[] {
             40,
             0,
             0,
             0});
-			this.nudB3.ValueChanged += new System.EventHandler(this.num_chl_hue_width_value_changed);
+			this.nudChromaCenter.ValueChanged += new System.EventHandler(this.num_chroma_center_value_changed);
 			// 
-			// nudB1
+			// nudChromaFeatherLow
 			// 
-			this.nudB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB1.Location = new System.Drawing.Point(6, 444);
-			this.nudB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054116015);
-			this.nudB1.ReadOnly = true;
-			this.nudB1.Size = new System.Drawing.Size(44, 22);
-			this.nudB1.TabIndex = 10;
-			this.nudB1.Value = new decimal(new int[] {
+			this.nudChromaFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaFeatherLow.Location = new System.Drawing.Point(6, 444);
+			this.nudChromaFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054116015);
+			this.nudChromaFeatherLow.ReadOnly = true;
+			this.nudChromaFeatherLow.Size = new System.Drawing.Size(44, 22);
+			this.nudChromaFeatherLow.TabIndex = 10;
+			this.nudChromaFeatherLow.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudB1.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_right_value_changed);
+			this.nudChromaFeatherLow.ValueChanged += new System.EventHandler(this.num_chroma_feather_left_value_changed);
 			// 
-			// nudB5
+			// nudChromaFeatherHigh
 			// 
-			this.nudB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudB5.Location = new System.Drawing.Point(206, 444);
-			this.nudB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1385036802 ^ 1385016568);
-			this.nudB5.ReadOnly = true;
-			this.nudB5.Size = new System.Drawing.Size(44, 22);
-			this.nudB5.TabIndex = 14;
-			this.nudB5.Value = new decimal(new int[] {
+			this.nudChromaFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudChromaFeatherHigh.Location = new System.Drawing.Point(206, 444);
+			this.nudChromaFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1385036802 ^ 1385016568);
+			this.nudChromaFeatherHigh.ReadOnly = true;
+			this.nudChromaFeatherHigh.Size = new System.Drawing.Size(44, 22);
+			this.nudChromaFeatherHigh.TabIndex = 14;
+			this.nudChromaFeatherHigh.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudB5.ValueChanged += new System.EventHandler(this.num_chl_hue_feather_left_value_changed);
+			this.nudChromaFeatherHigh.ValueChanged += new System.EventHandler(this.num_chroma_feather_right_value_changed);
 			// 
-			// pictureColorRange
+			// pictureHueBar
 			// 
-			this.pictureColorRange.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.pictureColorRange.Location = new System.Drawing.Point(6, 488);
-			this.pictureColorRange.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409125191);
-			this.pictureColorRange.Size = new System.Drawing.Size(244, 20);
-			this.pictureColorRange.TabIndex = 66;
-			this.pictureColorRange.TabStop = false;
-			this.pictureColorRange.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseDown);
-			this.pictureColorRange.MouseLeave += new System.EventHandler(this.pic_hue_bar_MouseLeave);
-			this.pictureColorRange.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
-			this.pictureColorRange.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
+			this.pictureHueBar.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pictureHueBar.Location = new System.Drawing.Point(6, 488);
+			this.pictureHueBar.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-1409136936 ^ 1409125191);
+			this.pictureHueBar.Size = new System.Drawing.Size(244, 20);
+			this.pictureHueBar.TabIndex = 66;
+			this.pictureHueBar.TabStop = false;
+			this.pictureHueBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseDown);
+			this.pictureHueBar.MouseLeave += new System.EventHandler(this.pic_hue_bar_MouseLeave);
+			this.pictureHueBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseMove);
+			this.pictureHueBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_hue_bar_MouseUp);
 			// 
-			// nudC1
+			// nudHueCenter
 			// 
-			this.nudC1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC1.Location = new System.Drawing.Point(70, 512);
-			this.nudC1.Maximum = new decimal(new int[] {
+			this.nudHueCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueCenter.Location = new System.Drawing.Point(70, 512);
+			this.nudHueCenter.Maximum = new decimal(new int[] {
             360,
             0,
             0,
             0});
-			this.nudC1.Minimum = new decimal(new int[] {
+			this.nudHueCenter.Minimum = new decimal(new int[] {
             1,
             0,
             0,
             -2147483648});
-			this.nudC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999481191);
-			this.nudC1.ReadOnly = true;
-			this.nudC1.Size = new System.Drawing.Size(48, 22);
-			this.nudC1.TabIndex = 15;
-			this.nudC1.Value = new decimal(new int[] {
+			this.nudHueCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(43551878 ^ -956957377 ^ -999481191);
+			this.nudHueCenter.ReadOnly = true;
+			this.nudHueCenter.Size = new System.Drawing.Size(48, 22);
+			this.nudHueCenter.TabIndex = 15;
+			this.nudHueCenter.Value = new decimal(new int[] {
             150,
             0,
             0,
             0});
-			this.nudC1.ValueChanged += new System.EventHandler(this.num_hue_center_value_changed);
+			this.nudHueCenter.ValueChanged += new System.EventHandler(this.num_hue_center_value_changed);
 			// 
-			// nudC2
+			// nudHueWidth
 			// 
-			this.nudC2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC2.Location = new System.Drawing.Point(139, 512);
-			this.nudC2.Maximum = new decimal(new int[] {
+			this.nudHueWidth.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueWidth.Location = new System.Drawing.Point(139, 512);
+			this.nudHueWidth.Maximum = new decimal(new int[] {
             180,
             0,
             0,
             0});
-			this.nudC2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793083605);
-			this.nudC2.ReadOnly = true;
-			this.nudC2.Size = new System.Drawing.Size(48, 22);
-			this.nudC2.TabIndex = 16;
-			this.nudC2.Value = new decimal(new int[] {
+			this.nudHueWidth.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793083605);
+			this.nudHueWidth.ReadOnly = true;
+			this.nudHueWidth.Size = new System.Drawing.Size(48, 22);
+			this.nudHueWidth.TabIndex = 16;
+			this.nudHueWidth.Value = new decimal(new int[] {
             10,
             0,
             0,
             0});
-			this.nudC2.ValueChanged += new System.EventHandler(this.num_hue_width_value_changed);
+			this.nudHueWidth.ValueChanged += new System.EventHandler(this.num_hue_width_value_changed);
 			// 
 			// lblRangeSeparator
 			// 
@@ -744,25 +744,25 @@ namespace SelectiveColorAdjust
 			this.lblRangeSeparator.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018942);
 			this.lblRangeSeparator.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// nudC3
+			// nudHueFeather
 			// 
-			this.nudC3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.nudC3.Location = new System.Drawing.Point(202, 512);
-			this.nudC3.Maximum = new decimal(new int[] {
+			this.nudHueFeather.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.nudHueFeather.Location = new System.Drawing.Point(202, 512);
+			this.nudHueFeather.Maximum = new decimal(new int[] {
             180,
             0,
             0,
             0});
-			this.nudC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959277638);
-			this.nudC3.ReadOnly = true;
-			this.nudC3.Size = new System.Drawing.Size(48, 22);
-			this.nudC3.TabIndex = 17;
-			this.nudC3.Value = new decimal(new int[] {
+			this.nudHueFeather.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1959290168 ^ -1959277638);
+			this.nudHueFeather.ReadOnly = true;
+			this.nudHueFeather.Size = new System.Drawing.Size(48, 22);
+			this.nudHueFeather.TabIndex = 17;
+			this.nudHueFeather.Value = new decimal(new int[] {
             15,
             0,
             0,
             0});
-			this.nudC3.ValueChanged += new System.EventHandler(this.num_hue_feather_value_changed);
+			this.nudHueFeather.ValueChanged += new System.EventHandler(this.num_hue_feather_value_changed);
 			// 
 			// pnlPreviewBefore
 			// 
@@ -780,29 +780,29 @@ namespace SelectiveColorAdjust
 			this.updateTimer1.SynchronizingObject = this;
 			this.updateTimer1.Elapsed += new System.Timers.ElapsedEventHandler(this.updateTimer1_Elapsed);
 			// 
-			// timer1
+			// saveCheckTimer
 			// 
-			this.timer1.SynchronizingObject = this;
+			this.saveCheckTimer.SynchronizingObject = this;
 			// 
-			// Screen1
+			// btnPreview
 			// 
-			this.Screen1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.Screen1.Enabled = false;
-			this.Screen1.Location = new System.Drawing.Point(660, 288);
-			this.Screen1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698937620);
-			this.Screen1.Size = new System.Drawing.Size(124, 24);
-			this.Screen1.TabIndex = 4;
-			this.Screen1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
-			this.Screen1.Click += new System.EventHandler(this.cmdPreview_Click);
+			this.btnPreview.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+			this.btnPreview.Enabled = false;
+			this.btnPreview.Location = new System.Drawing.Point(660, 288);
+			this.btnPreview.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(698917036 ^ 698937620);
+			this.btnPreview.Size = new System.Drawing.Size(124, 24);
+			this.btnPreview.TabIndex = 4;
+			this.btnPreview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34765358);
+			this.btnPreview.Click += new System.EventHandler(this.cmdPreview_Click);
 			// 
-			// panel1
+			// pnlPreviewAfter
 			// 
-			this.panel1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.panel1.Location = new System.Drawing.Point(432, 396);
-			this.panel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909803854);
-			this.panel1.Size = new System.Drawing.Size(56, 100);
-			this.panel1.TabIndex = 82;
+			this.pnlPreviewAfter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.pnlPreviewAfter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pnlPreviewAfter.Location = new System.Drawing.Point(432, 396);
+			this.pnlPreviewAfter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-909824846 ^ -909803854);
+			this.pnlPreviewAfter.Size = new System.Drawing.Size(56, 100);
+			this.pnlPreviewAfter.TabIndex = 82;
 			// 
 			// Preview
 			// 
@@ -816,35 +816,35 @@ namespace SelectiveColorAdjust
 			this.Preview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(431386939 ^ 431367025);
 			this.Preview.CheckedChanged += new System.EventHandler(this.chk_WhiteOut_CheckedChanged);
 			// 
-			// lblA2
+			// lblLightLow
 			// 
-			this.lblA2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA2.Location = new System.Drawing.Point(64, 398);
-			this.lblA2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19251607);
-			this.lblA2.Size = new System.Drawing.Size(40, 16);
-			this.lblA2.TabIndex = 91;
-			this.lblA2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-508994957 ^ -509016041);
-			this.lblA2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightLow.Location = new System.Drawing.Point(64, 398);
+			this.lblLightLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19251607);
+			this.lblLightLow.Size = new System.Drawing.Size(40, 16);
+			this.lblLightLow.TabIndex = 91;
+			this.lblLightLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-508994957 ^ -509016041);
+			this.lblLightLow.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA3
+			// lblLightCenter
 			// 
-			this.lblA3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA3.Location = new System.Drawing.Point(104, 398);
-			this.lblA3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704752);
-			this.lblA3.Size = new System.Drawing.Size(48, 16);
-			this.lblA3.TabIndex = 92;
-			this.lblA3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434926730);
-			this.lblA3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightCenter.Location = new System.Drawing.Point(104, 398);
+			this.lblLightCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(353716574 ^ 353704752);
+			this.lblLightCenter.Size = new System.Drawing.Size(48, 16);
+			this.lblLightCenter.TabIndex = 92;
+			this.lblLightCenter.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434926730);
+			this.lblLightCenter.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA4
+			// lblLightHigh
 			// 
-			this.lblA4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA4.Location = new System.Drawing.Point(152, 398);
-			this.lblA4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911076484);
-			this.lblA4.Size = new System.Drawing.Size(40, 16);
-			this.lblA4.TabIndex = 93;
-			this.lblA4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1915434220)) ^ -1915446904);
-			this.lblA4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightHigh.Location = new System.Drawing.Point(152, 398);
+			this.lblLightHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911076484);
+			this.lblLightHigh.Size = new System.Drawing.Size(40, 16);
+			this.lblLightHigh.TabIndex = 93;
+			this.lblLightHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(1915434220)) ^ -1915446904);
+			this.lblLightHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// panel3
 			// 
@@ -856,45 +856,45 @@ namespace SelectiveColorAdjust
 			this.panel3.Size = new System.Drawing.Size(778, 3);
 			this.panel3.TabIndex = 95;
 			// 
-			// lblB2
+			// lblChromaLow
 			// 
-			this.lblB2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB2.Location = new System.Drawing.Point(64, 466);
-			this.lblB2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756282);
-			this.lblB2.Size = new System.Drawing.Size(40, 16);
-			this.lblB2.TabIndex = 99;
-			this.lblB2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301032019);
-			this.lblB2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaLow.Location = new System.Drawing.Point(64, 466);
+			this.lblChromaLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756282);
+			this.lblChromaLow.Size = new System.Drawing.Size(40, 16);
+			this.lblChromaLow.TabIndex = 99;
+			this.lblChromaLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301032019);
+			this.lblChromaLow.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB3
+			// lblChromaCenter
 			// 
-			this.lblB3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB3.Location = new System.Drawing.Point(104, 466);
-			this.lblB3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265117455);
-			this.lblB3.Size = new System.Drawing.Size(48, 16);
-			this.lblB3.TabIndex = 100;
-			this.lblB3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192048991);
-			this.lblB3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaCenter.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaCenter.Location = new System.Drawing.Point(104, 466);
+			this.lblChromaCenter.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1265138647 ^ -1265117455);
+			this.lblChromaCenter.Size = new System.Drawing.Size(48, 16);
+			this.lblChromaCenter.TabIndex = 100;
+			this.lblChromaCenter.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(192036319 ^ 192048991);
+			this.lblChromaCenter.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB4
+			// lblChromaHigh
 			// 
-			this.lblB4.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB4.Location = new System.Drawing.Point(152, 466);
-			this.lblB4.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119446801);
-			this.lblB4.Size = new System.Drawing.Size(40, 16);
-			this.lblB4.TabIndex = 101;
-			this.lblB4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
-			this.lblB4.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaHigh.Location = new System.Drawing.Point(152, 466);
+			this.lblChromaHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(119459835 ^ 119446801);
+			this.lblChromaHigh.Size = new System.Drawing.Size(40, 16);
+			this.lblChromaHigh.TabIndex = 101;
+			this.lblChromaHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30363858);
+			this.lblChromaHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblC1
+			// lblHueCenterWidth
 			// 
-			this.lblC1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblC1.Location = new System.Drawing.Point(70, 534);
-			this.lblC1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877306);
-			this.lblC1.Size = new System.Drawing.Size(117, 16);
-			this.lblC1.TabIndex = 103;
-			this.lblC1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693733078);
-			this.lblC1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblHueCenterWidth.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueCenterWidth.Location = new System.Drawing.Point(70, 534);
+			this.lblHueCenterWidth.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877306);
+			this.lblHueCenterWidth.Size = new System.Drawing.Size(117, 16);
+			this.lblHueCenterWidth.TabIndex = 103;
+			this.lblHueCenterWidth.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693733078);
+			this.lblHueCenterWidth.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblRightHeader
 			// 
@@ -908,37 +908,37 @@ namespace SelectiveColorAdjust
 			this.lblRightHeader.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992355032);
 			this.lblRightHeader.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// lblSideA
+			// lblLightSide
 			// 
-			this.lblSideA.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideA.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideA.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideA.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideA.Location = new System.Drawing.Point(255, 352);
-			this.lblSideA.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018376);
-			this.lblSideA.Size = new System.Drawing.Size(16, 44);
-			this.lblSideA.TabIndex = 121;
-			this.lblSideA.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825725221);
-			this.lblSideA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblLightSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblLightSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblLightSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338575379), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblLightSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblLightSide.Location = new System.Drawing.Point(255, 352);
+			this.lblLightSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159018376);
+			this.lblLightSide.Size = new System.Drawing.Size(16, 44);
+			this.lblLightSide.TabIndex = 121;
+			this.lblLightSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825725221);
+			this.lblLightSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem2,
-            this.menuSnapPreview,
+            this.menuFile,
+            this.menuEdit,
             this.menu1,
-            this.menuItem13});
+            this.menuHelp});
 			// 
-			// menuItem2
+			// menuFile
 			// 
-			this.menuItem2.Index = 0;
-			this.menuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuFile.Index = 0;
+			this.menuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem3,
-            this.menuItem4,
-            this.menuNewColorFile,
-            this.menuFileOpen});
-			this.menuItem2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105331754);
+            this.menuLoadShifts,
+            this.menuSaveShifts,
+            this.menuExit});
+			this.menuFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-1058084935 - 47267083) ^ -1105331754);
 			// 
 			// menuItem3
 			// 
@@ -946,112 +946,112 @@ namespace SelectiveColorAdjust
 			this.menuItem3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370388309);
 			this.menuItem3.Click += new System.EventHandler(this.menuitemOpen_Click);
 			// 
-			// menuItem4
+			// menuLoadShifts
 			// 
-			this.menuItem4.Enabled = false;
-			this.menuItem4.Index = 1;
-			this.menuItem4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
-			this.menuItem4.Click += new System.EventHandler(this.loadModifsFromFile);
+			this.menuLoadShifts.Enabled = false;
+			this.menuLoadShifts.Index = 1;
+			this.menuLoadShifts.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1371451891 ^ 1371464297);
+			this.menuLoadShifts.Click += new System.EventHandler(this.loadModifsFromFile);
 			// 
-			// menuNewColorFile
+			// menuSaveShifts
 			// 
-			this.menuNewColorFile.Enabled = false;
-			this.menuNewColorFile.Index = 2;
-			this.menuNewColorFile.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
-			this.menuNewColorFile.Click += new System.EventHandler(this.saveModifsToFile);
+			this.menuSaveShifts.Enabled = false;
+			this.menuSaveShifts.Index = 2;
+			this.menuSaveShifts.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-486445509 ^ -486457961);
+			this.menuSaveShifts.Click += new System.EventHandler(this.saveModifsToFile);
 			// 
-			// menuFileOpen
+			// menuExit
 			// 
-			this.menuFileOpen.Index = 3;
-			this.menuFileOpen.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
-			this.menuFileOpen.Click += new System.EventHandler(this.menuitemExit_Click);
+			this.menuExit.Index = 3;
+			this.menuExit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1045662305 - 945885221) ^ 99756518);
+			this.menuExit.Click += new System.EventHandler(this.menuitemExit_Click);
 			// 
-			// menuSnapPreview
+			// menuEdit
 			// 
-			this.menuSnapPreview.Index = 1;
-			this.menuSnapPreview.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem5,
-            this.menuSnapPreviewPdf,
-            this.menuSnapPreviewDeviceIndependent,
-            this.submenuSnapPreviewDeviceIndependentF3,
-            this.submenuSnapPreviewDeviceIndependent,
-            this.submenuSnapPreviewDeviceSystemF3,
-            this.filePreviewPdf,
-            this.fileSave2,
+			this.menuEdit.Index = 1;
+			this.menuEdit.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuRevert,
+            this.menuUndo,
+            this.menuItem34,
+            this.menuEditMask,
+            this.menuClearMask,
+            this.menuItem35,
+            this.menuRangeHistory,
+            this.menuSaveImage,
             this.menuItem6,
-            this.menuItem7,
+            this.menuResetEdges,
             this.menuItem11,
-            this.menuColorPalette1});
-			this.menuSnapPreview.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877550);
+            this.menuFullRanges});
+			this.menuEdit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-758898310 ^ -758877550);
 			// 
-			// menuItem5
+			// menuRevert
 			// 
-			this.menuItem5.Enabled = false;
-			this.menuItem5.Index = 0;
-			this.menuItem5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
-			this.menuItem5.Click += new System.EventHandler(this.cmd_RevertToOriginal_Click);
+			this.menuRevert.Enabled = false;
+			this.menuRevert.Index = 0;
+			this.menuRevert.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-745457432 ^ -745444578);
+			this.menuRevert.Click += new System.EventHandler(this.cmd_RevertToOriginal_Click);
 			// 
-			// menuSnapPreviewPdf
+			// menuUndo
 			// 
-			this.menuSnapPreviewPdf.Enabled = false;
-			this.menuSnapPreviewPdf.Index = 1;
-			this.menuSnapPreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
-			this.menuSnapPreviewPdf.Visible = false;
-			this.menuSnapPreviewPdf.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
+			this.menuUndo.Enabled = false;
+			this.menuUndo.Index = 1;
+			this.menuUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2116742525 ^ 2116729153);
+			this.menuUndo.Visible = false;
+			this.menuUndo.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
 			// 
-			// menuSnapPreviewDeviceIndependent
+			// menuItem34
 			// 
-			this.menuSnapPreviewDeviceIndependent.Index = 2;
-			this.menuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048441439);
+			this.menuItem34.Index = 2;
+			this.menuItem34.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(930779932 - -1117659861) ^ 2048441439);
 			// 
-			// submenuSnapPreviewDeviceIndependentF3
+			// menuEditMask
 			// 
-			this.submenuSnapPreviewDeviceIndependentF3.Enabled = false;
-			this.submenuSnapPreviewDeviceIndependentF3.Index = 3;
-			this.submenuSnapPreviewDeviceIndependentF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
-			this.submenuSnapPreviewDeviceIndependentF3.Click += new System.EventHandler(this.EditMaskMenu_Click);
+			this.menuEditMask.Enabled = false;
+			this.menuEditMask.Index = 3;
+			this.menuEditMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1104458901 ^ 1893955264 ^ 825726509);
+			this.menuEditMask.Click += new System.EventHandler(this.EditMaskMenu_Click);
 			// 
-			// submenuSnapPreviewDeviceIndependent
+			// menuClearMask
 			// 
-			this.submenuSnapPreviewDeviceIndependent.Enabled = false;
-			this.submenuSnapPreviewDeviceIndependent.Index = 4;
-			this.submenuSnapPreviewDeviceIndependent.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
-			this.submenuSnapPreviewDeviceIndependent.Click += new System.EventHandler(this.ClearMaskMenu_Click);
+			this.menuClearMask.Enabled = false;
+			this.menuClearMask.Index = 4;
+			this.menuClearMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338564485);
+			this.menuClearMask.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
-			// submenuSnapPreviewDeviceSystemF3
+			// menuItem35
 			// 
-			this.submenuSnapPreviewDeviceSystemF3.Index = 5;
-			this.submenuSnapPreviewDeviceSystemF3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114950802);
+			this.menuItem35.Index = 5;
+			this.menuItem35.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114950802);
 			// 
-			// filePreviewPdf
+			// menuRangeHistory
 			// 
-			this.filePreviewPdf.Enabled = false;
-			this.filePreviewPdf.Index = 6;
-			this.filePreviewPdf.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
-			this.filePreviewPdf.Click += new System.EventHandler(this.loadColorRangeHistoryToolStripMenuItem_Click);
+			this.menuRangeHistory.Enabled = false;
+			this.menuRangeHistory.Index = 6;
+			this.menuRangeHistory.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1745017244 + 1678078957) ^ -871884463);
+			this.menuRangeHistory.Click += new System.EventHandler(this.loadColorRangeHistoryToolStripMenuItem_Click);
 			// 
-			// fileSave2
+			// menuSaveImage
 			// 
-			this.fileSave2.Enabled = false;
-			this.fileSave2.Index = 7;
-			this.fileSave2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
-			this.fileSave2.Click += new System.EventHandler(this.toolStripMenuItem_Aggregate_Click);
+			this.menuSaveImage.Enabled = false;
+			this.menuSaveImage.Index = 7;
+			this.menuSaveImage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-2005025037 - -12681515) ^ -1992354574);
+			this.menuSaveImage.Click += new System.EventHandler(this.toolStripMenuItem_Aggregate_Click);
 			// 
 			// menuItem6
 			// 
 			this.menuItem6.Index = 8;
 			this.menuItem6.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159004536);
 			// 
-			// menuItem7
+			// menuResetEdges
 			// 
-			this.menuItem7.Index = 9;
-			this.menuItem7.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuResetEdges.Index = 9;
+			this.menuResetEdges.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem8,
             this.menuItem9,
             this.menuItem10,
-            this.menuCutNode,
+            this.menuItem36,
             this.menuItem12});
-			this.menuItem7.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049204644);
+			this.menuResetEdges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049204644);
 			// 
 			// menuItem8
 			// 
@@ -1071,10 +1071,10 @@ namespace SelectiveColorAdjust
 			this.menuItem10.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1111850646 >> 5 ^ 34766398);
 			this.menuItem10.Click += new System.EventHandler(this.ResetHueEdges2_Click);
 			// 
-			// menuCutNode
+			// menuItem36
 			// 
-			this.menuCutNode.Index = 3;
-			this.menuCutNode.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266561527);
+			this.menuItem36.Index = 3;
+			this.menuItem36.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-947430545 ^ 932956872 ^ -266561527);
 			// 
 			// menuItem12
 			// 
@@ -1087,60 +1087,60 @@ namespace SelectiveColorAdjust
 			this.menuItem11.Index = 10;
 			this.menuItem11.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1205486682 ^ -1205489144);
 			// 
-			// menuColorPalette1
+			// menuFullRanges
 			// 
-			this.menuColorPalette1.Index = 11;
-			this.menuColorPalette1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuColorPalette2,
-            this.menuPreset1,
-            this.menuColorPalette4,
-            this.menuColorPalette3,
-            this.menuColorPalette5});
-			this.menuColorPalette1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793082313);
+			this.menuFullRanges.Index = 11;
+			this.menuFullRanges.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuToggleLightRange,
+            this.menuToggleChromaRange,
+            this.menuToggleHueRange,
+            this.menuItem37,
+            this.menuHideAllRanges});
+			this.menuFullRanges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(793063395 ^ 793082313);
 			// 
-			// menuColorPalette2
+			// menuToggleLightRange
 			// 
-			this.menuColorPalette2.Index = 0;
-			this.menuColorPalette2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
-			this.menuColorPalette2.Click += new System.EventHandler(this.ToggleLumRange_Click);
+			this.menuToggleLightRange.Index = 0;
+			this.menuToggleLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-958197403 >> 4 ^ -59873412);
+			this.menuToggleLightRange.Click += new System.EventHandler(this.ToggleLumRange_Click);
 			// 
-			// menuPreset1
+			// menuToggleChromaRange
 			// 
-			this.menuPreset1.Index = 1;
-			this.menuPreset1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
-			this.menuPreset1.Click += new System.EventHandler(this.ToggleChromaRange_Click);
+			this.menuToggleChromaRange.Index = 1;
+			this.menuToggleChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1063827763 ^ -1063841727);
+			this.menuToggleChromaRange.Click += new System.EventHandler(this.ToggleChromaRange_Click);
 			// 
-			// menuColorPalette4
+			// menuToggleHueRange
 			// 
-			this.menuColorPalette4.Index = 2;
-			this.menuColorPalette4.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
-			this.menuColorPalette4.Click += new System.EventHandler(this.ToggleHueRange_Click);
+			this.menuToggleHueRange.Index = 2;
+			this.menuToggleHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114974098);
+			this.menuToggleHueRange.Click += new System.EventHandler(this.ToggleHueRange_Click);
 			// 
-			// menuColorPalette3
+			// menuItem37
 			// 
-			this.menuColorPalette3.Index = 3;
-			this.menuColorPalette3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30346208);
+			this.menuItem37.Index = 3;
+			this.menuItem37.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1942000521 >> 6 ^ 30346208);
 			// 
-			// menuColorPalette5
+			// menuHideAllRanges
 			// 
-			this.menuColorPalette5.Index = 4;
-			this.menuColorPalette5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
-			this.menuColorPalette5.Click += new System.EventHandler(this.HideAllRanges_Click);
+			this.menuHideAllRanges.Index = 4;
+			this.menuHideAllRanges.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654707794);
+			this.menuHideAllRanges.Click += new System.EventHandler(this.HideAllRanges_Click);
 			// 
 			// menu1
 			// 
 			this.menu1.Index = 2;
 			this.menu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuMultiResImageDisp,
+            this.menuPreferences,
             this.menuDoubleImageDisp,
             this.menuStantardImageDisp});
 			this.menu1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1491868721 ^ 1491880645);
 			// 
-			// menuMultiResImageDisp
+			// menuPreferences
 			// 
-			this.menuMultiResImageDisp.Index = 0;
-			this.menuMultiResImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
-			this.menuMultiResImageDisp.Click += new System.EventHandler(this.cmdCumulativeEdits_Click);
+			this.menuPreferences.Index = 0;
+			this.menuPreferences.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1242192842 << 5 ^ -1095446072);
+			this.menuPreferences.Click += new System.EventHandler(this.cmdCumulativeEdits_Click);
 			// 
 			// menuDoubleImageDisp
 			// 
@@ -1154,15 +1154,15 @@ namespace SelectiveColorAdjust
 			this.menuStantardImageDisp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1062206478 ^ -1062204836);
 			this.menuStantardImageDisp.Visible = false;
 			// 
-			// menuItem13
+			// menuHelp
 			// 
-			this.menuItem13.Index = 3;
-			this.menuItem13.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.menuHelp.Index = 3;
+			this.menuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem14,
-            this.menuItem15,
+            this.menuDemoPage,
             this.menuItem16,
             this.menuItem17});
-			this.menuItem13.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901160891);
+			this.menuHelp.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901160891);
 			// 
 			// menuItem14
 			// 
@@ -1170,17 +1170,17 @@ namespace SelectiveColorAdjust
 			this.menuItem14.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1416122908 ^ -1416103204);
 			this.menuItem14.Click += new System.EventHandler(this.toolStripMenu_Help_Click);
 			// 
-			// menuItem15
+			// menuDemoPage
 			// 
-			this.menuItem15.Index = 1;
-			this.menuItem15.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
-			this.menuItem15.Click += new System.EventHandler(this.DemoPage_Click);
+			this.menuDemoPage.Index = 1;
+			this.menuDemoPage.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(764669909 ^ 764669231);
+			this.menuDemoPage.Click += new System.EventHandler(this.DemoPage_Click);
 			// 
 			// menuItem16
 			// 
 			this.menuItem16.Index = 2;
 			this.menuItem16.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(370409171 ^ 370387341);
-			this.menuItem16.Click += new System.EventHandler(this.ShowHelp_Click);
+			this.menuItem16.Click += new System.EventHandler(this.ShowAbout_Click);
 			// 
 			// menuItem17
 			// 
@@ -1188,81 +1188,81 @@ namespace SelectiveColorAdjust
 			this.menuItem17.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791290322);
 			this.menuItem17.Click += new System.EventHandler(this.registrationToolStripMenuItem_Click);
 			// 
-			// lblA5
+			// lblLightFeatherHigh
 			// 
-			this.lblA5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA5.Location = new System.Drawing.Point(206, 398);
-			this.lblA5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049203976);
-			this.lblA5.Size = new System.Drawing.Size(44, 16);
-			this.lblA5.TabIndex = 122;
-			this.lblA5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34055404);
-			this.lblA5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblLightFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightFeatherHigh.Location = new System.Drawing.Point(206, 398);
+			this.lblLightFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1049215676 ^ 1049203976);
+			this.lblLightFeatherHigh.Size = new System.Drawing.Size(44, 16);
+			this.lblLightFeatherHigh.TabIndex = 122;
+			this.lblLightFeatherHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1090413999 >> 5 ^ -34055404);
+			this.lblLightFeatherHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblA1
+			// lblLightFeatherLow
 			// 
-			this.lblA1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblA1.Location = new System.Drawing.Point(6, 398);
-			this.lblA1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910033885);
-			this.lblA1.Size = new System.Drawing.Size(44, 16);
-			this.lblA1.TabIndex = 123;
-			this.lblA1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
+			this.lblLightFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblLightFeatherLow.Location = new System.Drawing.Point(6, 398);
+			this.lblLightFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-910054411 ^ -910033885);
+			this.lblLightFeatherLow.Size = new System.Drawing.Size(44, 16);
+			this.lblLightFeatherLow.TabIndex = 123;
+			this.lblLightFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-301019191)) ^ 301033439);
 			// 
-			// lblB5
+			// lblChromaFeatherHigh
 			// 
-			this.lblB5.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB5.Location = new System.Drawing.Point(206, 466);
-			this.lblB5.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1202311997 ^ 1202291909);
-			this.lblB5.Size = new System.Drawing.Size(44, 16);
-			this.lblB5.TabIndex = 124;
-			this.lblB5.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300032580);
-			this.lblB5.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblChromaFeatherHigh.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaFeatherHigh.Location = new System.Drawing.Point(206, 466);
+			this.lblChromaFeatherHigh.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1202311997 ^ 1202291909);
+			this.lblChromaFeatherHigh.Size = new System.Drawing.Size(44, 16);
+			this.lblChromaFeatherHigh.TabIndex = 124;
+			this.lblChromaFeatherHigh.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1300020098 ^ 1300032580);
+			this.lblChromaFeatherHigh.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblB1
+			// lblChromaFeatherLow
 			// 
-			this.lblB1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblB1.Location = new System.Drawing.Point(6, 466);
-			this.lblB1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945265);
-			this.lblB1.Size = new System.Drawing.Size(44, 16);
-			this.lblB1.TabIndex = 125;
-			this.lblB1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
+			this.lblChromaFeatherLow.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaFeatherLow.Location = new System.Drawing.Point(6, 466);
+			this.lblChromaFeatherLow.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945265);
+			this.lblChromaFeatherLow.Size = new System.Drawing.Size(44, 16);
+			this.lblChromaFeatherLow.TabIndex = 125;
+			this.lblChromaFeatherLow.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-2013616424 ^ -2013597392);
 			// 
-			// lblC3
+			// lblHueFeather
 			// 
-			this.lblC3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblC3.Location = new System.Drawing.Point(202, 534);
-			this.lblC3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114878714);
-			this.lblC3.Size = new System.Drawing.Size(48, 16);
-			this.lblC3.TabIndex = 126;
-			this.lblC3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
-			this.lblC3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblHueFeather.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueFeather.Location = new System.Drawing.Point(202, 534);
+			this.lblHueFeather.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(983649749 ^ -1014627633 ^ -114878714);
+			this.lblHueFeather.Size = new System.Drawing.Size(48, 16);
+			this.lblHueFeather.TabIndex = 126;
+			this.lblHueFeather.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-434153679 >> 2 ^ -108556830);
+			this.lblHueFeather.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// lblSideB
+			// lblChromaSide
 			// 
-			this.lblSideB.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideB.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideB.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideB.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideB.Location = new System.Drawing.Point(255, 420);
-			this.lblSideB.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945223);
-			this.lblSideB.Size = new System.Drawing.Size(16, 44);
-			this.lblSideB.TabIndex = 127;
-			this.lblSideB.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
-			this.lblSideB.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblChromaSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblChromaSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblChromaSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblChromaSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865738066), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblChromaSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblChromaSide.Location = new System.Drawing.Point(255, 420);
+			this.lblChromaSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(822967803 ^ 822945223);
+			this.lblChromaSide.Size = new System.Drawing.Size(16, 44);
+			this.lblChromaSide.TabIndex = 127;
+			this.lblChromaSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-505747281)) ^ 505761567);
+			this.lblChromaSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// lblSideC
+			// lblHueSide
 			// 
-			this.lblSideC.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblSideC.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
-			this.lblSideC.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lblSideC.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
-			this.lblSideC.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-			this.lblSideC.Location = new System.Drawing.Point(255, 488);
-			this.lblSideC.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352389);
-			this.lblSideC.Size = new System.Drawing.Size(16, 44);
-			this.lblSideC.TabIndex = 128;
-			this.lblSideC.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224139);
-			this.lblSideC.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lblHueSide.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblHueSide.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+			this.lblHueSide.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lblHueSide.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1698630019 ^ -1698629817), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)), true);
+			this.lblHueSide.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+			this.lblHueSide.Location = new System.Drawing.Point(255, 488);
+			this.lblHueSide.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1114638490 >> 3 ^ 139352389);
+			this.lblHueSide.Size = new System.Drawing.Size(16, 44);
+			this.lblHueSide.TabIndex = 128;
+			this.lblHueSide.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(356715655 ^ 999212324 ^ 785224139);
+			this.lblHueSide.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lblMessage
 			// 
@@ -1445,10 +1445,10 @@ namespace SelectiveColorAdjust
 			this.lblAux1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338561347);
 			this.lblAux1.Visible = false;
 			// 
-			// timer2
+			// fadeInTimer
 			// 
-			this.timer2.Interval = 50;
-			this.timer2.Tick += new System.EventHandler(this.tHint_Tick);
+			this.fadeInTimer.Interval = 50;
+			this.fadeInTimer.Tick += new System.EventHandler(this.fadeInTimer_Tick);
 			// 
 			// pictureHeader1
 			// 
@@ -1489,66 +1489,66 @@ namespace SelectiveColorAdjust
 			this.pictureHeader3.TabIndex = 158;
 			this.pictureHeader3.TabStop = false;
 			// 
-			// btnAction1
+			// btnApplyEdit
 			// 
-			this.btnAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnAction1.BackColor = System.Drawing.SystemColors.Control;
-			this.btnAction1.Enabled = false;
-			this.btnAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction1.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(755444784 ^ 755462156))));
-			this.btnAction1.Location = new System.Drawing.Point(540, 452);
-			this.btnAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(288694135 + 1233223972) ^ 1521941739);
-			this.btnAction1.Size = new System.Drawing.Size(32, 28);
-			this.btnAction1.TabIndex = 159;
-			this.btnAction1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-			this.btnAction1.UseVisualStyleBackColor = false;
-			this.btnAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.btnAction1.MouseEnter += new System.EventHandler(this.cmdColorSens_MouseEnter);
-			this.btnAction1.MouseLeave += new System.EventHandler(this.cmdColorSens_MouseLeave);
+			this.btnApplyEdit.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnApplyEdit.BackColor = System.Drawing.SystemColors.Control;
+			this.btnApplyEdit.Enabled = false;
+			this.btnApplyEdit.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(212343224 ^ 212342914), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnApplyEdit.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(755444784 ^ 755462156))));
+			this.btnApplyEdit.Location = new System.Drawing.Point(540, 452);
+			this.btnApplyEdit.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(288694135 + 1233223972) ^ 1521941739);
+			this.btnApplyEdit.Size = new System.Drawing.Size(32, 28);
+			this.btnApplyEdit.TabIndex = 159;
+			this.btnApplyEdit.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.btnApplyEdit.UseVisualStyleBackColor = false;
+			this.btnApplyEdit.Click += new System.EventHandler(this.ApplyEdit_Click);
+			this.btnApplyEdit.MouseEnter += new System.EventHandler(this.btnApplyEdit_MouseEnter);
+			this.btnApplyEdit.MouseLeave += new System.EventHandler(this.btnApplyEdit_MouseLeave);
 			// 
-			// lblAction1
+			// lblApplyEdit
 			// 
-			this.lblAction1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction1.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction1.Location = new System.Drawing.Point(580, 454);
-			this.lblAction1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-612427761 ^ 612416360);
-			this.lblAction1.Size = new System.Drawing.Size(80, 24);
-			this.lblAction1.TabIndex = 160;
-			this.lblAction1.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
-			this.lblAction1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction1.Click += new System.EventHandler(this.cmdColorSens_Click);
-			this.lblAction1.MouseEnter += new System.EventHandler(this.lblColorSens_MouseEnter);
-			this.lblAction1.MouseLeave += new System.EventHandler(this.lblColorSens_MouseLeave);
+			this.lblApplyEdit.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblApplyEdit.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-195475411 ^ -195475177), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblApplyEdit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblApplyEdit.Location = new System.Drawing.Point(580, 454);
+			this.lblApplyEdit.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~-612427761 ^ 612416360);
+			this.lblApplyEdit.Size = new System.Drawing.Size(80, 24);
+			this.lblApplyEdit.TabIndex = 160;
+			this.lblApplyEdit.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-237642299 >> 2 ^ -59429949);
+			this.lblApplyEdit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblApplyEdit.Click += new System.EventHandler(this.ApplyEdit_Click);
+			this.lblApplyEdit.MouseEnter += new System.EventHandler(this.lblApplyEdit_MouseEnter);
+			this.lblApplyEdit.MouseLeave += new System.EventHandler(this.lblApplyEdit_MouseLeave);
 			// 
-			// lblAction2
+			// lblUndo
 			// 
-			this.lblAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction2.Location = new System.Drawing.Point(706, 456);
-			this.lblAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829233494);
-			this.lblAction2.Size = new System.Drawing.Size(80, 20);
-			this.lblAction2.TabIndex = 162;
-			this.lblAction2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
-			this.lblAction2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
-			this.lblAction2.MouseEnter += new System.EventHandler(this.lblHueSens_MouseEnter);
-			this.lblAction2.MouseLeave += new System.EventHandler(this.lblHueSens_MouseLeave);
+			this.lblUndo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblUndo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1575894203 ^ -865153895 ^ 1853820646), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblUndo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblUndo.Location = new System.Drawing.Point(706, 456);
+			this.lblUndo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-829244808 ^ -829233494);
+			this.lblUndo.Size = new System.Drawing.Size(80, 20);
+			this.lblUndo.TabIndex = 162;
+			this.lblUndo.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203751352);
+			this.lblUndo.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblUndo.Click += new System.EventHandler(this.UndoButton_Click);
+			this.lblUndo.MouseEnter += new System.EventHandler(this.lblUndo_MouseEnter);
+			this.lblUndo.MouseLeave += new System.EventHandler(this.lblUndo_MouseLeave);
 			// 
-			// btnAction2
+			// btnUndo
 			// 
-			this.btnAction2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnAction2.Enabled = false;
-			this.btnAction2.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.btnAction2.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797872973))));
-			this.btnAction2.Location = new System.Drawing.Point(666, 452);
-			this.btnAction2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
-			this.btnAction2.Size = new System.Drawing.Size(32, 28);
-			this.btnAction2.TabIndex = 161;
-			this.btnAction2.Click += new System.EventHandler(this.btn_ResetAllToInitial_Click);
-			this.btnAction2.MouseEnter += new System.EventHandler(this.cmdHueSens_MouseEnter);
-			this.btnAction2.MouseLeave += new System.EventHandler(this.cmdHueSens_MouseLeave);
+			this.btnUndo.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnUndo.Enabled = false;
+			this.btnUndo.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-99784067 - -1925049362) ^ 1825265589), 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnUndo.Image = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-797888079 ^ -797872973))));
+			this.btnUndo.Location = new System.Drawing.Point(666, 452);
+			this.btnUndo.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1149646523 ^ 1149660059);
+			this.btnUndo.Size = new System.Drawing.Size(32, 28);
+			this.btnUndo.TabIndex = 161;
+			this.btnUndo.Click += new System.EventHandler(this.UndoButton_Click);
+			this.btnUndo.MouseEnter += new System.EventHandler(this.btnUndo_MouseEnter);
+			this.btnUndo.MouseLeave += new System.EventHandler(this.btnUndo_MouseLeave);
 			// 
 			// panelSeparator2
 			// 
@@ -1559,20 +1559,20 @@ namespace SelectiveColorAdjust
 			this.panelSeparator2.Size = new System.Drawing.Size(244, 4);
 			this.panelSeparator2.TabIndex = 163;
 			// 
-			// lblAction3
+			// lblSave
 			// 
-			this.lblAction3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.lblAction3.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.lblAction3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
-			this.lblAction3.Location = new System.Drawing.Point(580, 492);
-			this.lblAction3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693736602);
-			this.lblAction3.Size = new System.Drawing.Size(200, 24);
-			this.lblAction3.TabIndex = 164;
-			this.lblAction3.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
-			this.lblAction3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.lblAction3.Click += new System.EventHandler(this.button6_Click);
-			this.lblAction3.MouseEnter += new System.EventHandler(this.lblPrimaryColor_MouseEnter);
-			this.lblAction3.MouseLeave += new System.EventHandler(this.lblPrimaryColor_MouseLeave);
+			this.lblSave.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lblSave.Font = new System.Drawing.Font(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1054136443 ^ 1054136641), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.lblSave.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(64)))), ((int)(((byte)(0)))));
+			this.lblSave.Location = new System.Drawing.Point(580, 492);
+			this.lblSave.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1693713372 ^ -1693736602);
+			this.lblSave.Size = new System.Drawing.Size(200, 24);
+			this.lblSave.TabIndex = 164;
+			this.lblSave.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(616114234 >> 5 ^ 19239963);
+			this.lblSave.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblSave.Click += new System.EventHandler(this.SaveImage_Click);
+			this.lblSave.MouseEnter += new System.EventHandler(this.lblSave_MouseEnter);
+			this.lblSave.MouseLeave += new System.EventHandler(this.lblSave_MouseLeave);
 			// 
 			// panelHighlight1
 			// 
@@ -1622,23 +1622,23 @@ namespace SelectiveColorAdjust
 			this.panelMarker.TabIndex = 176;
 			this.panelMarker.Visible = false;
 			// 
-			// btnOptions
+			// btnEditMask
 			// 
-			this.btnOptions.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.btnOptions.ContextMenu = this.contextMenu1;
-			this.btnOptions.Enabled = false;
-			this.btnOptions.Location = new System.Drawing.Point(270, 288);
-			this.btnOptions.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676571270);
-			this.btnOptions.Size = new System.Drawing.Size(40, 24);
-			this.btnOptions.TabIndex = 177;
-			this.btnOptions.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
-			this.btnOptions.Click += new System.EventHandler(this.EditMaskButton_Click);
+			this.btnEditMask.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.btnEditMask.ContextMenu = this.maskContextMenu;
+			this.btnEditMask.Enabled = false;
+			this.btnEditMask.Location = new System.Drawing.Point(270, 288);
+			this.btnEditMask.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(676591260 ^ 676571270);
+			this.btnEditMask.Size = new System.Drawing.Size(40, 24);
+			this.btnEditMask.TabIndex = 177;
+			this.btnEditMask.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(146734628 ^ 146710552);
+			this.btnEditMask.Click += new System.EventHandler(this.EditMaskButton_Click);
 			// 
-			// contextMenu1
+			// maskContextMenu
 			// 
-			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this.maskContextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.menuItem18});
-			this.contextMenu1.Popup += new System.EventHandler(this.main_input_selected);
+			this.maskContextMenu.Popup += new System.EventHandler(this.main_input_selected);
 			// 
 			// menuItem18
 			// 
@@ -1646,46 +1646,46 @@ namespace SelectiveColorAdjust
 			this.menuItem18.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159015070);
 			this.menuItem18.Click += new System.EventHandler(this.ClearMaskMenu_Click);
 			// 
-			// lblAux2
+			// lblSaveHint
 			// 
-			this.lblAux2.Location = new System.Drawing.Point(500, 496);
-			this.lblAux2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203750690);
-			this.lblAux2.Size = new System.Drawing.Size(16, 20);
-			this.lblAux2.TabIndex = 178;
-			this.lblAux2.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911073404);
-			this.lblAux2.Visible = false;
+			this.lblSaveHint.Location = new System.Drawing.Point(500, 496);
+			this.lblSaveHint.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-203727700 ^ -203750690);
+			this.lblSaveHint.Size = new System.Drawing.Size(16, 20);
+			this.lblSaveHint.TabIndex = 178;
+			this.lblSaveHint.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1691951353 << 1 ^ 911073404);
+			this.lblSaveHint.Visible = false;
 			// 
-			// panelAux
+			// panelPickedColor
 			// 
-			this.panelAux.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.panelAux.Location = new System.Drawing.Point(270, 340);
-			this.panelAux.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434923662);
-			this.panelAux.Size = new System.Drawing.Size(24, 20);
-			this.panelAux.TabIndex = 179;
-			this.panelAux.Visible = false;
+			this.panelPickedColor.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panelPickedColor.Location = new System.Drawing.Point(270, 340);
+			this.panelPickedColor.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(194090417 ^ 1578564027 ^ 1434923662);
+			this.panelPickedColor.Size = new System.Drawing.Size(24, 20);
+			this.panelPickedColor.TabIndex = 179;
+			this.panelPickedColor.Visible = false;
 			// 
-			// contextMenu2
+			// lightRangeMenu
 			// 
-			this.contextMenu2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem19,
-            this.menuItem20,
+			this.lightRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuShowFullLightRange,
+            this.menuHideFullLightRange,
             this.menuItem21,
             this.menuItem22,
             this.menuItem23});
-			this.contextMenu2.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
+			this.lightRangeMenu.Popup += new System.EventHandler(this.nud_WhiteOutSens_ValueChanged);
 			// 
-			// menuItem19
+			// menuShowFullLightRange
 			// 
-			this.menuItem19.Index = 0;
-			this.menuItem19.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
-			this.menuItem19.Click += new System.EventHandler(this.ShowLumRange_Click);
+			this.menuShowFullLightRange.Index = 0;
+			this.menuShowFullLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-353218475 ^ 1683788090 ^ -1901163793);
+			this.menuShowFullLightRange.Click += new System.EventHandler(this.ShowLumRange_Click);
 			// 
-			// menuItem20
+			// menuHideFullLightRange
 			// 
-			this.menuItem20.Enabled = false;
-			this.menuItem20.Index = 1;
-			this.menuItem20.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
-			this.menuItem20.Click += new System.EventHandler(this.HideLumRange_Click);
+			this.menuHideFullLightRange.Enabled = false;
+			this.menuHideFullLightRange.Index = 1;
+			this.menuHideFullLightRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-654727810 ^ -654710498);
+			this.menuHideFullLightRange.Click += new System.EventHandler(this.HideLumRange_Click);
 			// 
 			// menuItem21
 			// 
@@ -1704,27 +1704,27 @@ namespace SelectiveColorAdjust
 			this.menuItem23.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(~116619752 ^ -116598585);
 			this.menuItem23.Click += new System.EventHandler(this.ResetAllEdges_Click);
 			// 
-			// contextMenu3
+			// chromaRangeMenu
 			// 
-			this.contextMenu3.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem24,
-            this.menuItem25,
+			this.chromaRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuShowFullChromaRange,
+            this.menuHideFullChromaRange,
             this.menuItem26,
             this.menuItem27,
             this.menuItem28});
 			// 
-			// menuItem24
+			// menuShowFullChromaRange
 			// 
-			this.menuItem24.Index = 0;
-			this.menuItem24.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
-			this.menuItem24.Click += new System.EventHandler(this.ShowChromaRange_Click);
+			this.menuShowFullChromaRange.Index = 0;
+			this.menuShowFullChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-791311952)) ^ 791297434);
+			this.menuShowFullChromaRange.Click += new System.EventHandler(this.ShowChromaRange_Click);
 			// 
-			// menuItem25
+			// menuHideFullChromaRange
 			// 
-			this.menuItem25.Enabled = false;
-			this.menuItem25.Index = 1;
-			this.menuItem25.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
-			this.menuItem25.Click += new System.EventHandler(this.HideChromaRange_Click);
+			this.menuHideFullChromaRange.Enabled = false;
+			this.menuHideFullChromaRange.Index = 1;
+			this.menuHideFullChromaRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112449101);
+			this.menuHideFullChromaRange.Click += new System.EventHandler(this.HideChromaRange_Click);
 			// 
 			// menuItem26
 			// 
@@ -1743,27 +1743,27 @@ namespace SelectiveColorAdjust
 			this.menuItem28.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-1349361844 << 4 ^ -114971670);
 			this.menuItem28.Click += new System.EventHandler(this.ResetAllEdges2_Click);
 			// 
-			// contextMenu4
+			// hueRangeMenu
 			// 
-			this.contextMenu4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItem29,
-            this.menuItem30,
+			this.hueRangeMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.menuShowFullHueRange,
+            this.menuHideFullHueRange,
             this.menuItem31,
             this.menuItem32,
             this.menuItem33});
 			// 
-			// menuItem29
+			// menuShowFullHueRange
 			// 
-			this.menuItem29.Index = 0;
-			this.menuItem29.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
-			this.menuItem29.Click += new System.EventHandler(this.ShowHueRange_Click);
+			this.menuShowFullHueRange.Index = 0;
+			this.menuShowFullHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(-257212098 ^ -257225444);
+			this.menuShowFullHueRange.Click += new System.EventHandler(this.ShowHueRange_Click);
 			// 
-			// menuItem30
+			// menuHideFullHueRange
 			// 
-			this.menuItem30.Enabled = false;
-			this.menuItem30.Index = 1;
-			this.menuItem30.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
-			this.menuItem30.Click += new System.EventHandler(this.HideHueRange_Click);
+			this.menuHideFullHueRange.Enabled = false;
+			this.menuHideFullHueRange.Index = 1;
+			this.menuHideFullHueRange.Text = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(357393677 + -1341687492) ^ -984313169);
+			this.menuHideFullHueRange.Click += new System.EventHandler(this.HideHueRange_Click);
 			// 
 			// menuItem31
 			// 
@@ -1792,12 +1792,12 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33F));
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33F));
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.34F));
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorValueUp, 1, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureEffectMap, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader2, 1, 0);
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorLow, 0, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureOriginal, 0, 1);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader3, 2, 0);
 			this.tableLayoutPanel1.Controls.Add(this.pictureHeader1, 0, 0);
-			this.tableLayoutPanel1.Controls.Add(this.pictureColorSatuationUp, 2, 1);
+			this.tableLayoutPanel1.Controls.Add(this.pictureResult, 2, 1);
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 12);
 			this.tableLayoutPanel1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286446967);
 			this.tableLayoutPanel1.RowCount = 2;
@@ -1806,55 +1806,55 @@ namespace SelectiveColorAdjust
 			this.tableLayoutPanel1.Size = new System.Drawing.Size(792, 267);
 			this.tableLayoutPanel1.TabIndex = 183;
 			// 
-			// colorShiftSlider1
+			// lightShiftSlider
 			// 
-			this.colorShiftSlider1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider1.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider1.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695002))));
-			this.colorShiftSlider1.Location = new System.Drawing.Point(536, 348);
-			this.colorShiftSlider1.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338566863);
-			this.colorShiftSlider1.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider1.TabIndex = 182;
+			this.lightShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.lightShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.lightShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(2141675926 >> 3 ^ 267695002))));
+			this.lightShiftSlider.Location = new System.Drawing.Point(536, 348);
+			this.lightShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(338575657)) ^ -338566863);
+			this.lightShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.lightShiftSlider.TabIndex = 182;
 			// 
-			// colorShiftSlider2
+			// chromaShiftSlider
 			// 
-			this.colorShiftSlider2.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider2.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider2.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286452465))));
-			this.colorShiftSlider2.Location = new System.Drawing.Point(536, 380);
-			this.colorShiftSlider2.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159014548);
-			this.colorShiftSlider2.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider2.TabIndex = 181;
+			this.chromaShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.chromaShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.chromaShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(1619826057 - 1333398164) ^ 286452465))));
+			this.chromaShiftSlider.Location = new System.Drawing.Point(536, 380);
+			this.chromaShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(1272051376 >> 3 ^ 159014548);
+			this.chromaShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.chromaShiftSlider.TabIndex = 181;
 			// 
-			// colorShiftSlider3
+			// hueShiftSlider
 			// 
-			this.colorShiftSlider3.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.colorShiftSlider3.BackColor = System.Drawing.SystemColors.Control;
-			this.colorShiftSlider3.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112458417))));
-			this.colorShiftSlider3.Location = new System.Drawing.Point(536, 412);
-			this.colorShiftSlider3.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865713398);
-			this.colorShiftSlider3.Size = new System.Drawing.Size(250, 32);
-			this.colorShiftSlider3.TabIndex = 180;
+			this.hueShiftSlider.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
+			this.hueShiftSlider.BackColor = System.Drawing.SystemColors.Control;
+			this.hueShiftSlider.BackgroundImage = ((System.Drawing.Image)(resources.GetObject(B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(899470986 >> 3 ^ 112458417))));
+			this.hueShiftSlider.Location = new System.Drawing.Point(536, 412);
+			this.hueShiftSlider.Name = B5kdjj1CkD0yU3T8KUI.y431BD1OGewIPBSAJU3.h83t3rhofl(unchecked(-(-1865737832)) ^ 1865713398);
+			this.hueShiftSlider.Size = new System.Drawing.Size(250, 32);
+			this.hueShiftSlider.TabIndex = 180;
 			// 
 			// frmImgTest
 			// 
 			this.AllowDrop = true;
 			this.ClientSize = new System.Drawing.Size(798, 570);
 			this.Controls.Add(this.tableLayoutPanel1);
-			this.Controls.Add(this.colorShiftSlider1);
-			this.Controls.Add(this.colorShiftSlider2);
-			this.Controls.Add(this.colorShiftSlider3);
-			this.Controls.Add(this.panelAux);
-			this.Controls.Add(this.lblAux2);
-			this.Controls.Add(this.btnOptions);
+			this.Controls.Add(this.lightShiftSlider);
+			this.Controls.Add(this.chromaShiftSlider);
+			this.Controls.Add(this.hueShiftSlider);
+			this.Controls.Add(this.panelPickedColor);
+			this.Controls.Add(this.lblSaveHint);
+			this.Controls.Add(this.btnEditMask);
 			this.Controls.Add(this.panelMarker);
 			this.Controls.Add(this.lblIndicator);
-			this.Controls.Add(this.lblAction3);
+			this.Controls.Add(this.lblSave);
 			this.Controls.Add(this.panelSeparator2);
-			this.Controls.Add(this.lblAction2);
-			this.Controls.Add(this.btnAction2);
-			this.Controls.Add(this.lblAction1);
-			this.Controls.Add(this.btnAction1);
+			this.Controls.Add(this.lblUndo);
+			this.Controls.Add(this.btnUndo);
+			this.Controls.Add(this.lblApplyEdit);
+			this.Controls.Add(this.btnApplyEdit);
 			this.Controls.Add(this.lblAux1);
 			this.Controls.Add(this.lblBusy);
 			this.Controls.Add(this.panelSeparator1);
@@ -1871,63 +1871,63 @@ namespace SelectiveColorAdjust
 			this.Controls.Add(this.lblInfo1);
 			this.Controls.Add(this.lblLeftHeader);
 			this.Controls.Add(this.lblMessage);
-			this.Controls.Add(this.lblSideC);
-			this.Controls.Add(this.lblSideB);
-			this.Controls.Add(this.lblC3);
-			this.Controls.Add(this.lblB1);
-			this.Controls.Add(this.lblB5);
-			this.Controls.Add(this.lblA1);
-			this.Controls.Add(this.lblA5);
-			this.Controls.Add(this.lblSideA);
+			this.Controls.Add(this.lblHueSide);
+			this.Controls.Add(this.lblChromaSide);
+			this.Controls.Add(this.lblHueFeather);
+			this.Controls.Add(this.lblChromaFeatherLow);
+			this.Controls.Add(this.lblChromaFeatherHigh);
+			this.Controls.Add(this.lblLightFeatherLow);
+			this.Controls.Add(this.lblLightFeatherHigh);
+			this.Controls.Add(this.lblLightSide);
 			this.Controls.Add(this.lblRightHeader);
-			this.Controls.Add(this.lblC1);
-			this.Controls.Add(this.lblB4);
-			this.Controls.Add(this.lblB3);
-			this.Controls.Add(this.lblB2);
+			this.Controls.Add(this.lblHueCenterWidth);
+			this.Controls.Add(this.lblChromaHigh);
+			this.Controls.Add(this.lblChromaCenter);
+			this.Controls.Add(this.lblChromaLow);
 			this.Controls.Add(this.panel3);
-			this.Controls.Add(this.lblA4);
-			this.Controls.Add(this.lblA3);
-			this.Controls.Add(this.lblA2);
+			this.Controls.Add(this.lblLightHigh);
+			this.Controls.Add(this.lblLightCenter);
+			this.Controls.Add(this.lblLightLow);
 			this.Controls.Add(this.Preview);
-			this.Controls.Add(this.txtStatus);
-			this.Controls.Add(this.lblColorName);
-			this.Controls.Add(this.Screen1);
-			this.Controls.Add(this.nudC3);
+			this.Controls.Add(this.txtFileName);
+			this.Controls.Add(this.txtFilePath);
+			this.Controls.Add(this.btnPreview);
+			this.Controls.Add(this.nudHueFeather);
 			this.Controls.Add(this.lblRangeSeparator);
-			this.Controls.Add(this.nudC2);
-			this.Controls.Add(this.nudC1);
-			this.Controls.Add(this.pictureColorRange);
-			this.Controls.Add(this.nudB5);
-			this.Controls.Add(this.nudB1);
-			this.Controls.Add(this.nudB3);
-			this.Controls.Add(this.pictureColorHueUp);
-			this.Controls.Add(this.thumbnail1);
-			this.Controls.Add(this.nudA5);
-			this.Controls.Add(this.nudA1);
-			this.Controls.Add(this.nudSpare5);
-			this.Controls.Add(this.label1);
-			this.Controls.Add(this.nudA3);
-			this.Controls.Add(this.label5);
-			this.Controls.Add(this.label4);
-			this.Controls.Add(this.nudSpare3);
-			this.Controls.Add(this.nudA4);
-			this.Controls.Add(this.nudA2);
-			this.Controls.Add(this.nudSpare4);
-			this.Controls.Add(this.nudSpare1);
-			this.Controls.Add(this.nudB4);
-			this.Controls.Add(this.nudB2);
-			this.Controls.Add(this.nudSpare2);
+			this.Controls.Add(this.nudHueWidth);
+			this.Controls.Add(this.nudHueCenter);
+			this.Controls.Add(this.pictureHueBar);
+			this.Controls.Add(this.nudChromaFeatherHigh);
+			this.Controls.Add(this.nudChromaFeatherLow);
+			this.Controls.Add(this.nudChromaCenter);
+			this.Controls.Add(this.pictureChromaBar);
+			this.Controls.Add(this.pictureLightBar);
+			this.Controls.Add(this.nudLightFeatherHigh);
+			this.Controls.Add(this.nudLightFeatherLow);
+			this.Controls.Add(this.nudWhiteOutSensitivity);
+			this.Controls.Add(this.lblUndoHint);
+			this.Controls.Add(this.nudLightCenter);
+			this.Controls.Add(this.lblPixelInfo);
+			this.Controls.Add(this.lblApplyEditHint);
+			this.Controls.Add(this.nudLightOuterHigh);
+			this.Controls.Add(this.nudLightHigh);
+			this.Controls.Add(this.nudLightLow);
+			this.Controls.Add(this.nudLightOuterLow);
+			this.Controls.Add(this.nudChromaOuterHigh);
+			this.Controls.Add(this.nudChromaHigh);
+			this.Controls.Add(this.nudChromaLow);
+			this.Controls.Add(this.nudChromaOuterLow);
 			this.Controls.Add(this.btnRestore);
 			this.Controls.Add(this.btnClassicExit);
-			this.Controls.Add(this.btnApply);
+			this.Controls.Add(this.btnSave);
 			this.Controls.Add(this.btnFinish);
 			this.Controls.Add(this.Screen2);
-			this.Controls.Add(this.btnOk);
-			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.btnClearMask);
+			this.Controls.Add(this.btnOpenImage);
 			this.Controls.Add(this.btnAux1);
 			this.Controls.Add(this.btnAux2);
 			this.Controls.Add(this.pnlPreviewBefore);
-			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pnlPreviewAfter);
 			this.Controls.Add(this.panelHighlight1);
 			this.Controls.Add(this.panelHighlight2);
 			this.Controls.Add(this.panelHighlight3);
@@ -1944,32 +1944,32 @@ namespace SelectiveColorAdjust
 			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.MainForm_DragEnter);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.inputRangeMinTrans_MouseUp);
 			this.Resize += new System.EventHandler(this.IgnoredEvent1);
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorLow)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorValueUp)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorSatuationUp)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare3)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare4)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA3)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudSpare5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudA5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.thumbnail1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorHueUp)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB3)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudB5)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.pictureColorRange)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC2)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.nudC3)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureOriginal)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureEffectMap)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureResult)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaOuterLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightOuterLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudWhiteOutSensitivity)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudLightFeatherHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureLightBar)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureChromaBar)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherLow)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudChromaFeatherHigh)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureHueBar)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueCenter)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueWidth)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.nudHueFeather)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.updateTimer1)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.timer1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.saveCheckTimer)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader2)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.pictureHeader3)).EndInit();

@@ -17,14 +17,14 @@ namespace SelectiveColorAdjust.Tests
         {
             frmImgTest w = WindowWithImage();
             Gui.Pick(w, SkyAt.X, SkyAt.Y);
-            Gui.Shift(w, "colorShiftSlider1", 30);
+            Gui.Shift(w, "lightShiftSlider", 30);
             return w;
         }
 
         static void Apply(frmImgTest w)
         {
             // frmProcessingImage closes itself when the worker is done; the flash form is modeless.
-            Gui.Click(w, "cmdColorSens_Click");
+            Gui.Click(w, "ApplyEdit_Click");
         }
 
         [Fact]
@@ -36,10 +36,10 @@ namespace SelectiveColorAdjust.Tests
             Apply(w);
             Assert.NotEqual(sky, Orig(w).GetPixel(10, 10));
             Assert.Equal(soil, Orig(w).GetPixel(10, 70));
-            Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
-            Gui.Click(w, "btn_ResetAllToInitial_Click");
+            Assert.Equal(0, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
+            Gui.Click(w, "UndoButton_Click");
             Assert.Equal(sky, Orig(w).GetPixel(10, 10));
-            Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "colorShiftSlider1").GetShiftValue());
+            Assert.Equal(30, Gui.Get<ColorShiftSlider>(w, "lightShiftSlider").GetShiftValue());
         }
 
         [Fact]
@@ -49,7 +49,7 @@ namespace SelectiveColorAdjust.Tests
             int files = Directory.GetFiles(Dir).Length;
             using (Gui.Answerer a = Gui.Answer("frmUnreg", (Action<Form>)(f => Gui.Button(f, "btnContinue"))))
             {
-                Gui.Click(w, "button6_Click");
+                Gui.Click(w, "SaveImage_Click");
                 Assert.Equal(new[] { "frmUnreg" }, a.Seen.ConvertAll(s => s.Split(':')[0]));
             }
             Assert.Equal(files, Directory.GetFiles(Dir).Length);
@@ -87,7 +87,7 @@ namespace SelectiveColorAdjust.Tests
             Color sky = Orig(w).GetPixel(5, 5);
             using (Gui.Answer("FrmMask", PaintCornerAndOk))
                 Gui.Click(w, "EditMaskButton_Click");
-            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+            Assert.NotNull(Gui.Get<bool[,]>(w, "editorMask"));
             Apply(w);
             Assert.Equal(sky, Orig(w).GetPixel(5, 5));
             Assert.NotEqual(sky, Orig(w).GetPixel(115, 10));
@@ -101,7 +101,7 @@ namespace SelectiveColorAdjust.Tests
                 Gui.Click(w, "EditMaskButton_Click");
             using (Gui.Answer("FrmMask", (Action<Form>)(f => Gui.Click(f, "cmdOk_Click"))))
                 Gui.Click(w, "EditMaskButton_Click");
-            Assert.NotNull(Gui.Get<bool[,]>(w, "mask2"));
+            Assert.NotNull(Gui.Get<bool[,]>(w, "editorMask"));
         }
 
         [Fact]

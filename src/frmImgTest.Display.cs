@@ -10,7 +10,7 @@ namespace SelectiveColorAdjust
         /// Handles progress events from the display control; the form's images are replaced only
         /// when the event reports completion.
         /// </summary>
-        private void ImageAdjustDisplay1_ImageAdjDisplayProgEvent(ImageAdjustDisplay sender, ImgAdjDisplayProgArgs e)
+        private void imageDisplay_ProgressUpdate(ImageAdjustDisplay sender, ImgAdjDisplayProgArgs e)
         {
             if ((sender != null) && e.GetIsComplete())
             {
@@ -21,9 +21,9 @@ namespace SelectiveColorAdjust
                 // Display the images to the form.
                 if (origDisplayBmp != null && displayEffectBmp != null && finalDisplayBmp != null)
                 {
-                    pictureColorLow.Image = origDisplayBmp;
-                    pictureColorValueUp.Image = displayEffectBmp;
-                    pictureColorSatuationUp.Image = finalDisplayBmp;
+                    pictureOriginal.Image = origDisplayBmp;
+                    pictureEffectMap.Image = displayEffectBmp;
+                    pictureResult.Image = finalDisplayBmp;
                 }
             }
         }
@@ -33,9 +33,9 @@ namespace SelectiveColorAdjust
             showQuickTips();
         }
 
-        private void ImageAdjustDisplay1_ToggleEvent(object sender, HelpFormEvents e)
+        private void stepTips_HelpFormOptionsChange(object sender, HelpFormEvents e)
         {
-            // Almaceno preferencias de los ajustes de configuración de los controles en los formularios con la clase settings 
+            // The "don't show" choice of the step tips is kept in the program settings.
 
             appSettings.doNotShowStepByStepHelp = e.DontShowHelpForm;
             // Writing right away keeps the "don't show help" choice even if the form closes
@@ -43,34 +43,33 @@ namespace SelectiveColorAdjust
             appSettings.write();
         }
 
-        // Ajusta el tamaño de visualización al del contenedor del preview.
-        // Updates the images
+        // Sets the display size to that of the original pane and updates the images.
 
         private void loadImageToViewWindow()
         {
             // Set the display size.
-            imageDisplay.setDisplaySize(pictureColorLow.Width, pictureColorLow.Height);
+            imageDisplay.setDisplaySize(pictureOriginal.Width, pictureOriginal.Height);
             imageDisplay.updateImages();
         }
 
-        // Coloca los paneles de resaltado alrededor de los botones y los oculta.
+        // Places the highlight panels around their buttons and hides them.
         private void positionHighLitePanels()
         {
             // Each frame is the button's bounds grown by this margin on every side. For example, a
             // 75x23 button at (10,10) gets a 79x27 frame at (8,8).
             int margin = 2;
-            panelHighlight1.Left = btnAction1.Left - margin;
-            panelHighlight1.Top = btnAction1.Top - margin;
-            panelHighlight1.Width = btnAction1.Width + margin * 2;
-            panelHighlight1.Height = btnAction1.Height + margin * 2;
-            panelHighlight2.Left = btnApply.Left - margin;
-            panelHighlight2.Top = btnApply.Top - margin;
-            panelHighlight2.Width = btnApply.Width + margin * 2;
-            panelHighlight2.Height = btnApply.Height + margin * 2;
-            panelHighlight3.Left = btnAction2.Left - margin;
-            panelHighlight3.Top = btnAction2.Top - margin;
-            panelHighlight3.Width = btnAction2.Width + margin * 2;
-            panelHighlight3.Height = btnAction2.Height + margin * 2;
+            panelHighlight1.Left = btnApplyEdit.Left - margin;
+            panelHighlight1.Top = btnApplyEdit.Top - margin;
+            panelHighlight1.Width = btnApplyEdit.Width + margin * 2;
+            panelHighlight1.Height = btnApplyEdit.Height + margin * 2;
+            panelHighlight2.Left = btnSave.Left - margin;
+            panelHighlight2.Top = btnSave.Top - margin;
+            panelHighlight2.Width = btnSave.Width + margin * 2;
+            panelHighlight2.Height = btnSave.Height + margin * 2;
+            panelHighlight3.Left = btnUndo.Left - margin;
+            panelHighlight3.Top = btnUndo.Top - margin;
+            panelHighlight3.Width = btnUndo.Width + margin * 2;
+            panelHighlight3.Height = btnUndo.Height + margin * 2;
             // The frames are sized here but start hidden; they are meant to be shown one at a time
             // later.
             panelHighlight1.Visible = false;
@@ -79,13 +78,12 @@ namespace SelectiveColorAdjust
             this.Invalidate();
         }
 
-        private void ImageAdjustDisplay1_HelpFormEvents(object sender, HelpFormEvents e)
+        private void stepTips_RequestHelpFormChange(object sender, HelpFormEvents e)
         {
             // Get the next step from the help form and display the appropriate step for the user.
-            var tmpFormHelper = sender as FormHelper;
             // The sender must be a FormHelper; any other sender makes the cast yield null, and
             // this call then throws.
-            tmpFormHelper.SetStep(e.NextStep);
+            (sender as FormHelper).SetStep(e.NextStep);
         }
 
         protected override void Dispose(bool disposing)

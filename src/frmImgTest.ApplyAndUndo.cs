@@ -53,24 +53,24 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void SaveColorRangeForUndo()
         {
-            colorRangeData = new ColorRangeData();
-            workState = new DoubleTriple();
-            colorRangeData.lRange_low = nudA2.Value;
-            colorRangeData.lRange_mid = nudA3.Value;
-            colorRangeData.lRange_high = nudA4.Value;
-            colorRangeData.lRange_tranLow = nudA1.Value;
-            colorRangeData.lRange_tranHigh = nudA5.Value;
-            colorRangeData.cRange_low = nudB2.Value;
-            colorRangeData.cRange_mid = nudB3.Value;
-            colorRangeData.cRange_high = nudB4.Value;
-            colorRangeData.cRange_tranLow = nudB1.Value;
-            colorRangeData.cRange_tranHigh = nudB5.Value;
-            colorRangeData.hRange_val = nudC1.Value;
-            colorRangeData.hRange_plusMinus = nudC2.Value;
-            colorRangeData.hRange_trans = nudC3.Value;
-            workState.LRY = colorShiftSlider1.GetShiftValue();
-            workState.CRY = colorShiftSlider2.GetShiftValue();
-            workState.HRY = colorShiftSlider3.GetShiftValue();
+            undoRanges = new ColorRangeData();
+            undoShifts = new DoubleTriple();
+            undoRanges.lRange_low = nudLightLow.Value;
+            undoRanges.lRange_mid = nudLightCenter.Value;
+            undoRanges.lRange_high = nudLightHigh.Value;
+            undoRanges.lRange_tranLow = nudLightFeatherLow.Value;
+            undoRanges.lRange_tranHigh = nudLightFeatherHigh.Value;
+            undoRanges.cRange_low = nudChromaLow.Value;
+            undoRanges.cRange_mid = nudChromaCenter.Value;
+            undoRanges.cRange_high = nudChromaHigh.Value;
+            undoRanges.cRange_tranLow = nudChromaFeatherLow.Value;
+            undoRanges.cRange_tranHigh = nudChromaFeatherHigh.Value;
+            undoRanges.hRange_val = nudHueCenter.Value;
+            undoRanges.hRange_plusMinus = nudHueWidth.Value;
+            undoRanges.hRange_trans = nudHueFeather.Value;
+            undoShifts.LRY = lightShiftSlider.GetShiftValue();
+            undoShifts.CRY = chromaShiftSlider.GetShiftValue();
+            undoShifts.HRY = hueShiftSlider.GetShiftValue();
         }
 
         /// <summary>
@@ -79,22 +79,22 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void RestoreColorRangeFromUndo()
         {
-            nudA2.Value = colorRangeData.lRange_low;
-            nudA3.Value = colorRangeData.lRange_mid;
-            nudA4.Value = colorRangeData.lRange_high;
-            nudA1.Value = colorRangeData.lRange_tranLow;
-            nudA5.Value = colorRangeData.lRange_tranHigh;
-            nudB2.Value = colorRangeData.cRange_low;
-            nudB3.Value = colorRangeData.cRange_mid;
-            nudB4.Value = colorRangeData.cRange_high;
-            nudB1.Value = colorRangeData.cRange_tranLow;
-            nudB5.Value = colorRangeData.cRange_tranHigh;
-            nudC1.Value = colorRangeData.hRange_val;
-            nudC2.Value = colorRangeData.hRange_plusMinus;
-            nudC3.Value = colorRangeData.hRange_trans;
-            colorShiftSlider1.SetValue(workState.LRY);
-            colorShiftSlider2.SetValue(workState.CRY);
-            colorShiftSlider3.SetValue(workState.HRY);
+            nudLightLow.Value = undoRanges.lRange_low;
+            nudLightCenter.Value = undoRanges.lRange_mid;
+            nudLightHigh.Value = undoRanges.lRange_high;
+            nudLightFeatherLow.Value = undoRanges.lRange_tranLow;
+            nudLightFeatherHigh.Value = undoRanges.lRange_tranHigh;
+            nudChromaLow.Value = undoRanges.cRange_low;
+            nudChromaCenter.Value = undoRanges.cRange_mid;
+            nudChromaHigh.Value = undoRanges.cRange_high;
+            nudChromaFeatherLow.Value = undoRanges.cRange_tranLow;
+            nudChromaFeatherHigh.Value = undoRanges.cRange_tranHigh;
+            nudHueCenter.Value = undoRanges.hRange_val;
+            nudHueWidth.Value = undoRanges.hRange_plusMinus;
+            nudHueFeather.Value = undoRanges.hRange_trans;
+            lightShiftSlider.SetValue(undoShifts.LRY);
+            chromaShiftSlider.SetValue(undoShifts.CRY);
+            hueShiftSlider.SetValue(undoShifts.HRY);
         }
 
         #endregion
@@ -142,17 +142,17 @@ namespace SelectiveColorAdjust {
         /// <summary>
         /// Resets all undo state for a newly opened file, so undo and revert start disabled.
         /// </summary>
-        private void SetupApplication()
+        private void ResetUndoState()
         {
             currentFileName = currentFile.FullName;
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
             histogram_Display_or_Hide_with_OK_message(true);
 
-            intValue4 = 0;
-            menuItem5.Enabled = false;
-            menuSnapPreviewPdf.Enabled = false;
+            undoLevels = 0;
+            menuRevert.Enabled = false;
+            menuUndo.Enabled = false;
         }
 
         private void PerformPrimarySelectiveColorAdjustAndUpdateImage()
@@ -190,26 +190,26 @@ namespace SelectiveColorAdjust {
             imageDisplay.SetUpdatedOrigBmp(rgbTrillProcessor.GetBmpNew());
             // Only one bitmap is kept, so undo can step back at most one apply. undoLevels still
             // counts every apply.
-            workBitmap = previousBmp;    // so user can drop processing
+            undoBitmap = previousBmp;    // so user can drop processing
             // This must run before the shift controls are zeroed below. Otherwise the undo record
             // would store zero shifts instead of the ones used for this edit.
             SaveColorRangeForUndo();
 
             // Shifts are cleared after an apply so the next edit starts from the new image with no
             // shift.
-            colorShiftSlider1.SetValue(0d);
-            colorShiftSlider2.SetValue(0d);
-            colorShiftSlider3.SetValue(0d);
+            lightShiftSlider.SetValue(0d);
+            chromaShiftSlider.SetValue(0d);
+            hueShiftSlider.SetValue(0d);
 
-            intValue4++;        // keep record of how many undo levels should be available. 
+            undoLevels++;        // keep record of how many undo levels should be available. 
             // The header graphic changes only on the first apply. Later applies leave it as it is.
-            if (intValue4 == 1)
+            if (undoLevels == 1)
             {
                 histogram_Display_or_Hide_with_OK_message(false);
             }
-            menuItem5.Enabled = true;
-            menuSnapPreviewPdf.Enabled = true;
-            btnAction2.Enabled = true;
+            menuRevert.Enabled = true;
+            menuUndo.Enabled = true;
+            btnUndo.Enabled = true;
 
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
@@ -224,32 +224,32 @@ namespace SelectiveColorAdjust {
         /// Undoes the last apply. It does nothing when no backup bitmap exists or no apply has been
         /// counted.
         /// </summary>
-        private void EditHsChrHueSensRestoreBackup()
+        private void UndoLastApply()
         {
-            if (workBitmap == null)
+            if (undoBitmap == null)
             {
                 return;
             }
-            if (intValue4 == 0)
+            if (undoLevels == 0)
             {
                 return;
             }
             // The form's range and shift values go back before the image, so the redraw calls
             // below use the restored settings.
             RestoreColorRangeFromUndo();
-            imageDisplay.SetUpdatedOrigBmp(workBitmap);
-            intValue4--;
-            if (intValue4 == 0)
+            imageDisplay.SetUpdatedOrigBmp(undoBitmap);
+            undoLevels--;
+            if (undoLevels == 0)
             {
                 histogram_Display_or_Hide_with_OK_message(true);
             }
             // The backup is consumed. A second undo returns early until another apply makes a new
             // one.
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
-            menuSnapPreviewPdf.Enabled = false;
-            btnAction2.Enabled = false;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
+            menuUndo.Enabled = false;
+            btnUndo.Enabled = false;
             EditApply_ColorSensitivity();
             EditApply_ColorShift();
             EditApply_HueSensitivity();
@@ -278,22 +278,22 @@ namespace SelectiveColorAdjust {
             }
             catch
             {
-                EditHsChrHueSensRestoreBackup();
+                UndoLastApply();
                 return;
             }
             histogram_Display_or_Hide_with_OK_message(true);
             // After a successful reload, undo data is dropped so undo cannot bring back an edit
             // made on the replaced image.
-            workBitmap = null;
-            colorRangeData = null;
-            workState = null;
-            menuItem5.Enabled = true;
+            undoBitmap = null;
+            undoRanges = null;
+            undoShifts = null;
+            menuRevert.Enabled = true;
             EditApply_HueSensitivity();
         }
 
         private void cmd_Undo_Click(object sender, EventArgs e)
         {
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         private void cmd_Apply_Click(object sender, EventArgs e)
@@ -303,7 +303,7 @@ namespace SelectiveColorAdjust {
 
         private void nud_LightTranLo_Leave(object sender, EventArgs e)
         {
-            nudA1.Validate();
+            nudLightFeatherLow.Validate();
         }
 
         private void Command3_Click(object sender, EventArgs e)
@@ -313,34 +313,34 @@ namespace SelectiveColorAdjust {
 
         private void undoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         #endregion
 
         #region reset button functions
 
-        private void cmdColorSens_MouseEnter(object sender, EventArgs e)
+        private void btnApplyEdit_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+            HighlightApplyEdit(true);
         }
 
-        private void cmdColorSens_MouseLeave(object sender, EventArgs e)
+        private void btnApplyEdit_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+            HighlightApplyEdit(false);
         }
 
         /// <summary>
         /// Emphasises the label and shows its hint while the mouse is over an enabled button. A
         /// disabled button ignores mouse-enter but still gets reset to plain on leave.
         /// </summary>
-        private void OnOffSwitches_ToggleColorSensitivitySwitch(bool emphasize)
+        private void HighlightApplyEdit(bool emphasize)
         {
-            if ((btnAction1.Enabled == false) && (emphasize == true))
+            if ((btnApplyEdit.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnAction1.Enabled == false) && (emphasize == false))
+            else if ((btnApplyEdit.Enabled == false) && (emphasize == false))
             {
                 emphasize = false;
             }
@@ -353,18 +353,18 @@ namespace SelectiveColorAdjust {
             System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
             // Font objects cannot be changed in place, so a new Font with the same family and size
             // is built for each toggle.
-            System.Drawing.Font f = new System.Drawing.Font(lblAction1.Font.FontFamily, lblAction1.Font.Size, fs);
-            lblAction1.Font = f;
-            label4.Visible = emphasize;
+            System.Drawing.Font f = new System.Drawing.Font(lblApplyEdit.Font.FontFamily, lblApplyEdit.Font.Size, fs);
+            lblApplyEdit.Font = f;
+            lblApplyEditHint.Visible = emphasize;
         }
 
-        private void OnOffSwitches_ToggleHueSensitivitySwitch(bool emphasize)
+        private void HighlightUndo(bool emphasize)
         {
-            if ((btnAction2.Enabled == false) && (emphasize == true))
+            if ((btnUndo.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnAction2.Enabled == false) && (emphasize == false))
+            else if ((btnUndo.Enabled == false) && (emphasize == false))
             {
                 emphasize = false;
             }
@@ -374,18 +374,18 @@ namespace SelectiveColorAdjust {
                 underline = System.Drawing.FontStyle.Underline;
             }
             System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
-            System.Drawing.Font f = new System.Drawing.Font(lblAction2.Font.FontFamily, lblAction2.Font.Size, fs);
-            lblAction2.Font = f;
-            label1.Visible = emphasize;
+            System.Drawing.Font f = new System.Drawing.Font(lblUndo.Font.FontFamily, lblUndo.Font.Size, fs);
+            lblUndo.Font = f;
+            lblUndoHint.Visible = emphasize;
         }
 
-        private void OnOffSwitches_TogglePrimaryColorSwitch(bool emphasize)
+        private void HighlightSave(bool emphasize)
         {
-            if ((btnApply.Enabled == false) && (emphasize == true))
+            if ((btnSave.Enabled == false) && (emphasize == true))
             {
                 return;
             }
-            else if ((btnApply.Enabled == false) && (emphasize == false))
+            else if ((btnSave.Enabled == false) && (emphasize == false))
             {
                 emphasize = false;
             }
@@ -395,68 +395,68 @@ namespace SelectiveColorAdjust {
                 underline = System.Drawing.FontStyle.Underline;
             }
             System.Drawing.FontStyle fs = System.Drawing.FontStyle.Bold | underline;
-            System.Drawing.Font f = new System.Drawing.Font(lblAction3.Font.FontFamily, lblAction3.Font.Size, fs);
-            lblAction3.Font = f;
-            lblAux2.Visible = emphasize;
+            System.Drawing.Font f = new System.Drawing.Font(lblSave.Font.FontFamily, lblSave.Font.Size, fs);
+            lblSave.Font = f;
+            lblSaveHint.Visible = emphasize;
         }
 
-        private void lblColorSens_MouseEnter(object sender, EventArgs e)
+        private void lblApplyEdit_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(true);
+            HighlightApplyEdit(true);
         }
 
-        private void lblColorSens_MouseLeave(object sender, EventArgs e)
+        private void lblApplyEdit_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleColorSensitivitySwitch(false);
+            HighlightApplyEdit(false);
         }
 
-        private void cmdPrimaryColor_MouseEnter(object sender, EventArgs e)
+        private void btnSave_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(true);
+            HighlightSave(true);
         }
 
-        private void cmdPrimaryColor_MouseLeave(object sender, EventArgs e)
+        private void btnSave_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(false);
+            HighlightSave(false);
         }
 
-        private void lblPrimaryColor_MouseLeave(object sender, EventArgs e)
+        private void lblSave_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(false);
+            HighlightSave(false);
         }
 
-        private void lblPrimaryColor_MouseEnter(object sender, EventArgs e)
+        private void lblSave_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_TogglePrimaryColorSwitch(true);
+            HighlightSave(true);
         }
 
-        private void cmdHueSens_MouseEnter(object sender, EventArgs e)
+        private void btnUndo_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+            HighlightUndo(true);
         }
 
-        private void lblHueSens_MouseEnter(object sender, EventArgs e)
+        private void lblUndo_MouseEnter(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(true);
+            HighlightUndo(true);
         }
 
-        private void cmdHueSens_MouseLeave(object sender, EventArgs e)
+        private void btnUndo_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+            HighlightUndo(false);
         }
 
-        private void lblHueSens_MouseLeave(object sender, EventArgs e)
+        private void lblUndo_MouseLeave(object sender, EventArgs e)
         {
-            OnOffSwitches_ToggleHueSensitivitySwitch(false);
+            HighlightUndo(false);
         }
 
         /// <summary>
         /// The enabled check guards this path as well, so a disabled button never starts
         /// processing.
         /// </summary>
-        private void cmdColorSens_Click(object sender, EventArgs e)
+        private void ApplyEdit_Click(object sender, EventArgs e)
         {
-            if (btnAction1.Enabled == false)
+            if (btnApplyEdit.Enabled == false)
             {
                 return;
             }
@@ -464,16 +464,16 @@ namespace SelectiveColorAdjust {
         }
 
         /// <summary>
-        /// Acts only while the hue-sensitivity button is enabled, which holds only between an apply
+        /// Acts only while the undo button is enabled, which holds only between an apply
         /// and the next undo.
         /// </summary>
-        private void btn_ResetAllToInitial_Click(object sender, EventArgs e)
+        private void UndoButton_Click(object sender, EventArgs e)
         {
-            if (btnAction2.Enabled == false)
+            if (btnUndo.Enabled == false)
             {
                 return;
             }
-            EditHsChrHueSensRestoreBackup();
+            UndoLastApply();
         }
 
         #endregion
@@ -600,7 +600,7 @@ namespace SelectiveColorAdjust {
             EditResetSelectiveColorLightSensitivity();
             FormFlashMessage frmF = new FormFlashMessage("aggregate applied...", true);
             frmF.ShowFlash(0.5);
-            flag5 = true;
+            imageSaved = true;
         }
 
         #endregion
@@ -617,9 +617,9 @@ namespace SelectiveColorAdjust {
             rangeFromPoint = RangeFromPoint.equal;
         }
 
-        private void button6_Click(object sender, EventArgs e)
+        private void SaveImage_Click(object sender, EventArgs e)
         {
-            if (btnApply.Enabled == false)
+            if (btnSave.Enabled == false)
             {
                 return;
             }
@@ -669,7 +669,7 @@ namespace SelectiveColorAdjust {
 
         private void imgDisplayed_MouseDown(object sender, MouseEventArgs e)
         {
-            if (pictureColorLow.Image == null)
+            if (pictureOriginal.Image == null)
             {
                 return;
             }
@@ -692,7 +692,7 @@ namespace SelectiveColorAdjust {
                 // every valid pick.
                 PushHistoryRing_PixelColorPicked();
 
-                pictureColorLow.Image = iu.GetBmpWithMarker(imageDisplay.getImg(imgType.origDisplayBmp), x, y);
+                pictureOriginal.Image = iu.GetBmpWithMarker(imageDisplay.getImg(imgType.origDisplayBmp), x, y);
             }
             else
             {
@@ -721,8 +721,8 @@ namespace SelectiveColorAdjust {
                     pointValues[2].ToString("###.0");
                 lightnessRange.setLineToShow(info[0]);    // setLineToShow() is defined in rangeTestHistogram class
                 chromaRange.setLineToShow(info[1]);
-                panelAux.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);
-                panelAux.Visible = true;
+                panelPickedColor.BackColor = Color.FromArgb(pointColor[0], pointColor[1], pointColor[2]);
+                panelPickedColor.Visible = true;
                 UpdateScreenIfRequired();
             }
             else
@@ -731,17 +731,17 @@ namespace SelectiveColorAdjust {
                 lightnessRange.setLineToShowNone();
                 chromaRange.setLineToShowNone();
                 hueRangeInfo.setLineToShowNone();
-                panelAux.BackColor = this.BackColor;
-                panelAux.Visible = false;
+                panelPickedColor.BackColor = this.BackColor;
+                panelPickedColor.Visible = false;
                 UpdateScreenIfRequired();
             }
-            label5.Text = info;
-            thumbnail1.Image = lightnessRange.getFinalBmp();
-            pictureColorHueUp.Image = chromaRange.getFinalBmp();
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
-            pictureColorLow.Image = imageDisplay.getImg(imgType.origDisplayBmp);
-            pictureColorLow.Invalidate();
-            pictureColorLow.Update();
+            lblPixelInfo.Text = info;
+            pictureLightBar.Image = lightnessRange.getFinalBmp();
+            pictureChromaBar.Image = chromaRange.getFinalBmp();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
+            pictureOriginal.Image = imageDisplay.getImg(imgType.origDisplayBmp);
+            pictureOriginal.Invalidate();
+            pictureOriginal.Update();
         }
 
 
@@ -918,19 +918,19 @@ namespace SelectiveColorAdjust {
 
         private void tooltip_wrap_SetTooltipText()
         {
-            tooltip_SetTooltipText(thumbnail1, "Currently propagating color range for Light Histogram test. More on this later.");
-            tooltip_SetTooltipText(nudA1, "Lower end of Transition range.");
-            tooltip_SetTooltipText(nudA5, "Higher end of Transition range.");
-            tooltip_SetTooltipText(nudA2, "Lower end of the color range for the Light Histogram test.");
-            tooltip_SetTooltipText(nudA3, "Select center of the selected color range.");
-            tooltip_SetTooltipText(nudA4, "Highter end of the color range being selected.");
-            tooltip_SetTooltipText(pictureColorHueUp, "Currently propagating color range for Chroma Histogram test. More on this later.");
-            tooltip_SetTooltipText(pictureColorRange, "Currently propagating color range for Hue Histogram test. More on this later.");
-            tooltip_SetTooltipText(colorShiftSlider1, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(colorShiftSlider2, "Drag left or right to effect this graph.");
-            tooltip_SetTooltipText(colorShiftSlider3, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(pictureLightBar, "Currently propagating color range for Light Histogram test. More on this later.");
+            tooltip_SetTooltipText(nudLightFeatherLow, "Lower end of Transition range.");
+            tooltip_SetTooltipText(nudLightFeatherHigh, "Higher end of Transition range.");
+            tooltip_SetTooltipText(nudLightLow, "Lower end of the color range for the Light Histogram test.");
+            tooltip_SetTooltipText(nudLightCenter, "Select center of the selected color range.");
+            tooltip_SetTooltipText(nudLightHigh, "Highter end of the color range being selected.");
+            tooltip_SetTooltipText(pictureChromaBar, "Currently propagating color range for Chroma Histogram test. More on this later.");
+            tooltip_SetTooltipText(pictureHueBar, "Currently propagating color range for Hue Histogram test. More on this later.");
+            tooltip_SetTooltipText(lightShiftSlider, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(chromaShiftSlider, "Drag left or right to effect this graph.");
+            tooltip_SetTooltipText(hueShiftSlider, "Drag left or right to effect this graph.");
             tooltip_SetTooltipText(Preview, "This sets white-out for the output image.");
-            tooltip_SetTooltipText(nudSpare5, "White-out sensitivity.");
+            tooltip_SetTooltipText(nudWhiteOutSensitivity, "White-out sensitivity.");
         }
 
         private void lblWhiteOut_Click(object sender, EventArgs e)
@@ -941,7 +941,7 @@ namespace SelectiveColorAdjust {
         {
             // The sensitivity box can be edited only while white-out is off. Turning white-out on
             // also redraws the colour-sensitivity display.
-            nudSpare5.Enabled = !Preview.Checked;
+            nudWhiteOutSensitivity.Enabled = !Preview.Checked;
             if (Preview.Checked)
             {
                 EditApply_ColorSensitivity();

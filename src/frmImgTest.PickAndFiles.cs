@@ -24,46 +24,46 @@ namespace SelectiveColorAdjust
                 // Equal mode centres a fixed-width window on the picked lightness and clamps it to
                 // the 0..100 L* scale. Example: L 95 with lightModRange 10 gives 85..100 and
                 // centre 92.5.
-                Llow = L - initialValue1;
+                Llow = L - lightModRange;
                 Llow = inBoundsDecimal(Llow, 0, 100);
-                Lhigh = L + initialValue1;
+                Lhigh = L + lightModRange;
                 Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 ctrL = (Llow + Lhigh) / 2;
 
                 // The transition edges sit outside the clamped range and are not clamped
                 // themselves, so they can fall below 0 or above 100.
-                transLow = Llow - nudA1.Value;
-                transHigh = Lhigh + nudA5.Value;
+                transLow = Llow - nudLightFeatherLow.Value;
+                transHigh = Lhigh + nudLightFeatherHigh.Value;
             }
 
             if (mode == RangeFromPoint.add)
             {
-                Lhigh = nudA4.Value;
+                Lhigh = nudLightHigh.Value;
                 // Add mode widens only the side the picked value comes within lightModRadius of; a
                 // value well inside the range leaves both edges unchanged.
-                if (L > (nudA4.Value - initialValue5))
+                if (L > (nudLightHigh.Value - lightModRadius))
                 {
-                    Lhigh = L + initialValue5;
+                    Lhigh = L + lightModRadius;
                     Lhigh = inBoundsDecimal(Lhigh, 0, 100);
                 }
-                Llow = nudA2.Value;
-                if (L < (nudA2.Value + initialValue5))
+                Llow = nudLightLow.Value;
+                if (L < (nudLightLow.Value + lightModRadius))
                 {
-                    Llow = L - initialValue5;
+                    Llow = L - lightModRadius;
                     Llow = inBoundsDecimal(Llow, 0, 100);
                 }
-                transLow = Llow - nudA1.Value;
-                transHigh = Lhigh + nudA5.Value;
+                transLow = Llow - nudLightFeatherLow.Value;
+                transHigh = Lhigh + nudLightFeatherHigh.Value;
                 ctrL = (Llow + Lhigh) / 2;
             }
 
             if (mode == RangeFromPoint.remove)
             {
-                transLow = nudSpare4.Value;
-                Llow = nudA2.Value;
-                Lhigh = nudA4.Value;
-                transHigh = nudSpare3.Value;
-                if ((L < nudSpare4.Value) || (L > nudSpare3.Value))
+                transLow = nudLightOuterLow.Value;
+                Llow = nudLightLow.Value;
+                Lhigh = nudLightHigh.Value;
+                transHigh = nudLightOuterHigh.Value;
+                if ((L < nudLightOuterLow.Value) || (L > nudLightOuterHigh.Value))
                 {
                     return; // can not remove Light here
                 }
@@ -95,18 +95,18 @@ namespace SelectiveColorAdjust
 
                 // Transition edges are rebuilt from the current band-size controls rather than
                 // kept, so every mode leaves band widths equal to those settings.
-                transLow = Llow - nudA1.Value;
-                transHigh = Lhigh + nudA5.Value;
+                transLow = Llow - nudLightFeatherLow.Value;
+                transHigh = Lhigh + nudLightFeatherHigh.Value;
                 ctrL = (Llow + Lhigh) / 2;
             }
 
             // All five controls are written together, even on no change, so the drawn range
             // matches the computed values. The early return in remove mode skips this.
-            nudSpare4.Value = transLow;
-            nudA2.Value = Llow;
-            nudA4.Value = Lhigh;
-            nudSpare3.Value = transHigh;
-            nudA3.Value = ctrL;
+            nudLightOuterLow.Value = transLow;
+            nudLightLow.Value = Llow;
+            nudLightHigh.Value = Lhigh;
+            nudLightOuterHigh.Value = transHigh;
+            nudLightCenter.Value = ctrL;
 
             SetInputRangeSliderValues();
         }
@@ -114,7 +114,7 @@ namespace SelectiveColorAdjust
         //-----------------------------------------------------
         private void setCstarRngs(double pickedC, RangeFromPoint mode)
         {
-            // Same rules as setLightRngs, but chroma is clamped to 0..maxCstar instead of 0..100.
+            // Same rules as setLightRngs, but chroma is clamped to 0..maxChroma instead of 0..100.
             decimal C = (decimal)pickedC;
             decimal transLow = 0;
             decimal Clow = 0;
@@ -123,42 +123,42 @@ namespace SelectiveColorAdjust
             decimal ctrC = 0;
             if (mode == RangeFromPoint.equal)
             {
-                Clow = C - initialValue2;
-                Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
-                Chigh = C + initialValue2;
-                Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
+                Clow = C - chromaModRange;
+                Clow = inBoundsDecimal(Clow, 0, (decimal)maxChroma);
+                Chigh = C + chromaModRange;
+                Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxChroma);
                 ctrC = (Clow + Chigh) / 2;
 
-                transLow = Clow - nudB1.Value;
-                transHigh = Chigh + nudB5.Value;
+                transLow = Clow - nudChromaFeatherLow.Value;
+                transHigh = Chigh + nudChromaFeatherHigh.Value;
             }
 
             if (mode == RangeFromPoint.add)
             {
-                Chigh = nudB4.Value;
-                if (C > (nudB4.Value - initialValue6))
+                Chigh = nudChromaHigh.Value;
+                if (C > (nudChromaHigh.Value - chromaModRadius))
                 {
-                    Chigh = C + initialValue6;
-                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)thresholdValue);
+                    Chigh = C + chromaModRadius;
+                    Chigh = inBoundsDecimal(Chigh, 0, (decimal)maxChroma);
                 }
-                Clow = nudB2.Value;
-                if (C < (nudB2.Value + initialValue6))
+                Clow = nudChromaLow.Value;
+                if (C < (nudChromaLow.Value + chromaModRadius))
                 {
-                    Clow = C - initialValue6;
-                    Clow = inBoundsDecimal(Clow, 0, (decimal)thresholdValue);
+                    Clow = C - chromaModRadius;
+                    Clow = inBoundsDecimal(Clow, 0, (decimal)maxChroma);
                 }
-                transLow = Clow - nudB1.Value;
-                transHigh = Chigh + nudB5.Value;
+                transLow = Clow - nudChromaFeatherLow.Value;
+                transHigh = Chigh + nudChromaFeatherHigh.Value;
                 ctrC = (Clow + Chigh) / 2;
             }
 
             if (mode == RangeFromPoint.remove)
             {
-                transLow = nudSpare2.Value;
-                Clow = nudB2.Value;
-                Chigh = nudB4.Value;
-                transHigh = nudSpare1.Value;
-                if ((C < nudSpare2.Value) || (C > nudSpare1.Value))
+                transLow = nudChromaOuterLow.Value;
+                Clow = nudChromaLow.Value;
+                Chigh = nudChromaHigh.Value;
+                transHigh = nudChromaOuterHigh.Value;
+                if ((C < nudChromaOuterLow.Value) || (C > nudChromaOuterHigh.Value))
                 {
                     return; // can not remove cstar here
                 }
@@ -183,17 +183,17 @@ namespace SelectiveColorAdjust
                 }
 
                 // Band edges are rebuilt from the size controls, as in the lightness case.
-                transLow = Clow - nudB1.Value;
-                transHigh = Chigh + nudB5.Value;
+                transLow = Clow - nudChromaFeatherLow.Value;
+                transHigh = Chigh + nudChromaFeatherHigh.Value;
 
                 ctrC = (Clow + Chigh) / 2;
             }
 
-            nudSpare2.Value = transLow;
-            nudB2.Value = Clow;
-            nudB4.Value = Chigh;
-            nudSpare1.Value = transHigh;
-            nudB3.Value = ctrC;
+            nudChromaOuterLow.Value = transLow;
+            nudChromaLow.Value = Clow;
+            nudChromaHigh.Value = Chigh;
+            nudChromaOuterHigh.Value = transHigh;
+            nudChromaCenter.Value = ctrC;
 
             SetOutputRangeSliderValues();
         }
@@ -205,23 +205,23 @@ namespace SelectiveColorAdjust
             // range may wrap through 0/360.
             decimal H = (decimal)pickedH;
             decimal ctrH = H;
-            decimal rngH = nudC2.Value;
+            decimal rngH = nudHueWidth.Value;
             if (mode == RangeFromPoint.equal)
             {
                 // Equal mode sets the centre to the picked hue with the fixed half-width
                 // hueModRange and draws at once; the shared tail below then writes the same values
                 // again.
                 ctrH = H;
-                rngH = initialValue3;
-                nudC1.Value = ctrH;
-                nudC2.Value = rngH;
+                rngH = hueModRange;
+                nudHueCenter.Value = ctrH;
+                nudHueWidth.Value = rngH;
                 UpdateHueDisplay();
             }
 
             if (mode == RangeFromPoint.add)
             {
-                ctrH = nudC1.Value;
-                rngH = nudC2.Value;
+                ctrH = nudHueCenter.Value;
+                rngH = nudHueWidth.Value;
                 expandHueRngs(ref ctrH, ref rngH, H);
             }
 
@@ -229,18 +229,18 @@ namespace SelectiveColorAdjust
             {
                 // Remove mode goes through HueRangeVals, which also knows the transition width,
                 // and returns early so the wrap and clamp code below is not applied to its result.
-                decimal center = nudC1.Value;
-                decimal range = nudC2.Value;
-                decimal trans = nudC3.Value;
+                decimal center = nudHueCenter.Value;
+                decimal range = nudHueWidth.Value;
+                decimal trans = nudHueFeather.Value;
                 HueRangeVals hueVals = new HueRangeVals(center, range, trans);
                 hueVals.shrink(H);
                 center = hueVals.getModifCenter();
                 range = hueVals.getModifRange();
-                nudC1.Value = center;
+                nudHueCenter.Value = center;
                 // The half-width is capped at the control's Maximum, since assigning a larger
                 // Value to the control would throw.
-                if (range > nudC2.Maximum) { range = nudC2.Maximum; }
-                nudC2.Value = range;
+                if (range > nudHueWidth.Maximum) { range = nudHueWidth.Maximum; }
+                nudHueWidth.Value = range;
                 UpdateHueDisplay();
                 return;
             }
@@ -248,9 +248,9 @@ namespace SelectiveColorAdjust
             // A centre pushed below zero by expansion is wrapped back into the positive range
             // before it is stored.
             if (ctrH < 0) { ctrH += 360; }
-            nudC1.Value = ctrH;
-            if (rngH > nudC2.Maximum) { rngH = nudC2.Maximum; }
-            nudC2.Value = rngH;
+            nudHueCenter.Value = ctrH;
+            if (rngH > nudHueWidth.Maximum) { rngH = nudHueWidth.Maximum; }
+            nudHueWidth.Value = rngH;
             UpdateHueDisplay();
         }
 
@@ -266,7 +266,7 @@ namespace SelectiveColorAdjust
         }
 
         //-------------------------------------------------------
-        private void pPickCtrl_rgb_maker_MouseMove(object sender, MouseEventArgs e)
+        private void pictureOriginal_MouseDown(object sender, MouseEventArgs e)
         {
             // Only a left-button drag re-picks a colour; plain moves are ignored.
             if (e.Button != MouseButtons.Left) { return; }
@@ -279,7 +279,7 @@ namespace SelectiveColorAdjust
             //----- safety check
             colorConvert converter = new colorConvert();
             // With no image loaded, the image chooser is opened instead and the pick is dropped.
-            if (pictureColorLow.Image == null)
+            if (pictureOriginal.Image == null)
             {
                 LoadNewImage();
                 return;
@@ -325,7 +325,7 @@ namespace SelectiveColorAdjust
             // of the indicator image, so the prior state can be restored.
             ColorRangeData historyBefore = new ColorRangeData();
             historyBefore.GetColorRangeFromForm(this);
-            historyBefore.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            historyBefore.selectedRangeImage = pictureEffectMap.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(historyBefore.selectedRangeImage, false);
             historyBefore.rangeType = colorDlg.getModifType();
             historyBefore.clickedColor = pix;
@@ -356,7 +356,7 @@ namespace SelectiveColorAdjust
             // entries to colorRangeHistory.
             ColorRangeData historyAfter = new ColorRangeData();
             historyAfter.GetColorRangeFromForm(this);
-            historyAfter.selectedRangeImage = pictureColorValueUp.Image.Clone() as Bitmap;
+            historyAfter.selectedRangeImage = pictureEffectMap.Image.Clone() as Bitmap;
             FrmMask.SetColorPalette(historyAfter.selectedRangeImage, false);
             historyAfter.rangeType = colorDlg.getModifType();
             historyAfter.clickedColor = pix;
@@ -391,7 +391,7 @@ namespace SelectiveColorAdjust
 
             // Distances are measured on the hue circle, so negative differences are moved up by
             // 360 before comparing.
-            decimal pickLow = pickedH - initialValue7;
+            decimal pickLow = pickedH - hueModRadius;
             if (pickLow < 0) { pickLow += 360; }
 
             decimal rangeLow = ctrH - rngH;
@@ -402,7 +402,7 @@ namespace SelectiveColorAdjust
             decimal lowGrowth = getHueRange(rangeLow, pickLow);
             if (lowGrowth > 0)
             {
-                lowGrowth = getHueRange(rangeLow, pickedH + initialValue7);
+                lowGrowth = getHueRange(rangeLow, pickedH + hueModRadius);
                 if (lowGrowth > 0)
                 {
                     lowGrowth = 0;
@@ -414,7 +414,7 @@ namespace SelectiveColorAdjust
             }
             if (lowGrowth < 0) { lowGrowth = -lowGrowth; }
 
-            decimal pickHigh = pickedH + initialValue7;
+            decimal pickHigh = pickedH + hueModRadius;
             if (pickHigh > 360) { pickHigh -= 360; }
             decimal rangeHigh = ctrH + rngH;
             if (rangeHigh > 360) { rangeHigh -= 360; }
@@ -423,7 +423,7 @@ namespace SelectiveColorAdjust
             decimal highGrowth = getHueRange(rangeHigh, pickHigh);
             if (highGrowth < 0)
             {
-                highGrowth = getHueRange(rangeHigh, pickedH + initialValue7);
+                highGrowth = getHueRange(rangeHigh, pickedH + hueModRadius);
                 if (highGrowth < 0)
                 {
                     highGrowth = 0;
@@ -447,8 +447,8 @@ namespace SelectiveColorAdjust
         private void shrinkHueRngs(ref decimal ctrH, ref decimal rngH, decimal pickedH)
         {
             // The removal test uses the full extent including transition bands on both sides.
-            decimal loH = ctrH - rngH - nudC3.Value;
-            decimal upH = ctrH + rngH + nudC3.Value;
+            decimal loH = ctrH - rngH - nudHueFeather.Value;
+            decimal upH = ctrH + rngH + nudHueFeather.Value;
             if (!isHueInRange(loH, upH, pickedH)) { return; }
 
             decimal difLow = getHueRange(loH, pickedH);
@@ -459,7 +459,7 @@ namespace SelectiveColorAdjust
             {
                 // New lower edge starts one transition width above the picked hue so the picked
                 // colour falls outside the band.
-                decimal newLoH = pickedH + nudC3.Value;
+                decimal newLoH = pickedH + nudHueFeather.Value;
                 decimal difNewLow = getHueRange(newLoH, ctrH - rngH);
                 // A negative arc means the new lower edge still lies below the current upper edge,
                 // so a range of half that arc remains; otherwise the range collapses to zero at
@@ -475,7 +475,7 @@ namespace SelectiveColorAdjust
                 return;
             }
 
-            decimal newUpH = pickedH - nudC3.Value;
+            decimal newUpH = pickedH - nudHueFeather.Value;
             // Mirror case for the upper side: negative arc leaves a narrowed range, otherwise it
             // collapses to zero at the lower edge.
             decimal difNewHigh = getHueRange(ctrH + rngH, newUpH);
@@ -532,7 +532,7 @@ namespace SelectiveColorAdjust
         #region Dog
 
         //---------------------------------------
-        private void showModifHelp(double hue)
+        private void setHueShiftColors(double hue)
         {
             // The two hue-shift control colours are the hues 60 degrees either side of the given
             // hue, wrapped into 0..360, each at its highest chroma.
@@ -546,7 +546,7 @@ namespace SelectiveColorAdjust
 
             Color cLow = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(loHue));
             Color cHigh = cc.getColorFromDoubles(cc.getMaxCstarForH_rgbOut(upHue));
-            colorShiftSlider3.setControlColors(new Color[2] { cLow, cHigh });
+            hueShiftSlider.setControlColors(new Color[2] { cLow, cHigh });
         }
         #endregion
         //---------------------------------------
@@ -585,9 +585,9 @@ namespace SelectiveColorAdjust
                 MessageBox.Show("Error reading data file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            colorShiftSlider1.SetValue(lumShift);
-            colorShiftSlider2.SetValue(chromaShift);
-            colorShiftSlider3.SetValue(hueShift);
+            lightShiftSlider.SetValue(lumShift);
+            chromaShiftSlider.SetValue(chromaShift);
+            hueShiftSlider.SetValue(hueShift);
 
             refreshAfterRangeChange();
         }
@@ -617,9 +617,9 @@ namespace SelectiveColorAdjust
             }
             else { return; }
 
-            string lumShift = colorShiftSlider1.GetShiftValue().ToString();
-            string chromaShift = colorShiftSlider2.GetShiftValue().ToString();
-            string hueShift = colorShiftSlider3.GetShiftValue().ToString();
+            string lumShift = lightShiftSlider.GetShiftValue().ToString();
+            string chromaShift = chromaShiftSlider.GetShiftValue().ToString();
+            string hueShift = hueShiftSlider.GetShiftValue().ToString();
 
             try
             {
@@ -649,26 +649,26 @@ namespace SelectiveColorAdjust
             double[] lumVals = new double[4];
             // Edge order is outer low, inner low, inner high, outer high, in the same order as the
             // range controls.
-            lumVals[0] = (double)nudSpare4.Value;
-            lumVals[1] = (double)nudA2.Value;
-            lumVals[2] = (double)nudA4.Value;
-            lumVals[3] = (double)nudSpare3.Value;
+            lumVals[0] = (double)nudLightOuterLow.Value;
+            lumVals[1] = (double)nudLightLow.Value;
+            lumVals[2] = (double)nudLightHigh.Value;
+            lumVals[3] = (double)nudLightOuterHigh.Value;
             double[] chromaVals = new double[4];
-            chromaVals[0] = (double)nudSpare2.Value;
-            chromaVals[1] = (double)nudB2.Value;
-            chromaVals[2] = (double)nudB4.Value;
-            chromaVals[3] = (double)nudSpare1.Value;
+            chromaVals[0] = (double)nudChromaOuterLow.Value;
+            chromaVals[1] = (double)nudChromaLow.Value;
+            chromaVals[2] = (double)nudChromaHigh.Value;
+            chromaVals[3] = (double)nudChromaOuterHigh.Value;
 
 
             limits.setLstarLimitVals(lumVals);
             limits.setCstarLimitVals(chromaVals);
 
-            limits.setHstarLimitVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
+            limits.setHstarLimitVals((double)nudHueCenter.Value, (double)nudHueWidth.Value, (double)nudHueFeather.Value);
             interpolator.SetLchLimits(limits);
 
-            interpolator.setLshift(colorShiftSlider1.GetShiftValue());
-            interpolator.setCshift(colorShiftSlider2.GetShiftValue());
-            interpolator.setHshift(colorShiftSlider3.GetShiftValue());
+            interpolator.setLshift(lightShiftSlider.GetShiftValue());
+            interpolator.setCshift(chromaShiftSlider.GetShiftValue());
+            interpolator.setHshift(hueShiftSlider.GetShiftValue());
             int w = 0;
             int h = 0;
             // false works on the full-size image; true works on the screen-fitted preview copy.
@@ -689,13 +689,13 @@ namespace SelectiveColorAdjust
 
             // The mask is rescaled to the chosen bitmap's size so it lines up pixel for pixel;
             // null means the whole image is used.
-            if (mask2 == null)
+            if (editorMask == null)
             {
                 interpolator.SetMask(null);
             }
             else
             {
-                interpolator.SetMask(FrmMask.ResizeBoolArray2d(mask2, w, h));
+                interpolator.SetMask(FrmMask.ResizeBoolArray2d(editorMask, w, h));
             }
 
 
@@ -910,15 +910,15 @@ namespace SelectiveColorAdjust
         }
 
         //-----------------------
-        void openHelpBook()
+        void openAboutBox()
         {
             frmAbout aboutForm = new frmAbout();
             aboutForm.ShowDialog();
         }
 
-        private void ShowHelp_Click(object sender, EventArgs e)
+        private void ShowAbout_Click(object sender, EventArgs e)
         {
-            openHelpBook();
+            openAboutBox();
         }
 
         //--------------------------------
@@ -975,7 +975,7 @@ namespace SelectiveColorAdjust
         }
 
         //--------------------------------
-        private void tHint_Tick(object sender, System.EventArgs e)
+        private void fadeInTimer_Tick(object sender, System.EventArgs e)
         {
             // Each tick raises the form opacity by 0.1 and keeps the quick-start form at the same
             // opacity, until 0.9, when both are shown fully opaque.
@@ -995,7 +995,7 @@ namespace SelectiveColorAdjust
                 if (shouldShowMoreDemoInfo())
                 {
                     InitStage = InitHelperStages.StepsShown;
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1003,7 +1003,7 @@ namespace SelectiveColorAdjust
                 //- see if user has already gone  thr steps
                 if (InitStage == InitHelperStages.StepsShown)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1011,7 +1011,7 @@ namespace SelectiveColorAdjust
                 //- see if user has clicked quick guide now
                 if (InitStage == InitHelperStages.QuickStartGuideVisitedNow)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----
@@ -1025,7 +1025,7 @@ namespace SelectiveColorAdjust
                 //- see if showing quickstart banner is disabled
                 if (appSettings.doNotShowStepByStepHelp == true)
                 {
-                    timer2.Enabled = false;
+                    fadeInTimer.Enabled = false;
                     return;
                 }
                 //-----

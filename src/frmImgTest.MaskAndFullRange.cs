@@ -37,19 +37,19 @@ public partial class frmImgTest : Form
 		/// Copies only the numbers. The image, the colour and the range type are left as they were.
 		/// </summary>
 		public void GetColorRangeFromForm(frmImgTest frm){
-			this.lRange_low       = frm.nudA2.Value;
-			this.lRange_mid       = frm.nudA3.Value;
-			this.lRange_high      = frm.nudA4.Value;
-			this.lRange_tranLow   = frm.nudA1.Value;
-			this.lRange_tranHigh  = frm.nudA5.Value;
-			this.cRange_low       = frm.nudB2.Value;
-			this.cRange_mid       = frm.nudB3.Value;
-			this.cRange_high      = frm.nudB4.Value;
-			this.cRange_tranLow   = frm.nudB1.Value;
-			this.cRange_tranHigh  = frm.nudB5.Value;
-			this.hRange_val       = frm.nudC1.Value;
-			this.hRange_plusMinus = frm.nudC2.Value;
-			this.hRange_trans     = frm.nudC3.Value;
+			this.lRange_low       = frm.nudLightLow.Value;
+			this.lRange_mid       = frm.nudLightCenter.Value;
+			this.lRange_high      = frm.nudLightHigh.Value;
+			this.lRange_tranLow   = frm.nudLightFeatherLow.Value;
+			this.lRange_tranHigh  = frm.nudLightFeatherHigh.Value;
+			this.cRange_low       = frm.nudChromaLow.Value;
+			this.cRange_mid       = frm.nudChromaCenter.Value;
+			this.cRange_high      = frm.nudChromaHigh.Value;
+			this.cRange_tranLow   = frm.nudChromaFeatherLow.Value;
+			this.cRange_tranHigh  = frm.nudChromaFeatherHigh.Value;
+			this.hRange_val       = frm.nudHueCenter.Value;
+			this.hRange_plusMinus = frm.nudHueWidth.Value;
+			this.hRange_trans     = frm.nudHueFeather.Value;
 		}
 
 		/// <summary>
@@ -58,28 +58,28 @@ public partial class frmImgTest : Form
 		/// computed from the controls' new values.
 		/// </summary>
 		public void SetColorRangeToForm(frmImgTest frm){
-			frm.nudA2.Value  = this.lRange_low;
-			frm.nudA3.Value  = this.lRange_mid;
-			frm.nudA4.Value  = this.lRange_high;
-			frm.nudA1.Value  = this.lRange_tranLow;
-			frm.nudA5.Value = this.lRange_tranHigh;
+			frm.nudLightLow.Value  = this.lRange_low;
+			frm.nudLightCenter.Value  = this.lRange_mid;
+			frm.nudLightHigh.Value  = this.lRange_high;
+			frm.nudLightFeatherLow.Value  = this.lRange_tranLow;
+			frm.nudLightFeatherHigh.Value = this.lRange_tranHigh;
 			// Refill the outer markers from the fresh values so they sit one edge width outside
 			// the range. Example: low 30 with a lower edge of 10 puts the outer marker at 20. An
 			// outer control whose Minimum is above that result will reject the value.
-			frm.nudSpare4.Value   = frm.nudA2.Value - frm.nudA1.Value;
-			frm.nudSpare3.Value  = frm.nudA4.Value + frm.nudA5.Value;
-			frm.nudB2.Value  = this.cRange_low;
-			frm.nudB3.Value  = this.cRange_mid;
-			frm.nudB4.Value  = this.cRange_high;
-			frm.nudB1.Value  = this.cRange_tranLow;
-			frm.nudB5.Value = this.cRange_tranHigh;
+			frm.nudLightOuterLow.Value   = frm.nudLightLow.Value - frm.nudLightFeatherLow.Value;
+			frm.nudLightOuterHigh.Value  = frm.nudLightHigh.Value + frm.nudLightFeatherHigh.Value;
+			frm.nudChromaLow.Value  = this.cRange_low;
+			frm.nudChromaCenter.Value  = this.cRange_mid;
+			frm.nudChromaHigh.Value  = this.cRange_high;
+			frm.nudChromaFeatherLow.Value  = this.cRange_tranLow;
+			frm.nudChromaFeatherHigh.Value = this.cRange_tranHigh;
 			// Refill the chroma outer markers the same way: low minus its lower edge, and high
 			// plus its upper edge.
-			frm.nudSpare2.Value   = frm.nudB2.Value - frm.nudB1.Value;
-			frm.nudSpare1.Value  = frm.nudB4.Value + frm.nudB5.Value;
-			frm.nudC1.Value  = this.hRange_val;
-			frm.nudC2.Value  = this.hRange_plusMinus;
-			frm.nudC3.Value  = this.hRange_trans;
+			frm.nudChromaOuterLow.Value   = frm.nudChromaLow.Value - frm.nudChromaFeatherLow.Value;
+			frm.nudChromaOuterHigh.Value  = frm.nudChromaHigh.Value + frm.nudChromaFeatherHigh.Value;
+			frm.nudHueCenter.Value  = this.hRange_val;
+			frm.nudHueWidth.Value  = this.hRange_plusMinus;
+			frm.nudHueFeather.Value  = this.hRange_trans;
 		}
 
 
@@ -148,13 +148,13 @@ public partial class frmImgTest : Form
 			// stays as it was.
 			return;
 		}
-		mask1 = new bool[imageDisplay.imgDisplayedW, imageDisplay.imgDisplayedH];
-		mask2 = null;
+		displayMask = new bool[imageDisplay.imgDisplayedW, imageDisplay.imgDisplayedH];
+		editorMask = null;
 	}
 
 	private void EditMask()
 	{
-		FrmMask maskEditor = new FrmMask(this.sourceBitmap, this.mask2);
+		FrmMask maskEditor = new FrmMask(this.sourceBitmap, this.editorMask);
 		maskEditor.SetNewBrushShape(this.maskBrushShape);
 		maskEditor.SetNewBrushSize(this.maskBrushSize);
 		// The window is modal, so everything below runs only after the editor closes.
@@ -174,21 +174,21 @@ public partial class frmImgTest : Form
 			if (maskEditor.IsClear())
 			{
 				this.imageDisplay.SetMask(null);
-				this.mask1 = null;
-				this.mask2 = null;
-				this.btnOk.Enabled = false;
-				this.submenuSnapPreviewDeviceIndependent.Enabled = false;
+				this.displayMask = null;
+				this.editorMask = null;
+				this.btnClearMask.Enabled = false;
+				this.menuClearMask.Enabled = false;
 				this.SetMaskContextMenus(false);
 			}
 			else
 			{
 				// Two copies are kept: a grid sized to the displayed image for the preview, and
 				// the editor's own mask, which is passed back to it the next time it opens.
-				this.mask1 = maskEditor.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
-				this.imageDisplay.SetMask(this.mask1);
-				this.mask2 = maskEditor.GetMask();
-				this.btnOk.Enabled = true;
-				this.submenuSnapPreviewDeviceIndependent.Enabled = true;
+				this.displayMask = maskEditor.GetMask(this.imageDisplay.imgDisplayedW, this.imageDisplay.imgDisplayedH);
+				this.imageDisplay.SetMask(this.displayMask);
+				this.editorMask = maskEditor.GetMask();
+				this.btnClearMask.Enabled = true;
+				this.menuClearMask.Enabled = true;
 				this.SetMaskContextMenus(true);
 			}
 			this.imageDisplay.updateImages();
@@ -202,13 +202,13 @@ public partial class frmImgTest : Form
 	{
 		this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 		this.imageDisplay.SetMask(null);
-		this.mask1 = null;
-		this.mask2 = null;
+		this.displayMask = null;
+		this.editorMask = null;
 		this.imageDisplay.updateImages();
 		this.UpdateAdjustments();
 		this.Cursor = System.Windows.Forms.Cursors.Default;
-		this.btnOk.Enabled = false;
-		this.submenuSnapPreviewDeviceIndependent.Enabled = false;
+		this.btnClearMask.Enabled = false;
+		this.menuClearMask.Enabled = false;
 		this.SetMaskContextMenus(false);
 	}
 
@@ -255,34 +255,34 @@ public partial class frmImgTest : Form
 	{
 		if (hasMask)
 		{
-			btnOptions.ContextMenu = contextMenu1;
-			pictureColorValueUp.ContextMenu = contextMenu1;
+			btnEditMask.ContextMenu = maskContextMenu;
+			pictureEffectMap.ContextMenu = maskContextMenu;
 		}
 		else
 		{
-			btnOptions.ContextMenu = null;
-			pictureColorValueUp.ContextMenu = null;
+			btnEditMask.ContextMenu = null;
+			pictureEffectMap.ContextMenu = null;
 		}
 	}
 
 	private void ApplyDefaultSettings()
 	{
-		this.initialValue1 = (decimal)this.appSettings.lDefaultPlusMinus;
-		this.initialValue2 = (decimal)this.appSettings.cDefaultPlusMinus;
-		this.initialValue3 = (decimal)this.appSettings.hDefaultPlusMinus;
+		this.lightModRange = (decimal)this.appSettings.lDefaultPlusMinus;
+		this.chromaModRange = (decimal)this.appSettings.cDefaultPlusMinus;
+		this.hueModRange = (decimal)this.appSettings.hDefaultPlusMinus;
 		// Widths are scaled by the shared factor and rounded to whole numbers. Convert.ToInt32 rounds
 		// halves to even, so 2.5 becomes 2 and 3.5 becomes 4.
-		this.initialValue5 = System.Convert.ToInt32(this.initialValue1 * this.initialValue4);
-		this.initialValue6 = System.Convert.ToInt32(this.initialValue2 * this.initialValue4);
-		this.initialValue7 = System.Convert.ToInt32(this.initialValue3 * this.initialValue4);
-		this.nudA1.Value = this.appSettings.lEdge;
-		this.nudA5.Value = this.appSettings.lEdge;
-		this.nudB1.Value = this.appSettings.cEdge;
-		this.nudB5.Value = this.appSettings.cEdge;
-		this.nudC3.Value = this.appSettings.hEdge;
+		this.lightModRadius = System.Convert.ToInt32(this.lightModRange * this.modRadiusFactor);
+		this.chromaModRadius = System.Convert.ToInt32(this.chromaModRange * this.modRadiusFactor);
+		this.hueModRadius = System.Convert.ToInt32(this.hueModRange * this.modRadiusFactor);
+		this.nudLightFeatherLow.Value = this.appSettings.lEdge;
+		this.nudLightFeatherHigh.Value = this.appSettings.lEdge;
+		this.nudChromaFeatherLow.Value = this.appSettings.cEdge;
+		this.nudChromaFeatherHigh.Value = this.appSettings.cEdge;
+		this.nudHueFeather.Value = this.appSettings.hEdge;
 		// All edge values are set before this single refresh, so the refresh reads a consistent
 		// set of edges.
-		this.chl_hue_featherChange();
+		this.UpdateFeatherPositions();
 	}
 
 	private void IgnoredEvent2(object sender, System.EventArgs e)
@@ -295,26 +295,26 @@ public partial class frmImgTest : Form
 
 	private void AssignEdgeContextMenus()
 	{
-		this.nudA1.ContextMenu = this.contextMenu2;
-		this.nudA5.ContextMenu = this.contextMenu2;
-		this.nudSpare4.ContextMenu = this.contextMenu2;
-		this.nudA2.ContextMenu = this.contextMenu2;
-		this.nudA4.ContextMenu = this.contextMenu2;
-		this.nudSpare3.ContextMenu = this.contextMenu2;
-		this.nudA3.ContextMenu = this.contextMenu2;
-		this.thumbnail1.ContextMenu = this.contextMenu2;
-		this.nudB1.ContextMenu = this.contextMenu3;
-		this.nudB5.ContextMenu = this.contextMenu3;
-		this.nudSpare2.ContextMenu = this.contextMenu3;
-		this.nudB2.ContextMenu = this.contextMenu3;
-		this.nudB4.ContextMenu = this.contextMenu3;
-		this.nudSpare1.ContextMenu = this.contextMenu3;
-		this.nudB3.ContextMenu = this.contextMenu3;
-		this.pictureColorHueUp.ContextMenu = this.contextMenu3;
-		this.nudC3.ContextMenu = this.contextMenu4;
-		this.nudC2.ContextMenu = this.contextMenu4;
-		this.nudC1.ContextMenu = this.contextMenu4;
-		this.pictureColorRange.ContextMenu = this.contextMenu4;
+		this.nudLightFeatherLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightFeatherHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightOuterLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightLow.ContextMenu = this.lightRangeMenu;
+		this.nudLightHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightOuterHigh.ContextMenu = this.lightRangeMenu;
+		this.nudLightCenter.ContextMenu = this.lightRangeMenu;
+		this.pictureLightBar.ContextMenu = this.lightRangeMenu;
+		this.nudChromaFeatherLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaFeatherHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaOuterLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaLow.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaOuterHigh.ContextMenu = this.chromaRangeMenu;
+		this.nudChromaCenter.ContextMenu = this.chromaRangeMenu;
+		this.pictureChromaBar.ContextMenu = this.chromaRangeMenu;
+		this.nudHueFeather.ContextMenu = this.hueRangeMenu;
+		this.nudHueWidth.ContextMenu = this.hueRangeMenu;
+		this.nudHueCenter.ContextMenu = this.hueRangeMenu;
+		this.pictureHueBar.ContextMenu = this.hueRangeMenu;
 	}
 
 	private void ResetEdges(bool lum, bool chroma, bool hue)
@@ -330,21 +330,21 @@ public partial class frmImgTest : Form
 			{
 				// Both sides of the lightness edge get the same saved width, so any uneven edge
 				// set by hand is lost.
-				this.nudA1.Value = edgeVals[0];
-				this.nudA5.Value = edgeVals[0];
+				this.nudLightFeatherLow.Value = edgeVals[0];
+				this.nudLightFeatherHigh.Value = edgeVals[0];
 			}
 			if (chroma)
 			{
-				this.nudB1.Value = edgeVals[1];
-				this.nudB5.Value = edgeVals[1];
+				this.nudChromaFeatherLow.Value = edgeVals[1];
+				this.nudChromaFeatherHigh.Value = edgeVals[1];
 			}
 			if (hue)
 			{
-				this.nudC3.Value = edgeVals[2];
+				this.nudHueFeather.Value = edgeVals[2];
 			}
 			// Shared refresh after the new edge values are in place. After it, only the views for
 			// the reset groups are redrawn.
-			this.chl_hue_featherChange();
+			this.UpdateFeatherPositions();
 			if (lum)
 			{
 				this.SetInputRangeSliderValues();
@@ -416,33 +416,33 @@ public partial class frmImgTest : Form
 					"Show center-brightness range"
 				}
 			};
-			if (!this.channelFlags[0])
+			if (!this.fullRangeShown[0])
 			{
-				menuColorPalette2.Text = captions[0,0];
+				menuToggleLightRange.Text = captions[0,0];
 			}
 			else
 			{
-				menuColorPalette2.Text = captions[0,1];
+				menuToggleLightRange.Text = captions[0,1];
 			}
-			if (!this.channelFlags[1])
+			if (!this.fullRangeShown[1])
 			{
-				menuPreset1.Text = captions[1,0];
-			}
-			else
-			{
-				menuPreset1.Text = captions[1,1];
-			}
-			if (!this.channelFlags[2])
-			{
-				menuColorPalette4.Text = captions[2,0];
+				menuToggleChromaRange.Text = captions[1,0];
 			}
 			else
 			{
-				menuColorPalette4.Text = captions[2,1];
+				menuToggleChromaRange.Text = captions[1,1];
+			}
+			if (!this.fullRangeShown[2])
+			{
+				menuToggleHueRange.Text = captions[2,0];
+			}
+			else
+			{
+				menuToggleHueRange.Text = captions[2,1];
 			}
 			// The hide-all command is available only while at least one range is shown at full
 			// width.
-			menuColorPalette5.Enabled = channelFlags[0] || channelFlags[1] || channelFlags[2];
+			menuHideAllRanges.Enabled = fullRangeShown[0] || fullRangeShown[1] || fullRangeShown[2];
 		}
 	}
 
@@ -450,20 +450,20 @@ public partial class frmImgTest : Form
 	{
 		// The flag is set before the controls change, so change handlers that run during the
 		// update already see full-range mode.
-		this.channelFlags[0] = true;
-		this.decimalPair1[0] = this.nudA2.Value;
-		this.decimalPair1[1] = this.nudA4.Value;
+		this.fullRangeShown[0] = true;
+		this.savedLightRange[0] = this.nudLightLow.Value;
+		this.savedLightRange[1] = this.nudLightHigh.Value;
 		// The user's low and high are stored first, so that ending full-range mode can put them
 		// back.
-		this.nudA2.Value = this.nudA2.Minimum;
-		this.nudA4.Value = this.nudA4.Maximum;
-		this.channelFlags[0] = true;
-		this.menuItem19.Enabled = false;
-		this.menuItem20.Enabled = true;
-		this.chl_hue_featherChange();
+		this.nudLightLow.Value = this.nudLightLow.Minimum;
+		this.nudLightHigh.Value = this.nudLightHigh.Maximum;
+		this.fullRangeShown[0] = true;
+		this.menuShowFullLightRange.Enabled = false;
+		this.menuHideFullLightRange.Enabled = true;
+		this.UpdateFeatherPositions();
 		this.SetInputRangeSliderValues();
 		this.UpdateAdjustments();
-		this.channelFlags[0] = true;
+		this.fullRangeShown[0] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -471,33 +471,33 @@ public partial class frmImgTest : Form
 	{
 		checked
 		{
-			this.channelFlags[1] = true;
-			this.decimalPair2[0] = this.nudB2.Value;
-			this.decimalPair2[1] = this.nudB4.Value;
-			this.nudB2.Value = this.nudB2.Minimum;
-			this.nudB4.Value = this.nudB4.Maximum;
-			this.channelFlags[1] = true;
-			this.menuItem24.Enabled = false;
-			this.menuItem25.Enabled = true;
-			this.chl_hue_featherChange();
+			this.fullRangeShown[1] = true;
+			this.savedChromaRange[0] = this.nudChromaLow.Value;
+			this.savedChromaRange[1] = this.nudChromaHigh.Value;
+			this.nudChromaLow.Value = this.nudChromaLow.Minimum;
+			this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
+			this.fullRangeShown[1] = true;
+			this.menuShowFullChromaRange.Enabled = false;
+			this.menuHideFullChromaRange.Enabled = true;
+			this.UpdateFeatherPositions();
 			this.SetOutputRangeSliderValues();
 			this.UpdateAdjustments();
-			this.channelFlags[1] = true;
+			this.fullRangeShown[1] = true;
 			this.UpdateRangeMenuTexts();
 		}
 	}
 
 	private void ShowFullHueRange()
 	{
-		this.channelFlags[2] = true;
-		this.stepValue = this.nudC2.Value;
-		this.nudC2.Value = this.nudC2.Maximum;
-		this.channelFlags[2] = true;
-		this.menuItem29.Enabled = false;
-		this.menuItem30.Enabled = true;
+		this.fullRangeShown[2] = true;
+		this.savedHueWidth = this.nudHueWidth.Value;
+		this.nudHueWidth.Value = this.nudHueWidth.Maximum;
+		this.fullRangeShown[2] = true;
+		this.menuShowFullHueRange.Enabled = false;
+		this.menuHideFullHueRange.Enabled = true;
 		this.UpdateHueDisplay();
 		this.UpdateAdjustments();
-		this.channelFlags[2] = true;
+		this.fullRangeShown[2] = true;
 		this.UpdateRangeMenuTexts();
 	}
 
@@ -510,18 +510,18 @@ public partial class frmImgTest : Form
 	{
 		// The guard makes a second call do nothing. Without it, the restore would bring back
 		// values saved by a different call.
-		if (channelFlags[0])
+		if (fullRangeShown[0])
 		{
-			this.channelFlags[0] = false;
-			this.menuItem19.Enabled = true;
-			this.menuItem20.Enabled = false;
+			this.fullRangeShown[0] = false;
+			this.menuShowFullLightRange.Enabled = true;
+			this.menuHideFullLightRange.Enabled = false;
 			// With restore false, the full-range values stay in the controls and only the mode and
 			// the menus change.
 			if (restore)
 			{
-				this.nudA2.Value = this.decimalPair1[0];
-				this.nudA4.Value = this.decimalPair1[1];
-				this.chl_hue_featherChange();
+				this.nudLightLow.Value = this.savedLightRange[0];
+				this.nudLightHigh.Value = this.savedLightRange[1];
+				this.UpdateFeatherPositions();
 				this.SetInputRangeSliderValues();
 				this.UpdateAdjustments();
 			}
@@ -531,16 +531,16 @@ public partial class frmImgTest : Form
 
 	private void EndFullChromaRange(bool restore)
 	{
-		if (channelFlags[1])
+		if (fullRangeShown[1])
 		{
-			this.channelFlags[1] = false;
-			this.menuItem24.Enabled = true;
-			this.menuItem25.Enabled = false;
+			this.fullRangeShown[1] = false;
+			this.menuShowFullChromaRange.Enabled = true;
+			this.menuHideFullChromaRange.Enabled = false;
 			if (restore)
 			{
-				this.nudB2.Value = this.decimalPair2[0];
-				this.nudB4.Value = this.decimalPair2[1];
-				this.chl_hue_featherChange();
+				this.nudChromaLow.Value = this.savedChromaRange[0];
+				this.nudChromaHigh.Value = this.savedChromaRange[1];
+				this.UpdateFeatherPositions();
 				this.SetOutputRangeSliderValues();
 				this.UpdateAdjustments();
 			}
@@ -550,14 +550,14 @@ public partial class frmImgTest : Form
 
 	private void EndFullHueRange(bool restore)
 	{
-		if (channelFlags[2])
+		if (fullRangeShown[2])
 		{
-			this.channelFlags[2] = false;
-			this.menuItem29.Enabled = true;
-			this.menuItem30.Enabled = false;
+			this.fullRangeShown[2] = false;
+			this.menuShowFullHueRange.Enabled = true;
+			this.menuHideFullHueRange.Enabled = false;
 			if (restore)
 			{
-				this.nudC2.Value = this.stepValue;
+				this.nudHueWidth.Value = this.savedHueWidth;
 				this.UpdateHueDisplay();
 				this.UpdateAdjustments();
 			}
@@ -607,17 +607,17 @@ public partial class frmImgTest : Form
 
 	private void ToggleLumRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(0, !this.channelFlags[0]);
+		this.SetFullRange(0, !this.fullRangeShown[0]);
 	}
 
 	private void ToggleChromaRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(1, !this.channelFlags[1]);
+		this.SetFullRange(1, !this.fullRangeShown[1]);
 	}
 
 	private void ToggleHueRange_Click(object sender, System.EventArgs e)
 	{
-		this.SetFullRange(2, !this.channelFlags[2]);
+		this.SetFullRange(2, !this.fullRangeShown[2]);
 	}
 
 	private void HideAllRanges_Click(object sender, System.EventArgs e)
@@ -655,26 +655,26 @@ public partial class frmImgTest : Form
 			{
 				if (rangeIndex == 0 || rangeIndex == 3)
 				{
-					this.decimalPair1[0] = this.nudA2.Value;
-					this.decimalPair1[1] = this.nudA4.Value;
-					this.nudA2.Value = this.nudA2.Minimum;
-					this.nudA4.Value = this.nudA4.Maximum;
-					this.chl_hue_featherChange();
+					this.savedLightRange[0] = this.nudLightLow.Value;
+					this.savedLightRange[1] = this.nudLightHigh.Value;
+					this.nudLightLow.Value = this.nudLightLow.Minimum;
+					this.nudLightHigh.Value = this.nudLightHigh.Maximum;
+					this.UpdateFeatherPositions();
 					this.SetInputRangeSliderValues();
 				}
 				if (rangeIndex == 1 || rangeIndex == 3)
 				{
-					this.decimalPair2[0] = this.nudB2.Value;
-					this.decimalPair2[1] = this.nudB4.Value;
-					this.nudB2.Value = this.nudB2.Minimum;
-					this.nudB4.Value = this.nudB4.Maximum;
-					this.chl_hue_featherChange();
+					this.savedChromaRange[0] = this.nudChromaLow.Value;
+					this.savedChromaRange[1] = this.nudChromaHigh.Value;
+					this.nudChromaLow.Value = this.nudChromaLow.Minimum;
+					this.nudChromaHigh.Value = this.nudChromaHigh.Maximum;
+					this.UpdateFeatherPositions();
 					this.SetOutputRangeSliderValues();
 				}
 				if (rangeIndex == 2 || rangeIndex == 3)
 				{
-					this.stepValue = this.nudC2.Value;
-					this.nudC2.Value = this.nudC2.Maximum;
+					this.savedHueWidth = this.nudHueWidth.Value;
+					this.nudHueWidth.Value = this.nudHueWidth.Maximum;
 					this.UpdateHueDisplay();
 				}
 				this.UpdateAdjustments();
@@ -683,23 +683,23 @@ public partial class frmImgTest : Form
 		else
 		{
 			// Only a range shown at full width is restored from its save slot.
-			if ((rangeIndex == 0 || rangeIndex == 3) && this.channelFlags[0])
+			if ((rangeIndex == 0 || rangeIndex == 3) && this.fullRangeShown[0])
 			{
-				this.nudA2.Value = this.decimalPair1[0];
-				this.nudA4.Value = this.decimalPair1[1];
-				this.chl_hue_featherChange();
+				this.nudLightLow.Value = this.savedLightRange[0];
+				this.nudLightHigh.Value = this.savedLightRange[1];
+				this.UpdateFeatherPositions();
 				this.SetInputRangeSliderValues();
 			}
-			if ((rangeIndex == 1 || rangeIndex == 3) && this.channelFlags[1])
+			if ((rangeIndex == 1 || rangeIndex == 3) && this.fullRangeShown[1])
 			{
-				this.nudB2.Value = this.decimalPair2[0];
-				this.nudB4.Value = this.decimalPair2[1];
-				this.chl_hue_featherChange();
+				this.nudChromaLow.Value = this.savedChromaRange[0];
+				this.nudChromaHigh.Value = this.savedChromaRange[1];
+				this.UpdateFeatherPositions();
 				this.SetOutputRangeSliderValues();
 			}
-			if ((rangeIndex == 2 || rangeIndex == 3) && this.channelFlags[2])
+			if ((rangeIndex == 2 || rangeIndex == 3) && this.fullRangeShown[2])
 			{
-				this.nudC2.Value = this.stepValue;
+				this.nudHueWidth.Value = this.savedHueWidth;
 				this.UpdateHueDisplay();
 			}
 			this.UpdateAdjustments();
@@ -710,23 +710,23 @@ public partial class frmImgTest : Form
 			if (rangeIndex == 0 || rangeIndex == 3)
 			{
 				int captionIndex = showFull ? 1 : 0;
-				this.menuColorPalette2.Text = this.rangeCaptions[0, captionIndex];
-				this.menuItem19.Enabled = !showFull;
-				this.menuItem20.Enabled = showFull;
+				this.menuToggleLightRange.Text = this.rangeCaptions[0, captionIndex];
+				this.menuShowFullLightRange.Enabled = !showFull;
+				this.menuHideFullLightRange.Enabled = showFull;
 			}
 			if (rangeIndex == 1 || rangeIndex == 3)
 			{
 				int captionIndex = showFull ? 1 : 0;
-				this.menuPreset1.Text = this.rangeCaptions[1, captionIndex];
-				this.menuItem24.Enabled = !showFull;
-				this.menuItem25.Enabled = showFull;
+				this.menuToggleChromaRange.Text = this.rangeCaptions[1, captionIndex];
+				this.menuShowFullChromaRange.Enabled = !showFull;
+				this.menuHideFullChromaRange.Enabled = showFull;
 			}
 			if (rangeIndex == 2 || rangeIndex == 3)
 			{
 				int captionIndex = showFull ? 1 : 0;
-				this.menuColorPalette4.Text = this.rangeCaptions[2, captionIndex];
-				this.menuItem29.Enabled = !showFull;
-				this.menuItem30.Enabled = showFull;
+				this.menuToggleHueRange.Text = this.rangeCaptions[2, captionIndex];
+				this.menuShowFullHueRange.Enabled = !showFull;
+				this.menuHideFullHueRange.Enabled = showFull;
 			}
 			// The flags are updated only after the controls and menu texts have been changed.
 			int channel = 0;
@@ -734,11 +734,11 @@ public partial class frmImgTest : Form
 			{
 				if (channel == rangeIndex || rangeIndex == 3)
 				{
-					this.channelFlags[channel] = showFull;
+					this.fullRangeShown[channel] = showFull;
 				}
 				channel++;
 			}
-			this.menuColorPalette5.Enabled = this.channelFlags[0] || this.channelFlags[1] || this.channelFlags[2];
+			this.menuHideAllRanges.Enabled = this.fullRangeShown[0] || this.fullRangeShown[1] || this.fullRangeShown[2];
 		}
 	}
 
@@ -781,20 +781,20 @@ public partial class frmImgTest : Form
 	/// </summary>
 	private void CaptureBackgroundLayout(object sender, EventArgs e)
 	{
-		if (s4P88YdBwL)
+		if (layoutStored)
 		{
 			return;
 		}
 
-		PictureBox[] pictures = new PictureBox[] { pictureColorLow, pictureColorValueUp, pictureColorSatuationUp };
+		PictureBox[] pictures = new PictureBox[] { pictureOriginal, pictureEffectMap, pictureResult };
 		for (int i = 0; i < pictures.Length; i++)
 		{
-			intArray1[i] = pictures[i].Left;
-			intArray2[i] = pictures[i].Top;
-			intArray3[i] = pictures[i].Width;
-			intArray4[i] = pictures[i].Height;
+			paneLefts[i] = pictures[i].Left;
+			paneTops[i] = pictures[i].Top;
+			paneWidths[i] = pictures[i].Width;
+			paneHeights[i] = pictures[i].Height;
 		}
-		s4P88YdBwL = true;
+		layoutStored = true;
 	}
 
 	/// <summary>
@@ -806,16 +806,16 @@ public partial class frmImgTest : Form
 		int w_after = this.Width;
 		int h_after = this.Height;
 
-		if (!s4P88YdBwL)
+		if (!layoutStored)
 		{
 			return;
 		}
-		int firstLeft = intArray1[0];
-		int storedWidth = intValue6;
-		int thirdLeft = intArray1[2];
-		int thirdWidth = intArray3[2];
+		int firstLeft = paneLefts[0];
+		int storedWidth = layoutFormWidth;
+		int thirdLeft = paneLefts[2];
+		int thirdWidth = paneWidths[2];
 		double wFactor = (double)w_after / (double)storedWidth;
-		double hFactor = (double)h_after / (double)intValue7;
+		double hFactor = (double)h_after / (double)layoutFormHeight;
 	}
 
 	/// <summary>
@@ -824,28 +824,28 @@ public partial class frmImgTest : Form
 	/// </summary>
 	private void StoreBackgroundLayout()
 	{
-		if(pictureColorLow == null || pictureColorValueUp == null || pictureColorSatuationUp == null)
+		if(pictureOriginal == null || pictureEffectMap == null || pictureResult == null)
 		{
 			return;
 		}
 		List<PictureBox> pictures = new List<PictureBox>();
-		pictures.Add(pictureColorLow);
-		pictures.Add(pictureColorValueUp);
-		pictures.Add(pictureColorSatuationUp);
+		pictures.Add(pictureOriginal);
+		pictures.Add(pictureEffectMap);
+		pictures.Add(pictureResult);
 
 		for (int i = 0; i < pictures.Count; i++)
 		{
-			intArray3[i] = pictures[i].Width;
-			intArray4[i] = pictures[i].Height;
-			intArray1[i] = pictures[i].Left;
-			intArray2[i] = pictures[i].Top;
+			paneWidths[i] = pictures[i].Width;
+			paneHeights[i] = pictures[i].Height;
+			paneLefts[i] = pictures[i].Left;
+			paneTops[i] = pictures[i].Top;
 		}
 		// The form size is stored together with the picture bounds so later resize factors compare
 		// against the same moment. Example: a form stored at 800 wide and now 1000 wide gives a
 		// width factor of 1.25.
-		intValue6 = this.Width;
-		intValue7 = this.Height;
-		s4P88YdBwL = true;
+		layoutFormWidth = this.Width;
+		layoutFormHeight = this.Height;
+		layoutStored = true;
 	}
 
 
@@ -856,14 +856,14 @@ public partial class frmImgTest : Form
 			Image img = LoadEmbeddedImage(@"facls.Resources.checkered_pattern_24x24.png");
 			if (img != null)
 			{
-				if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
-				pictureColorLow.BackgroundImage = img;
+				if (pictureOriginal.BackgroundImage != null) { pictureOriginal.BackgroundImage.Dispose(); }
+				pictureOriginal.BackgroundImage = img;
 			}
 		}
 		else
 		{
-			if (pictureColorLow.BackgroundImage != null) { pictureColorLow.BackgroundImage.Dispose(); }
-			pictureColorLow.BackgroundImage = null;
+			if (pictureOriginal.BackgroundImage != null) { pictureOriginal.BackgroundImage.Dispose(); }
+			pictureOriginal.BackgroundImage = null;
 		}
 	}
 

@@ -29,7 +29,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = nudA4.Value - nudA2.Value;
+            width = nudLightHigh.Value - nudLightLow.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -49,19 +49,19 @@ namespace SelectiveColorAdjust {
             // Feather distances must be read before the edges are overwritten below. Otherwise
             // they would be measured against the new edges and the feathers would not follow the
             // band.
-            featherLeft = nudA2.Value - nudSpare4.Value;
-            featherRight = nudSpare3.Value - nudA4.Value;
+            featherLeft = nudLightLow.Value - nudLightOuterLow.Value;
+            featherRight = nudLightOuterHigh.Value - nudLightHigh.Value;
 
             // Every value assigned here must lie within the control's Minimum..Maximum, because
             // the NumericUpDown Value setter throws for values outside that range.
-            nudA2.Value = left;
-            nudA4.Value = right;
-            nudA3.Value = centerPos;
+            nudLightLow.Value = left;
+            nudLightHigh.Value = right;
+            nudLightCenter.Value = centerPos;
 
             // Feather positions are rebuilt from the new edges, so the feather widths stay the
             // same. For example, left 30 with a feather of 5 puts the feather at 25.
-            nudSpare4.Value = nudA2.Value - featherLeft;
-            nudSpare3.Value = nudA4.Value + featherRight;
+            nudLightOuterLow.Value = nudLightLow.Value - featherLeft;
+            nudLightOuterHigh.Value = nudLightHigh.Value + featherRight;
 
             SetInputRangeSliderValues();
         }
@@ -71,7 +71,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_lum_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem1 = frmImgTest.DragItem.Nothing;
+            lightBarDrag = frmImgTest.DragItem.Nothing;
             UpdateAdjustments();
         }
 
@@ -90,7 +90,7 @@ namespace SelectiveColorAdjust {
 
             // This recomputes the feather positions of both lightness and chroma, not only
             // lightness.
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetInputRangeSliderValues();
         }
 
@@ -104,7 +104,7 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetInputRangeSliderValues();
         }
         #endregion events - lum
@@ -125,7 +125,7 @@ namespace SelectiveColorAdjust {
             decimal featherRight;
 
             newCenter = (decimal)center;
-            width = nudB4.Value - nudB2.Value;
+            width = nudChromaHigh.Value - nudChromaLow.Value;
             right = newCenter + width / 2;
             left = newCenter - width / 2;
             centerPos = newCenter;
@@ -136,21 +136,21 @@ namespace SelectiveColorAdjust {
                 centerPos = left + width / 2;
             }
 
-            if (right > (decimal)thresholdValue) {
-                right = (decimal)thresholdValue;
+            if (right > (decimal)maxChroma) {
+                right = (decimal)maxChroma;
                 left = right - width;
                 centerPos = right - width / 2;
             }
 
-            featherLeft = nudB2.Value - nudSpare2.Value;
-            featherRight = nudSpare1.Value - nudB4.Value;
+            featherLeft = nudChromaLow.Value - nudChromaOuterLow.Value;
+            featherRight = nudChromaOuterHigh.Value - nudChromaHigh.Value;
 
-            nudB2.Value = left;
-            nudB4.Value = right;
-            nudB3.Value = centerPos;
+            nudChromaLow.Value = left;
+            nudChromaHigh.Value = right;
+            nudChromaCenter.Value = centerPos;
 
-            nudSpare2.Value = nudB2.Value - featherLeft;
-            nudSpare1.Value = nudB4.Value + featherRight;
+            nudChromaOuterLow.Value = nudChromaLow.Value - featherLeft;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + featherRight;
 
             RefreshChromaBar(false);
             SetOutputRangeSliderValues();
@@ -158,7 +158,7 @@ namespace SelectiveColorAdjust {
 
         // Lch Hue
         // left
-        private void num_chl_hue_pos_left_value_changed(object sender, EventArgs e) {
+        private void num_chroma_pos_left_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -169,23 +169,23 @@ namespace SelectiveColorAdjust {
 
             // Raising the left edge past the right edge drags the right edge along, so the range
             // never inverts.
-            if (nudB2.Value > nudB4.Value) {
-                nudB4.Value = nudB2.Value;
+            if (nudChromaLow.Value > nudChromaHigh.Value) {
+                nudChromaHigh.Value = nudChromaLow.Value;
             }
 
             // The center is the midpoint of the edges. For example, 20 and 50 give 35.
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
 
             // Feather position = edge minus feather width on the left, and edge plus feather width
             // on the right.
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
 
         // right
-        private void num_chl_hue_pos_right_value_changed(object sender, EventArgs e) {
+        private void num_chroma_pos_right_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -196,20 +196,20 @@ namespace SelectiveColorAdjust {
 
 
             // Lowering the right edge below the left edge drags the left edge along.
-            if (nudB2.Value > nudB4.Value) {
-                nudB2.Value = nudB4.Value;
+            if (nudChromaLow.Value > nudChromaHigh.Value) {
+                nudChromaLow.Value = nudChromaHigh.Value;
             }
 
-            nudB3.Value = (nudB4.Value + nudB2.Value) / 2;
+            nudChromaCenter.Value = (nudChromaHigh.Value + nudChromaLow.Value) / 2;
 
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
 
         // width (range)
-        private void num_chl_hue_width_value_changed(object sender, EventArgs e) {
+        private void num_chroma_center_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -226,20 +226,20 @@ namespace SelectiveColorAdjust {
             // The width is taken from the current edges. Each edge is then placed around the
             // center and clamped to 0..maxChroma on its own. For example, center 140 and width 30
             // give left 125 and right 155, which is clamped to 150. The band shrinks at the ends.
-            width = nudB4.Value - nudB2.Value;
-            edge = (nudB3.Value - width / 2);
-            edge = edge > (decimal)thresholdValue ? (decimal)thresholdValue : edge;
+            width = nudChromaHigh.Value - nudChromaLow.Value;
+            edge = (nudChromaCenter.Value - width / 2);
+            edge = edge > (decimal)maxChroma ? (decimal)maxChroma : edge;
             edge = edge < 0 ? 0 : edge;
-            nudB2.Value = edge;
+            nudChromaLow.Value = edge;
 
-            edge = nudB3.Value + width / 2;
-            edge = edge > (decimal)thresholdValue ? (decimal)thresholdValue : edge;
+            edge = nudChromaCenter.Value + width / 2;
+            edge = edge > (decimal)maxChroma ? (decimal)maxChroma : edge;
             edge = edge < 0 ? 0 : edge;
-            nudB4.Value = edge;
+            nudChromaHigh.Value = edge;
 
 
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
 
             SetOutputRangeSliderValues();
         }
@@ -251,16 +251,16 @@ namespace SelectiveColorAdjust {
         private void pic_chroma_bar_MouseDown(object sender, MouseEventArgs e) {
             double[] positions = new double[4];
 
-            positions[0] = (double)nudSpare2.Value;
-            positions[1] = (double)nudB2.Value;
-            positions[2] = (double)nudB4.Value;
-            positions[3] = (double)nudSpare1.Value;
+            positions[0] = (double)nudChromaOuterLow.Value;
+            positions[1] = (double)nudChromaLow.Value;
+            positions[2] = (double)nudChromaHigh.Value;
+            positions[3] = (double)nudChromaOuterHigh.Value;
 
-            dragItem2 = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
+            chromaBarDrag = CheckSliderClickLocation(e.X, pictureChromaBar.Width, maxChroma, positions);
 
-            if (dragItem2 == frmImgTest.DragItem.Center) {
+            if (chromaBarDrag == frmImgTest.DragItem.Center) {
                 // A center drag moves by pixel deltas, so the starting x is kept.
-                intValue2 = e.X;
+                chromaBarLastX = e.X;
             }
         }
 
@@ -270,7 +270,7 @@ namespace SelectiveColorAdjust {
         /// </summary>
         private void pic_chroma_bar_MouseLeave(object sender, EventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem2 = frmImgTest.DragItem.Nothing;
+            chromaBarDrag = frmImgTest.DragItem.Nothing;
         }
 
         private void pic_chroma_bar_MouseMove(object sender, MouseEventArgs e) {
@@ -279,38 +279,38 @@ namespace SelectiveColorAdjust {
             double ratio;
             double center;
 
-            positions[0] = (double)nudSpare2.Value;
-            positions[1] = (double)nudB2.Value;
-            positions[2] = (double)nudB4.Value;
-            positions[3] = (double)nudSpare1.Value;
+            positions[0] = (double)nudChromaOuterLow.Value;
+            positions[1] = (double)nudChromaLow.Value;
+            positions[2] = (double)nudChromaHigh.Value;
+            positions[3] = (double)nudChromaOuterHigh.Value;
 
-            item = CheckSliderClickLocation(e.X, pictureColorHueUp.Width, thresholdValue, positions);
+            item = CheckSliderClickLocation(e.X, pictureChromaBar.Width, maxChroma, positions);
 
             // With no drag active, or no button held (for example after a release outside the
             // bar), the handler only updates the cursor and clears the drag state.
-            if (dragItem2 == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
+            if (chromaBarDrag == frmImgTest.DragItem.Nothing || e.Button == MouseButtons.None) {
                 SetCursorAccordingToLocation(item);
-                dragItem2 = frmImgTest.DragItem.Nothing;
+                chromaBarDrag = frmImgTest.DragItem.Nothing;
                 return;
             }
 
             // The ratio runs 0..1 across the bar. It can fall outside that range while the mouse
             // is captured past the bar's ends.
-            ratio = (double)e.X / (double)pictureColorHueUp.Width;
+            ratio = (double)e.X / (double)pictureChromaBar.Width;
 
-            if (dragItem2 == frmImgTest.DragItem.RightLimit) {
-                SetOutputRangeRightLimit(ratio * thresholdSize);
+            if (chromaBarDrag == frmImgTest.DragItem.RightLimit) {
+                SetOutputRangeRightLimit(ratio * maxChromaLeft);
                 return;
             }
 
-            if (dragItem2 == frmImgTest.DragItem.LeftLimit) {
-                SetOutputRangeLeftLimit(ratio * thresholdSize);
+            if (chromaBarDrag == frmImgTest.DragItem.LeftLimit) {
+                SetOutputRangeLeftLimit(ratio * maxChromaLeft);
                 return;
             }
 
             // The pixel delta is converted to chroma units. For example, with a 300 px bar and
             // maxChroma 150, a 6 px move adds 3.
-            center = Convert.ToDouble(nudB3.Value) + (double)(e.X - intValue2) / (double)pictureColorHueUp.Width * thresholdValue;
+            center = Convert.ToDouble(nudChromaCenter.Value) + (double)(e.X - chromaBarLastX) / (double)pictureChromaBar.Width * maxChroma;
             // The center snaps to steps of 0.5. For example, 12.3 becomes 24.6, rounds to 25, and
             // gives 12.5. Math.Round rounds halves to even, so 12.25 becomes 24.5, rounds to 24,
             // and gives 12.
@@ -319,16 +319,16 @@ namespace SelectiveColorAdjust {
             SetChromaCenter(center);
             // The last x is updated only after the shift is applied, so each move adds just its
             // own delta.
-            intValue2 = e.X;
+            chromaBarLastX = e.X;
         }
 
         private void pic_chroma_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            dragItem2 = frmImgTest.DragItem.Nothing;
+            chromaBarDrag = frmImgTest.DragItem.Nothing;
         }
 
         // feather left
-        private void num_chl_hue_feather_left_value_changed(object sender, EventArgs e) {
+        private void num_chroma_feather_right_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -337,12 +337,12 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetOutputRangeSliderValues();
         }
 
         // feather right
-        private void num_chl_hue_feather_right_value_changed(object sender, EventArgs e) {
+        private void num_chroma_feather_left_value_changed(object sender, EventArgs e) {
             if (this.ActiveControl == null) {
                 return;
             }
@@ -351,16 +351,16 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            chl_hue_featherChange();
+            UpdateFeatherPositions();
             SetOutputRangeSliderValues();
         }
 
         // feather positions of lum and chroma
-        private void chl_hue_featherChange() {
-            nudSpare4.Value = nudA2.Value - nudA1.Value;
-            nudSpare3.Value = nudA4.Value + nudA5.Value;
-            nudSpare2.Value = nudB2.Value - nudB1.Value;
-            nudSpare1.Value = nudB4.Value + nudB5.Value;
+        private void UpdateFeatherPositions() {
+            nudLightOuterLow.Value = nudLightLow.Value - nudLightFeatherLow.Value;
+            nudLightOuterHigh.Value = nudLightHigh.Value + nudLightFeatherHigh.Value;
+            nudChromaOuterLow.Value = nudChromaLow.Value - nudChromaFeatherLow.Value;
+            nudChromaOuterHigh.Value = nudChromaHigh.Value + nudChromaFeatherHigh.Value;
         }
 
         private void num_chl_hue_input_value_changed(object sender, EventArgs e) {
@@ -374,13 +374,13 @@ namespace SelectiveColorAdjust {
         /// it. The redraw has to be triggered here.
         /// </summary>
         private void SetHueWidth(int width) {
-            nudC2.Value = width;
+            nudHueWidth.Value = width;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
 
         private void SetHueCenter(int center) {
-            nudC1.Value = center;
+            nudHueCenter.Value = center;
             RefreshHueBar(false);
             UpdateHueDisplay();
         }
@@ -396,12 +396,12 @@ namespace SelectiveColorAdjust {
             }
 
             // Hue wraps around: a step below 0 becomes 359, and a step above 359 becomes 0.
-            if (nudC1.Value < 0) {
-                nudC1.Value = 359;
+            if (nudHueCenter.Value < 0) {
+                nudHueCenter.Value = 359;
             }
 
-            if (nudC1.Value > 359) {
-                nudC1.Value = 0;
+            if (nudHueCenter.Value > 359) {
+                nudHueCenter.Value = 0;
             }
 
             RefreshHueBar(false);
@@ -413,17 +413,17 @@ namespace SelectiveColorAdjust {
         /// are always refreshed.
         /// </summary>
         private void UpdateHueDisplay() {
-            hueRangeInfo.setRangeVals((double)nudC1.Value, (double)nudC2.Value, (double)nudC3.Value);
+            hueRangeInfo.setRangeVals((double)nudHueCenter.Value, (double)nudHueWidth.Value, (double)nudHueFeather.Value);
 
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
-            pictureColorRange.Invalidate();
-            pictureColorRange.Update();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
+            pictureHueBar.Invalidate();
+            pictureHueBar.Update();
 
             if (!suppressPreviewUpdate) {
                 UpdateAdjustments();
             }
 
-            showModifHelp(Convert.ToDouble(nudC1.Value));
+            setHueShiftColors(Convert.ToDouble(nudHueCenter.Value));
             UpdateRangeOverview();
             UpdateShiftedRangeOverview();
         }
@@ -464,32 +464,32 @@ namespace SelectiveColorAdjust {
             SetCursorAccordingToLocation(item);
 
             if (item == frmImgTest.HueDragItem.MainWindow) {
-                intValue3 = e.X;
+                hueBarLastX = e.X;
             }
 
-            hueDragItem = item;
+            hueBarDrag = item;
         }
 
         private void pic_hue_bar_MouseLeave(object sender, EventArgs e) {
             this.Cursor = Cursors.Default;
-            hueDragItem = frmImgTest.HueDragItem.Nothing;
+            hueBarDrag = frmImgTest.HueDragItem.Nothing;
             UpdateHueDisplay();
         }
 
         private void pic_hue_bar_MouseMove(object sender, MouseEventArgs e) {
             frmImgTest.HueDragItem item = CheckHueRangeDotClickLocation(e.X);
 
-            if (hueDragItem == frmImgTest.HueDragItem.Nothing) {
+            if (hueBarDrag == frmImgTest.HueDragItem.Nothing) {
                 SetCursorAccordingToLocation(item);
                 return;
             }
 
-            if (hueDragItem == frmImgTest.HueDragItem.LeftLimit || hueDragItem == frmImgTest.HueDragItem.RightLimit) {
+            if (hueBarDrag == frmImgTest.HueDragItem.LeftLimit || hueBarDrag == frmImgTest.HueDragItem.RightLimit) {
                 // The width is the distance from the middle of the bar, with the whole bar
                 // spanning 360 degrees. For example, on a 360 px bar, x = 270 gives 0.25 × 360 =
                 // 90. The cap at 180 covers positions beyond the bar's ends while the mouse is
                 // captured.
-                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pictureColorRange.Width) * 360, 0));
+                int width = Convert.ToInt32(Math.Round(Math.Abs(0.5 - (double)e.X / (double)pictureHueBar.Width) * 360, 0));
 
                 if (width > 180) {
                     width = 180;
@@ -499,13 +499,13 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            if (hueDragItem == frmImgTest.HueDragItem.MainWindow) {
-                decimal center = nudC1.Value;
+            if (hueBarDrag == frmImgTest.HueDragItem.MainWindow) {
+                decimal center = nudHueCenter.Value;
                 int x = e.X;
                 // Dragging right lowers the center, and one full bar width equals 360 degrees. For
                 // example, on a 720 px bar, a 20 px move gives -10. Convert.ToInt32 on a decimal
                 // rounds halves to even.
-                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - intValue3) / (decimal)pictureColorRange.Width));
+                int newCenter = Convert.ToInt32(center - 360m * ((decimal)(x - hueBarLastX) / (decimal)pictureHueBar.Width));
 
                 // Only one wrap by 360 is applied, so the result stays in 0..359 only if a single
                 // move spans less than a full bar width.
@@ -519,13 +519,13 @@ namespace SelectiveColorAdjust {
 
                 SetHueCenter(newCenter);
                 UpdateHueDisplay();
-                intValue3 = x;
+                hueBarLastX = x;
             }
         }
 
         private void pic_hue_bar_MouseUp(object sender, MouseEventArgs e) {
             this.Cursor = Cursors.Default;
-            hueDragItem = frmImgTest.HueDragItem.Nothing;
+            hueBarDrag = frmImgTest.HueDragItem.Nothing;
         }
         #endregion events - hue
 
@@ -542,14 +542,14 @@ namespace SelectiveColorAdjust {
             lightnessRange.setLineToShowNone();
             chromaRange.setLineToShowNone();
             hueRangeInfo.setLineToShowNone();
-            panelAux.Visible = false;
-            panelAux.BackColor = this.BackColor;
+            panelPickedColor.Visible = false;
+            panelPickedColor.BackColor = this.BackColor;
             UpdateUserSelectionInfo();
 
-            label5.Text = "";
-            thumbnail1.Image = lightnessRange.getFinalBmp();
-            pictureColorHueUp.Image = chromaRange.getFinalBmp();
-            pictureColorRange.Image = hueRangeInfo.getFinalBmp();
+            lblPixelInfo.Text = "";
+            pictureLightBar.Image = lightnessRange.getFinalBmp();
+            pictureChromaBar.Image = chromaRange.getFinalBmp();
+            pictureHueBar.Image = hueRangeInfo.getFinalBmp();
         }
 
         private void UpdateRangeOverview() {
@@ -558,12 +558,12 @@ namespace SelectiveColorAdjust {
             // edges.
             double[,] ranges = new double[2, 3];
 
-            ranges[0, 0] = Convert.ToDouble(nudA2.Value);
-            ranges[1, 0] = Convert.ToDouble(nudA4.Value);
-            ranges[0, 1] = Convert.ToDouble(nudB2.Value);
-            ranges[1, 1] = Convert.ToDouble(nudB4.Value);
-            ranges[0, 2] = Convert.ToDouble(nudC1.Value);
-            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
+            ranges[0, 0] = Convert.ToDouble(nudLightLow.Value);
+            ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value);
+            ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value);
+            ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value);
+            ranges[0, 2] = Convert.ToDouble(nudHueCenter.Value);
+            ranges[1, 2] = Convert.ToDouble(nudHueWidth.Value);
 
             pnlPreviewBefore.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
         }
@@ -575,11 +575,11 @@ namespace SelectiveColorAdjust {
             double hueShift;
 
             // lum 0 .. 100
-            lumShift = colorShiftSlider1.GetShiftValue();
+            lumShift = lightShiftSlider.GetShiftValue();
             // Each edge is shifted and clamped on its own, which can narrow the band. For example,
             // 80..95 with a shift of +10 gives 90..100.
-            ranges[0, 0] = Convert.ToDouble(nudA2.Value) + lumShift;
-            ranges[1, 0] = Convert.ToDouble(nudA4.Value) + lumShift;
+            ranges[0, 0] = Convert.ToDouble(nudLightLow.Value) + lumShift;
+            ranges[1, 0] = Convert.ToDouble(nudLightHigh.Value) + lumShift;
 
             if (ranges[0, 0] < 0) {
                 ranges[0, 0] = 0;
@@ -595,9 +595,9 @@ namespace SelectiveColorAdjust {
             }
 
             // chroma 0 .. 150
-            chromaShift = colorShiftSlider2.GetShiftValue();
-            ranges[0, 1] = Convert.ToDouble(nudB2.Value) + chromaShift;
-            ranges[1, 1] = Convert.ToDouble(nudB4.Value) + chromaShift;
+            chromaShift = chromaShiftSlider.GetShiftValue();
+            ranges[0, 1] = Convert.ToDouble(nudChromaLow.Value) + chromaShift;
+            ranges[1, 1] = Convert.ToDouble(nudChromaHigh.Value) + chromaShift;
 
             if (ranges[0, 1] < 0) {
                 ranges[0, 1] = 0;
@@ -613,10 +613,10 @@ namespace SelectiveColorAdjust {
             }
 
             // hue 0 .. 360
-            hueShift = colorShiftSlider3.GetShiftValue();
+            hueShift = hueShiftSlider.GetShiftValue();
             // The hue center is wrapped once into 0..360. A result of exactly 360 is not wrapped.
             // The hue width is not shifted.
-            ranges[0, 2] = Convert.ToDouble(nudC1.Value) + hueShift;
+            ranges[0, 2] = Convert.ToDouble(nudHueCenter.Value) + hueShift;
 
             if (ranges[0, 2] < 0) {
                 ranges[0, 2] += 360;
@@ -625,9 +625,9 @@ namespace SelectiveColorAdjust {
                 ranges[0, 2] -= 360;
             }
 
-            ranges[1, 2] = Convert.ToDouble(nudC2.Value);
+            ranges[1, 2] = Convert.ToDouble(nudHueWidth.Value);
 
-            panel1.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
+            pnlPreviewAfter.BackgroundImage = imgUtil.getLchRangeBmp(ranges, pnlPreviewBefore.Width, pnlPreviewBefore.Height);
         }
 
         private void pnl_range_overview_Paint(object sender, PaintEventArgs e) {
@@ -682,16 +682,16 @@ namespace SelectiveColorAdjust {
                 return;
             }
 
-            timer1.Enabled = false;
+            saveCheckTimer.Enabled = false;
 
             if (previewDisplay.getImgProcessWasCanceled()) {
-                timer1.Enabled = false;
+                saveCheckTimer.Enabled = false;
                 previewDisplay = null;
                 return;
             }
 
             Bitmap bmp = previewDisplay.getImg(imgType.finalDisplayBmp);
-            string path = txtStatus.Text;
+            string path = txtFileName.Text;
             string ext = GetExtension(path);
 
             // The saved format follows the lower-cased extension typed in the save path.
@@ -729,7 +729,7 @@ namespace SelectiveColorAdjust {
             saveDlg.InitialDirectory = initialDir;
             saveDlg.AddExtension = true;
 
-            FileInfo outFile = new FileInfo(lblColorName.Text);
+            FileInfo outFile = new FileInfo(txtFilePath.Text);
             string outExt = outFile.Extension;
 
             // FileInfo.Extension includes its leading separator. It is dropped only when more text
@@ -899,7 +899,7 @@ namespace SelectiveColorAdjust {
         private void ImgAdjustDisplay_Progress(ImageAdjustDisplay display, ImgAdjDisplayProgArgs args) {
             // Cancelling only re-enables the preview button.
             if (args.GetIsCancelled()) {
-                Screen1.Enabled = true;
+                btnPreview.Enabled = true;
                 return;
             }
 

@@ -14,7 +14,7 @@ namespace SelectiveColorAdjust
         private bool undoAvailable;
         private bool shownRangeHelp;
         // Set once the pane layout has been recorded (CaptureBackgroundLayout, StoreBackgroundLayout).
-        private bool s4P88YdBwL;
+        private bool layoutStored;
 
         // No error-reporting dialogs are hooked on this platform.
         private void DisableErrorReportingDialogs()
@@ -50,7 +50,7 @@ namespace SelectiveColorAdjust
         {
             Application.Idle += EnableAfterHiddenDialog;
             positionHighLitePanels();
-            flag2 = true;
+            isFormInitFinished = true;
             // An image named on the command line is the first step done, as Activated marks it
             // once an image exists, so the opening tips do not also show over its step tip.
             if (Environment.GetCommandLineArgs().Length > 1)
@@ -169,20 +169,20 @@ namespace SelectiveColorAdjust
 
         private void UpdateScreenIfRequired()
         {
-            panelAux.Refresh();
-            label5.Refresh();
+            panelPickedColor.Refresh();
+            lblPixelInfo.Refresh();
         }
 
-        private void pictureColorLow_MouseLeave(object sender, EventArgs e)
+        private void imagePane_MouseLeave(object sender, EventArgs e)
         {
             pointColor = null;
             UpdateUserSelectionInfo();
         }
 
-        private void thumbnail1_MouseLeave(object sender, EventArgs e)
+        private void pictureLightBar_MouseLeave(object sender, EventArgs e)
         {
-            thumbnail1.Cursor = Cursors.Default;
-            dragItem1 = DragItem.Nothing;
+            pictureLightBar.Cursor = Cursors.Default;
+            lightBarDrag = DragItem.Nothing;
         }
 
         private void PushHistoryRing_PixelColorPicked()
@@ -209,7 +209,7 @@ namespace SelectiveColorAdjust
         // A newly opened file starts with no undo or revert state.
         private void UpdateHistoryButtons()
         {
-            SetupApplication();
+            ResetUndoState();
         }
 
         private string getNormalizedExt(string fileName)
@@ -248,7 +248,7 @@ namespace SelectiveColorAdjust
         // Shows the effect map around the clicked point four times enlarged.
         private void ShowMagnifiedView(int x, int y)
         {
-            Bitmap source = pictureColorValueUp.Image as Bitmap;
+            Bitmap source = pictureEffectMap.Image as Bitmap;
             if (source == null)
             {
                 return;
