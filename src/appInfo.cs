@@ -162,7 +162,7 @@ namespace SelectiveColorAdjust
             }
 
         }
-        public static void LogDb(string msg)
+        public static void LogDebug(string msg)
         {
         }
     }

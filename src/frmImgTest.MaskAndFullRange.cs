@@ -751,7 +751,7 @@ public partial class frmImgTest : Form
 		{
 			if (appSettings != null && !appSettings.doNotShowStepByStepHelp)
 			{
-				appInfo.LogDb("frmImgTest_Activated InitStage= " + InitStage.ToString());
+				appInfo.LogDebug("frmImgTest_Activated InitStage= " + InitStage.ToString());
 				if (InitStage == InitHelperStages.QuickStartGuideVisitedNow)
 				{
 					showQuickTips();

@@ -1030,7 +1030,7 @@ namespace SelectiveColorAdjust
                 }
                 //-----
 
-                appInfo.LogDb("guiInitHelperStage: " + InitStage.ToString());
+                appInfo.LogDebug("guiInitHelperStage: " + InitStage.ToString());
                 showQuickTips();
             }
         }
