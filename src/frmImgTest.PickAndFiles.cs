@@ -529,7 +529,7 @@ namespace SelectiveColorAdjust
             }
         }
 
-        #region Dog
+        #region hue shift colours
 
         //---------------------------------------
         private void setHueShiftColors(double hue)

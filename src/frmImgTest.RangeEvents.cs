@@ -109,7 +109,7 @@ namespace SelectiveColorAdjust {
         }
         #endregion events - lum
 
-        #region events - chl - hue
+        #region events - chroma
 
         /// <summary>
         /// Same rule as SetLumCenter, but the upper bound is maxChroma instead of 100. The chroma
@@ -365,7 +365,7 @@ namespace SelectiveColorAdjust {
 
         private void num_chl_hue_input_value_changed(object sender, EventArgs e) {
         }
-        #endregion events - chl - hue
+        #endregion events - chroma
 
         #region events - hue
 
